@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class OddAEven : Field
+{
+    [SerializeField] private bool odd;
+    [SerializeField] private bool even;
+
+    /// <summary>
+    /// Each flag decides whether the field pays on that parity; 0 counts as even, so an even field
+    /// pays on 0.
+    /// </summary>
+    public override int GetProfit(RouletteNumber winNumber)
+    {
+        bool pays = false;
+        if(winNumber.number % 2 == 0)
+        {
+            if(even)
+            {
+                pays = true;
+            }
+        } 
+        else
+        {
+            if(odd)
+            {
+                pays = true;
+            }
+        }
+        if(pays)
+        {
+            return multiplicator * chipValue;
+            
+        }
+        return 0;
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+using Object = UnityEngine.Object;
+using Kingdoms;
+using System;
+
+/// <summary>
+/// Serializable so Unity can store Point fields in inspectors and scenes.
+/// </summary>
+[Serializable]
+public struct Point{
+	public int x, y;
+	public Point(int xP,int yP){
+		x = xP;
+		y = yP;
+	}
+}

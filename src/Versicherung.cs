@@ -1,0 +1,260 @@
+public class Versicherung
+{
+	public string m_Name;
+
+	public ushort m_versicherungsTyp;
+
+	public int m_selbstbeteiligung;
+
+	public uint m_Rate;
+
+	public int m_NextSelbstbeteiligung;
+
+	public byte abgeschlossen;
+
+	public byte abgerechnet;
+
+	public Versicherung(ushort typ)
+	{
+		this.m_versicherungsTyp = typ;
+		switch (this.m_versicherungsTyp)
+		{
+		case 0:
+			this.m_Name = Sprache.Text(1575);
+			break;
+		case 1:
+			this.m_Name = Sprache.Text(1576);
+			break;
+		case 2:
+			this.m_Name = Sprache.Text(1577);
+			break;
+		case 3:
+			this.m_Name = Sprache.Text(1578);
+			break;
+		case 4:
+			this.m_Name = Sprache.Text(1579);
+			break;
+		case 5:
+			this.m_Name = Sprache.Text(1580);
+			break;
+		}
+		this.m_Rate = 0u;
+		this.abgeschlossen = 0;
+		this.abgerechnet = 0;
+	}
+
+	public string getVersicherungsInfo(bool abschlussSeite)
+	{
+		return HF.FormatGTZ((int)this.m_Rate, 0, false) + " €";
+	}
+
+	public string getVersicherungsHinweise()
+	{
+		string text = "";
+		// Notes are shown only while the current period is not yet billed. Day 22 of the month
+		// decides which wording is used.
+		if (this.abgerechnet == 0)
+		{
+			text = "\n\n" + Sprache.Text(1581);
+			if (Main.instance.GetSpielewelt().weltKalender.getMonatstag() < 22)
+			{
+				text = text + " " + Sprache.Text(1582);
+			}
+			else
+			{
+				text = text + " " + Sprache.Text(1583);
+			}
+			// The current and next deductible are listed only when a change is pending.
+			if (this.m_NextSelbstbeteiligung != this.m_selbstbeteiligung)
+			{
+				text = text + "\n\n" + Sprache.Text(1584) + ": ";
+				switch (this.m_selbstbeteiligung)
+				{
+				case 0:
+					text += "50%";
+					break;
+				case 1:
+					text += "30%";
+					break;
+				case 2:
+					text += "10%";
+					break;
+				case 3:
+					text += "0%";
+					break;
+				}
+				text = text + "\n" + Sprache.Text(1585);
+				if (Main.instance.GetSpielewelt().weltKalender.getMonatstag() < 22)
+				{
+					text = text + " " + Sprache.Text(1582);
+				}
+				else
+				{
+					text = text + " " + Sprache.Text(1583);
+				}
+				text += ": ";
+				switch (this.m_NextSelbstbeteiligung)
+				{
+				case 0:
+					text += "50%";
+					break;
+				case 1:
+					text += "30%";
+					break;
+				case 2:
+					text += "10%";
+					break;
+				case 3:
+					text += "0%";
+					break;
+				}
+			}
+		}
+		return text;
+	}
+
+	/// <summary>
+	/// Monthly premium = insured value × per-mille rate / 12, at least 10, then scaled by the
+	/// deductible level. Example: type 0 with a salary of 50000 per month gives 600000 × 30 / 1000
+	/// / 12 = 1500; at level 3 this doubles to 3000.
+	/// </summary>
+	public void RecalculateVersicherung(Nutzer versicherungsNehmer)
+	{
+		int num = 0;
+		int num2 = 10;
+		switch (this.m_versicherungsTyp)
+		{
+		case 0:
+			num = versicherungsNehmer.m_Verhandlungen.getVereinsGehalt() * 12;
+			num2 = 30;
+			break;
+		case 1:
+			num = versicherungsNehmer.m_Verhandlungen.getVereinsGehalt() * 12 + versicherungsNehmer.nutzereigentum.getEigentumWerte();
+			num2 = 4;
+			break;
+		case 2:
+			num = versicherungsNehmer.nutzereigentum.getEigentumWerte();
+			num2 = 20;
+			break;
+		case 3:
+			// Car insurance uses twice the value of the first garage car, with a higher rate under
+			// age 26.
+			num = versicherungsNehmer.m_Garage[0].GetAutoVermögen();
+			num *= 2;
+			if (versicherungsNehmer.m_NutzerSpieler.GetAlter() < 26)
+			{
+				num2 = 50;
+			}
+			else
+			{
+				num2 = 30;
+			}
+			break;
+		case 4:
+			num = versicherungsNehmer.m_Verhandlungen.getVereinsGehalt() * 12;
+			num2 = 3;
+			break;
+		case 5:
+			num = versicherungsNehmer.nutzereigentum.getImmobilienWerte();
+			num2 = 2;
+			break;
+		}
+		float num3 = 1f;
+		switch (this.m_selbstbeteiligung)
+		{
+		case 0:
+			num3 = 1f;
+			break;
+		case 1:
+			num3 = 1.25f;
+			break;
+		case 2:
+			num3 = 1.5f;
+			break;
+		case 3:
+			num3 = 2f;
+			break;
+		}
+		this.m_Rate = (uint)(num * num2 / 1000 / 12);
+		// The minimum of 10 applies before the multiplier, so the lowest premium ranges from 10 to
+		// 20 depending on the deductible.
+		if (this.m_Rate < 10u)
+		{
+			this.m_Rate = 10u;
+		}
+		this.m_Rate = (uint)((float)this.m_Rate * num3);
+	}
+
+	public int berechneVersicherungsAuszahlung(int kosten)
+	{
+		// Levels 0..3 pay 50/70/90/100 % of the cost, matching GetSelbstbeteiligung's 50/30/10/0 %
+		// deductible; any other level pays the full cost.
+		int result = kosten;
+		switch (this.m_selbstbeteiligung)
+		{
+		case 0:
+			result = (int)((float)kosten * 0.5f);
+			break;
+		case 1:
+			result = (int)((float)kosten * 0.7f);
+			break;
+		case 2:
+			result = (int)((float)kosten * 0.9f);
+			break;
+		case 3:
+			result = kosten;
+			break;
+		}
+		return result;
+	}
+
+	public int GetSelbstbeteiligung()
+	{
+		int result = 0;
+		switch (this.m_selbstbeteiligung)
+		{
+		case 0:
+			result = 50;
+			break;
+		case 1:
+			result = 30;
+			break;
+		case 2:
+			result = 10;
+			break;
+		case 3:
+			result = 0;
+			break;
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Cancelling resets both deductible levels to 0 and recalculates the premium for the current
+	/// player.
+	/// </summary>
+	public void kuendigen()
+	{
+		this.abgeschlossen = 0;
+		this.m_selbstbeteiligung = 0;
+		this.m_NextSelbstbeteiligung = 0;
+		this.RecalculateVersicherung(Game.getcurrentPlayer());
+	}
+
+	public void Save(int vers = 0)
+	{
+		// Field order must match Load.
+		LoadClass.SaveUInt(this.m_Rate);
+		LoadClass.SaveByte(this.abgeschlossen);
+		LoadClass.SaveByte(this.abgerechnet);
+		LoadClass.SaveInt(this.m_NextSelbstbeteiligung);
+	}
+
+	public void Load(int vers = 0)
+	{
+		this.m_Rate = LoadClass.LadeUInt("m_Rate");
+		this.abgeschlossen = LoadClass.LadeByte("abgeschlossen");
+		this.abgerechnet = LoadClass.LadeByte("abgerechnet");
+		this.m_NextSelbstbeteiligung = LoadClass.LadeInt("m_NextSelbstbeteiligung");
+	}
+}
