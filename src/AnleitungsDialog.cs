@@ -5,8 +5,6 @@ using UnityEngine.UI;
 using Enums;
 using Helfer;
 using LMCore.Binaers;
-using XInputDotNetPure;
-using InControl;
 using MouseUtil;
 using static LMCore.Binaers.PublicConst;
 

@@ -15,7 +15,7 @@ public class BallBalken
   public int bronzeBallAnzahl;
   public int silberBallAnzahl;
 
-  public void calcBallPositions(bool umgekehrt)
+  public void calcBallPositions(bool slots_vertauschen)
   {
     int ballSize = (int)this.m_Pos.height;
     this.ballPositions.Clear();
@@ -31,7 +31,7 @@ public class BallBalken
     }
 
     // Reversing the order makes the row fill from the right end.
-    if (umgekehrt == true)
+    if (slots_vertauschen == true)
     {
       this.ballPositions.Reverse();
     }

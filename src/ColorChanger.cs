@@ -11,9 +11,9 @@ public class ColorChanger : MonoBehaviour
     /// <summary>
     /// Farbe 0 is white, 1 black; other values leave the material unchanged.
     /// </summary>
-    public void ChangeFontColor(int Farbe, bool isTW = false)
+    public void ChangeFontColor(int Farbe, bool setCol2 = false)
     {
-        if (!isTW)
+        if (!setCol2)
         {
             if (Farbe == 0)
             {

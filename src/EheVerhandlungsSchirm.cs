@@ -3,9 +3,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using RenderHeads.Media.AVProVideo;
 using UnityEngine.SocialPlatforms;
-using Facepunch.Steamworks;
 using UnityEngine.EventSystems;
 
 #pragma warning restore 0414

@@ -660,7 +660,7 @@ public class EinstellungenDialog : PopDialog
 		bool result = false;
 		// The GUI matrix is set before any drawing, so everything below is drawn in the scaled
 		// coordinate space.
-		GUI_Token.PMatrix(torf: true);
+		GUI_Token.PMatrix(recalc: true);
 		PaintBG();
 		PaintStretchBG();
 		PaintScreen();

@@ -215,7 +215,7 @@ public class ErfolgeDialog_Erfolge : PopDialog
         int num = 7;
         if (VereinNationalNaviVerti == null)
         {
-            VereinNationalNaviVerti = new Button_Menue(num, mitscroll: false);
+            VereinNationalNaviVerti = new Button_Menue(num, mitDebug: false);
             VereinNationalNaviVerti.m_ScrollAnzeigeElemente = 10;
             VereinNationalNaviVerti.m_Startpos = ErfolgeDialog.Positions[31];
             VereinNationalNaviVerti.m_Startpos.xMax = (int)ErfolgeDialog.Positions[1].xMax;
@@ -250,7 +250,7 @@ public class ErfolgeDialog_Erfolge : PopDialog
         int num2 = 11;
         if (VereinInternationalNaviVerti == null)
         {
-            VereinInternationalNaviVerti = new Button_Menue(num2, mitscroll: false);
+            VereinInternationalNaviVerti = new Button_Menue(num2, mitDebug: false);
             VereinInternationalNaviVerti.m_ScrollAnzeigeElemente = 4;
             VereinInternationalNaviVerti.m_Startpos = ErfolgeDialog.Positions[22];
             VereinInternationalNaviVerti.m_Startpos.xMax = (int)ErfolgeDialog.Positions[1].xMax;
@@ -280,7 +280,7 @@ public class ErfolgeDialog_Erfolge : PopDialog
         int num3 = 4;
         if (NationalteamNaviVerti == null)
         {
-            NationalteamNaviVerti = new Button_Menue(num3, mitscroll: false);
+            NationalteamNaviVerti = new Button_Menue(num3, mitDebug: false);
             NationalteamNaviVerti.m_ScrollAnzeigeElemente = 4;
             NationalteamNaviVerti.m_Startpos = ErfolgeDialog.Positions[25];
             NationalteamNaviVerti.m_Startpos.xMax = (int)ErfolgeDialog.Positions[1].xMax;
@@ -310,7 +310,7 @@ public class ErfolgeDialog_Erfolge : PopDialog
         int num4 = 2;
         if (SonstigeNaviVerti == null)
         {
-            SonstigeNaviVerti = new Button_Menue(num4, mitscroll: false);
+            SonstigeNaviVerti = new Button_Menue(num4, mitDebug: false);
             SonstigeNaviVerti.m_ScrollAnzeigeElemente = 4;
             SonstigeNaviVerti.m_Startpos = ErfolgeDialog.Positions[28];
             SonstigeNaviVerti.m_Startpos.xMax = (int)ErfolgeDialog.Positions[1].xMax;

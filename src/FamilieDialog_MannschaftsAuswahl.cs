@@ -246,7 +246,7 @@ public class FamilieDialog_MannschaftsAuswahl : PopDialog {
     /// </summary>
     private void ConfigNationen() {
         nationen.Clear();
-        nationen = Main.instance.GetSpielewelt().GetAlleAktivenNationen(includeUnwichtigeNationen: true);
+        nationen = Main.instance.GetSpielewelt().GetAlleAktivenNationen(mitLigacheck: true);
 
         nationenWahlFeld.Nullstellen();
         int selektierterIndex = 0;

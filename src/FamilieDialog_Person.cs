@@ -316,7 +316,7 @@ public class FamilieDialog_Person : PopDialog
 		int num = 0;
 		int num2 = 0;
 		wertUeberschriftLabel.m_Text = Sprache.Text2(10);
-		prozentLabel.m_Text = Nutzer_H.GetGlueckslevel(pNutzer, ref balkenProzent, ausRahmen: false);
+		prozentLabel.m_Text = Nutzer_H.GetGlueckslevel(pNutzer, ref balkenProzent, fuerPartner: false);
 		prozentLabel.m_Text += " " + balkenProzent;
 		LinkeUeber.m_Text = Sprache.Text(1710);
 		// Values 0 and 1 hurt happiness and 2 and 3 help it. Any other value shows no entry.
@@ -636,7 +636,7 @@ public class FamilieDialog_Person : PopDialog
 		}
 		// ausRahmen true selects the partner's level instead of the player's. The bar value is
 		// appended to the label.
-		prozentLabel.m_Text = Nutzer_H.GetGlueckslevel(pNutzer, ref balkenProzent, ausRahmen: true);
+		prozentLabel.m_Text = Nutzer_H.GetGlueckslevel(pNutzer, ref balkenProzent, fuerPartner: true);
 		prozentLabel.m_Text += " " + balkenProzent;
 	}
 
@@ -897,8 +897,8 @@ public class FamilieDialog_Person : PopDialog
 			bMenu.button[1].m_Text = Sprache.Text(204);
 			bMenu.button[2].m_Text = Sprache.Text(467);
 		}
-		wohnungsLabel.m_Text = pNutzer.nutzereigentum.getWohnungsString(pNutzer, gross: false);
-		wohnungsUeberschriftLabel.m_Text = pNutzer.nutzereigentum.getWohnungsString(pNutzer, gross: true);
+		wohnungsLabel.m_Text = pNutzer.nutzereigentum.getWohnungsString(pNutzer, ueberschrift: false);
+		wohnungsUeberschriftLabel.m_Text = pNutzer.nutzereigentum.getWohnungsString(pNutzer, ueberschrift: true);
 		negativWirkungUeberschriftLabel.m_Text = Sprache.Text(1712);
 		positivWirkungUeberschriftLabel.m_Text = Sprache.Text(1713);
 	}

@@ -172,7 +172,7 @@ public class Liga
 		m_PassivLiga = LoadClass.LadeByte("m_PassivLiga");
 		m_frei2 = LoadClass.LadeByte("m_frei2");
 		// Read with no_version_check, unlike the byte fields around it.
-		m_frei3 = LoadClass.LadeUShort("m_frei3", no_version_check: true);
+		m_frei3 = LoadClass.LadeUShort("m_frei3", zaehlen: true);
 		m_Rang = LoadClass.LadeByte("m_Rang");
 		m_Spielrunden = LoadClass.LadeByte("m_Spielrunden");
 		b = LoadClass.LadeByte();
@@ -514,7 +514,7 @@ public class Liga
 			for (num2 = 0; num2 < count3; num2++)
 			{
 				Spieler spieler = verein3.m_mannschaft.m_Kader[num2];
-				spieler.spielerVertrag.GetGehaltsVorstellung(ref iGehalt, ref iBindungsPraemie, ref num, GetSpieltageAnzahl(true, true, true), Verein_H.obSpielmannschaft(verein3), isSetTransferMarketAbloese: true);
+				spieler.spielerVertrag.GetGehaltsVorstellung(ref iGehalt, ref iBindungsPraemie, ref num, GetSpieltageAnzahl(true, true, true), Verein_H.obSpielmannschaft(verein3), Spielstart: true);
 				if (spieler.m_Lieblingsvereine[0] == 0)
 				{
 					spieler.m_Lieblingsvereine[0] = verein3.m_MannschaftsID;
@@ -1404,8 +1404,8 @@ public class Liga
 	public void SpieltagBeenden()
 	{
 		int spieltageAnzahl = GetSpieltageAnzahl(true, false, false);
-		GetPrevSpieltag().CheckGespielt(umstellen: false);
-		Liga_H.CalcRangfolge(m_Mannschaften, zurueckSetzen: false, berechnen: true);
+		GetPrevSpieltag().CheckGespielt(mitUmstellen: false);
+		Liga_H.CalcRangfolge(m_Mannschaften, Pokal: false, mitTendenz: true);
 		if (m_aktSpieltag < spieltageAnzahl)
 		{
 			m_aktSpieltag++;

@@ -202,7 +202,7 @@ public class LoadClass : MonoBehaviour
         // Only a load started from the start screen switches to the office scene itself.
         if (vomStartschirm)
         {
-            LevelControll.GetInstance().LadeSzene(Enums.LevelScenes.BueroStart, GEgal: false);
+            LevelControll.GetInstance().LadeSzene(Enums.LevelScenes.BueroStart, Spieltag: false);
         }
     }
 

@@ -33,10 +33,10 @@ public class Mailbox
 		return null;
 	}
 
-	public void receiveMail(uint mailTyp, string[] additionalInfo, int newMailTag = -99, uint newMailJahr = 999u, bool isNew = true)
+	public void receiveMail(uint mailTyp, string[] additionalInfo, int newMailTag = -99, uint newMailJahr = 999u, bool obNeu = true)
 	{
-		// Whatever isNew is passed in, the stored mail is always marked as new.
-		Mail mail = new Mail(mailTyp, additionalInfo, newMailTag, newMailJahr, isNew);
+		// Whatever obNeu is passed in, the stored mail is always marked as new.
+		Mail mail = new Mail(mailTyp, additionalInfo, newMailTag, newMailJahr, obNeu);
 		mail.isNew = true;
 		this.m_Mails.Add(mail);
 		this.newMails = true;

@@ -340,7 +340,7 @@ public class NationalDialog_Eigene_Pokal : PopDialog
 		int count = GetWeltPokale();
 		if (NaviVerti == null)
 		{
-			NaviVerti = new Button_Menue(count, mitExit: false);
+			NaviVerti = new Button_Menue(count, mitDebug: false);
 			NaviVerti.m_Startpos = PositionHolder.NationalDialogPos[11];
 			NaviVerti.m_ButtonTyp = 25;
 			NaviVerti.m_Typ = Bildbutton_Menue.MENUETYP.Vertical;
@@ -401,7 +401,7 @@ public class NationalDialog_Eigene_Pokal : PopDialog
 		int kontitPokale = GetKontitPokale();
 		if (NaviEuro == null)
 		{
-			NaviEuro = new Button_Menue(kontitPokale, mitExit: false);
+			NaviEuro = new Button_Menue(kontitPokale, mitDebug: false);
 			NaviEuro.m_Startpos = PositionHolder.NationalDialogPos[18];
 			NaviEuro.m_Startpos.xMax = (int)PositionHolder.NationalDialogPos[12].xMax;
 			NaviEuro.m_ButtonTyp = 25;
@@ -505,7 +505,7 @@ public class NationalDialog_Eigene_Pokal : PopDialog
 			{
 				list.Add(pPokal.m_RundenTeilnehmer[pPokal.m_Gruppenphase - 1].dVerein[i]);
 			}
-			Liga_H.CalcRangfolge(list, mitTorverhalt: true, mitAnzeige: false, pPokal);
+			Liga_H.CalcRangfolge(list, Pokal: true, mitTendenz: false, pPokal);
 		}
 	}
 

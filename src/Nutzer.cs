@@ -2248,7 +2248,7 @@ public class Nutzer
 		Spiel_H.TrainerAufstellungsbonus(National, this);
 	}
 
-    public string getEigenschaftSpezialfaehigkeitEinflussString(bool ueberschriften, Enums.Charakter checkCharakter = Enums.Charakter.keiner)
+    public string getEigenschaftSpezialfaehigkeitEinflussString(bool first, Enums.Charakter checkCharakter = Enums.Charakter.keiner)
     {
         string text = "";
 		foreach (Eigentum eig in nutzereigentum.m_aktEigentum)
@@ -2257,7 +2257,7 @@ public class Nutzer
 			{
 				if (eig.checkCharakterWirkung(checkCharakter) || checkCharakter == Enums.Charakter.keiner)
 				{
-					if (ueberschriften)
+					if (first)
 					{
 						text += eig.s_Bezeichnung;
                         text += "\n";

@@ -233,7 +233,7 @@ public class NutzerKarriereHistorie
 	/// empty string, and a headline request in the first season yields the fixed text instead of
 	/// the list.
 	/// </summary>
-	public string getTitelInfo(int welcher, bool ueberschrift, bool platzInfo)
+	public string getTitelInfo(int welcher, bool NameOrJahrOderWoertlich = true, bool NochNichtGewonnen = false)
 	{
 		string text = "";
 		int num = 1;
@@ -242,13 +242,13 @@ public class NutzerKarriereHistorie
 		{
 			if (num < Main.instance.GetSpielewelt().aktSaison)
 			{
-				if (!platzInfo)
+				if (!NochNichtGewonnen)
 				{
-					text += nutzerSaisonHistorie.getTitelInfo(welcher, num, ueberschrift);
+					text += nutzerSaisonHistorie.getTitelInfo(welcher, num, NameOrJahrOderWoertlich);
 				}
 				else
 				{
-					text += nutzerSaisonHistorie.getPlatzInfoString(welcher, num, ueberschrift);
+					text += nutzerSaisonHistorie.getPlatzInfoString(welcher, num, NameOrJahrOderWoertlich);
 				}
 			}
 			num++;
@@ -257,7 +257,7 @@ public class NutzerKarriereHistorie
 		{
 			return "";
 		}
-		if (Main.instance.GetSpielewelt().aktSaison == 1 && ueberschrift)
+		if (Main.instance.GetSpielewelt().aktSaison == 1 && NameOrJahrOderWoertlich)
 		{
 			return Sprache.Text(1727);
 		}

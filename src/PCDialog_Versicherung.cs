@@ -151,7 +151,7 @@ public class PCDialog_Versicherung : PopDialog
 		// rescaled Positions2 takes effect without resetting the chosen tab.
 		if (versicherungTopMenue == null)
 		{
-			versicherungTopMenue = new Button_Menue(2, skaliert_pos: false);
+			versicherungTopMenue = new Button_Menue(2, mitDebug: false);
 			versicherungTopMenue.m_AnzahlButtons = 2;
 		}
 		versicherungTopMenue.m_Startpos = PCDialog.GetInstance().Positions2[0];
@@ -172,7 +172,7 @@ public class PCDialog_Versicherung : PopDialog
 		versicherungTopMenue.m_Selector = true;
 		if (versicherungsanbieterAuswahlMenue == null)
 		{
-			versicherungsanbieterAuswahlMenue = new Button_Menue(6, skaliert_pos: false);
+			versicherungsanbieterAuswahlMenue = new Button_Menue(6, mitDebug: false);
 			versicherungsanbieterAuswahlMenue.m_AnzahlButtons = 6;
 		}
 		versicherungsanbieterAuswahlMenue.m_Startpos = PCDialog.GetInstance().Positions2[3];
@@ -189,7 +189,7 @@ public class PCDialog_Versicherung : PopDialog
 		versicherungsanbieterAuswahlMenue.m_Selector = true;
 		if (selbstbeteiligungsMenue == null)
 		{
-			selbstbeteiligungsMenue = new Button_Menue(4, skaliert_pos: false);
+			selbstbeteiligungsMenue = new Button_Menue(4, mitDebug: false);
 			selbstbeteiligungsMenue.m_AnzahlButtons = 4;
 		}
 		selbstbeteiligungsMenue.m_Startpos = PCDialog.GetInstance().Positions2[27];

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Facepunch.Steamworks;
 using System.Collections.Generic;
 using UnityEngine.Timeline;
 using TMPro;

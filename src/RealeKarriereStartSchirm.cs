@@ -167,7 +167,7 @@ public class RealeKarriereStartSchirm : Schirm
 			ueberschriftLabel[1].m_Text = Sprache.Text(1838);
 			ueberschriftLabel[2].m_Text = Sprache.Text(43) + " " + Game.currentPlayer;
 			nationen.Clear();
-			foreach (Nation allAktivenNation in Main.instance.GetSpielewelt().GetAlleAktivenNationen(ergebnisListe: true))
+			foreach (Nation allAktivenNation in Main.instance.GetSpielewelt().GetAlleAktivenNationen(mitLigacheck: true))
 			{
 				Liga lowestLiga = allAktivenNation.getLowestLiga(4);
 				if (lowestLiga != null)
@@ -186,7 +186,7 @@ public class RealeKarriereStartSchirm : Schirm
 					Debug.Log("<color=red>initNationen Nation: " + Welt_H.Nationalitaeten[(int)allAktivenNation.m_LandID].m_Name + " hat keine spielbereite Liga</color>");
 				}
 			}
-			nationenSelektfeld.initNationen(nationen, mitFlaggen: true, 33);
+			nationenSelektfeld.initNationen(nationen, nurAktive: true, 33);
 			if (vereineAktualisieren)
 			{
 				updateVerhandlungsMannschaften();
@@ -253,7 +253,7 @@ public class RealeKarriereStartSchirm : Schirm
 						{
 							// Only as many labels as this player has clubs react to clicks, so a
 							// player with one fallback club gets a single clickable label.
-							if (i < mannschaftsCounter[Game.currentPlayer - 1] && vereinsVerhandlungsInfoLabel[i].Paint(clickable: true))
+							if (i < mannschaftsCounter[Game.currentPlayer - 1] && vereinsVerhandlungsInfoLabel[i].Paint(fuerVerhandlung: true))
 							{
 								selectedVerein = i;
 								KlickEvent(2);

@@ -77,7 +77,7 @@ public class SpeicherAnzeigeDialog : PopDialog
 	{
 		PaintBG();
 		PaintStretchBG();
-		GUI_Token.PMatrix(blnStandard: true);
+		GUI_Token.PMatrix(recalc: true);
 		PaintScreen();
 		m_Titel.Paint();
 		// The result text and OK button appear only once loading reports 100 or more and the

@@ -274,7 +274,7 @@ public class SpeicherDialog : PopDialog
 		bool result = false;
 		PaintBG();
 		PaintStretchBG();
-		GUI_Token.PMatrix(blnStandard: true);
+		GUI_Token.PMatrix(recalc: true);
 		PaintScreen();
 		m_Titel.Paint();
 		// Opened from the start screen the dialog is forced into load mode every frame, and the

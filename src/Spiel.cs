@@ -334,13 +334,13 @@ public class Spiel
 		}
 		if (Liga)
 		{
-			m_HeimTeam.m_mannschaft.m_coTrainer.SpielAufstCoTrainer(Pokal: false, false, 0);
-			m_GastTeam.m_mannschaft.m_coTrainer.SpielAufstCoTrainer(Pokal: false, false, 0);
+			m_HeimTeam.m_mannschaft.m_coTrainer.SpielAufstCoTrainer(istPokal: false, false, 0);
+			m_GastTeam.m_mannschaft.m_coTrainer.SpielAufstCoTrainer(istPokal: false, false, 0);
 		}
 		else
 		{
-			m_HeimTeam.m_mannschaft.m_coTrainer.SpielAufstCoTrainer(Pokal: true, istLaenderspiel, derPokalTyp);
-			m_GastTeam.m_mannschaft.m_coTrainer.SpielAufstCoTrainer(Pokal: true, istLaenderspiel, derPokalTyp);
+			m_HeimTeam.m_mannschaft.m_coTrainer.SpielAufstCoTrainer(istPokal: true, istLaenderspiel, derPokalTyp);
+			m_GastTeam.m_mannschaft.m_coTrainer.SpielAufstCoTrainer(istPokal: true, istLaenderspiel, derPokalTyp);
 		}
 		StartAuftellungEintragen();
 	}
@@ -798,15 +798,15 @@ public class Spiel
 			{
 				if (Ergebnissstatus == 1)
 				{
-					num = item.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, Heim: true, 1);
+					num = item.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, NichtVonZeitung: true, 1);
 				}
 				else if (Ergebnissstatus == 0)
 				{
-					num = item.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, Heim: true, 0);
+					num = item.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, NichtVonZeitung: true, 0);
 				}
 				else
 				{
-					num = item.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, Heim: true, 2);
+					num = item.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, NichtVonZeitung: true, 2);
 				}
 				if (!istPokalspiel || Game.IstTurnier())
 				{
@@ -820,15 +820,15 @@ public class Spiel
 			{
 				if (Ergebnissstatus == 2)
 				{
-					num = item2.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, Heim: true, 1);
+					num = item2.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, NichtVonZeitung: true, 1);
 				}
 				else if (Ergebnissstatus == 0)
 				{
-					num = item2.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, Heim: true, 0);
+					num = item2.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, NichtVonZeitung: true, 0);
 				}
 				else
 				{
-					num = item2.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, Heim: true, 2);
+					num = item2.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, NichtVonZeitung: true, 2);
 				}
 				if (!istPokalspiel || Game.IstTurnier())
 				{

@@ -102,7 +102,7 @@ public class SpielAktionDialog : Schirm
 	{
 		PaintBG();
 		PaintStretchBG();
-		GUI_Token.PMatrix(blnStandard: true);
+		GUI_Token.PMatrix(recalc: true);
 		PaintScreen();
 		GUI.DrawTexture(MittelPos, GUI_Token.instance.BGSeite[13]);
 		m_Titel.Paint();

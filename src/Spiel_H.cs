@@ -234,8 +234,8 @@ public class Spiel_H
 
     public static void SpielBerechnenLiga(Verein heimVerein, Verein auswaertsVerein, bool Pokal, MannschaftsTermin Ligaspiel, int Varriante = 0)
     {
-        auswaertsVerein.m_mannschaft.m_coTrainer.SpielAufstCoTrainer(pokal: false, National: false, 0);
-        heimVerein.m_mannschaft.m_coTrainer.SpielAufstCoTrainer(pokal: false, National: false, 0);
+        auswaertsVerein.m_mannschaft.m_coTrainer.SpielAufstCoTrainer(istPokal: false, istLaenderspiel: false, 0);
+        heimVerein.m_mannschaft.m_coTrainer.SpielAufstCoTrainer(istPokal: false, istLaenderspiel: false, 0);
         SpielBerechnen(heimVerein, auswaertsVerein, Pokal, Ligaspiel, Varriante);
     }
 
@@ -578,20 +578,20 @@ public class Spiel_H
         MannschaftsAufstellung mannschaftsAufstellung = HVerein.m_mannschaft.m_mannschaftsAufstellung;
         if (gelbHeim > 0)
         {
-            mannschaftsAufstellung.VerteileKarten(gelbHeim, lila: false, Pokal, Laenderspiel, PTyp);
+            mannschaftsAufstellung.VerteileKarten(gelbHeim, rote: false, Pokal, Laenderspiel, PTyp);
         }
         if (rotHeim > 0)
         {
-            mannschaftsAufstellung.VerteileKarten(rotHeim, lila: true, Pokal, Laenderspiel, PTyp);
+            mannschaftsAufstellung.VerteileKarten(rotHeim, rote: true, Pokal, Laenderspiel, PTyp);
         }
         MannschaftsAufstellung gastAufstellung = AVerein.m_mannschaft.m_mannschaftsAufstellung;
         if (gelbGast > 0)
         {
-            gastAufstellung.VerteileKarten(gelbGast, lila: false, Pokal, Laenderspiel, PTyp);
+            gastAufstellung.VerteileKarten(gelbGast, rote: false, Pokal, Laenderspiel, PTyp);
         }
         if (rotGast > 0)
         {
-            gastAufstellung.VerteileKarten(rotGast, lila: true, Pokal, Laenderspiel, PTyp);
+            gastAufstellung.VerteileKarten(rotGast, rote: true, Pokal, Laenderspiel, PTyp);
         }
         int HeimV = 0;
         int GastV = 0;
@@ -625,7 +625,7 @@ public class Spiel_H
             {
                 if (ergebnis == 1)
                 {
-                    note = spieler.spielStats.calcNote((Spiel.Spiellaenge)Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, SimulationSpiel: false, 1);
+                    note = spieler.spielStats.calcNote((Spiel.Spiellaenge)Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, NichtVonZeitung: false, 1);
                 }
                 else if (ergebnis == 0)
                 {
@@ -633,7 +633,7 @@ public class Spiel_H
                 }
                 else
                 {
-                    note = spieler.spielStats.calcNote((Spiel.Spiellaenge)Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, SimulationSpiel: false, 2);
+                    note = spieler.spielStats.calcNote((Spiel.Spiellaenge)Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, NichtVonZeitung: false, 2);
                 }
                 if (!istPokalspiel || Game.IstTurnier())
                 {
@@ -647,7 +647,7 @@ public class Spiel_H
             {
                 if (ergebnis == 2)
                 {
-                    note = gastSpieler.spielStats.calcNote((Spiel.Spiellaenge)Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, SimulationSpiel: false, 1);
+                    note = gastSpieler.spielStats.calcNote((Spiel.Spiellaenge)Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, NichtVonZeitung: false, 1);
                 }
                 else if (ergebnis == 0)
                 {
@@ -655,7 +655,7 @@ public class Spiel_H
                 }
                 else
                 {
-                    note = gastSpieler.spielStats.calcNote((Spiel.Spiellaenge)Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, SimulationSpiel: false, 2);
+                    note = gastSpieler.spielStats.calcNote((Spiel.Spiellaenge)Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, NichtVonZeitung: false, 2);
                 }
                 if (!istPokalspiel || Game.IstTurnier())
                 {
@@ -1232,19 +1232,19 @@ public class Spiel_H
         // target count as saves for the keeper facing them.
         for (int k = 0; k < HTore; k++)
         {
-            gastAufstellung.VerteileTorwartStats(Pokal, Laenderspiel, PTyp, issnitter: false);
+            gastAufstellung.VerteileTorwartStats(Pokal, Laenderspiel, PTyp, Parade: false);
         }
         for (int k = 0; k < ATore; k++)
         {
-            mannschaftsAufstellung.VerteileTorwartStats(Pokal, Laenderspiel, PTyp, issnitter: false);
+            mannschaftsAufstellung.VerteileTorwartStats(Pokal, Laenderspiel, PTyp, Parade: false);
         }
         for (int k = 0; k < schuesseGast; k++)
         {
-            mannschaftsAufstellung.VerteileTorwartStats(Pokal, Laenderspiel, PTyp, issnitter: true);
+            mannschaftsAufstellung.VerteileTorwartStats(Pokal, Laenderspiel, PTyp, Parade: true);
         }
         for (int k = 0; k < schuesseHeim; k++)
         {
-            gastAufstellung.VerteileTorwartStats(Pokal, Laenderspiel, PTyp, issnitter: true);
+            gastAufstellung.VerteileTorwartStats(Pokal, Laenderspiel, PTyp, Parade: true);
         }
         if (!istDrehbuch)
         {

@@ -2485,7 +2485,7 @@ public class Spieler
     /// Sums points per trait slot. Example: empty, 1, 10 gives 50 + 10 + 5 = 65. Trait 4 counts
     /// only for the club.
     /// </summary>
-    public int CalcEigenschaftsWert(bool fuerNationalmannschaft = false)
+    public int CalcEigenschaftsWert(bool national = false)
     {
         int ret = 0;
         for(int i = 0; i < 3; i++)
@@ -2515,7 +2515,7 @@ public class Spieler
                     ret += 5;
                     break;
                 case 4:  // Hypochonder
-                    if(!fuerNationalmannschaft)
+                    if(!national)
                     {
                         ret += 20;
                     }
@@ -2618,13 +2618,13 @@ public class Spieler
         return ret;
     }
     // Mittelwert der Symphatie der Spieler des anzugebenen Spieler
-    public int calcMannschaftsSympathie(bool fuerNationalmannschaft = false)
+    public int calcMannschaftsSympathie(bool national = false)
     {
         int symSumme = 0;
         Nutzer n = Game.getNutzerFuerSpieler(this);
         int nNr = Game.GetNutzerNummer(n);
         Mannschaft mannschaft = null;
-        if (!fuerNationalmannschaft)
+        if (!national)
         {
             mannschaft = n.m_SpielVerein.m_mannschaft;
         }else

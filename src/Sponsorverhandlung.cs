@@ -228,8 +228,8 @@ public class Sponsorverhandlung : Verhandlung
 	/// </summary>
 	public override void Gegenangebotberechnen()
 	{
-		vertragspartnerAngebotsVertrag.setWert(VertragsWert.VertragsWertTyp.laufzeit, stufenweiseAbsteigendesGegenangebotBerechnen(VertragsWert.VertragsWertTyp.laufzeit, 3, ba_NegativeStufenVor: false, (VerhandlungsEinstellung)SponsorvertragCSVReader.sponsorlaufzeitSturheit));
-		vertragspartnerAngebotsVertrag.setWert(VertragsWert.VertragsWertTyp.zeitFuerTermine, stufenweiseAnsteigendesGegenangebotBerechnen(VertragsWert.VertragsWertTyp.zeitFuerTermine, 3, ba_NegativeStufenVor: false, (VerhandlungsEinstellung)SponsorvertragCSVReader.sponsorterminzeitSturheit));
+		vertragspartnerAngebotsVertrag.setWert(VertragsWert.VertragsWertTyp.laufzeit, stufenweiseAbsteigendesGegenangebotBerechnen(VertragsWert.VertragsWertTyp.laufzeit, 3, nullNegativ: false, (VerhandlungsEinstellung)SponsorvertragCSVReader.sponsorlaufzeitSturheit));
+		vertragspartnerAngebotsVertrag.setWert(VertragsWert.VertragsWertTyp.zeitFuerTermine, stufenweiseAnsteigendesGegenangebotBerechnen(VertragsWert.VertragsWertTyp.zeitFuerTermine, 3, nullPositiv: false, (VerhandlungsEinstellung)SponsorvertragCSVReader.sponsorterminzeitSturheit));
 		vertragspartnerAngebotsVertrag.setWert(VertragsWert.VertragsWertTyp.monatlicheGSumme, prozentualAbsteigendesGegenangebotBerechnen(VertragsWert.VertragsWertTyp.monatlicheGSumme, (VerhandlungsEinstellung)SponsorvertragCSVReader.sponsorgarantieSturheit));
 		// Stronger players allow a higher starting signing-bonus level: 0, 1 or 3.
 		switch (spielerStaerke)
@@ -238,17 +238,17 @@ public class Sponsorverhandlung : Verhandlung
 		case Enums.StaerkeStufe.schlecht:
 		case Enums.StaerkeStufe.brauchbar:
 		case Enums.StaerkeStufe.gut:
-			vertragspartnerAngebotsVertrag.setWert(VertragsWert.VertragsWertTyp.handgeldStufe, stufenweiseAbsteigendesGegenangebotBerechnen(VertragsWert.VertragsWertTyp.handgeldStufe, 0, ba_NegativeStufenVor: false, (VerhandlungsEinstellung)SponsorvertragCSVReader.sponsorhandgeldSturheit));
+			vertragspartnerAngebotsVertrag.setWert(VertragsWert.VertragsWertTyp.handgeldStufe, stufenweiseAbsteigendesGegenangebotBerechnen(VertragsWert.VertragsWertTyp.handgeldStufe, 0, nullNegativ: false, (VerhandlungsEinstellung)SponsorvertragCSVReader.sponsorhandgeldSturheit));
 			break;
 		case Enums.StaerkeStufe.sehrGut:
 		case Enums.StaerkeStufe.spitze:
 		case Enums.StaerkeStufe.klasse:
 		case Enums.StaerkeStufe.ueberragend:
-			vertragspartnerAngebotsVertrag.setWert(VertragsWert.VertragsWertTyp.handgeldStufe, stufenweiseAbsteigendesGegenangebotBerechnen(VertragsWert.VertragsWertTyp.handgeldStufe, 1, ba_NegativeStufenVor: false, (VerhandlungsEinstellung)SponsorvertragCSVReader.sponsorhandgeldSturheit));
+			vertragspartnerAngebotsVertrag.setWert(VertragsWert.VertragsWertTyp.handgeldStufe, stufenweiseAbsteigendesGegenangebotBerechnen(VertragsWert.VertragsWertTyp.handgeldStufe, 1, nullNegativ: false, (VerhandlungsEinstellung)SponsorvertragCSVReader.sponsorhandgeldSturheit));
 			break;
 		case Enums.StaerkeStufe.weltklasse:
 		case Enums.StaerkeStufe.unvergleichlich:
-			vertragspartnerAngebotsVertrag.setWert(VertragsWert.VertragsWertTyp.handgeldStufe, stufenweiseAbsteigendesGegenangebotBerechnen(VertragsWert.VertragsWertTyp.handgeldStufe, 3, ba_NegativeStufenVor: false, (VerhandlungsEinstellung)SponsorvertragCSVReader.sponsorhandgeldSturheit));
+			vertragspartnerAngebotsVertrag.setWert(VertragsWert.VertragsWertTyp.handgeldStufe, stufenweiseAbsteigendesGegenangebotBerechnen(VertragsWert.VertragsWertTyp.handgeldStufe, 3, nullNegativ: false, (VerhandlungsEinstellung)SponsorvertragCSVReader.sponsorhandgeldSturheit));
 			break;
 		}
 		int handgeldStufe = vertragspartnerAngebotsVertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.handgeldStufe);
@@ -296,7 +296,7 @@ public class Sponsorverhandlung : Verhandlung
 			break;
 		}
 		vertragspartnerAngebotsVertrag.setWert(VertragsWert.VertragsWertTyp.handgeld, handgeld);
-		vertragspartnerAngebotsVertrag.setWert(VertragsWert.VertragsWertTyp.followerStufe, stufenweiseAnsteigendesGegenangebotBerechnen(VertragsWert.VertragsWertTyp.followerStufe, 6, ba_NegativeStufenVor: false, (VerhandlungsEinstellung)SponsorvertragCSVReader.sponsorreichweiteSturheit));
+		vertragspartnerAngebotsVertrag.setWert(VertragsWert.VertragsWertTyp.followerStufe, stufenweiseAnsteigendesGegenangebotBerechnen(VertragsWert.VertragsWertTyp.followerStufe, 6, nullPositiv: false, (VerhandlungsEinstellung)SponsorvertragCSVReader.sponsorreichweiteSturheit));
 		int followerStufe = vertragspartnerAngebotsVertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.followerStufe);
 		// The player's follower count is raised to at least 1000 and stored back, so every level
 		// has a base to scale.

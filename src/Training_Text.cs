@@ -395,7 +395,7 @@ public class Training_Text
     /// false, e.g. welche 5 gives 110 or 111. Index 12 breaks the pattern and uses 438 or 439, so
     /// adding a trait means adding an explicit case.
     /// </summary>
-    public static string getEigenschaft(int welche, bool positiv)
+    public static string getEigenschaft(int welche, bool positiv = false)
     {
         switch (welche)
         {

@@ -649,7 +649,7 @@ public class VereinDialog_Eigene_Uebersicht : PopDialog
 					break;
 			}
 			finanzBalken.calcBallPositions(slots_vertauschen: true);
-			derbyWert.m_Text = verein.GetDerbyGegnerListe(keine_Laenderinfo_anhaengen: true);
+			derbyWert.m_Text = verein.GetDerbyGegnerListe(kurz: true);
 		}
 		tabellenplatzUeberschriften.m_Text = Sprache.Text(873);
 		ligaUeberschriften.m_Text = Sprache.Text(865);
@@ -758,7 +758,7 @@ public class VereinDialog_Eigene_Uebersicht : PopDialog
 			if (verein.m_Stadion != null)
 			{
 				stadionWerte.m_Text = verein.m_Stadion.getStaionNameKurz(24);
-				plaetzeWerte.m_Text = HF.FormatGTZ(verein.m_Stadion.m_Zuschauer, 0, with_Tausender_Zusatz: false);
+				plaetzeWerte.m_Text = HF.FormatGTZ(verein.m_Stadion.m_Zuschauer, 0, Kommazahl: false);
 			}
 		}
 	}

@@ -143,7 +143,7 @@ public class VerhandlungSchirm : Schirm
     public void Paint()
     {
         PaintBG();
-        GUI_Token.PMatrix(on: true);
+        GUI_Token.PMatrix(recalc: true);
         PaintExtraBG();
         // Status 0 means the negotiation is still open; any other value leaves only the cancel
         // button, drawn as type 8 in its own frame.
@@ -216,7 +216,7 @@ public class VerhandlungSchirm : Schirm
         prozentText.Paint();
         // The face reads the satisfaction percentage every frame, so it follows the mood live.
         gesicht.m_Status = m_Verhandlung.getZufriedenheitsProzent();
-        gesicht.Paint(preload: true);
+        gesicht.Paint(m_akti: true);
         countdownText.m_Text = m_Verhandlung.getCountdownString();
         countdownText.Paint();
     }

@@ -270,7 +270,7 @@ public class VideoDialog: PopDialog
         Rect rect = Buero_Ailton.GetInstance().Positions[36];
         SetPos((int)rect.xMin, (int)rect.yMin, (int)rect.width, (int)rect.height);
         bool result = false;
-        GUI_Token.PMatrix(on: true);
+        GUI_Token.PMatrix(recalc: true);
         PaintBG();
         PaintStretchBG();
         universalVideoPlayer.Paint(Buero_Ailton.GetInstance().Positions[39]);

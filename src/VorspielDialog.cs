@@ -259,7 +259,7 @@ public class VorspielDialog : PopDialog
 			HeimInfoLabel.m_Text = Sprache.Text(27) + ": " + HeimVerein.m_mannschaft.m_mannschaftsAufstellung.getStaerkeDurchschnitt().ToString("0.00");
 			GastInfoLabel.m_Text = Sprache.Text(27) + ": " + AuswVerein.m_mannschaft.m_mannschaftsAufstellung.getStaerkeDurchschnitt().ToString("0.00");
 		}
-		Ueber[0].m_Text = Sprache.Text(823) + ": " + HF.FormatGTZ(Zuschauer.ToString(), 0, isLocal: false);
+		Ueber[0].m_Text = Sprache.Text(823) + ": " + HF.FormatGTZ(Zuschauer.ToString(), 0, Kommazahl: false);
 		if (Game.IstTurnier())
 		{
 			if (HeimVerein != null && AuswVerein != null)
@@ -275,20 +275,20 @@ public class VorspielDialog : PopDialog
 						// A new stadium is drawn each time SetTexte runs, so every Aufruf can show
 						// a different venue.
 						int zufall = RandN.GetZufall(6);
-						Ueber[0].m_Text = Sprache.Text(823) + ": " + HF.FormatGTZ(pPokalSpiel.pPokal.m_Teilnehmer[zufall].m_Stadion.m_Zuschauer, 0, isLocal: false);
+						Ueber[0].m_Text = Sprache.Text(823) + ": " + HF.FormatGTZ(pPokalSpiel.pPokal.m_Teilnehmer[zufall].m_Stadion.m_Zuschauer, 0, Kommazahl: false);
 						Ueber[0].m_Text = Ueber[0].m_Text + " " + pPokalSpiel.pPokal.m_Teilnehmer[zufall].m_Stadion.m_Name;
 						dasSpiel.m_Zuschauer = pPokalSpiel.pPokal.m_Teilnehmer[zufall].m_Stadion.m_Zuschauer;
 					}
 					else if (pPokalSpiel.pPokal.GetAktuelleRunde() < pPokalSpiel.pPokal.m_Runden)
 					{
 						int zufall2 = RandN.GetZufall(6);
-						Ueber[0].m_Text = Sprache.Text(823) + ": " + HF.FormatGTZ(pPokalSpiel.pPokal.m_Teilnehmer[zufall2].m_Stadion.m_Zuschauer, 0, isLocal: false);
+						Ueber[0].m_Text = Sprache.Text(823) + ": " + HF.FormatGTZ(pPokalSpiel.pPokal.m_Teilnehmer[zufall2].m_Stadion.m_Zuschauer, 0, Kommazahl: false);
 						Ueber[0].m_Text = Ueber[0].m_Text + " " + pPokalSpiel.pPokal.m_Teilnehmer[zufall2].m_Stadion.m_Name;
 						dasSpiel.m_Zuschauer = pPokalSpiel.pPokal.m_Teilnehmer[zufall2].m_Stadion.m_Zuschauer;
 					}
 					else
 					{
-						Ueber[0].m_Text = Sprache.Text(823) + ": " + HF.FormatGTZ(pPokalSpiel.pPokal.m_Teilnehmer[0].m_Stadion.m_Zuschauer, 0, isLocal: false);
+						Ueber[0].m_Text = Sprache.Text(823) + ": " + HF.FormatGTZ(pPokalSpiel.pPokal.m_Teilnehmer[0].m_Stadion.m_Zuschauer, 0, Kommazahl: false);
 						Ueber[0].m_Text = Ueber[0].m_Text + " " + pPokalSpiel.pPokal.m_Teilnehmer[0].m_Stadion.m_Name;
 						dasSpiel.m_Zuschauer = pPokalSpiel.pPokal.m_Teilnehmer[0].m_Stadion.m_Zuschauer;
 					}
@@ -304,7 +304,7 @@ public class VorspielDialog : PopDialog
 			Label obj = Ueber[0];
 			// Appends the home stadium's capacity, giving for example "Zuschauer: 30.000/45.000
 			// Arena".
-			obj.m_Text = obj.m_Text + "/" + HF.FormatGTZ(HeimVerein.m_Stadion.m_Zuschauer.ToString(), 0, isLocal: false) + " " + HeimVerein.m_Stadion.m_Name;
+			obj.m_Text = obj.m_Text + "/" + HF.FormatGTZ(HeimVerein.m_Stadion.m_Zuschauer.ToString(), 0, Kommazahl: false) + " " + HeimVerein.m_Stadion.m_Name;
 		}
 		Ueber[1].m_Text = Sprache.Text(701) + ": ";
 		if (Schiri != null)
@@ -321,7 +321,7 @@ public class VorspielDialog : PopDialog
 	/// </summary>
 	public override bool Paint()
 	{
-		GUI_Token.PMatrix(fullHD: true);
+		GUI_Token.PMatrix(recalc: true);
 		PaintStretchBG();
 		PaintScreen();
 		if (ButtonSelektiert == Enums.Vorspielmenu.Spielerwechsel)

@@ -709,7 +709,7 @@ public class VorspielSpielerGespraech
 			}
 			VorspielDialog.instance.dasSpiel.m_HeimTeam.m_mannschaft.ResetSpielStats();
 			VorspielDialog.instance.dasSpiel.m_GastTeam.m_mannschaft.ResetSpielStats();
-			VorspielDialog.instance.dasSpiel.CoAufstellungenFestlegen(isPokalSpiel: true);
+			VorspielDialog.instance.dasSpiel.CoAufstellungenFestlegen(true);
 			VorspielDialog.instance.Aufruf();
 			vorspiel.Aufruf();
 		}
@@ -725,7 +725,7 @@ public class VorspielSpielerGespraech
 			}
 			VorspielDialog.instance.dasSpiel.m_HeimTeam.m_mannschaft.ResetSpielStats();
 			VorspielDialog.instance.dasSpiel.m_GastTeam.m_mannschaft.ResetSpielStats();
-			VorspielDialog.instance.dasSpiel.CoAufstellungenFestlegen(isPokalSpiel: true);
+			VorspielDialog.instance.dasSpiel.CoAufstellungenFestlegen(true);
 			VorspielDialog.instance.Aufruf();
 			vorspiel.Aufruf();
 		}

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System.Linq;
-using Facepunch.Steamworks;
 
 /// <summary>
 /// Newspaper page for a cup: shows the draw, the round's results, or one group's table, chosen by

@@ -245,9 +245,9 @@ public class iPadDialog_Komm : PopDialog
         Nutzer nutzer = Game.getcurrentPlayer();
         if (nutzer != null)
         {
-            charakterSelekt.m_Text[0] = StringHelper.Kuerzen(Training_Text.getEigenschaft(nutzer.m_NutzerSpieler.m_Charakter1 - 1, Anzeige: true), 14) + "/" + StringHelper.Kuerzen(Training_Text.getEigenschaft(nutzer.m_NutzerSpieler.m_Charakter1 - 1, Anzeige: false), 14);
-            charakterSelekt.m_Text[1] = StringHelper.Kuerzen(Training_Text.getEigenschaft(nutzer.m_NutzerSpieler.m_Charakter2 - 1, Anzeige: true), 14) + "/" + StringHelper.Kuerzen(Training_Text.getEigenschaft(nutzer.m_NutzerSpieler.m_Charakter2 - 1, Anzeige: false), 14);
-            charakterSelekt.m_Text[2] = StringHelper.Kuerzen(Training_Text.getEigenschaft(nutzer.m_NutzerSpieler.m_Charakter3 - 1, Anzeige: true), 14) + "/" + StringHelper.Kuerzen(Training_Text.getEigenschaft(nutzer.m_NutzerSpieler.m_Charakter3 - 1, Anzeige: false), 14);
+            charakterSelekt.m_Text[0] = StringHelper.Kuerzen(Training_Text.getEigenschaft(nutzer.m_NutzerSpieler.m_Charakter1 - 1, positiv: true), 14) + "/" + StringHelper.Kuerzen(Training_Text.getEigenschaft(nutzer.m_NutzerSpieler.m_Charakter1 - 1, positiv: false), 14);
+            charakterSelekt.m_Text[1] = StringHelper.Kuerzen(Training_Text.getEigenschaft(nutzer.m_NutzerSpieler.m_Charakter2 - 1, positiv: true), 14) + "/" + StringHelper.Kuerzen(Training_Text.getEigenschaft(nutzer.m_NutzerSpieler.m_Charakter2 - 1, positiv: false), 14);
+            charakterSelekt.m_Text[2] = StringHelper.Kuerzen(Training_Text.getEigenschaft(nutzer.m_NutzerSpieler.m_Charakter3 - 1, positiv: true), 14) + "/" + StringHelper.Kuerzen(Training_Text.getEigenschaft(nutzer.m_NutzerSpieler.m_Charakter3 - 1, positiv: false), 14);
         }
         charakterSelekt.m_Text[3] = Sprache.Text(61);
         charakterSelekt.m_Pos = iPadDialog.Positions[106];
@@ -570,7 +570,7 @@ public class iPadDialog_Komm : PopDialog
     {
         if (AuswahlMenue == null)
         {
-            AuswahlMenue = new Button_Menue(3, horizontal: false);
+            AuswahlMenue = new Button_Menue(3, mitDebug: false);
             AuswahlMenue.m_AnzahlButtons = 3;
         }
         if (Game.IstTurnier())
@@ -653,13 +653,13 @@ public class iPadDialog_Komm : PopDialog
             switch (anzeigeCharakter)
             {
                 case 0:
-                    text = StringHelper.Kuerzen(Training_Text.getEigenschaft(tempNutzer.m_NutzerSpieler.m_Charakter1 - 1, Anzeige: true), 14) + "/" + StringHelper.Kuerzen(Training_Text.getEigenschaft(tempNutzer.m_NutzerSpieler.m_Charakter1 - 1, Anzeige: false), 14);
+                    text = StringHelper.Kuerzen(Training_Text.getEigenschaft(tempNutzer.m_NutzerSpieler.m_Charakter1 - 1, positiv: true), 14) + "/" + StringHelper.Kuerzen(Training_Text.getEigenschaft(tempNutzer.m_NutzerSpieler.m_Charakter1 - 1, positiv: false), 14);
                     break;
                 case 1:
-                    text = StringHelper.Kuerzen(Training_Text.getEigenschaft(tempNutzer.m_NutzerSpieler.m_Charakter2 - 1, Anzeige: true), 14) + "/" + StringHelper.Kuerzen(Training_Text.getEigenschaft(tempNutzer.m_NutzerSpieler.m_Charakter2 - 1, Anzeige: false), 14);
+                    text = StringHelper.Kuerzen(Training_Text.getEigenschaft(tempNutzer.m_NutzerSpieler.m_Charakter2 - 1, positiv: true), 14) + "/" + StringHelper.Kuerzen(Training_Text.getEigenschaft(tempNutzer.m_NutzerSpieler.m_Charakter2 - 1, positiv: false), 14);
                     break;
                 case 2:
-                    text = StringHelper.Kuerzen(Training_Text.getEigenschaft(tempNutzer.m_NutzerSpieler.m_Charakter3 - 1, Anzeige: true), 14) + "/" + StringHelper.Kuerzen(Training_Text.getEigenschaft(tempNutzer.m_NutzerSpieler.m_Charakter3 - 1, Anzeige: false), 14);
+                    text = StringHelper.Kuerzen(Training_Text.getEigenschaft(tempNutzer.m_NutzerSpieler.m_Charakter3 - 1, positiv: true), 14) + "/" + StringHelper.Kuerzen(Training_Text.getEigenschaft(tempNutzer.m_NutzerSpieler.m_Charakter3 - 1, positiv: false), 14);
                     break;
                 case 3:
                     text = Sprache.Text(61);
