@@ -3,10 +3,6 @@ using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Enums;
-using Helfer;
-using LMCore.Binaers;
-using MouseUtil;
-using static LMCore.Binaers.PublicConst;
 
 /// <summary>
 /// Help overlay with two topics: 1 offers close or replay of the tutorial, and 2 offers to end the

@@ -1,5 +1,4 @@
 using System;
-using Assets.scripts.Datenmuell;
 using UnityEngine;
 using Random = UnityEngine.Random;
 

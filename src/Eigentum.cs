@@ -25,18 +25,18 @@ public class Eigentum
     public int s_SonderwirkungsStaerke;
 
     /// <summary>
-    /// The effects while the item is owned, index-aligned: the strength of WirkungsArt[i] is
-    /// WirkungsStaerke[i].
+    /// The effects while the item is owned, index-aligned: the strength of m_WirkungsArten[i] is
+    /// m_WirkungsStaerken[i].
     /// </summary>
-    public List<Wirk_H.WirkungsArt> WirkungsArt = new List<Wirk_H.WirkungsArt>();
-    public List<sbyte> WirkungsStaerke = new List<sbyte>();
+    public List<Wirk_H.WirkungsArt> m_WirkungsArten = new List<Wirk_H.WirkungsArt>();
+    public List<sbyte> m_WirkungsStaerken = new List<sbyte>();
 
     public Eigentum()
     {
         m_IDNummer = 0;
         s_Bezeichnung = "";
-        WirkungsArt = new List<Wirk_H.WirkungsArt>();
-        WirkungsStaerke = new List<sbyte>();
+        m_WirkungsArten = new List<Wirk_H.WirkungsArt>();
+        m_WirkungsStaerken = new List<sbyte>();
     }
 
     /// <summary>
@@ -54,14 +54,14 @@ public class Eigentum
         s_FameWert = pEigentum.s_FameWert;
         s_Sonderwirkung = pEigentum.s_Sonderwirkung;
         s_SonderwirkungsStaerke = pEigentum.s_SonderwirkungsStaerke;
-        WirkungsArt = new List<Wirk_H.WirkungsArt>(pEigentum.WirkungsArt);
-        WirkungsStaerke = new List<sbyte>(pEigentum.WirkungsStaerke);
+        m_WirkungsArten = new List<Wirk_H.WirkungsArt>(pEigentum.m_WirkungsArten);
+        m_WirkungsStaerken = new List<sbyte>(pEigentum.m_WirkungsStaerken);
     }
 
     public void addWirkung(Wirk_H.WirkungsArt neueWirkung, sbyte neueStaerke)
     {
-        WirkungsArt.Add(neueWirkung);
-        WirkungsStaerke.Add(neueStaerke);
+        m_WirkungsArten.Add(neueWirkung);
+        m_WirkungsStaerken.Add(neueStaerke);
     }
 
     /// <summary>
@@ -70,11 +70,11 @@ public class Eigentum
     public sbyte getWirkungsStaerke(Wirk_H.WirkungsArt art)
     {
         int staerke = 0;
-        for (int i = 0; i < WirkungsArt.Count; i++)
+        for (int i = 0; i < m_WirkungsArten.Count; i++)
         {
-            if (WirkungsArt[i] == art)
+            if (m_WirkungsArten[i] == art)
             {
-                staerke += WirkungsStaerke[i];
+                staerke += m_WirkungsStaerken[i];
             }
         }
         return (sbyte)Mathf.Clamp(staerke, sbyte.MinValue, sbyte.MaxValue);
@@ -111,9 +111,9 @@ public class Eigentum
     {
         if (welche == Enums.Charakter.keiner)
         {
-            for (int i = 0; i < WirkungsArt.Count; i++)
+            for (int i = 0; i < m_WirkungsArten.Count; i++)
             {
-                if (istCharakterWirkung(WirkungsArt[i]))
+                if (istCharakterWirkung(m_WirkungsArten[i]))
                 {
                     return false;
                 }
@@ -125,9 +125,9 @@ public class Eigentum
             return false;
         }
         Wirk_H.WirkungsArt art = getCharakterWirkungsArt(welche);
-        for (int i = 0; i < WirkungsArt.Count; i++)
+        for (int i = 0; i < m_WirkungsArten.Count; i++)
         {
-            if (WirkungsArt[i] == art)
+            if (m_WirkungsArten[i] == art)
             {
                 return true;
             }
@@ -143,11 +143,11 @@ public class Eigentum
         if (welche == Enums.Charakter.keiner)
         {
             int summe = 0;
-            for (int i = 0; i < WirkungsArt.Count; i++)
+            for (int i = 0; i < m_WirkungsArten.Count; i++)
             {
-                if (istCharakterWirkung(WirkungsArt[i]))
+                if (istCharakterWirkung(m_WirkungsArten[i]))
                 {
-                    summe += WirkungsStaerke[i];
+                    summe += m_WirkungsStaerken[i];
                 }
             }
             return (sbyte)Mathf.Clamp(summe, sbyte.MinValue, sbyte.MaxValue);
@@ -198,25 +198,25 @@ public class Eigentum
             }
         }
 
-        for (int i = 0; i < WirkungsArt.Count; i++)
+        for (int i = 0; i < m_WirkungsArten.Count; i++)
         {
-            int art = (int)WirkungsArt[i];
+            int art = (int)m_WirkungsArten[i];
             if (ueberschrift)
             {
                 if (art < Wirk_H.WirkungsText.Length)
                     text += "\n" + Wirk_H.WirkungsText[art];
                 else
-                    text += "\n" + WirkungsArt[i].ToString();
+                    text += "\n" + m_WirkungsArten[i].ToString();
             }
             else
             {
                 string zusatz = "";
                 if (art < Wirk_H.m_WirkungZusatz.Length)
                     zusatz = Wirk_H.m_WirkungZusatz[art];
-                if (WirkungsStaerke[i] > 0)
-                    text += "\n+" + WirkungsStaerke[i] + zusatz;
+                if (m_WirkungsStaerken[i] > 0)
+                    text += "\n+" + m_WirkungsStaerken[i] + zusatz;
                 else
-                    text += "\n" + WirkungsStaerke[i] + zusatz;
+                    text += "\n" + m_WirkungsStaerken[i] + zusatz;
             }
         }
         return text;
@@ -271,17 +271,17 @@ public class Eigentum
         uint verkaufswert = LoadClass.LadeUInt("s_Verkaufswert");
         int nutzungsdauer = LoadClass.LadeInt("s_Nutzungsdauer");
 
-        Eigentum katalog = Eigentum_H.getEigentum(m_IDNummer);
-        if (katalog != null)
+        if (m_IDNummer < Eigentum_H.AllesEigentum.Count)
         {
+            Eigentum katalog = Eigentum_H.AllesEigentum[m_IDNummer];
             s_Bezeichnung = katalog.s_Bezeichnung;
             s_Kaufpreis = katalog.s_Kaufpreis;
             s_Unterhalt = katalog.s_Unterhalt;
             s_FameWert = katalog.s_FameWert;
             s_Sonderwirkung = katalog.s_Sonderwirkung;
             s_SonderwirkungsStaerke = katalog.s_SonderwirkungsStaerke;
-            WirkungsArt = new List<Wirk_H.WirkungsArt>(katalog.WirkungsArt);
-            WirkungsStaerke = new List<sbyte>(katalog.WirkungsStaerke);
+            m_WirkungsArten = new List<Wirk_H.WirkungsArt>(katalog.m_WirkungsArten);
+            m_WirkungsStaerken = new List<sbyte>(katalog.m_WirkungsStaerken);
         }
         s_Verkaufswert = verkaufswert;
         s_Nutzungsdauer = nutzungsdauer;

@@ -1040,12 +1040,12 @@ public class EinstellungenDialog : PopDialog
 	/// </summary>
 	public void CheckInEvents()
 	{
-		EventManager.RePaint = (EventManager.RePaintDel)Delegate.Combine(EventManager.RePaint, new EventManager.RePaintDel(RePaint));
+		EventManager.RePaint += new EventManager.RePaintDel(RePaint);
 	}
 
 	private void CheckOutEvents()
 	{
-		EventManager.RePaint = (EventManager.RePaintDel)Delegate.Remove(EventManager.RePaint, new EventManager.RePaintDel(RePaint));
+		EventManager.RePaint -= new EventManager.RePaintDel(RePaint);
 	}
 
 	/// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using static Utils;
 
 public class ErfolgeDialog : PopDialog
 {

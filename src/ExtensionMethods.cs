@@ -76,7 +76,7 @@ public static class ExtensionMethods {
     /// Inserts Anzahl copies of item starting at i, keeping their order; for example, i=2 with
     /// Anzahl=3 fills indices 2, 3 and 4. Zero or a negative count inserts nothing.
     /// </summary>
-    public static void InsertAt<T>(this List<T> list, int i, T item ,int Anzahl)
+    public static void InsertAt<T>(this List<T> list, int i, T item ,int Anzahl = 1)
     {
         for(var v = 0; v< Anzahl; v++)
             list.Insert(i+v, item);

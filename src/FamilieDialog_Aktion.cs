@@ -231,12 +231,12 @@ public class FamilieDialog_Aktion : PopDialog
 
 	public void CheckInEvents()
 	{
-		EventManager.RePaint += new EventManager.RePaintDel(this.RePaint);
+		EventManager.RePaint += new EventManager.RePaintDel(RePaint);
 	}
 
 	private void CheckOutEvents()
 	{
-		EventManager.RePaint -= new EventManager.RePaintDel(this.RePaint);
+		EventManager.RePaint -= new EventManager.RePaintDel(RePaint);
 	}
 
 	public static void RePaint()

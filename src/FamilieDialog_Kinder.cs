@@ -295,11 +295,11 @@ public class FamilieDialog_Kinder : PopDialog {
     }
 
     public void CheckInEvents() {
-        EventManager.RePaint += new EventManager.RePaintDel( this.RePaint );
+        EventManager.RePaint += new EventManager.RePaintDel( RePaint );
     }
 
     private void CheckOutEvents() {
-        EventManager.RePaint -= new EventManager.RePaintDel( this.RePaint );
+        EventManager.RePaint -= new EventManager.RePaintDel( RePaint );
     }
 
     /// <summary>

@@ -475,7 +475,7 @@ public class FamilieDialog_Partner : PopDialog
 				label2.m_Text = label2.m_Text + Sprache.Text(2117) + ": " + pNutzer.privatLeben.hochzeitstagString;
 				Ehevertrag ehevertrag = (Ehevertrag)pNutzer.m_Verhandlungen.getVertrag(Vertrag.VertragsTyp.ehevertrag);
 				Label label3 = freundinInfo;
-				label3.m_Text = label3.m_Text + "\n" + ehevertrag.getVertragsInfoString(mitGrundWerten: true, mitZusatzWerten: true);
+				label3.m_Text = label3.m_Text + "\n" + ehevertrag.getVertragsInfoString(mitZeilenumbruch: true, vollstaendig: true);
 			}
 			// The body texture is indexed by LP_Nummer minus 1. This is valid only inside the
 			// LP_Nummer > 0 branch, where the value 0 means there is no partner.

@@ -377,7 +377,7 @@ public class GesundheitPersonal : PopDialog
         WFeld[3].visible = true;
         // Uses Sprache.Text(59) here, while the fitness side and SetTexte use Text2(59).
         Spezialgebiet[1].m_Text =
-            Sprache.Text(59) + ": " + pNutzer.angestellte.m_Physio.getSpezialisierungsString();
+            Sprache.Text(59) + ": " + pNutzer.angestellte.m_Physio.getSpezialisierungsString(true);
 
         SpezialWirkung[1].Welche = Enums.Tendenz.besser;
 
@@ -408,7 +408,7 @@ public class GesundheitPersonal : PopDialog
         WFeld[0].visible = true;
         WFeld[1].visible = true;
         Spezialgebiet[0].m_Text = Sprache.Text2(59) + ": " +
-                                  pNutzer.angestellte.m_FitnessTrainer.getSpezialisierungsString();
+                                  pNutzer.angestellte.m_FitnessTrainer.getSpezialisierungsString(true);
 
         SpezialWirkung[0].Welche = Enums.Tendenz.besser;
 

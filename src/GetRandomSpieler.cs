@@ -127,7 +127,7 @@ public class GetRandomSpieler
 		// An age above 50 triggers one more draw, which is logged.
 		if (spieler.GetAlter() > 50)
 		{
-			Deb.Log("Spieler gemacht " + spieler.GetNameGekuerzt() + " Alter:" + spieler.GetAlter());
+			Deb.Log("Spieler gemacht " + spieler.GetNameGekuerzt(25) + " Alter:" + spieler.GetAlter());
 			GetAlterRand(spieler, DSAlter, ABWAlter);
 		}
 		return spieler;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using AssemblyCSharp;
 
 /// <summary>
 /// Controls the start menu. It holds only the sub-screen that is currently active, and it draws the

@@ -1017,7 +1017,7 @@ public class Liga
 				if (nutzerFuerSpieler != null)
 				{
 					nutzerFuerSpieler.m_Score += SC_SettingScore.m_Allstar;
-					nutzerFuerSpieler.m_NutzerKarriereHistorie.m_AktSaisonHistorie.allstar();
+					nutzerFuerSpieler.m_NutzerKarriereHistorie.m_AktSaisonHistorie.allstar(false);
 				}
 			}
 		}

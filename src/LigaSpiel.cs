@@ -162,8 +162,8 @@ public class LigaSpiel : MannschaftsTermin
     {
         // The co-trainer computes each team's lineup first, so the copies below never start from a
         // stale or empty lineup.
-        getHeimMannschaft().m_coTrainer.SpielAufstCoTrainer(false, false); //Sicherheitshalber CoTrainer schonmal die Aufstellung einmal berechnen lassen bevor jedes mal vor dem Spiel Aufstellung nochmal kopiert wird.
-        getAuswaertsMannschaft().m_coTrainer.SpielAufstCoTrainer(false, false);
+        getHeimMannschaft().m_coTrainer.SpielAufstCoTrainer(false, false, 0); //Sicherheitshalber CoTrainer schonmal die Aufstellung einmal berechnen lassen bevor jedes mal vor dem Spiel Aufstellung nochmal kopiert wird.
+        getAuswaertsMannschaft().m_coTrainer.SpielAufstCoTrainer(false, false, 0);
 
         // Copies rather than references the team lineup, so later changes to the team do not alter
         // this match's lineup.

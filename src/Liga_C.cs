@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Enums;
-using Mannschaft_N;
 using UnityEngine;
 
 /// <summary>
@@ -609,7 +608,7 @@ public class Liga_H
 			pPokal.m_Teilnehmerzahlen.SetSizeN(1);
 			pPokal.m_Teilnehmerzahlen.SetAt(0, (ushort)Teilnehmer);
 		}
-		pPokal.Validate(pNation);
+		pPokal.Validate(pNation, pNation?.pKontinent);
 	}
 
 	/// <summary>

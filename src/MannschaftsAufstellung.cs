@@ -1348,7 +1348,7 @@ public class MannschaftsAufstellung
         return true;
     }
 
-    public Spieler VerteileTore(bool Pokal, bool Laenderspiel, int PTyp, PokalSpiel.SpielEnde Spielende, int Sondertor)
+    public Spieler VerteileTore(bool Pokal, bool Laenderspiel, int PTyp, PokalSpiel.SpielEnde Spielende, int Sondertor = 0)
     {
         Spieler AktuellerSpieler;
         int ProzentVerteilung = RandN.GetZufall(100);

@@ -2235,7 +2235,7 @@ public class Nutzer
 		}
 	}
 
-	public void MatchEnde(bool Liga, bool National, int PTyp)
+	public void MatchEnde(bool Liga, bool National, int PTyp = 0)
 	{
 		if (National)
 		{

@@ -493,12 +493,12 @@ public class PCDialog_Mail : PopDialog
 
     public void CheckInEvents()
     {
-        EventManager.RePaint += new EventManager.RePaintDel(this.RePaint);
+        EventManager.RePaint += new EventManager.RePaintDel(RePaint);
     }
 
     private void CheckOutEvents()
     {
-        EventManager.RePaint -= new EventManager.RePaintDel(this.RePaint);
+        EventManager.RePaint -= new EventManager.RePaintDel(RePaint);
     }
 
     /// <summary>

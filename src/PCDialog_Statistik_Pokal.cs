@@ -814,7 +814,7 @@ public class PCDialog_Statistik_Pokal : PopDialog
         this.plan.m_Elementmarkiert.Add(false);
         ++this.plan.m_Anzahl;
       }
-      Spiel dSpiel = this.pSpieltag.m_dSpiele[index];
+      PokalSpiel dSpiel = this.pSpieltag.m_dSpiele[index];
       // The first game without a home team ends the build. Rows added so far stay, while m_Anzahl
       // still counts every game.
       if (dSpiel.getHeimMannschaft() == null)

@@ -409,7 +409,7 @@ public class PCDialog_Versicherung : PopDialog
 				if (nichtAbgeschlosseneVersicherung != null)
 				{
 					versicherungdetailUeberschriftLabel.m_Text = nichtAbgeschlosseneVersicherung.m_Name;
-					werteLabel.m_Text = nichtAbgeschlosseneVersicherung.getVersicherungsInfo(kommendes_Angebot: true);
+					werteLabel.m_Text = nichtAbgeschlosseneVersicherung.getVersicherungsInfo(abschlussSeite: true);
 				}
 			}
 			else
@@ -425,7 +425,7 @@ public class PCDialog_Versicherung : PopDialog
 				if (abgeschlosseneVersicherung != null)
 				{
 					versicherungdetailUeberschriftLabel.m_Text = abgeschlosseneVersicherung.m_Name;
-					werteLabel.m_Text = abgeschlosseneVersicherung.getVersicherungsInfo(kommendes_Angebot: false);
+					werteLabel.m_Text = abgeschlosseneVersicherung.getVersicherungsInfo(abschlussSeite: false);
 					infoLabel.m_Text = abgeschlosseneVersicherung.getVersicherungsHinweise();
 				}
 			}

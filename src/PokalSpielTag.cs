@@ -1197,7 +1197,7 @@ public class PokalSpielTag
         // back through m_RundenTeilnehmer[i_Runde - 1].
         pPokal.m_RundenTeilnehmer.Add(pRundenArray);
 
-        pMannschaft = pPokal.m_RundenTeilnehmer[i_Runde - 1].GetVerein(pPokal);
+        pPokal.m_RundenTeilnehmer[i_Runde - 1].GetVerein(pPokal);
 
         // Momentan noch alle neuen im Team - ganz unten eintragen ueberpruefen
         if (i_Runde > 1)

@@ -122,7 +122,7 @@ public class SC_Chance_GL
 	{
 		bool tor = false;
 		// The strength check always counts as a home shot, regardless of who has the ball.
-		tor = SC_SpielszeneSim.istWerteTor(istHeimschuss: true);
+		tor = SC_SpielszeneSim.istWerteTor(ausTicker: true);
 		return ResultNachTor(was, tor);
 	}
 

@@ -1,5 +1,4 @@
 using System;
-using Wiki;
 using System.Collections.Generic;
 using UnityEngine;
 

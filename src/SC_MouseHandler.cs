@@ -1,7 +1,6 @@
 using UnityEngine.UI;
 using UnityEngine;
-using MatchEvent;
-using LiveTicker;
+using static MatchEvent;
 
 /// <summary>
 /// Routes the live match view's button clicks: the shared continue button, the half-time button and

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using MouseMenue;
+using static MouseMenue;
 
 /// <summary>
 /// Left side menu: a top row of three tabs picks the group (0 sport, 1 private, 2 statistics) and a

@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
-using Assets.Scripts.UI;
 using Enums;
-using Assets.Assets.Scripts.Utility;
 #nullable enable
 public class Spiel_H
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Internal;
 
 /// <summary>
 /// Holds one footballer: skills, health, bans, injuries, fame, fans and liked or hated clubs. Load

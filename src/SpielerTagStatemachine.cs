@@ -1,4 +1,3 @@
-using MySpace;
 using System.Collections.Generic;
 using UnityEngine;
 

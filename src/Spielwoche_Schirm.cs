@@ -1,6 +1,5 @@
 using System;
 using System.Timers;
-using Assets.Scripts.Loader;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -228,7 +227,7 @@ public class Grafik_Spielwoche
                         {
                             if (akEvent.m_Results.Count == 1)
                             {
-                                int i1 = Wirk_H.GetWarscheinlichkeiten(akEvent.m_Results[0]);
+                                Wirk_H.GetWarscheinlichkeiten(akEvent.m_Results[0]);
                             }
                         }
                     }
@@ -253,7 +252,7 @@ public class Grafik_Spielwoche
                             {
                                 //Wirkung erkennen
                                 NAktionResult dasResult = akEvent.m_Results[t1 - 1];
-                                int i2 = Wirk_H.GetWarscheinlichkeiten(dasResult);
+                                Wirk_H.GetWarscheinlichkeiten(dasResult);
                                 this.ereignisPopup.dasResult = dasResult;
 
                                 string wirkungsText = "";

@@ -12,7 +12,21 @@ using UnityEngine;
 public class Sprache : MonoBehaviour
 {
     //SprachID: 0=Deutsch,1=Englisch, 2=Französisch,3=Spanisch,4=Italienisch,5=Portugisisch
-    public static int Sprach_ID = 0;
+    private static int sprachID = 0;
+
+    /// <summary>
+    /// Asking for the language loads the stored one first, so the number always matches the
+    /// texts, also before any Awake has run.
+    /// </summary>
+    public static int Sprach_ID
+    {
+        get
+        {
+            if (Tabellen == null)
+                LadeDateien(PlayerPrefs.GetInt("0", -1));
+            return sprachID;
+        }
+    }
 
     /// <summary>
     /// Set to the component in Awake; EinstellungenDialog changes the language through it.
@@ -66,7 +80,7 @@ public class Sprache : MonoBehaviour
     {
         if (Nr < 0)
             Nr = 1;
-        Sprach_ID = Nr;
+        sprachID = Nr;
         string kuerzel = "EN";
         if (Nr < Kuerzel.Length && File.Exists(Pfad(Gruppen[0], Kuerzel[Nr])))
             kuerzel = Kuerzel[Nr];

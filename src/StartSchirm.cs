@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-using SystemEx;
 
 /// <summary>
 /// Main menu: database choice, new career, load, settings, external editors, website and quit.

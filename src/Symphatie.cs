@@ -839,7 +839,7 @@ public class Symphatie
         m_ManagerS = (byte)tempWert;
     }
 
-    public int GetAufstellungsbonus(int Trainer)
+    public int GetAufstellungsbonus(int Trainer = 0)
     {
         // Trainer must be 0 to 3, or the array access throws. Only index 0 receives the hierarchy
         // modifier, and the result is capped at 100 upward only. For example, at difficulty 1 a

@@ -149,7 +149,7 @@ public class Team : MonoBehaviour {
     /// </summary>
     /// <param name="ITex"></param>
     /// <param name="killen"></param>
-    public void SetShirtTextureFeld(Texture2D ITex, bool killen)
+    public void SetShirtTextureFeld(Texture2D ITex, bool killen = false)
     {
         // Only a texture this team owns is queued. A texture set with killen false is just dropped
         // from the field and left alive.
@@ -199,7 +199,7 @@ public class Team : MonoBehaviour {
     /// </summary>
     /// <param name="ITex"></param>
     /// <param name="killen"></param>
-    public void SetShirtTextureFeldBump(Texture2D ITex, bool killen)
+    public void SetShirtTextureFeldBump(Texture2D ITex, bool killen = false)
     {
         // Same rule as SetShirtTextureFeld, but for the normal map. Only a texture owned through
         // KillShirtFeldBump is queued for destruction.
@@ -284,7 +284,7 @@ public class Team : MonoBehaviour {
     /// </summary>
     /// <param name="ITex"></param>
     /// <param name="killen"></param>
-    public void SetShirtTextureTW(Texture2D ITex, bool killen)
+    public void SetShirtTextureTW(Texture2D ITex, bool killen = false)
     {
         // The goalie kit parts each keep their own flag, queue and Invoke target. The Invoke
         // string must match the method name exactly, or the texture stays queued forever.
@@ -327,7 +327,7 @@ public class Team : MonoBehaviour {
     /// </summary>
     /// <param name="ITex"></param>
     /// <param name="killen"></param>
-    public void SetShirtTextureTWBump(Texture2D ITex, bool killen)
+    public void SetShirtTextureTWBump(Texture2D ITex, bool killen = false)
     {
         // The goalie normal map follows the same queue-then-destroy rule, with its own delay.
         if (KillShirtTWBump)

@@ -125,7 +125,7 @@ public class TrainingResult
 
         for (int i = 0; i <4  ; i++)
         {
-            trainingsEinheiten[i].Save(ob_alles,vers:vers,reduziert:false);
+            trainingsEinheiten[i].Save(ob_alles,vers:vers,mitDebug:false);
         }
 
         //check alte Save
@@ -160,7 +160,7 @@ public class TrainingResult
         for (int i = 0; i < 4; i++)
         {
 
-        trainingsEinheiten[i].Load(ob_alles,vers:vers,reduziert:false);
+        trainingsEinheiten[i].Load(ob_alles,vers:vers,mitDebug:false);
         }
 
 

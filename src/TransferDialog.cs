@@ -1,15 +1,10 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using LMCore.Binaers;
-using MouseUtil;
-using Helfer;
 using UnityEngine.UI;
 using UnityEngine.Events;
 using Enums;
 using static Main_Grafik;
-using static LMCore.Binaers.PublicConst;
-using static Save_Load;
 
 /// <summary>
 /// Season-changes popup for one league: lists signings, youth players, departures and retirements
@@ -159,7 +154,7 @@ public class TransferDialog : Schirm
     /// Runs on every GetMainInstance call. Persistent widgets are created only once, but positions
     /// and styles are reapplied each time.
     /// </summary>
-    public override void SetSchirm()
+    public virtual void SetSchirm()
 	{
 		BG = guiToken.Popup[12];
         if (ExitButton == null)
@@ -210,7 +205,7 @@ public class TransferDialog : Schirm
     /// <summary>
     /// Re-sizes from Positions[0] on every frame before painting.
     /// </summary>
-    public override void PaintModular(int WindowID)
+    public virtual void PaintModular(int WindowID)
     {
         guiToken.PaintBlank(2);
         instance.SetPos((int)Positions[0].xMin, (int)Positions[0].yMin, (int)Positions[0].xMax, (int)Positions[0].yMax);
@@ -218,7 +213,7 @@ public class TransferDialog : Schirm
     }
 
 
-    public override bool Paint()
+    public virtual bool Paint()
 	{
 		Matrix4x4 backupMatrix = GUI_Token.PMatrix (true);
 
@@ -227,7 +222,7 @@ public class TransferDialog : Schirm
 		return false;
 	}
 
-	public override void PaintScreen()
+	public virtual void PaintScreen()
 	{
         GUI.DrawTexture(Positions[0], guiToken.Popup[12]);
         m_Text.Paint();
@@ -245,7 +240,7 @@ public class TransferDialog : Schirm
 		if (ExitButton.Paint()) { KlickEvent(1); }
     }
 
-	public override void KlickEvent(int welches)
+	public virtual void KlickEvent(int welches)
 	{
 		switch (welches) {
 		case 0:

@@ -242,12 +242,12 @@ public class TrikotHolderTW : MonoBehaviour
 				// The home flag goes to AbwehrTeam and the away flag to AngriffTeam.
 				if (HeimTeam)
 				{
-					TeamHolder.instance.AbwehrTeam.SetShirtTextureTW(Shirtstexture, SoccerMode: true);
+					TeamHolder.instance.AbwehrTeam.SetShirtTextureTW(Shirtstexture, killen: true);
 					NewTexturegemachtHeim = true;
 				}
 				else
 				{
-					TeamHolder.instance.AngriffTeam.SetShirtTextureTW(Shirtstexture, SoccerMode: true);
+					TeamHolder.instance.AngriffTeam.SetShirtTextureTW(Shirtstexture, killen: true);
 					NewTexturegemachtAusw = true;
 				}
 			}
@@ -323,12 +323,12 @@ public class TrikotHolderTW : MonoBehaviour
 			{
 				if (HeimTeam)
 				{
-					TeamHolder.instance.AbwehrTeam.SetShirtTextureTWBump(ShirtstextureBump, SoccerMode: true);
+					TeamHolder.instance.AbwehrTeam.SetShirtTextureTWBump(ShirtstextureBump, killen: true);
 					NewTexturegemachtHeimBump = true;
 				}
 				else
 				{
-					TeamHolder.instance.AngriffTeam.SetShirtTextureTWBump(ShirtstextureBump, SoccerMode: true);
+					TeamHolder.instance.AngriffTeam.SetShirtTextureTWBump(ShirtstextureBump, killen: true);
 					NewTexturegemachtAuswBump = true;
 				}
 			}

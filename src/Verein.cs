@@ -673,7 +673,7 @@ public class Verein
 		return this.m_Name;
 	}
 	
-	public string GetNamenKurz(int maxLaenge)
+	public string GetNamenKurz(int maxLaenge = 20)
 	{
 		string name = this.m_Name;
 		if (name.Length > maxLaenge)

@@ -662,8 +662,8 @@ public class Welt
         List<Spieler> listnatp = new List<Spieler>();
         // 27 slots per nation: three per main position, positions 0 to 8. Example: nation index 2,
         // position 4 starts at 2 * 27 + 4 * 3 = 66.
-        listnat.SetSize(v1 * 27, 0);
-        listnati.SetSize(v1 * 27, 0);
+        listnat.SetSize(v1 * 27, (byte)0);
+        listnati.SetSize(v1 * 27, (ushort)0);
         listnatp.SetSize(v1 * 27, null);
         de[0] = 0;
         oe[0] = m_Kontinente.GetSize();

@@ -110,14 +110,14 @@ public class iPadDialog_Komm : PopDialog
         {
             // Built only once; the number of buttons and the layout below are refreshed on every
             // call.
-            NaviAktionen = new AktionButton_Menue(NutzerAktionen.instance.GetUserAktion(Game.nutzer[Game.currentPlayer - 1], Enums.Aktionskategorien.Charakterbildung, mitZeit: true));
+            NaviAktionen = new AktionButton_Menue(NutzerAktionen.instance.GetUserAktion(Game.nutzer[Game.currentPlayer - 1], Enums.Aktionskategorien.Charakterbildung, mitClear: true));
             NaviAktionen.m_Startpos = iPadDialog.Positions[125];
             NaviAktionen.m_ButtonTyp = 1;
             NaviAktionen.m_Typ = Bildbutton_Menue.MENUETYP.Vertical;
         }
         // Game.nutzer is indexed with currentPlayer - 1, so currentPlayer is expected to be
         // 1-based.
-        NaviAktionen.AnzahlButtons = NutzerAktionen.instance.GetUserAktion(Game.nutzer[Game.currentPlayer - 1], Enums.Aktionskategorien.Charakterbildung, mitZeit: true);
+        NaviAktionen.AnzahlButtons = NutzerAktionen.instance.GetUserAktion(Game.nutzer[Game.currentPlayer - 1], Enums.Aktionskategorien.Charakterbildung, mitClear: true);
         NaviAktionen.m_Abstand = (int)iPadDialog.Positions[48].height;
         NaviAktionen.m_Abstand += 2;
         NaviAktionen.m_Fontgr = 18;
@@ -709,7 +709,7 @@ public class iPadDialog_Komm : PopDialog
         {
             PersonalCoach personalCoach = nutzer.angestellte.m_PersonalCoach;
             personalCoachKarte.m_Portrait = BeraterBilderToken.instance.personalCoachBilder[(int)personalCoach.getAussehen()];
-            personalCoachKarte.m_infoLabel.m_Text = personalCoach.getInfoString(mitWertung: true);
+            personalCoachKarte.m_infoLabel.m_Text = personalCoach.getInfoString(mitZeilenumbruch: true);
             // Monthly cost is requested with adviser type 3, the same type number given to the
             // card.
             personalCoachKarte.m_infoLabel.m_Text += "\n" + HF.FormatGTZ(nutzer.m_Verhandlungen.getBeraterMonatskosten(3)) + " €";
@@ -756,7 +756,7 @@ public class iPadDialog_Komm : PopDialog
         WFeld[1].visible = true;
         WFeld[2].visible = true;
         WFeld[3].visible = false;
-        SpezialWirkung.m_Text = Sprache.Text2(59) + ": " + pNutzer.angestellte.m_PersonalCoach.getSpezialisierungsString(hauptFaehigkeitenSpezialisierung: true) + "\n" + pNutzer.angestellte.m_PersonalCoach.getPersonalCoachCharakterWirkungsString();
+        SpezialWirkung.m_Text = Sprache.Text2(59) + ": " + pNutzer.angestellte.m_PersonalCoach.getSpezialisierungsString(leerSpezialisierungAnzeigen: true) + "\n" + pNutzer.angestellte.m_PersonalCoach.getPersonalCoachCharakterWirkungsString();
     }
 
     /// <summary>

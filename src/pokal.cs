@@ -259,7 +259,7 @@ public class Pokal
 		anzahllang2 = LoadClass.LadeUShort ("m_Herkunft:", true);
 		// m_Herkunft is sized up front and then filled by index, so it has exactly the stored
 		// length.
-		m_Herkunft.SetSize (anzahllang2, 0);
+		m_Herkunft.SetSize (anzahllang2, (byte)0);
 		for (int i = 0; i < anzahllang2; i++) 
 		{
 			m_Herkunft[i] = (byte)LoadClass.LadeByte ("m_Herkunft");
@@ -1381,7 +1381,7 @@ public class Pokal
 			// Ranking[i] counts how many teams of nation rank i the cups before this one have
 			// already taken. That count is the index of the next team this cup asks the nation
 			// for. The values are bytes, so they wrap above 255.
-			Ranking.SetSize (m_Teilnehmerzahlen.GetSize (), 0);
+			Ranking.SetSize (m_Teilnehmerzahlen.GetSize (), (byte)0);
 
 			kCount = pKontinent.m_Europapokale.GetSize();
 			m_Attribute = 0;	// attribut löschen
@@ -1786,8 +1786,8 @@ public class Pokal
 			// The three lists are sized together, because every filler writes slot j into all
 			// three. Empty slots hold the empty club and ID 0.
 			m_Teilnehmer.ReSize (GetGesamtTeilnehmer (), Verein_H.leerMannschaft);
-			m_TeilnehmerID.ReSize (GetGesamtTeilnehmer (), 0);
-			m_Herkunft.ReSize (GetGesamtTeilnehmer (), 0);
+			m_TeilnehmerID.ReSize (GetGesamtTeilnehmer (), (ushort)0);
+			m_Herkunft.ReSize (GetGesamtTeilnehmer (), (byte)0);
 			Welt world = Main.instance.GetSpielewelt ();
 			Verein pMannschaft = Verein_H.leerMannschaft;
 			Verein pNatMannschaft = Verein_H.leerMannschaft;
@@ -2088,7 +2088,7 @@ public class Pokal
 		}
 
 		// tPlaces[c] counts the slots of continent c. A world with no continents is an error.
-		tPlaces.SetSize (world.m_Kontinente.GetSize (), 0);
+		tPlaces.SetSize (world.m_Kontinente.GetSize (), (byte)0);
 		if (tPlaces.GetSize () == 0) {
 			Fehler = true;
 			return;
@@ -3407,7 +3407,7 @@ public class Pokal
 			TeilnehmerAnz = temp.GetSize ();
 
 		m_TeilnehmerAlt.SetSize (TeilnehmerAnz, Verein_H.leerMannschaft);
-		m_TeilnehmerAltID.SetSize (TeilnehmerAnz, 0);
+		m_TeilnehmerAltID.SetSize (TeilnehmerAnz, (ushort)0);
 		for (; i < TeilnehmerAnz; i++) 
 		{
 			Verein verPl = m_Teilnehmer.GetAt (temp.GetAt(i));
