@@ -1623,7 +1623,7 @@ public class AufstellungsDialog : PopDialog
             case 1:
                 if (Camera.main != null)
                 {
-                    Camera.main.GetComponent<RotateMoveCamera>().SetCamMode(RotateMoveCamera.mode.StadiumSpeiller2);
+                    Camera.main.GetComponent<RotateMoveCamera>().SetCamMode(5);
                 }
                 Main_Grafik.instance.currentPopSchirm = Main_Grafik.PopSchirme.Keiner;
                 break;

@@ -255,7 +255,7 @@ public class BeraterVerhandlungsSchirm : VerhandlungSchirm{
         }
 
         // After a rejected offer the own values are not drawn, only the captions stay.
-        if (this.m_Verhandlung.getStatus() != Verhandlung.VerhandlungsStatus.angebotAbgelehnt) {
+        if (this.m_Verhandlung.getStatus() != Verhandlung.Verhandlungsstatus.abgelehnt) {
 
             Beratervertrag chosenVertrag = (Beratervertrag)m_Verhandlung.getEigenerAngebotsVertrag();
             int activeVal = chosenVertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.laufzeit) * 12;

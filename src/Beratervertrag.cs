@@ -1,6 +1,6 @@
 using System;
 using Enums;
-using Helpers;
+using static Helpers;
 using UnityEngine;
 
 /// <summary>

@@ -7,6 +7,11 @@ using System;
 /// </summary>
 public class Bildbutton 
 {
+	// Name that callers give to the m_Ebene layer of buttons on popup dialogs.
+	public enum BUTTONEBENEN { BottomButtonsPaused = 1 }
+	// Button style of the overview lists' buttons, as the twin screens (PCDialog_Statistik_Werte) write it.
+	public enum PfeilTyp { uebersichtBG = 25 }
+
 	public Rect m_Pos;
 	public Texture2D m_Bild;
 	public Texture2D m_Bild_h;

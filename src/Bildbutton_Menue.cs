@@ -5,6 +5,9 @@ using UnityEngine;
 /// </summary>
 public class Bildbutton_Menue 
 {
+    // Name that callers give to m_ScrollTyp 2, the vertical scroll of the menus.
+    public static class SCROLLTYP { public const int Vertikal = 2; }
+
     public enum MENUETYP
     {
         Horizontal = 0,

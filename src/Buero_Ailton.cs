@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using C = Enums.Config;
-using S = Enums.Save;
 
 /// <summary>
 /// Office screen listing 30 adviser tips; a tip is bought if the current player's balance covers

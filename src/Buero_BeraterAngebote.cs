@@ -619,7 +619,7 @@ public class Buero_BeraterAngebote : Schirm
 	{
 		this.beraterVerhandlungsSchirm.Paint();
 		Enums.VerhandlungsSchirmStatus status = this.beraterVerhandlungsSchirm.getStatus();
-		if (status == Enums.VerhandlungsSchirmStatus.Fertig || status == Enums.VerhandlungsSchirmStatus.Abgelehnt || status == Enums.VerhandlungsSchirmStatus.Abgebrochen)
+		if (status == Enums.VerhandlungsSchirmStatus.abschluss || status == Enums.VerhandlungsSchirmStatus.gescheitert || status == Enums.VerhandlungsSchirmStatus.unterbrochen)
 		{
 			this.verhandlungAktiv = false;
 			this.SetTexte();

@@ -132,7 +132,7 @@ public class Buero_SponsorAngebote : Schirm
             {
                 Sponsorverhandlung sponsorverhandlung = Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.getSponsorverhandlung(i);
 
-                Sponsor sponsor = sponsorverhandlung.getVertragspartnerZielvertrag().m_Sponsor;
+                Sponsor sponsor = ((Sponsorvertrag)sponsorverhandlung.getVertragspartnerZielvertrag()).m_Sponsor;
 
                 // Only negotiations in faehigkeitsUebergabe status get a card, so cards fill in
                 // order with no gaps and gefundeneAngebote counts them.
@@ -203,8 +203,8 @@ public class Buero_SponsorAngebote : Schirm
 
             switch (sponsorVerhandlungsSchirm.getStatus())
             {
-                case Enums.VerhandlungsSchirmStatus.normal:
-                case Enums.VerhandlungsSchirmStatus.ende:
+                case Enums.VerhandlungsSchirmStatus.unterbrochen:
+                case Enums.VerhandlungsSchirmStatus.gescheitert:
 
                     // Both normal and ende return to the card list and rebuild it, since the
                     // offers may have changed.

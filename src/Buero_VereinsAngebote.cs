@@ -441,7 +441,7 @@ public class Buero_VereinsAngebote : Schirm
 				vereinsVerhandlungsSchirm.InitSchirm(Game.nutzer[Game.currentPlayer - 1], latestVereinsverhandlung);
 				// Only a negotiation still at its initial offer is registered for per-second
 				// updates.
-				if (latestVereinsverhandlung.getStatus() == Enums.VerhandlungsSchirmStatus.anfangsangebot)
+				if (latestVereinsverhandlung.getStatus() == Verhandlung.Verhandlungsstatus.aktiv)
 				{
 					Invoker.getInstance().registerSekundenReceiver(latestVereinsverhandlung);
 				}
@@ -466,7 +466,7 @@ public class Buero_VereinsAngebote : Schirm
 				vereinsVerhandlungsSchirm = VereinsVerhandlungsSchirm.GetInstance();
 				vereinsVerhandlungsSchirm.realeKarriere = false;
 				vereinsVerhandlungsSchirm.InitSchirm(Game.nutzer[Game.currentPlayer - 1], vereinsverhandlung);
-				if (vereinsverhandlung.getStatus() == Enums.VerhandlungsSchirmStatus.anfangsangebot)
+				if (vereinsverhandlung.getStatus() == Verhandlung.Verhandlungsstatus.aktiv)
 				{
 					Invoker.getInstance().registerSekundenReceiver(vereinsverhandlung);
 				}

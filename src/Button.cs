@@ -31,6 +31,14 @@ public class Button
 	
 	public int m_Typ;
 	public int m_Ebene;
+
+	// Names that callers give to m_Typ styles (numbers as the same kind of button uses elsewhere)
+	// and to m_Ebene layers (1 is the popup layer).
+	public static class TYPE { public const int BUTTON_DIALOG_SAISONWAHL = 18, BUTTON_HILFE_SCHLIESSE_HILFE = 66; }
+	public static class Type { public const int Weiter = 57; }
+	public static class Buttons { public const int ButtonText_mittigMitBgrund = 3, Bildbutton_meinButtonBG1_Text = 25; }
+	public static class Buttontyp { public const int außen_schmal = 25; }
+	public static class Wieso { public const int Einstellung = 1; }
 	public int forcedAligment = -1;
 	
 	public bool mitLinebreak = false;

@@ -11,7 +11,7 @@ public class DistanceGauge : MonoBehaviour
     public GameStarter gameStarter;
     public GameObject objCam;
     public GameObject objBall;
-    public Slider sliderDistance;
+    public UnityEngine.UI.Slider sliderDistance;
     public GameObject imageAction;
     public GameObject groupObjects;
     public InputField inputProzentAction;

@@ -57,6 +57,9 @@ public class Einstellungen : MonoBehaviour
     public bool TUserData = true;
     public int currenteDB;
     public int TTutorial;
+    // Names for TTutorial steps whose tutorial popup in the office closes on Escape (see
+    // TutorialDialog.PaintPhase): start, free places, and the first tournament screens.
+    public static class TutorialTypes { public const int HauptMenu = 0, LvlIntro = 2, Sonderfarben = 12, Forum1 = 13, Forum2 = 14; }
     public int TAnleitung = 1;
     public static bool Testrunning = false;
 

@@ -2,7 +2,7 @@
 using UnityEngine;
 #pragma warning disable IDE1006
 
-public class Enums
+namespace Enums
 {
     #region Enums
 

@@ -377,7 +377,7 @@ public class ErfolgeDialog_Lebenslauf : PopDialog{
         int startsaison = 0, endsaison = 0;
         Nutzer aktuserPlayer = Game.getcurrentPlayer();
         ushort startjahr = Main.instance.GetSpielewelt().m_Startjahr;
-        int aktjahr = Main.instance.GetSpielewelt().weltKalender.getaktJahr();
+        int aktjahr = (int)Main.instance.GetSpielewelt().weltKalender.getaktJahr();
         int saisoncount = Main.instance.GetSpielewelt().aktSaison - 1;
         NaviVerti.m_AnzahlButtons = saisoncount;
         if (NaviVerti.m_ScrollAnzeigeElemente >= NaviVerti.m_AnzahlButtons)

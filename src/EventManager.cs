@@ -13,6 +13,16 @@ public class EventManager : MonoBehaviour
     public static event RePaintDel RePaintEbene;
     public static event RePaintDel RePaintValue;
 
+    // Names that callers give the event numbers of CallEvent: 0 RePaint, 2 RePaintValue, 3 ReStart.
+    public enum Event { beendeMenue = 0, NationalDialog_Eigene_EndeButton_Click = 0 }
+    public enum HintergrundEventTypes { Back = 0 }
+    public enum EventTypen { Weiter = 0 }
+    public enum WeltzeitEvents { Start = 2, StartWeiter = 3 }
+
+    public static void CallEvent(System.Enum welches)
+    {
+        CallEvent(System.Convert.ToInt32(welches));
+    }
 
 
     /// <summary>

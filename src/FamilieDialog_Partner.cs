@@ -673,8 +673,8 @@ public class FamilieDialog_Partner : PopDialog
 		eheVerhandlungsSchirm.Paint();
 		switch (eheVerhandlungsSchirm.getStatus())
 		{
-		case VerhandlungsSchirmStatus.abbruch:
-		case VerhandlungsSchirmStatus.keinVertragsabschluss:
+		case VerhandlungsSchirmStatus.unterbrochen:
+		case VerhandlungsSchirmStatus.gescheitert:
 			hochzeitsVerhandlungAnzeigen = false;
 			SetSchirm();
 			break;

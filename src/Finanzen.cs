@@ -526,7 +526,7 @@ public class Finanzen
                         zaehlerOptionen++;
                         // The amount is written into the message before it is cleared on the next
                         // lines, so the text shows what was lost, not zero.
-                        infoString = infoString + "\n" + b.m_Name + "\t" + HF.FormatGTZ((float)b.m_Betrag, 0) + " €";
+                        infoString = infoString + "\n" + b.m_Name + "\t" + HF.FormatGTZ(b.m_Betrag, 0) + " €";
                         anlagenAusfall = true;
                         Debug.Log("Anleihe fällt aus");
                         b.m_Betrag = 0;
@@ -544,7 +544,7 @@ public class Finanzen
                     {
                         Unternehmen u = ((Unternehmen)b);
                         zaehlerUnternehmen++;
-                        infoStringU = infoStringU + "\n" + b.m_Name + " " + u.m_firmenname + "\t" + HF.FormatGTZ((float)b.m_Betrag, 0) + " €";
+                        infoStringU = infoStringU + "\n" + b.m_Name + " " + u.m_firmenname + "\t" + HF.FormatGTZ(b.m_Betrag, 0) + " €";
                         anlagenAusfall = true;
                         Debug.Log("Unternehmen geht Pleite");
                         // After a bankruptcy the amount is set to 100000 instead of 0, but the

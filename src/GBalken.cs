@@ -61,7 +61,7 @@ public class GBalken
     /// The last 30 px plus textExtraPixel hold the value text. Prozent is clamped to 0..100 before
     /// drawing.
     /// </summary>
-    public static void PaintNBalkenmitText(Rect Pos, int Prozent, int Farbe, int textExtraPixel=0, string anzeigeWert = ""  )
+    public static void PaintNBalkenmitText(Rect Pos, int Prozent, int Farbe = 0, int textExtraPixel=0, string anzeigeWert = ""  )
     {
         Pos.xMax -= 30;
 

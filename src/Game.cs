@@ -387,7 +387,7 @@ public class Game
     /// <summary>
     /// Skips checkNutzer itself. When checkNutzer is null, every user is checked.
     /// </summary>
-    public static bool CheckVergeben(Nation tnation, Nutzer checkNutzer)
+    public static bool CheckVergeben(Nation tnation, Nutzer checkNutzer = null)
     {
         for (int i = 0; i < MitspielerAnzahl; i++)
         {

@@ -289,7 +289,7 @@ public class GesundheitLaufband : PopDialog
             CoButton = new Button();
             // Button style and level are set only when the button is created; the position is
             // refreshed on every layout pass.
-            CoButton.m_Typ = Button.Buttontyp.auﬂen_schmal;
+            CoButton.m_Typ = Button.Buttontyp.außen_schmal;
             CoButton.m_Ebene = Button.Wieso.Einstellung;
             CoButton.m_Fontgr = 18;
         }

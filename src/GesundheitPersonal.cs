@@ -304,7 +304,7 @@ public class GesundheitPersonal : PopDialog
             }
 
             //Personal-Ausstattung
-            if (currentPlayer.angestellte.m_FitnessTrainer.getFitnessCharakter() != FitnessTrainerCharakter.KEINE)
+            if (currentPlayer.angestellte.m_FitnessTrainer.getFitnessCharakter() != Enums.FitnesTrainerCharakter.keine)
             {
                 Spezialgebiet[0].Paint();
                 SpezialWirkung[0].Paint();
@@ -328,7 +328,7 @@ public class GesundheitPersonal : PopDialog
             }
 
             //Personal-Ausstattung
-            if (currentPlayer.angestellte.m_Physio.getPhysioCharakter() != PhysiotherapeutCharakter.KEINE)
+            if (currentPlayer.angestellte.m_Physio.getPhysioCharakter() != Enums.PhysioSpezialisierung.keine)
             {
                 Spezialgebiet[1].Paint();
                 SpezialWirkung[1].Paint();

@@ -62,7 +62,7 @@ public class Grafik_Start
     {
         instance.Positions = PosReader.readPositions(Application.dataPath + "/../welt/Layout/Start.csv");
         //Speicherdialog laden
-        AssemblyCSharp.SpeicherDialog.GetInstance().LoadPositons();
+        SpeicherDialog.GetInstance().LoadPositons();
         EinstellungenDialog.LoadPositons();
 
 

@@ -21,6 +21,10 @@ public class InputSelectfeld
 		}
 	}
 
+	// Names that callers give to m_Typ: 3 is a numeric field, 4 steps through m_Text.
+	public static class SelectfeldTyp { public const int Geld = 3, Text = 4; }
+	public static class Enumtyp { public const int GanzeStufenzahl = 3, CustomEnum = 4; }
+
 	public int m_Typ
 	{
 		get

@@ -82,8 +82,8 @@ public class Kontinent
 	}
 
 	/// <summary>
-	/// Load must read fields in exactly the order Save writes them; the host byte is written by
-	/// Save always but read only in LoadSpielstand when ob_alles is set.
+	/// Load must read fields in exactly the order Save writes them; the host byte is written and
+	/// read only when ob_alles is set (read in LoadSpielstand).
 	/// </summary>
 	public System.Collections.IEnumerator Load(bool ob_alles, int vers = 0)
 	{
@@ -161,9 +161,10 @@ public class Kontinent
 		yield return tPokal.Save(ob_alles, vers);
 		tPokal = this.m_Qualifikationen.GetAt(1);
 		yield return tPokal.Save(ob_alles, vers);
-		LoadClass.SaveByte(this.m_EMAusrichter);
 		if (ob_alles)
 		{
+			// Written only in full saves, where LoadSpielstand reads it back.
+			LoadClass.SaveByte(this.m_EMAusrichter);
 			yield return this.SaveSpielstand(vers);
 		}
 		yield return true;

@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using Debug = UnityEngine.Debug;
 using UnityEngine.Rendering;
 using UnityEngine.SceneManagement;
-using static Mitgliedsland_H;
 
 public class Kontinent_H
 {

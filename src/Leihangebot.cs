@@ -44,6 +44,14 @@ public partial class Leihangebot
 		}
 	}
 
+	/// <summary>
+	/// The deadline has run out: the offer is no longer valid.
+	/// </summary>
+	public void VertragAblehnen()
+	{
+		gueltig = false;
+	}
+
 	public string getLeihangebotsname()
 	{
 		return m_Verein.GetNamen();

@@ -920,7 +920,7 @@ public class MannschaftsAufstellung
                     {
                         if (AktuellerSpieler.spielStats.m_wechsel == Enums.SpielPlatz.aufdemFeld)
                         {
-                            AktuellerSpieler.stats.m_Spielminuten = AktuellerSpieler.stats.m_Spielminuten + 30;
+                            AktuellerSpieler.stats.m_Spielminuten = (ushort)(AktuellerSpieler.stats.m_Spielminuten + 30);
                         }                        
                     }
                 }

@@ -26,7 +26,7 @@ public class MovementSimulator : MonoBehaviour
 
     public float powerBall = 30.0f;
 
-    public Toggle toggleShowLineRenderer;
+    public UnityEngine.UI.Toggle toggleShowLineRenderer;
 
     private bool mainPhysics = true;
     private bool start = false;

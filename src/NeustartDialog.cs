@@ -1,5 +1,5 @@
 using UnityEngine;
-using static Enums;
+using Enums;
 
 /// <summary>
 /// Restart confirmation pop-up. Its layout comes from the save dialog's position table, so

@@ -1,5 +1,5 @@
 using UnityEngine;
-using static Enums;
+using Enums;
 
 /// <summary>
 /// Office computer screen. Its seven tab dialogs are singletons, and the one painted depends on

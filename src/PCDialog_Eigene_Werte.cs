@@ -338,7 +338,7 @@ public class PCDialog_Eigene_Werte : PopDialog
             NaviVerti = new Button_Menue(18, false);
             NaviVerti.m_Startpos = PCDialog.GetInstance().Positions[90];
             NaviVerti.m_Startpos.xMax = (int)PCDialog.GetInstance().Positions[10].xMax;
-            NaviVerti.m_ButtonTyp = (int)BildButton.PfeilTyp.uebersichtBG;
+            NaviVerti.m_ButtonTyp = (int)Bildbutton.PfeilTyp.uebersichtBG;
             NaviVerti.m_Typ = Bildbutton_Menue.MENUETYP.Vertical;
         }
         NaviVerti.m_AnzahlButtons = 18;
@@ -402,7 +402,7 @@ public class PCDialog_Eigene_Werte : PopDialog
             NaviEuro = new Button_Menue(1, false);
             NaviEuro.m_Startpos = PCDialog.GetInstance().Positions[101];
             NaviEuro.m_Startpos.xMax = (int)PCDialog.GetInstance().Positions[10].xMax;
-            NaviEuro.m_ButtonTyp = (int)BildButton.PfeilTyp.uebersichtBG;
+            NaviEuro.m_ButtonTyp = (int)Bildbutton.PfeilTyp.uebersichtBG;
             NaviEuro.m_Typ = Bildbutton_Menue.MENUETYP.Vertical;
         }
         NaviEuro.m_AnzahlButtons = 8;

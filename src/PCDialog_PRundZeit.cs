@@ -844,7 +844,7 @@ public class PCDialog_PRundZeit : PopDialog
       }
       // The special-effect box is shown only when the advisor's character is not the enum's
       // default value.
-      if (pNutzer.angestellte.m_Berater.getBeraterCharakter() != default(eTypBeraterCharakter))
+      if (pNutzer.angestellte.m_Berater.getBeraterCharakter() != default(Enums.BeraterCharakter))
       {
         GUI.DrawTexture(PCDialog.GetInstance().Positions2[136], guiToken.Boxen[22]);
         GUI.DrawTexture(PCDialog.GetInstance().Positions2[131], guiToken.m_FeinTendenz[4]);

@@ -1607,7 +1607,7 @@ public class PRTermin
         if (m_PRTyp == (ushort)3)
         {
             // Spender muss fit sein
-            if (tempSpieler.m_Verletzung != (Spieler.SpielerImmtNicht.nein))
+            if (tempSpieler.m_Verletzung != 0)
             {
                 result = false;
                 terminResultString = terminResultString + "\n" + Sprache.Text(2004); // "Der Spieler kann an dem Termin nicht teilnehmen";

@@ -17,6 +17,13 @@ public class PlayerManager : MonoBehaviour
     public int curMode;
     private DepthOfField depthOfField;
 
+    // Names for the modes of SetMode: charging starts in zone 2 and moves on to 3, the shot is 4,
+    // after it no further shot (5); training records its own mode, which SetMode leaves alone.
+    public static class PLAYERMODE
+    {
+        public const int LADEN_KURZ = 2, LADEN = 3, SCHIESSEN = 4, ABGELAUFEN = 5, TRAINING = 6;
+    }
+
     void Start()
     {
         SetDOF(0);

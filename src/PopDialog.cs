@@ -23,6 +23,8 @@ public class PopDialog : Schirm
 
 	public static Rect MittelPos;
 
+	public static bool PopUpSichtbar = false;
+
 	public PopDialog()
 	{
 		SwichtSchirmart(Schirmtyp.PopUP);

@@ -1098,7 +1098,7 @@ public class PrivatLeben
                 LP_schwanger++;
                 if ((LP_schwanger > 10) || deBug)
                 {
-                    DateTime currentDateTime = new DateTime(Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Jahr, Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Monat, Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Tag);
+                    DateTime currentDateTime = new DateTime((int)Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Jahr, Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Monat, Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Tag);
                     // The children's current count is used as the index before it is incremented.
                     // The cap of 3 keeps it well inside the 10-slot arrays.
                     LP_KindGeburtsdatum[checkNutzer.privatLeben.LP_AnzahlKinder] = Zeit.GetDatum(currentDateTime);

@@ -310,8 +310,8 @@ public class RealeKarriereStartSchirm : Schirm
 					}
 				}
 				break;
-			case Enums.VerhandlungsSchirmStatus.abgelehnt:
-			case Enums.VerhandlungsSchirmStatus.abbruch:
+			case Enums.VerhandlungsSchirmStatus.gescheitert:
+			case Enums.VerhandlungsSchirmStatus.unterbrochen:
 				verhandlungAktiv = false;
 				NationAenderung();
 				// If rejections and cancellations have used up every offer, a new set of clubs is

@@ -106,7 +106,7 @@ public class RotateMoveCamera : MonoBehaviour {
 
         // While a popup screen is open, the mouse belongs to the popup and does not steer the
         // camera.
-        if(Main_Grafik.GetInstance() != null) { if(Main_Grafik.GetInstance().currentPopSchirm != Main_Grafik.CamPop.nix) { return; } }
+        if(Main_Grafik.GetInstance() != null) { if(Main_Grafik.GetInstance().currentPopSchirm != Main_Grafik.PopSchirme.Keiner) { return; } }
 
         float tempMoX = Input.GetAxis("Mouse X");
         float tempMoY = Input.GetAxis("Mouse Y");

@@ -15,7 +15,7 @@ public class SC_MouseHandler : MonoBehaviour
 	public SC_Chance_SM chance_SM;
 
 	public Image WeiterImage;
-	public Button WeiterButton;
+	public UnityEngine.UI.Button WeiterButton;
 
 	public GameObject HZButton;
 	public Text HZButtonText;
@@ -122,13 +122,9 @@ public class SC_MouseHandler : MonoBehaviour
 
 		switch (art)
 		{
-			case SpielEventArt.Chance:
-			case SpielEventArt.SContreChance:
-			case SpielEventArt.SchussChance:
-			case SpielEventArt.SchussaufslupfChance:
+			// The ticker hands the user his chances as Torschuss (SC_Ticker).
+			case SpielEventArt.Torschuss:
 			case SpielEventArt.Zweikampf:
-			case SpielEventArt.Meisterschaft_Chance:
-			case SpielEventArt.Meisterschaft_ZweiKamp:
 				if (Button == 0) //mitspieler überlassen
 				{
 					chance_SM.Spielerchance_SM.SwitchState(SSC_SpielerChance_SM.SpielerChanceState.MitspielerUeberlassen);

@@ -29,7 +29,7 @@ public class SC_Strafe
 
       foreach (Spieler s in dSpielerkader)
       {
-        if (s!=null && s.m_HauptPosition!=Enums.FeldPosition.Nichts)
+        if (s!=null && s.GetPosEnum()!=Enums.Spielfeldposition.keine)
         {
           // After ten players in the squad loop, any later eligible player qualifies, whatever the
           // drawn position.

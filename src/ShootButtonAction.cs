@@ -9,13 +9,15 @@ public class ShootButtonAction : MonoBehaviour
 {
     public AimingManager aimingManager;
     public GameStarter gameStarter;
-    public Toggle togglePerfekterSchuss;
+    public UnityEngine.UI.Toggle togglePerfekterSchuss;
 
     public bool buttonPressed;
     public Image progressPower;
     public Image progressDirection;
 
     private float timerProgress;
+    // progressMode 0 rests (Free), 2 fills the power, 3 the direction, 4 has shot.
+    public static class WHITEGAUGE_MODE { public const int Free = 0, ShootPower = 2; }
     public int progressMode;
     private float progressAdd;
 

@@ -436,7 +436,7 @@ public class SideMenue
             }
         }
 
-        Enums.EPopupSchirm currentpop = Main_Grafik.instance.currentPopSchirm;
+        Main_Grafik.PopSchirme currentpop = Main_Grafik.instance.currentPopSchirm;
         // Guard against an index outside menuePunkte, since the button list and the entry list are
         // built separately.
         if (welches >= 0 && welches < menuePunkte.Count)

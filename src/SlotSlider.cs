@@ -117,13 +117,13 @@ public class SlotSlider
 		}
 	}
 	/// <summary>
-	/// With grosseLabel the stored rect is 25 narrower on each side, but the bar still gets the
+	/// With setpos the stored rect is 25 narrower on each side, but the bar still gets the
 	/// full Pos, and the min and max labels get wider fields (75 and 95 instead of 50).
 	/// </summary>
-	public void SetPos(Rect Pos, bool grosseLabel = false)
+	public void SetPos(Rect Pos, bool setpos = false)
 	{
 		this.m_Pos = Pos;
-		if (grosseLabel)
+		if (setpos)
 		{
 			this.m_Pos.xMin = Pos.xMin + 25f;
 			this.m_Pos.xMax = Pos.xMax - 25f;
@@ -133,7 +133,7 @@ public class SlotSlider
 		this.lab[1].m_Pos = Pos;
 		this.lab[2].m_Pos = Pos;
 		this.lab[2].m_Pos.xMax = Pos.xMin - 5f;
-		if (!grosseLabel)
+		if (!setpos)
 		{
 			this.lab[2].m_Pos.xMin = this.lab[2].m_Pos.xMax - 50f;
 		}
@@ -143,7 +143,7 @@ public class SlotSlider
 		}
 		this.lab[3].m_Pos = Pos;
 		this.lab[3].m_Pos.xMin = Pos.xMax + 5f;
-		if (!grosseLabel)
+		if (!setpos)
 		{
 			this.lab[3].m_Pos.xMax = this.lab[3].m_Pos.xMin + 50f;
 		}

@@ -493,7 +493,7 @@ public class SpielStats
         wurdeVerletzt();
         // Goalkeepers use their own rating and return early, so the win bonus and distance
         // adjustment below do not apply to them.
-        if(dSpieler.GetPosEnum() == Enums.Hauptpositionen.Torwart) { note = calcNoteTW(Pokal,Laenderspiel,PTyp,Sieg); return(note); }
+        if(dSpieler.GetPosEnum() == Enums.Spielfeldposition.Torwart) { note = calcNoteTW(Pokal,Laenderspiel,PTyp,Sieg); return(note); }
         GetZwischenNote();
 
         // Sieg 1 improves the rating by 0.5; Sieg 2 worsens it only when it is not already 1.

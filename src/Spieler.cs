@@ -9,6 +9,11 @@ using System.Linq;
 /// </summary>
 public class Spieler
 {
+	// Main positions 0 to 6 that Mannschaft counts in full for a team's strength.
+	public const int cGrundPositionen = 7;
+	// Index of the line-up joker in Symphatie.m_Joker: club line-up, national line-up.
+	public enum SpielerkategorieTyp { bester11er = 0, bester11erDFB = 1 }
+
 	public byte m_Nationalspieler;
 	public byte m_eNationalspieler;
 	public byte m_eKapitanNat;
@@ -3685,7 +3690,7 @@ public class Spieler
         }
         int spielStaerke = stampfSpielerStaerke + note20_30 + addDuringTheMatch ;
 
-        if (this.spielStats.m_Strafe == SpielfeldLib.Enums.Strafe.gelb)
+        if (this.spielStats.m_Strafe == Enums.Strafe.gelb)
         {
             spielStaerke -= 10;
         }

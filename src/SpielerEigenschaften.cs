@@ -506,7 +506,7 @@ public class SpielerEigenschaften : Schirm
                     // starts.
                     Game.nutzer[Game.currentPlayer - 1].m_NutzerSpieler.FillEmptySpecialSkills();
                     Game.nutzer[Game.currentPlayer - 1].m_NutzerSpieler.FillEmptySpecialEigenschaften();
-                    if (Game.Modus == GameModus.Karriere)
+                    if (Game.Modus == Game.Spielmodie.RealeKarriere)
                     {
 
                         

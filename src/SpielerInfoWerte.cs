@@ -25,9 +25,9 @@ public class SpielerInfoWerte : MonoBehaviour
     public Image mySonder1Image;
     public Image mySonder2Image;
     public Image mySonder3Image;
-    public Button mySonder1Button;
-    public Button mySonder2Button;
-    public Button mySonder3Button;
+    public UnityEngine.UI.Button mySonder1Button;
+    public UnityEngine.UI.Button mySonder2Button;
+    public UnityEngine.UI.Button mySonder3Button;
     /// <summary>
     /// One flag per special skill slot; a slot is offered only while its entry is non-zero, and
     /// clicking it sets the entry to 0 so it stays hidden on later redraws.

@@ -577,7 +577,7 @@ public class SpielerTagStatemachine
                     bool zeitnichtausreichend = false;
                     bool fitnesnichtausreichend = false;
 
-                    if (tempSpieler.getSonderschicht(aktWochentag).getTyp() != SC_Trainingsplan.SonderschichtTyp.Keine)
+                    if (tempSpieler.getSonderschicht(aktWochentag).getTyp() != Trainingseinheit.TrainingsEinheitTyp.frei)
                     {
                         if (zt.m_Zeitbudget >= SC_SettingTraining.zeitkostenSonderschicht)
                         {

@@ -477,7 +477,7 @@ public class Spieler_H
 		if (vereinMitSpieler != null)
 		{
 			bool echt = false;
-			byte wappenNr = vereinMitSpieler.m_WappenNr;
+			byte wappenNr = (byte)vereinMitSpieler.m_WappenNr;
 			return Wappen_Token.GetVereinswappen(vereinMitSpieler, ref echt);
 		}
 		return null;

@@ -1,4 +1,4 @@
-using Helpers;
+using static Helpers;
 using UnityEngine;
 
 /// <summary>

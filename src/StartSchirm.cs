@@ -175,7 +175,7 @@ public class StartSchirm : Schirm
         if( Nutzer_H.currentDatabase != Einstellungen.instance.currenteDB )
         {
             Einstellungen.instance.currenteDB = Nutzer_H.currentDatabase;
-            Einstellungen.instance.SavePrefs(Welt_H.WORLDEVENTREPAINT.DataBaseChange, Nutzer_H.currentDatabase);
+            Einstellungen.instance.SavePrefs(12, Nutzer_H.currentDatabase);
         }
 
         if (GUI_Token.instance.DatabaseImg.Length > sFeld[0].m_Wert)

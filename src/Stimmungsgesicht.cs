@@ -6,6 +6,9 @@ using UnityEngine;
 /// </summary>
 public class Stimmungsgesicht
 {
+	// Name that callers give to m_Typ 2, the female face (as Stimmungsgesicht(2)).
+	public enum MimikTypen { FamilieBeraterGesicht = 2 }
+
 	public int m_Typ;
 
 	public Rect m_Pos;

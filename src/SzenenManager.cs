@@ -32,7 +32,7 @@ public class SzenenManager : MonoBehaviour
     public GameObject dlgStart;
     public DlgStartControl dlgStartControl;
     public GameObject dlgStart_trifftimmer;
-    public Toggle toggleHaeltImmer;
+    public UnityEngine.UI.Toggle toggleHaeltImmer;
 
     public GameObject dlgDebugAuswahlSzenen; 
 
@@ -52,7 +52,7 @@ public class SzenenManager : MonoBehaviour
     public SpielstandManager spielstandManager;
     public MannschaftAussehen mannschaftAussehen;
     public GameObject backScreen;
-    public Toggle togglePlayerVisible; 
+    public UnityEngine.UI.Toggle togglePlayerVisible; 
 
 
     public GameObject TickerSpielerChance;

@@ -73,6 +73,10 @@ public class Tabelle
     protected TabellenSpaltenKlickbereich[] m_spaltenKlickbereiche = new TabellenSpaltenKlickbereich[10]; //Angaben benötigt um Klick auf Überschrift zu erkennen
 
     public enum Inhalt { Text = 0, Fahne = 1, LigaWappen = 2, VereinsWappen = 3, Tendenz = 4 }
+    // Names that callers give to m_Typ and to m_ZeilenFarbStatus values, as their twin screens
+    // (PCDialog_Statistik_*) write them as numbers.
+    public static class TYP { public const int mitGrafiken = 0; }
+    public static class FarbStatus { public const int MeineTeamsHell = 1, ohne = 5; }
 
     public List<string> m_Spalten1 = new List<string>();
     public List<string> m_Spalten2 = new List<string>();

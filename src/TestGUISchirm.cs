@@ -1,6 +1,4 @@
 using UnityEngine;
-using C = Enums.Config;
-using S = Enums.Save;
 
 /// <summary>
 /// Test screen holding one instance of each interface widget, laid out in three columns (x 0, 600,

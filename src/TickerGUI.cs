@@ -552,17 +552,17 @@ public class TickerGUI : MonoBehaviour
         if(Game.istMultiplayerSpiel)
         {
             instance.PauseButtonMulti.sprite = instance.SelektPause;
-            instance.PauseButtonMulti.GetComponent<Button>().enabled = false;
+            instance.PauseButtonMulti.GetComponent<UnityEngine.UI.Button>().enabled = false;
             instance.PlayButtonMulti.sprite = instance.UnSelektPlay;
-            instance.PlayButtonMulti.GetComponent<Button>().enabled = true;
+            instance.PlayButtonMulti.GetComponent<UnityEngine.UI.Button>().enabled = true;
             instance.PauseInfo.SetActive(true);
         }
         else
         {
             instance.PauseButton.sprite = instance.SelektPause;
-            instance.PauseButton.GetComponent<Button>().enabled = false;
+            instance.PauseButton.GetComponent<UnityEngine.UI.Button>().enabled = false;
             instance.PlayButton.sprite = instance.UnSelektPlay;
-            instance.PlayButton.GetComponent<Button>().enabled = true;
+            instance.PlayButton.GetComponent<UnityEngine.UI.Button>().enabled = true;
             instance.PauseInfo.SetActive(true);
         }
     }
@@ -572,17 +572,17 @@ public class TickerGUI : MonoBehaviour
         if(Game.istMultiplayerSpiel)
         {
             instance.PauseButtonMulti.sprite = instance.UnSelektPause;
-            instance.PauseButtonMulti.GetComponent<Button>().enabled = true;
+            instance.PauseButtonMulti.GetComponent<UnityEngine.UI.Button>().enabled = true;
             instance.PlayButtonMulti.sprite = instance.SelektPlay;
-            instance.PlayButtonMulti.GetComponent<Button>().enabled = false;
+            instance.PlayButtonMulti.GetComponent<UnityEngine.UI.Button>().enabled = false;
             instance.PauseInfo.SetActive(false);
         }
         else
         {
             instance.PauseButton.sprite = instance.UnSelektPause;
-            instance.PauseButton.GetComponent<Button>().enabled = true;
+            instance.PauseButton.GetComponent<UnityEngine.UI.Button>().enabled = true;
             instance.PlayButton.sprite = instance.SelektPlay;
-            instance.PlayButton.GetComponent<Button>().enabled = false;
+            instance.PlayButton.GetComponent<UnityEngine.UI.Button>().enabled = false;
             instance.PauseInfo.SetActive(false);
         }
     }
@@ -649,19 +649,19 @@ public class TickerGUI : MonoBehaviour
     // Einstellungen Icons
     public Text  mySonder1;
     public Image mySonder1Image;
-    public Button mySonder1Button;
+    public UnityEngine.UI.Button mySonder1Button;
 
     public Text  mySonder2;
     public Image mySonder2Image;
-    public Button mySonder2Button;
+    public UnityEngine.UI.Button mySonder2Button;
 
     public Text  mySonder1MulitAusw;
     public Image mySonder1ImageMulitAusw;
-    public Button mySonder1ButtonMulitAusw;
+    public UnityEngine.UI.Button mySonder1ButtonMulitAusw;
 
     public Text  mySonder2MulitAusw;
     public Image mySonder2ImageMulitAusw;
-    public Button mySonder2ButtonMulitAusw;
+    public UnityEngine.UI.Button mySonder2ButtonMulitAusw;
 
     // Stats
     private static void SetSonderSkill(Spieler dSpieler, Nutzer dNutzer, int Typ)
@@ -675,7 +675,7 @@ public class TickerGUI : MonoBehaviour
             // Einstellungen Icons
             if(dNutzer.nutzerMatchEvent.Kampfbutton == NutzerMatchEvent.MatchButtonStats.aktiv)
             {
-                instance.mySonder1.text = Spieler_H.SpecialSkillText(Spieler_H.SpecialSkill.AusspruchPauseschwein);
+                instance.mySonder1.text = Spieler_H.SpecialSkillText((int)Enums.SpecialSkill.Kampfschwein);
                 instance.mySonder1Image.enabled      = true;
                 instance.mySonder1Button.enabled     = true;
             }
@@ -694,7 +694,7 @@ public class TickerGUI : MonoBehaviour
             // Einstellungen Icons
             if(dNutzer.nutzerMatchEvent.Kampfbutton == NutzerMatchEvent.MatchButtonStats.aktiv)
             {
-                instance.mySonder1MulitAusw.text = Spieler_H.SpecialSkillText(Spieler_H.SpecialSkill.AusspruchPauseschwein);
+                instance.mySonder1MulitAusw.text = Spieler_H.SpecialSkillText((int)Enums.SpecialSkill.Kampfschwein);
                 instance.mySonder1ImageMulitAusw.enabled      = true;
                 instance.mySonder1ButtonMulitAusw.enabled     = true;
             }

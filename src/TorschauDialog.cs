@@ -15,6 +15,12 @@ public class TorschauDialog : PopDialog
     /// </summary>
     public static Rect[] Positions = new Rect[100];
 
+    // Named slots of Positions and of GUI_Token_Elemente.BackgroundsTorschau, numbered like the
+    // screens that index them directly (TorschauSpiel, TorschauLeistung).
+    public enum tsBackgrounds { Haupt = 0, vierter = 1, mitt = 2, dritter = 3, Kopf = 4, Ueber = 5, Ailton = 6 }
+    public enum tsLeistung { BackgroundLinks = 16, TorschauVideo = 21, Kasten2 = 24, BackgroundInfo = 42, Kasten1 = 43 }
+    public enum tsSpielerBewertungen { HeimAuswahlWappen = 9, GastAuswahlWappen = 10, BackgroundAufstellung = 11, KastenHeim = 12, KastenGast = 13, HeimWappenDick = 14, GastWappenDick = 15, UeberschriftHeim = 22, UeberschriftGast = 23 }
+
     public Button ExitButton;
     public Bildbutton vorButton;
     public Bildbutton zurueckButton;

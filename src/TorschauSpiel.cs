@@ -453,7 +453,7 @@ public class TorschauSpiel : PopDialog
 			GastInfo[2].m_Text = letzerSpal.GetBallbesitzProzent(false).ToString() + "%";
 	
 			// ring is read but never used below.
-			int ring = letzerSpal.m_spielart;
+			int ring = (int)letzerSpal.m_spielart;
 	
 	
 				int Total1, Total2;

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 public class TorwandScript : MonoBehaviour
 {
     public GameObject Torwand;
-    public Toggle toggleTorwand;
+    public UnityEngine.UI.Toggle toggleTorwand;
     public GameObject GoalKeeper;
 
     /// <summary>

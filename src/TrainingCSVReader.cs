@@ -1,5 +1,5 @@
 using UnityEngine;
-using Helpers;
+using static Helpers;
 
 /// <summary>
 /// Reads the general training settings and the per-type effect tables for training sessions.

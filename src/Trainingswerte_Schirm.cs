@@ -245,7 +245,7 @@ public class Trainingswerte_Schirm : Schirm
         var str = Sprache.Text(271) + "|";
         str += Sprache.Text(272);
         letzteChancePopup.PreparePopupButtons(2, str);
-        BG = (Texture)null;
+        BG = null;
         akt_Kader = Game.getcurrentPlayer().m_SpielVerein.m_mannschaft.m_Kader;
         spielerwerte = new Spielerwertetabelle(instance.Positions[0], true);
         // The first pass builds the fixed layout of the table. The second pass at the end fills in
@@ -630,7 +630,7 @@ public class Trainingswerte_Schirm : Schirm
         tagebuchBox = new Box();
         tagebuchBox.m_Bild = instance.trainingsTagebuchHintergrund;
         tagebuchBox.m_Pos = Positions[2];
-        tagebuchBox.m_scaleMode = ScaleMode.StretchToFill;
+        tagebuchBox.m_scaleMode = (int)ScaleMode.StretchToFill;
         EinsatzUeberschriftLabel.m_Pos = Positions[40];
         EinsatzUeberschriftLabel.m_Alligment = TextAnchor.MiddleCenter;
         EinsatzUeberschriftLabel.m_Farbe = Enums.Farbe.blau;
@@ -659,7 +659,7 @@ public class Trainingswerte_Schirm : Schirm
         tagesPlanungBox = new Box();
         tagesPlanungBox.m_Bild = instance.tagesplanungsHintergrund;
         tagesPlanungBox.m_Pos = Positions[3];
-        tagesPlanungBox.m_scaleMode = ScaleMode.StretchToFill;
+        tagesPlanungBox.m_scaleMode = (int)ScaleMode.StretchToFill;
         ErsterSchwerpunktUeberschriftLabel.m_Pos = Positions[26];
         ErsterSchwerpunktUeberschriftLabel.m_Alligment = TextAnchor.MiddleCenter;
         ErsterSchwerpunktUeberschriftLabel.m_Farbe = Enums.Farbe.schwarz;
@@ -681,11 +681,11 @@ public class Trainingswerte_Schirm : Schirm
         wochenPlanungBox = new Box();
         wochenPlanungBox.m_Bild = instance.wochenplanungsHintergrund;
         wochenPlanungBox.m_Pos = Positions[11];
-        wochenPlanungBox.m_scaleMode = ScaleMode.StretchToFill;
+        wochenPlanungBox.m_scaleMode = (int)ScaleMode.StretchToFill;
         nachrichtenBox = new Box();
         nachrichtenBox.m_Bild = instance.NachrichtHintergrund;
         nachrichtenBox.m_Pos = Positions[56];
-        nachrichtenBox.m_scaleMode = ScaleMode.StretchToFill;
+        nachrichtenBox.m_scaleMode = (int)ScaleMode.StretchToFill;
         ZweiterSchwerpunktUeberschriftLabel.m_Pos = Positions[27];
         ZweiterSchwerpunktUeberschriftLabel.m_Alligment = TextAnchor.MiddleCenter;
         ZweiterSchwerpunktUeberschriftLabel.m_Farbe = Enums.Farbe.schwarz;
@@ -695,7 +695,7 @@ public class Trainingswerte_Schirm : Schirm
         treuePlanungBox = new Box();
         treuePlanungBox.m_Bild = instance.treueplanungsHintergrund1SP;
         treuePlanungBox.m_Pos = Positions[12];
-        treuePlanungBox.m_scaleMode = ScaleMode.StretchToFill;
+        treuePlanungBox.m_scaleMode = (int)ScaleMode.StretchToFill;
         DritterSchwerpunktUeberschriftLabel.m_Pos = Positions[28];
         DritterSchwerpunktUeberschriftLabel.m_Alligment = TextAnchor.MiddleCenter;
         DritterSchwerpunktUeberschriftLabel.m_Farbe = Enums.Farbe.schwarz;
@@ -705,7 +705,7 @@ public class Trainingswerte_Schirm : Schirm
         abschlussPlanungBox = new Box();
         abschlussPlanungBox.m_Bild = instance.abschlussplanungsHintergrund;
         abschlussPlanungBox.m_Pos = Positions[13];
-        abschlussPlanungBox.m_scaleMode = ScaleMode.StretchToFill;
+        abschlussPlanungBox.m_scaleMode = (int)ScaleMode.StretchToFill;
         GefallenLabel.m_Pos = Positions[25];
         GefallenLabel.m_Alligment = TextAnchor.UpperLeft;
         GefallenLabel.m_Farbe = Enums.Farbe.schwarz;
@@ -1181,7 +1181,7 @@ public class Trainingswerte_Schirm : Schirm
         {
             this.PaintVereinsRettungsEntscheidung();
         }
-        else if (Game.getcurrentPlayer().m_NutzerSpieler.m_Verletzung != Verletzung_H.Ausfallgrund.Keiner)
+        else if (Game.getcurrentPlayer().m_NutzerSpieler.m_Verletzung != 0)
         {
             GUI.matrix = Matrix4x4.identity;
             GUI.DrawTexture(new Rect(0.0f, 0.0f, (float)Screen.width, (float)Screen.height),

@@ -215,7 +215,7 @@ public class TransferDialog : Schirm
 
     public virtual bool Paint()
 	{
-		Matrix4x4 backupMatrix = GUI_Token.PMatrix (true);
+		GUI_Token.PMatrix (true);
 
 		PaintStretchBG ();
 		PaintScreen ();

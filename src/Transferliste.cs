@@ -386,27 +386,27 @@ public class Transferliste
     public List<Spieler> GetTransferSpieler(Spieler dSpieler, ref int Pos)
     {
         List<Spieler> refSpieler = null;
-        if (dSpieler.m_HauptPosition == (int)Positionen.Torwart)
+        if (dSpieler.m_HauptPosition == (int)Enums.Spielfeldposition.Torwart)
         {
             refSpieler = TListeTorwart;
         }
-        if (dSpieler.m_HauptPosition == (int)Positionen.Innenverteidiger)
+        if (dSpieler.m_HauptPosition == (int)Enums.Spielfeldposition.Innenverteidiger)
         {
             refSpieler = TListeInnenverteidiger;
         }
-        if (dSpieler.m_HauptPosition == (int)Positionen.AussenverteidigerLinks)
+        if (dSpieler.m_HauptPosition == (int)Enums.Spielfeldposition.AussenverteidigerLinks)
         {
             refSpieler = TListeAussenverteidigerLinks;
         }
-        if (dSpieler.m_HauptPosition == (int)Positionen.AussenverteidigerRechts)
+        if (dSpieler.m_HauptPosition == (int)Enums.Spielfeldposition.AussenverteidigerRechts)
         {
             refSpieler = TListeAussenverteidigerRechts;
         }
-        if (dSpieler.m_HauptPosition == (int)Positionen.Mittelfeld)
+        if (dSpieler.m_HauptPosition == (int)Enums.Spielfeldposition.Mittelfeld)
         {
             refSpieler = TListeMittelfeld;
         }
-        if (dSpieler.m_HauptPosition == (int)Positionen.Sturm1 || dSpieler.m_HauptPosition == (int)Positionen.Sturm2 || dSpieler.m_HauptPosition == (int)Positionen.Sturm3 || dSpieler.m_HauptPosition == (int)Positionen.Sturm4)
+        if (dSpieler.m_HauptPosition == (int)Enums.Spielfeldposition.AussenStuermerRechts || dSpieler.m_HauptPosition == (int)Enums.Spielfeldposition.AussenStuermerLinks || dSpieler.m_HauptPosition == (int)Enums.Spielfeldposition.HaengendeSpitze || dSpieler.m_HauptPosition == (int)Enums.Spielfeldposition.ZentralerStuermer)
         {
             refSpieler = TListeStuermer;
         }
@@ -428,27 +428,27 @@ public class Transferliste
     }
     public void SpieleraufTListe(Spieler dSpieler)
     {
-        if (dSpieler.m_HauptPosition == (int)Positionen.Torwart)
+        if (dSpieler.m_HauptPosition == (int)Enums.Spielfeldposition.Torwart)
         {
             TListeTorwart.Add(dSpieler);
         }
-        if (dSpieler.m_HauptPosition == (int)Positionen.Innenverteidiger)
+        if (dSpieler.m_HauptPosition == (int)Enums.Spielfeldposition.Innenverteidiger)
         {
             TListeInnenverteidiger.Add(dSpieler);
         }
-        if (dSpieler.m_HauptPosition == (int)Positionen.AussenverteidigerLinks)
+        if (dSpieler.m_HauptPosition == (int)Enums.Spielfeldposition.AussenverteidigerLinks)
         {
             TListeAussenverteidigerLinks.Add(dSpieler);
         }
-        if (dSpieler.m_HauptPosition == (int)Positionen.AussenverteidigerRechts)
+        if (dSpieler.m_HauptPosition == (int)Enums.Spielfeldposition.AussenverteidigerRechts)
         {
             TListeAussenverteidigerRechts.Add(dSpieler);
         }
-        if (dSpieler.m_HauptPosition == (int)Positionen.Mittelfeld)
+        if (dSpieler.m_HauptPosition == (int)Enums.Spielfeldposition.Mittelfeld)
         {
             TListeMittelfeld.Add(dSpieler);
         }
-        if (dSpieler.m_HauptPosition == (int)Positionen.Sturm1 || dSpieler.m_HauptPosition == (int)Positionen.Sturm2 || dSpieler.m_HauptPosition == (int)Positionen.Sturm3 || dSpieler.m_HauptPosition == (int)Positionen.Sturm4)
+        if (dSpieler.m_HauptPosition == (int)Enums.Spielfeldposition.AussenStuermerRechts || dSpieler.m_HauptPosition == (int)Enums.Spielfeldposition.AussenStuermerLinks || dSpieler.m_HauptPosition == (int)Enums.Spielfeldposition.HaengendeSpitze || dSpieler.m_HauptPosition == (int)Enums.Spielfeldposition.ZentralerStuermer)
         {
             TListeStuermer.Add(dSpieler);
         }

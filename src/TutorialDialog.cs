@@ -31,6 +31,8 @@ public class TutorialDialog
     /// according to the step being shown.
     /// </summary>
     public static int SchirmBlocked = 0;
+    // Names for SchirmBlocked: 0 blocks nothing, 2 is the level of the steps in the shooting scene.
+    public enum BLOCK_MODE { Not = 0, NotButBallChallenge = 2 }
 
     /// <summary>
     /// Set after the player repeats the practice game; step 2 then shows a different mascot picture

@@ -23,15 +23,16 @@ public class Urlaub_H : CSVReader
     public const int ZIELE_PRO_SAISON = 20;
     public const int ZIELE_ANZAHL = 40;
 
-    // Calendar dates of the periods (day, month).
+    // Calendar dates of the periods (day, month): summer from 24 June (after the national teams'
+    // June tournament weeks) to 7 July, winter from 23 to 30 December.
     private const int SOMMER_ENDE_TAG = 7, SOMMER_ENDE_MONAT = 7;
-    private const int ZWEITER_SOMMER_START_TAG = 16, ZWEITER_SOMMER_START_MONAT = 6;
+    private const int ZWEITER_SOMMER_START_TAG = 24, ZWEITER_SOMMER_START_MONAT = 6;
     private const int WINTER_START_TAG = 23, WINTER_START_MONAT = 12;
     private const int WINTER_ENDE_TAG = 30, WINTER_ENDE_MONAT = 12;
 
     public static WeltTag sommerurlaubStartTag = NeuerTag(0);
     public static WeltTag sommerurlaubEndTag = NeuerTag(6);
-    public static WeltTag zweiterSommerurlaubStartTag = NeuerTag(350);
+    public static WeltTag zweiterSommerurlaubStartTag = NeuerTag(358);
     public static WeltTag winterurlaubStartTag = NeuerTag(175);
     public static WeltTag winterurlaubEndTag = NeuerTag(182);
 

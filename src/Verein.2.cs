@@ -84,7 +84,7 @@ using Random = UnityEngine.Random;
             // at the next opponent.
             if (GameStarter.instance.SceneMode == "game_torwand")
             {
-                result = Wappen_Token.GetVereinswappen(Game.getcurrentPlayer().m_SpielVerein, out ob_quer);
+                result = Wappen_Token.GetVereinswappen(Game.getcurrentPlayer().m_SpielVerein, ref ob_quer);
                 return result;
             }
 
@@ -107,7 +107,7 @@ using Random = UnityEngine.Random;
                 else
                 {
                     // Away international: the opponent's crest is used rather than a flag.
-                    result = Wappen_Token.GetVereinswappen(Game.getcurrentPlayer().m_NutzerNextGegner.m_nextGegner, out ob_quer);
+                    result = Wappen_Token.GetVereinswappen(Game.getcurrentPlayer().m_NutzerNextGegner.m_nextGegner, ref ob_quer);
                 }
 
             }
@@ -117,15 +117,15 @@ using Random = UnityEngine.Random;
                 bool ob_quergegner = false;
                 if (Game.istMultiplayerSpiel)
                 {
-                    result = Wappen_Token.GetVereinswappen(Game.pNutzerHeim.m_SpielVerein, out ob_quergegner);
+                    result = Wappen_Token.GetVereinswappen(Game.pNutzerHeim.m_SpielVerein, ref ob_quergegner);
                 }
                 else if (Game.getcurrentPlayer().m_NutzerNextGegner.istHeimspiel)
                 {
-                    result = Wappen_Token.GetVereinswappen(Game.getcurrentPlayer().m_SpielVerein, out ob_quergegner);
+                    result = Wappen_Token.GetVereinswappen(Game.getcurrentPlayer().m_SpielVerein, ref ob_quergegner);
                 }
                 else
                 {
-                    result = Wappen_Token.GetVereinswappen(Game.getcurrentPlayer().m_NutzerNextGegner.m_nextGegner, out ob_quergegner);
+                    result = Wappen_Token.GetVereinswappen(Game.getcurrentPlayer().m_NutzerNextGegner.m_nextGegner, ref ob_quergegner);
                 }
             }
 

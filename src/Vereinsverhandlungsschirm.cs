@@ -482,7 +482,7 @@ public class VereinsVerhandlungsSchirm : VerhandlungSchirm
 
         // While the club is rejecting, only the headings are painted and the demand values stay
         // empty.
-        if (m_Verhandlung.getStatus() != Vertragsverhandlung.Verhandlungsstatus.amAblehnen)
+        if (m_Verhandlung.getStatus() != Verhandlung.Verhandlungsstatus.abgelehnt)
         {
             Vereinsvertrag forderungsVertragVereinsvertrag = (Vereinsvertrag)m_Verhandlung.getEigenerAngebotsVertrag();
 

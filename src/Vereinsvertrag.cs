@@ -1,5 +1,5 @@
 using Enums;
-using Helpers;
+using static Helpers;
 using UnityEngine;
 
 /// <summary>

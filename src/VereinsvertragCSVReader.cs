@@ -1,5 +1,5 @@
 using UnityEngine;
-using Helpers;
+using static Helpers;
 
 /// <summary>
 /// Holds the player, club and sponsor ranges for club contract negotiation. The player fields start

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Helpers;
+using static Helpers;
 using UnityEngine;
 
 public class Verhandlungen
@@ -713,7 +713,7 @@ public class Verhandlungen
 		foreach (KeyValuePair<string, Vereinsverhandlung> eintrag in m_Vereinsverhandlungen)
 		{
 			Vereinsverhandlung value = eintrag.Value;
-			if (value.getStatus() == Verhandlung.Verhandlungsstatus.laufend || value.getStatus() == Verhandlung.Verhandlungsstatus.akzteptiert)
+			if (value.getStatus() == Verhandlung.Verhandlungsstatus.aktiv || value.getStatus() == Verhandlung.Verhandlungsstatus.akzteptiert)
 			{
 				num++;
 			}
@@ -726,7 +726,7 @@ public class Verhandlungen
 		int num = 0;
 		foreach (KeyValuePair<string, Vereinsverhandlung> eintrag in m_Vereinsverhandlungen)
 		{
-			if (eintrag.Value.getStatus() == Verhandlung.Verhandlungsstatus.laufend)
+			if (eintrag.Value.getStatus() == Verhandlung.Verhandlungsstatus.aktiv)
 			{
 				num++;
 			}
@@ -769,7 +769,7 @@ public class Verhandlungen
 		int num = 0;
 		foreach (Sponsorverhandlung verhandlung in m_Sponsorverhandlungen)
 		{
-			if (verhandlung.getStatus() == Verhandlung.Verhandlungsstatus.laufend || verhandlung.getStatus() == Verhandlung.Verhandlungsstatus.akzteptiert)
+			if (verhandlung.getStatus() == Verhandlung.Verhandlungsstatus.aktiv || verhandlung.getStatus() == Verhandlung.Verhandlungsstatus.akzteptiert)
 			{
 				num++;
 			}
@@ -806,7 +806,7 @@ public class Verhandlungen
 		int num = 0;
 		foreach (Beraterverhandlung verhandlung in m_Beraterverhandlungen)
 		{
-			if (verhandlung.getStatus() == Verhandlung.Verhandlungsstatus.laufend || verhandlung.getStatus() == Verhandlung.Verhandlungsstatus.akzteptiert)
+			if (verhandlung.getStatus() == Verhandlung.Verhandlungsstatus.aktiv || verhandlung.getStatus() == Verhandlung.Verhandlungsstatus.akzteptiert)
 			{
 				num++;
 			}

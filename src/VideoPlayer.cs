@@ -28,7 +28,7 @@ public class SimpelVideoPlayer : MonoBehaviour{
         videoPlayer.GetComponent<VideoPlayer>().targetTexture = videoTexture;
     }
 
-    public void PlayVideoManager(VideoClip clip, Texture2D m_Background, bool videoLoop) 
+    public void PlayVideoManager(VideoClip clip, Texture2D m_Background = null, bool videoLoop = true) 
     {
         videoBG = m_Background;
 
@@ -145,7 +145,7 @@ public class UniversalVideoPlayer : MonoBehaviour{
         videoPlayer2.GetComponent<VideoPlayer>().targetTexture = videoTexture2;
     }
 
-    public void PlayVideoManager(VideoClip clip, Texture2D m_Background, bool videoLoop) 
+    public void PlayVideoManager(VideoClip clip, Texture2D m_Background = null, bool videoLoop = true) 
     {
         videoBG = m_Background;
 
@@ -187,7 +187,7 @@ public class UniversalVideoPlayer : MonoBehaviour{
         }
     }
 
-    public void Paint(Rect m_Pos, Texture2D m_Wappen, bool quadratisch = true) {
+    public void Paint(Rect m_Pos, Texture2D m_Wappen = null, bool quadratisch = true) {
 
         rectFrame = m_Pos;
         GUI.color = new Color (1f, 1f, 1f, 1f);

@@ -501,7 +501,7 @@ public class VorspielDialog : PopDialog
 				int zweimalprozent = 1;
 				spiel.m_Zuschauer = (ushort)Spiel_H.CalcZuschauerzahl(zweimalprozent, HeimVerein, AuswVerein);
 			}
-			Zuschauer = dasSpiel.m_Zuschauer;
+			Zuschauer = (int)dasSpiel.m_Zuschauer;
 			Schiri = dasSpiel.tempSchiri;
 		}
 		SetTexte();

@@ -470,7 +470,7 @@ public class VorspielSpieler : PopDialog {
 
     tab.keinWahlmoeglich = false;
     tab.mitRahmen = false;
-    tab.m_Typ = (int)Tabelle_H.TABELLENTYP.Spielerwahl;
+    tab.m_Typ = Tabelle.TYP.mitGrafiken;
     tab.m_klickbareSpalte = 1; //Name
 
     if (tab.m_Anzahl > 0)

@@ -6,6 +6,9 @@ using UnityEngine;
 [Serializable]
 public class Welt
 {
+    // The calendar year of WeltKalender: days 0 to 364, weeks of seven days.
+    public const int DAYS_IN_WEEK = 7;
+    public const int DAYS_IN_YEAR = 365;
 
     public Welt()
     {

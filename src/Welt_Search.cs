@@ -30,7 +30,7 @@ public class Welt_Search
             // Die niederklassigsten finden, da man hier am ehesten einen freie Verein finden kann, toppvereine sind unten an die Aufstiegsregelung angehaengt
             foreach (Verein tempVerein2 in Liga_H.s_Rangfolge)
             {
-                int tempStaerke = tempVerein2.m_mannschaft.GetStaerkeDurchschnitt();
+                int tempStaerke = (int)tempVerein2.m_mannschaft.GetStaerkeDurchschnitt();
                 if (!Game.CheckVergeben(tempVerein2) && tempStaerke != 0)
                 {
                     rangvereine.Add(tempVerein2);
@@ -237,7 +237,7 @@ public class Welt_Search
                                 if (!Game.CheckVergeben(tempVerein))
                                 {
                                     // Staerke bestimmen
-                                    int tempStaerke = tempVerein.m_mannschaft.GetStaerkeDurchschnitt();
+                                    int tempStaerke = (int)tempVerein.m_mannschaft.GetStaerkeDurchschnitt();
                                     // Strength 0 is treated as a club without a usable squad and
                                     // is skipped.
                                     if (tempStaerke != 0)
@@ -566,7 +566,7 @@ public class Welt_Search
             if (currentNation.Value != null && !Game.CheckVergeben(currentNation.Value) && currentNation.Value.m_Nationalteam != null 
                 && currentNation.Value.m_Nationalteam.m_mannschaft != null)
             {
-                int tempStaerke = currentNation.Value.m_Nationalteam.m_mannschaft.GetStaerkeDurchschnitt();
+                int tempStaerke = (int)currentNation.Value.m_Nationalteam.m_mannschaft.GetStaerkeDurchschnitt();
                 if (tempStaerke != 0)
                 {
                     UnityEngine.Debug.Log(Welt_H.Nationalitaeten[currentNation.Value.m_LandID]?.ToString() + " tempStaerke " + tempStaerke + " vergleichsStaerke " + vergleichsStaerke);

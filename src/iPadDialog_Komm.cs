@@ -215,7 +215,7 @@ public class iPadDialog_Komm : PopDialog
     private void SetEigenschaftenInfos()
     {
         Nutzer niu = Game.getcurrentPlayer();
-        NSpieler nSpieler = niu.m_NutzerSpieler;
+        Spieler nSpieler = niu.m_NutzerSpieler;
 
         if (EigenschaftenUeberschrift == null)
         {
@@ -807,7 +807,7 @@ public class iPadDialog_Komm : PopDialog
             {
                 WFeld[i].Paint();
             }
-            if (nutzer.angestellte.m_PersonalCoach.getPersonalCoachCharakter() != Enums.Charaktereigenschaften.egal)
+            if (nutzer.angestellte.m_PersonalCoach.getPersonalCoachCharakter() != Enums.PersonalCoachCharakter.keine)
             {
                 UnityEngine.GUI.DrawTexture(iPadDialog.Positions[102], guiToken.Boxen[22]);
                 UnityEngine.GUI.DrawTexture(iPadDialog.Positions[104], guiToken.m_FeinTendenz[4]);

@@ -3992,13 +3992,14 @@ public class Pokal
             {
                 SinPool = pMannschaft.m_mannschaft.m_Kader[j];
                 int aktst = SinPool.getStaerke();
-                if (SinPool.m_HauptPosition == (byte)Position.Position.Abwehr) { Diverseps.Add(SinPool); }
-                if (SinPool.m_HauptPosition == (byte)Position.Position.Defensivabwehr) { AbwehrKandidaten.Add(SinPool); }
-                if (SinPool.m_HauptPosition == (byte)Position.Position.Mittelfeld) { MittelfeldKandidaten.Add(SinPool); }
-                if (SinPool.m_HauptPosition == (byte)Position.Position.Offensivmittelfeld) { OffensivKandidaten.Add(SinPool); }
-                if (SinPool.m_HauptPosition == (byte)Position.Position.Sturm) { DefensivKandidaten.Add(SinPool); }
-                if (SinPool.m_HauptPosition == (byte)Position.Position.Innenverteidiger || SinPool.m_HauptPosition == (byte)Position.Position.rechterVerteidiger
-                    || SinPool.m_HauptPosition == (byte)Position.Position.linkerVerteidiger || SinPool.m_HauptPosition == (byte)Position.Position.zentralerMittelfeldspieler)
+                // Main position groups as in Liga.CalcAllstar.
+                if (SinPool.m_HauptPosition == 0) { Diverseps.Add(SinPool); }
+                if (SinPool.m_HauptPosition == 1) { AbwehrKandidaten.Add(SinPool); }
+                if (SinPool.m_HauptPosition == 2) { MittelfeldKandidaten.Add(SinPool); }
+                if (SinPool.m_HauptPosition == 3) { OffensivKandidaten.Add(SinPool); }
+                if (SinPool.m_HauptPosition == 4) { DefensivKandidaten.Add(SinPool); }
+                if (SinPool.m_HauptPosition == 5 || SinPool.m_HauptPosition == 6
+                    || SinPool.m_HauptPosition == 7 || SinPool.m_HauptPosition == 8)
                 {
                     WeitereKandidaten.Add(SinPool);
                 }

@@ -1,0 +1,40 @@
+// Stand-in helper (not Unity): runs the per-frame work of the players in More/ (video, timeline) from UnityEngine.StandIn.Player.BeforeFrame.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    /// <summary>Things that advance with game time while they play; each tick gets the seconds since the last tick.</summary>
+    internal interface IFrameTicker
+    {
+        /// <summary>Returns false once the thing no longer needs ticks.</summary>
+        bool Tick();
+    }
+
+    internal static class MoreFrames
+    {
+        static readonly List<IFrameTicker> tickers = new List<IFrameTicker>();
+        static bool hooked;
+
+        internal static void Add(IFrameTicker t)
+        {
+            if (!hooked)
+            {
+                hooked = true;
+                StandIn.Player.BeforeFrame += Run;
+            }
+            if (!tickers.Contains(t)) tickers.Add(t);
+        }
+
+        static void Run()
+        {
+            foreach (var t in tickers.ToArray())
+            {
+                bool keep;
+                try { keep = t.Tick(); }
+                catch (Exception e) { Debug.LogException(e); keep = false; }
+                if (!keep) tickers.Remove(t);
+            }
+        }
+    }
+}
