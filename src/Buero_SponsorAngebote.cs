@@ -134,9 +134,9 @@ public class Buero_SponsorAngebote : Schirm
 
                 Sponsor sponsor = ((Sponsorvertrag)sponsorverhandlung.getVertragspartnerZielvertrag()).m_Sponsor;
 
-                // Only negotiations in faehigkeitsUebergabe status get a card, so cards fill in
+                // Only negotiations in aktiv status get a card, so cards fill in
                 // order with no gaps and gefundeneAngebote counts them.
-                if (sponsorverhandlung.getStatus() == Enums.SponsorverhandlungStatus.faehigkeitsUebergabe)
+                if (sponsorverhandlung.getStatus() == Verhandlung.Verhandlungsstatus.aktiv)
                 {
                     SponsorKarten[gefundeneAngebote].m_Portrait = sponsor.GetBMP();
                     SponsorKarten[gefundeneAngebote].m_infoLabel.m_Text = sponsor.getInfoString(true) + "\n\n" +

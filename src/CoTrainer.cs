@@ -644,7 +644,7 @@ public class CoTrainer
 		{
 			foreach (Spieler item2 in list)
 			{
-				if (item2.GetNPosEnum() != Enums.Spielfeldposition.Norm_Nicht && item2.GetNPosEnum() == aufstellungsSlot2.m_Position && !list2.Contains(item2))
+				if (item2.GetNPosEnum() != Enums.Spielfeldposition.keine && item2.GetNPosEnum() == aufstellungsSlot2.m_Position && !list2.Contains(item2))
 				{
 					if (aufstellungsSlot2.belegt)
 					{
@@ -768,7 +768,7 @@ public class CoTrainer
 			pKonkurrent = m_mannschaft.m_mannschaftsAufstellung.GetSchlechtestenFeldspieler(true, null, 0);
 			result = GetUrteilAbstand(pKonkurrent, pSpieler);
 			break;
-		case Enums.SpielPlatz.imKader:
+		case Enums.SpielPlatz.nichtimKader:
 			pKonkurrent = m_mannschaft.m_mannschaftsAufstellung.GetSchlechtestenKaderspieler(true);
 			result = GetUrteilAbstand(pKonkurrent, pSpieler);
 			break;

@@ -39,7 +39,7 @@ public class EheVerhandlungsSchirm : VerhandlungSchirm {
         int y_versatz = (int)iniPos.height;
 
         socialMediaSelektfeld = new InputSelectfeld();
-        socialMediaSelektfeld.m_Ebene = (short)GUILayer.GUIBeraterSchirm;
+        socialMediaSelektfeld.m_Ebene = 1;
         socialMediaSelektfeld.m_Pos = iniPos;
         socialMediaSelektfeld.m_Typ = (short)(InputSelectfeld.Enumtyp.CustomEnum);
         socialMediaSelektfeld.m_Fontgr = 18;
@@ -59,7 +59,7 @@ public class EheVerhandlungsSchirm : VerhandlungSchirm {
         socialMediaSelektfeld.m_Text[5] = Sprache.Text(1763);
 
         unterhaltSelektfeld = new InputSelectfeld();
-        unterhaltSelektfeld.m_Ebene = (short)GUILayer.GUIBeraterSchirm;
+        unterhaltSelektfeld.m_Ebene = 1;
         unterhaltSelektfeld.m_Pos = iniPos;
         unterhaltSelektfeld.m_Typ = (short)(InputSelectfeld.Enumtyp.GanzeStufenzahl);
         // Maintenance and settlement are whole percentages from 0 to 50. With ignoreMinMaxWerte
@@ -73,7 +73,7 @@ public class EheVerhandlungsSchirm : VerhandlungSchirm {
         iniPos.y += y_versatz;
         iniPos.yMax = iniPos.y + y_versatz;
         ausgleichSelektfeld = new InputSelectfeld();
-        ausgleichSelektfeld.m_Ebene = (short)GUILayer.GUIBeraterSchirm;
+        ausgleichSelektfeld.m_Ebene = 1;
         ausgleichSelektfeld.m_Pos = iniPos;
         ausgleichSelektfeld.m_Typ = (short)(InputSelectfeld.Enumtyp.GanzeStufenzahl);
         ausgleichSelektfeld.m_MinWert = 0;

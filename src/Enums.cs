@@ -74,6 +74,27 @@ namespace Enums
         Partnerberater,
     }
 
+    /// <summary>
+    /// Button.m_Typ styles (an index into the GUI_Token button arrays), as int constants because
+    /// callers assign them to m_Typ with and without a cast: 25 as the sibling dialogs' plain
+    /// text buttons use.
+    /// </summary>
+    public static class ButtonTypen
+    {
+        public const int KeinBild = 25;
+        public const int AuswahlGross = 25;
+    }
+
+    /// <summary>
+    /// Button styles of the health dialog: 25 as the other horizontal Button_Menue tabs, 55 as
+    /// most dialogs' exit button.
+    /// </summary>
+    public enum Buttons
+    {
+        TabMenueLaufband = 25,
+        ICON_Back = 55,
+    }
+
     public enum Charakter       //7 (kombiniert mit Akribischer und Teamplayer)
     {
         anfuehrerStur,        //0
@@ -216,6 +237,19 @@ namespace Enums
         Preisverleihung,
     }
 
+    /// <summary>
+    /// The day choice for league rounds in WeltKalender.FillLigaSpiele (TagArtLiga 0 to 5).
+    /// </summary>
+    public enum LigaTagArt
+    {
+        ImmerSA,        //0
+        SAFr,           //1
+        AbendSpiele,    //2
+        WCSpiele,       //3
+        SamFreit,       //4
+        ImmerSamSo,     //5
+    }
+
     public enum MannschaftsPokale
     {
         Meisterschale,
@@ -243,6 +277,35 @@ namespace Enums
         bigFive,
         bigFiveUndSpielernation,
     }
+    /// <summary>
+    /// WeltTag.Monat numbers, 1 to 12.
+    /// </summary>
+    public enum Monat
+    {
+        Januar = 1,
+        Februar,
+        Maerz,
+        April,
+        Mai,
+        Juni,
+        Juli,
+        August,
+        September,
+        Oktober,
+        November,
+        Dezember,
+    }
+
+    /// <summary>
+    /// Nutzer.m_NationalteamVerfuegbarkeit, stored as a number in saves.
+    /// </summary>
+    public enum NationalteamVerfuegbarkeitsStatus
+    {
+        Internationalverfuegbar = 0,
+        Pausiert = 1,
+        Zurueckgetreten = 2,
+    }
+
     public enum PCmenu //Spielerposition für Menü PC Optionen
     {
         Eigene,//0
@@ -308,6 +371,26 @@ namespace Enums
         Supercup_LufthansaPokal,
         VarianteWieDFb
     }
+    /// <summary>
+    /// Names for the stored cup type numbers Pokal.m_Pokaltyp (Pokal_H.PK_*), as WeltKalender
+    /// uses them to find the days of each cup.
+    /// </summary>
+    public enum Pokaltyp
+    {
+        Pokal = Pokal_H.PK_NATPOKAL,                //3
+        SuperCup = Pokal_H.PK_SUPERCUP,             //4
+        Kontinenturnier = Pokal_H.PK_KMEISTER,      //5
+        Turnier = Pokal_H.PK_WMEISTER,              //6
+        Relegation = Pokal_H.PK_ABAUFSPIELE,        //7
+        Superpokal = Pokal_H.PK_FREUNDSCHAFT,       //9
+        Qualiturnier = Pokal_H.PK_QUALI_WM,         //10
+        KlubWM = Pokal_H.PK_WMEISTER_CLUB,          //13
+        Gruppenturnier = Pokal_H.PK_KMEISTERNATION, //14
+        Ligapokal = Pokal_H.PK_NATPOKALLIGA,        //17
+        Afrika = Pokal_H.PK_QUALI_EM,               //18
+        SuperpokPLF = Pokal_H.PK_LAENDERFREUNDSCHAFT, //19
+    }
+
     public enum PrestigeStufe
     {
         unbekannt,
@@ -323,6 +406,15 @@ namespace Enums
         Idol,
         Hassfigur,
         graueMaus,
+    }
+
+    /// <summary>
+    /// Index into Kontinent.m_Qualifikationen (two qualifier cups).
+    /// </summary>
+    public enum QualifikationType
+    {
+        Nationalmannschaft = 0,
+        Verein = 1,
     }
 
     public enum SpecialSkill //bonus wenn in Geld sprich special
@@ -466,6 +558,14 @@ namespace Enums
         gescheitert,
         abschluss
     }
+    /// <summary>
+    /// EventManager.CallEvent numbers for full-screen returns: 0 repaints the main level.
+    /// </summary>
+    public enum VollbildSchirme
+    {
+        HauptLevel = 0,
+    }
+
     public enum Vorspielmenu //Spielerposition für Menü Frema lVorspiel
     {
         Spiel,//0

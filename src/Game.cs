@@ -70,7 +70,7 @@ public class Game
         Rausschmiss = false;
         pMannschaftIn = new Mannschaft();
         pMannschaftAus = new Mannschaft();
-        (Main.instance.GetSpielewelt() as Spielewelt).weltKalender.weekStateMachine.prepareStateMachine();
+        (Main.instance.GetSpielewelt() as Welt).weltKalender.weekStateMachine.prepareStateMachine();
     }
 
     /// <summary>

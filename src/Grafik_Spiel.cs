@@ -326,7 +326,7 @@ public class Grafik_Spiel
 		if (Game.getcurrentPlayer().m_letztesSpiel.m_HeimTeam.m_mannschaft.m_mannschaftsAufstellung.enthaeltSpieler(Game.getcurrentPlayer().m_NutzerSpieler, true) || Game.getcurrentPlayer().m_letztesSpiel.m_GastTeam.m_mannschaft.m_mannschaftsAufstellung.enthaeltSpieler(Game.getcurrentPlayer().m_NutzerSpieler, true))
 		{
 			Enums.SpielPlatz wechsel = Game.getcurrentPlayer().m_NutzerSpieler.spielStats.m_wechsel;
-			if (wechsel == Enums.SpielPlatz.spiel || wechsel == Enums.SpielPlatz.initial || wechsel == Enums.SpielPlatz.ein)
+			if (wechsel == Enums.SpielPlatz.aufdemFeld || wechsel == Enums.SpielPlatz.wurdausgewechselt || wechsel == Enums.SpielPlatz.wurdeeingewechselt)
 			{
 				// Chance in percent: 50 for a mark of 5 or more or under 2, else 0. For example, a
 				// mark of 3.0 gives 0, so no interview.

@@ -33,9 +33,9 @@ public class Invoker : MonoBehaviour
     {
         // The week state machine advances before the receivers, and only while it exists and is
         // running.
-        if ((Main.instance.GetSpielewelt() as Spielewelt).weltKalender.weekStateMachine != null && (Main.instance.GetSpielewelt() as Spielewelt).weltKalender.weekStateMachine.isRunning())
+        if ((Main.instance.GetSpielewelt() as Welt).weltKalender.weekStateMachine != null && (Main.instance.GetSpielewelt() as Welt).weltKalender.weekStateMachine.isRunning())
         {
-            (Main.instance.GetSpielewelt() as Spielewelt).weltKalender.weekStateMachine.processStateMachine();
+            (Main.instance.GetSpielewelt() as Welt).weltKalender.weekStateMachine.processStateMachine();
         }
         // A receiver must not register or remove itself inside Tick, because changing a List while
         // foreach walks it throws.

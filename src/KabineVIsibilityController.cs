@@ -37,7 +37,7 @@ public class KabineVIsibilityController : MonoBehaviour
     public void CheckVisibility()
     {
         SpielerTagStatemachine.SpielerTagState prio = Main.instance.GetSpielewelt().weltKalender.weekStateMachine.getSpielerSubState();
-        if (prio == SpielerTagStatemachine.SpielerTagState.preSpiel || prio == SpielerTagStatemachine.SpielerTagState.postSpiel)
+        if (prio == SpielerTagStatemachine.SpielerTagState.vorspiel || prio == SpielerTagStatemachine.SpielerTagState.nachspiel)
         {
             bueroTuer.SetActive(false);
             arenaTuer.SetActive(false);

@@ -103,9 +103,9 @@ public class Kabine_Grund : Schirm
 			Main_Grafik.BlockObjekteMenue = false;
 		}
 		SpielerTagStatemachine.SpielerTagState spielerSubState = Main.instance.GetSpielewelt().weltKalender.weekStateMachine.getSpielerSubState();
-		// While waiting before the match or waiting at home, the screen shows no HUD, portrait,
+		// Before and after the match, the screen shows no HUD, portrait,
 		// club or menus.
-		if (spielerSubState == SpielerTagStatemachine.SpielerTagState.vorspielWarten || spielerSubState == SpielerTagStatemachine.SpielerTagState.wartenHeim)
+		if (spielerSubState == SpielerTagStatemachine.SpielerTagState.vorspiel || spielerSubState == SpielerTagStatemachine.SpielerTagState.nachspiel)
 		{
 			Kabine_Grund.instance.mit_HUD = false;
 			Kabine_Grund.instance.mit_Portrait = false;

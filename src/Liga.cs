@@ -1591,7 +1591,7 @@ public class Liga
 		for (int i = 0; i < Main.instance.GetSpielewelt().weltKalender.Jahrestag.Count; i++)
 		{
 			trainingsTag = new TrainingsTag();
-			if (Main.instance.GetSpielewelt().weltKalender.Jahrestag[i].GetWochentag() == Tagestyp.Montag)
+			if (Main.instance.GetSpielewelt().weltKalender.Jahrestag[i].GetWochentag() == (int)System.DayOfWeek.Monday)
 			{
 				trainingsTag.TrainingstagBereinigen();
 				trainingsTag.TrainingseinheitenAuffuellen();

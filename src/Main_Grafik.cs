@@ -1022,7 +1022,7 @@ public class Main_Grafik : MonoBehaviour
 					LevelControll.instance.LadeSzene(Enums.LevelScenes.Trainigsplatz, false);
 					return;
 				}
-				if (LevelControll.LastLevel != Enums.LevelScenes.Default && LevelControll.LastLevel != Enums.LevelScenes.Spielengine)
+				if (LevelControll.LastLevel != Enums.LevelScenes.Nichts && LevelControll.LastLevel != Enums.LevelScenes.Spielengine)
 				{
 					LevelControll.instance.LadeSzene(LevelControll.LastLevel, false);
 					return;

@@ -29,7 +29,7 @@ public class Main_Grafik_Ebene2 : MonoBehaviour
     {
         // While a second-layer pop-up is open, this layer draws nothing, so the dialog in
         // Main_Grafik_Ebene3 is shown alone.
-        if (mainGrafik.currentPop2Schirm != Main_Grafik.PopSchirme.OFF)
+        if (mainGrafik.currentPop2Schirm != Main_Grafik.PopSchirme.Keiner)
             return;
 
         // must be set to avoid appearing over UI Elements
@@ -39,7 +39,7 @@ public class Main_Grafik_Ebene2 : MonoBehaviour
         GUI.matrix = Matrix4x4.identity;
 
         // With no pop-up selected, the depth and matrix are still set, but nothing is drawn.
-        if (mainGrafik.currentPopSchirm == Main_Grafik.PopSchirme.OFF)
+        if (mainGrafik.currentPopSchirm == Main_Grafik.PopSchirme.Keiner)
             return;
 
         switch (mainGrafik.currentPopSchirm)
@@ -121,7 +121,7 @@ public class Main_Grafik_Ebene2 : MonoBehaviour
             case Main_Grafik.PopSchirme.HinweisDialog:
                 // Unlike the other cases, a return target set by the caller is kept. VollbildBlock
                 // is only filled in when none is set.
-                if (mainGrafik.HinweisDialog.zurueckSchirm == Main_Grafik.PopSchirme.OFF)
+                if (mainGrafik.HinweisDialog.zurueckSchirm == Main_Grafik.PopSchirme.Keiner)
                     mainGrafik.HinweisDialog.zurueckSchirm = Main_Grafik.PopSchirme.VollbildBlock;
                 mainGrafik.HinweisDialog.PaintModular(1);
                 break;

@@ -33,7 +33,7 @@ public class Main_Grafik_Ebene3 : MonoBehaviour
 
         // Depth and matrix are set before this check, so they apply even when no second-layer
         // screen is open.
-        if (mainGrafik.currentPop2Schirm == Main_Grafik.PopSchirme.OFF)
+        if (mainGrafik.currentPop2Schirm == Main_Grafik.PopSchirme.Keiner)
             return;
 
         // Spielerinfo is the only screen this layer draws. Any other value draws nothing here, but

@@ -646,7 +646,7 @@ public class MannschaftswahlSchirm : Schirm
                 // In tournament mode the player's first nationality follows the chosen club's
                 // flag.
                 nutzer.m_NutzerSpieler.m_NationID[0] = (ushort)(nutzer.m_SpielVerein.GetFahneNr());
-                nutzer.m_Sympathie.GefallenCheat(Enums.LigaInfos.Liga);
+                nutzer.m_Sympathie.GefallenCheat((int)ExtensionMethods.LTyp.Liga);
             }
             return true;
         }

@@ -112,8 +112,8 @@ public class Menu : MonoBehaviour
     {
         AllesSchliessen();
         Grafik_Buero.currentBereich = Grafik_Buero.Schirme.Nichts;
-        // NumOf and Casino are not valid places to go back to, so the living room is used instead.
-        if (LevelControll.LastLevel != Enums.LevelScenes.NumOf && LevelControll.LastLevel != Enums.LevelScenes.Casino)
+        // Nichts and Casino are not valid places to go back to, so the living room is used instead.
+        if (LevelControll.LastLevel != Enums.LevelScenes.Nichts && LevelControll.LastLevel != Enums.LevelScenes.Casino)
         {
             LevelControll.instance.LadeSzene(LevelControll.LastLevel, false);
         }

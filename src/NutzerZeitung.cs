@@ -330,15 +330,15 @@ public class NutzerZeitung
             {
                 if(zeitungsPokalSpiel.pPokal != null)
                 {
-                    // Mixed and best-of cup types never get title texts; for the others, reaching
+                    // Friendlies and qualifiers (cups without a final) never get title texts; for the others, reaching
                     // the last round counts as the final.
-                    if(zeitungsPokalSpiel.pPokal.m_Pokaltyp != (int)Pokal.PokalTyp.MixPokalEuropa)
+                    if(zeitungsPokalSpiel.pPokal.m_Pokaltyp != Pokal_H.PK_FREUNDSCHAFT)
                     {
-                        if (zeitungsPokalSpiel.pPokal.m_Pokaltyp != (int)Pokal.PokalTyp.BestenPokalEuropa)
+                        if (zeitungsPokalSpiel.pPokal.m_Pokaltyp != Pokal_H.PK_LAENDERFREUNDSCHAFT)
                         {
-                            if (zeitungsPokalSpiel.pPokal.m_Pokaltyp != (int)Pokal.PokalTyp.MixPokalNonCup)
+                            if (zeitungsPokalSpiel.pPokal.m_Pokaltyp != Pokal_H.PK_QUALI_WM)
                             {
-                                if (zeitungsPokalSpiel.pPokal.m_Pokaltyp != (int)Pokal.PokalTyp.MixPokalCup)
+                                if (zeitungsPokalSpiel.pPokal.m_Pokaltyp != Pokal_H.PK_QUALI_EM)
                                 {
                                     if (zeitungsPokalSpiel.m_Spieltag >= zeitungsPokalSpiel.pPokal.GetSpieltageAnzahl(zeitungsPokalSpiel.pPokal.m_Runden))
                                     {
@@ -567,7 +567,7 @@ public class NutzerZeitung
                     {                        
                         if(zeitungsPokalSpiel.pPokal != null)
                         {
-                            PokalSpieltag tempPokalSpieltag = zeitungsPokalSpiel.pPokal.getPokalSpieltagZumSpiel(zeitungsPokalSpiel);
+                            PokalSpielTag tempPokalSpieltag = zeitungsPokalSpiel.pPokal.getPokalSpieltagZumSpiel(zeitungsPokalSpiel);
                             // tempPokalSpieltag is used without a null check, unlike the league
                             // branch.
                             gutenSpieler = tempPokalSpieltag.getSpieltagsSpieler();

@@ -73,7 +73,7 @@ public class PersonalCoach : Berater {
 				{	ergebnis = true;	}
 				break;
 			case Enums.PersonalCoachCharakter.ExProfi:
-				if ( 	checkCharakter == Enums.Charakter.zielstrebigBestimmend
+				if ( 	checkCharakter == Enums.Charakter.anfuehrerStur
 					||	checkCharakter == Enums.Charakter.vereinsidolHeimspieler
 					|| 	checkCharakter == Enums.Charakter.kreativspielerEgoist )
 				{	ergebnis = true;	}

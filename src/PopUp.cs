@@ -74,7 +74,7 @@ public class PopUp
 
 
             case 2:
-                if (LoadClass.status == LoadClass.Status.nichtGestartet)
+                if (LoadClass.status == LoadClass.DateiOperation.Laden)
                 {
                     Ueberschrift.m_Text =  Sprache.Text(756);
                 }

@@ -85,7 +85,7 @@ public class SC_Ablauf : MonoBehaviour
 		dasSpiel.DrehbuchSimulieren(false);
 		float num = (float)SC_SettingSpiel.Speedfaktor * 0.001f;
 		// Quick-sim modes only record the match and set starting appearances; no clock is started.
-		if (dasSpiel.m_spielart == Spiel.SpielSimArt.Drehbuchspiel || dasSpiel.m_spielart == Spiel.SpielSimArt.Fastsim)
+		if (dasSpiel.m_spielart == Spiel.SpielSimArt.Drehbuchspiel || dasSpiel.m_spielart == Spiel.SpielSimArt.SimuliertesSpiel)
 		{
 			Game.getcurrentPlayer().m_letztesSpiel = dasSpiel;
 			if (Game.istMultiplayerSpiel)

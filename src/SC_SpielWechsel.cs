@@ -174,7 +174,7 @@ public class SC_SpielWechsel
                     {
                         if (s0.spielStats.m_wechsel == Enums.SpielPlatz.aufdemFeld || s0.spielStats.m_wechsel == Enums.SpielPlatz.wurdeeingewechselt)
                         {
-                            if(s0.spielStats.m_Strafe== Enums.Strafe.Keine || s0.spielStats.m_Strafe== Enums.Strafe.gelb)
+                            if(s0.spielStats.m_Strafe== Enums.Strafe.keine || s0.spielStats.m_Strafe== Enums.Strafe.gelb)
                             if (AusstehendeWechsel > 0)
                             {
                                 // With Zufall set, each injury gets its own random minute instead
@@ -794,7 +794,7 @@ public class SC_SpielWechsel
             else
                 st31 = st31 - ((50 - U2) / 10);
 
-            if (pNutzer.spielverhalten.m_ErsatzbankEinstellung == Spielverhalten.ersatzbankEnum.geduldig)
+            if (pNutzer.spielverhalten.m_ErsatzbankEinstellung == Spielverhalten.ersatzbankEnum.gelassen)
             {
                 st31 += 3;
             }

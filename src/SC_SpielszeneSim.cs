@@ -339,7 +339,7 @@ public class SC_SpielszeneSim
       case Enums.SpecialSkill.Zauberfuss: for (int i = 0; i < RSkillAng.Count; i++) { if (RSkillAng[i] == TrainingsWert.TrainingsWertTyp.Schusstechnik) { pNutzer.nutzerMatchEvent.m_SkillBoost[7] = 1; } } break;
       case Enums.SpecialSkill.Einstein: for (int i = 0; i < RSkillAng.Count; i++) { if (RSkillAng[i] == TrainingsWert.TrainingsWertTyp.Cleverness) { pNutzer.nutzerMatchEvent.m_SkillBoost[13] = 1; } } break;
       case Enums.SpecialSkill.Hellseher: for (int i = 0; i < RSkillAng.Count; i++) { if (RSkillAng[i] == TrainingsWert.TrainingsWertTyp.Ballerwartungshaltung) { pNutzer.nutzerMatchEvent.m_SkillBoost[1] = 1; } } break;
-      case Enums.SpecialSkill.Fuchs: for (int i = 0; i < RSkillAng.Count; i++) { if (RSkillAng[i] == TrainingsWert.TrainingsWertTyp.Lauftechnik) { pNutzer.nutzerMatchEvent.m_SkillBoost[0] = 1; } } break;
+      case Enums.SpecialSkill.Fuchs: for (int i = 0; i < RSkillAng.Count; i++) { if (RSkillAng[i] == TrainingsWert.TrainingsWertTyp.Torinstinkt) { pNutzer.nutzerMatchEvent.m_SkillBoost[0] = 1; } } break;
       case Enums.SpecialSkill.Ballmagnet: for (int i = 0; i < RSkillAng.Count; i++) { if (RSkillAng[i] == TrainingsWert.TrainingsWertTyp.ErsterKontakt) { pNutzer.nutzerMatchEvent.m_SkillBoost[3] = 1; } } break;
       case Enums.SpecialSkill.Kopfballungeheuer: for (int i = 0; i < RSkillAng.Count; i++) { if (RSkillAng[i] == TrainingsWert.TrainingsWertTyp.Kopfball) { pNutzer.nutzerMatchEvent.m_SkillBoost[8] = 1; } } break;
       case Enums.SpecialSkill.Speedster: for (int i = 0; i < RSkillAng.Count; i++) { if (RSkillAng[i] == TrainingsWert.TrainingsWertTyp.Schnelligkeit) { pNutzer.nutzerMatchEvent.m_SkillBoost[10] = 1; } } break;

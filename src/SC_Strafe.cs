@@ -38,7 +38,7 @@ public class SC_Strafe
             if (s.spielStats.m_wechsel == Enums.SpielPlatz.aufdemFeld || s.spielStats.m_wechsel == Enums.SpielPlatz.wurdeeingewechselt)
             {
               // Only players on the pitch with no card or one yellow can be carded.
-              if (s.spielStats.m_Strafe == Enums.Strafe.nichts || s.spielStats.m_Strafe == Enums.Strafe.gelb)
+              if (s.spielStats.m_Strafe == Enums.Strafe.keine || s.spielStats.m_Strafe == Enums.Strafe.gelb)
               {
                 if (pr>0)
                 {

@@ -644,7 +644,7 @@ public class SpielStats
         if (m_Laufleistung > 12000) { if(dSpieler!=null){ dSpieler.SpielWerteventFrische(-1); }}
         // Any match length other than 90 minutes adds 2100 to 4000 metres for players still
         // involved at the end.
-        if(Spielende!=Spiel.Spiellaenge._90min) {
+        if(Spielende!=Spiel.Spiellaenge.normal) {
             if(m_wechsel==Enums.SpielPlatz.aufdemFeld || m_wechsel==Enums.SpielPlatz.wurdeeingewechselt ) {
                 boxer2 = RandN.GetZufallRange(100,2000);
                 m_Laufleistung+=2000; // Verlängerung gelaufen

@@ -1737,7 +1737,7 @@ public class Spieler
 	/// </summary>
 	public void ChangeLHVerein(Verein Mannschaft, bool Hass)
 	{
-		Spielewelt s = Main.instance.GetSpielewelt();
+		Welt s = Main.instance.GetSpielewelt();
 		Verein v = Mannschaft;
 		for (int i = 0; i < 3; i++)
 		{
@@ -1825,7 +1825,7 @@ public class Spieler
 	/// </summary>
 	public void ResetLHVerein(Verein Mannschaft, bool Hass)
 	{
-		Spielewelt s = Main.instance.GetSpielewelt();
+		Welt s = Main.instance.GetSpielewelt();
 		Verein v = Mannschaft;
 		if (v != null)
 		{
@@ -1982,7 +1982,7 @@ public class Spieler
 		{
 
 		}
-		Spielewelt s = Main.instance.GetSpielewelt();
+		Welt s = Main.instance.GetSpielewelt();
 		if(stats.m_Profi_seit == 0)
 		{
 			stats.m_Profi_seit = (ushort)Main.instance.GetSpielewelt().weltKalender.getaktJahr();

@@ -168,7 +168,7 @@ public class SpielerTagStatemachine
                 // The day only proceeds while the training player is in the default status. Any
                 // other status keeps the machine in the running state and retries on the next
                 // tick.
-                if (tempSpieler.getStatus() != default(TrainingsSpieler.spielerStatusenum))
+                if (tempSpieler.getStatus() != default(TrainingsSpieler.SpielerStatus))
                 {
                     break;
                 }
@@ -221,10 +221,10 @@ public class SpielerTagStatemachine
                                     List<TrainingsWert.TrainingsWertTyp> vergessendeSkillsVerletzung = new List<TrainingsWert.TrainingsWertTyp>();
                                     vergessendeSkillsVerletzung.Clear();
 
-                                    // Every skill type below AnzahlTrainingsWert is listed, so an
+                                    // Every skill type below Zufaellig (the 15 skills) is listed, so an
                                     // injured day decays the full skill set, the same as a free
                                     // day.
-                                    for (int i = 0; i < (int)TrainingsWert.TrainingsWertTyp.AnzahlTrainingsWert; i++)
+                                    for (int i = 0; i < (int)TrainingsWert.TrainingsWertTyp.Zufaellig; i++)
                                     {
                                         vergessendeSkillsVerletzung.Add((TrainingsWert.TrainingsWertTyp)i);
                                     }
@@ -238,7 +238,7 @@ public class SpielerTagStatemachine
                                     List<TrainingsWert.TrainingsWertTyp> vergessendeSkillsVerletzung = new List<TrainingsWert.TrainingsWertTyp>();
                                     vergessendeSkillsVerletzung.Clear();
 
-                                    for (int i = 0; i < (int)TrainingsWert.TrainingsWertTyp.AnzahlTrainingsWert; i++)
+                                    for (int i = 0; i < (int)TrainingsWert.TrainingsWertTyp.Zufaellig; i++)
                                     {
                                         vergessendeSkillsVerletzung.Add((TrainingsWert.TrainingsWertTyp)i);
                                     }
@@ -672,7 +672,7 @@ public class SpielerTagStatemachine
                 List<TrainingsWert.TrainingsWertTyp> vergessendeSkillsFrei = new List<TrainingsWert.TrainingsWertTyp>();
                 vergessendeSkillsFrei.Clear();
 
-                for (int i = 0; i < (int)TrainingsWert.TrainingsWertTyp.AnzahlTrainingsWert; i++)
+                for (int i = 0; i < (int)TrainingsWert.TrainingsWertTyp.Zufaellig; i++)
                 {
                     vergessendeSkillsFrei.Add((TrainingsWert.TrainingsWertTyp)i);
                 }

@@ -343,7 +343,7 @@ public class TickerGUI : MonoBehaviour
             instance.FeldPosMulitAusw[1].SetActive(true);
             instance.FeldPosMulitAusw[0].SetActive(false);
         }
-        else if(dSpieler.spielStats.m_wechsel == Enums.SpielPlatz.nichtEingesetzt
+        else if(dSpieler.spielStats.m_wechsel == Enums.SpielPlatz.nichtimKader
                 || dSpieler.spielStats.m_wechsel == Enums.SpielPlatz.vorSpielVerletzt)
         {
             // A positive absence duration means injured; otherwise the player is in the stand.
@@ -440,7 +440,7 @@ public class TickerGUI : MonoBehaviour
             instance.FeldPos[1].SetActive(true);
             instance.FeldPos[0].SetActive(false);
         }
-        else if(dSpieler.spielStats.m_wechsel == Enums.SpielPlatz.nichtEingesetzt
+        else if(dSpieler.spielStats.m_wechsel == Enums.SpielPlatz.nichtimKader
                 || dSpieler.spielStats.m_wechsel == Enums.SpielPlatz.vorSpielVerletzt)
         {
             if(dSpieler.m_Ausfalldauer > 0)

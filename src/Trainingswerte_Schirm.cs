@@ -1407,7 +1407,7 @@ public class Trainingswerte_Schirm : Schirm
 
         if (Game.getcurrentPlayer().m_Verhandlungen.countLaufendeLeihverhandlungen() > 0 &&
             !Game.getcurrentPlayer().m_BereitsGewechselt &&
-            Main.instance.GetSpielewelt().weltKalender.getWechselfenster() == Enums.Wechselfenster.wechselStart &&
+            Main.instance.GetSpielewelt().weltKalender.getWechselfenster() == Enums.Wechselfenster.erstesWechselfenster &&
             Game.getcurrentPlayer().m_Verhandlungen.getLatestLeihangebot() != null &&
             !Game.getcurrentPlayer().m_Verhandlungen.getLatestLeihangebot().m_bereitsGesehen)
         {

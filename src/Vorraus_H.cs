@@ -611,7 +611,7 @@ public class Vorraus_H
 			case VorrausArt.keinKapitaen:
 				// This holds for every hierarchy level except the elected captain, which makes it
 				// the exact opposite of kapitaen.
-				if (checkNutzer.m_NutzerSpieler.m_hierachieStufe == Enums.HierachieStufe.gewaehlter_kapitaen)
+				if (checkNutzer.m_NutzerSpieler.m_hierachieStufe == Enums.HierachieStufe.Kapitaen)
 				{
 					isTrue = false;
 				}
@@ -622,7 +622,7 @@ public class Vorraus_H
 				break;
 
 			case VorrausArt.kapitaen:
-				if (checkNutzer.m_NutzerSpieler.m_hierachieStufe == Enums.HierachieStufe.gewaehlter_kapitaen)
+				if (checkNutzer.m_NutzerSpieler.m_hierachieStufe == Enums.HierachieStufe.Kapitaen)
 				{
 					isTrue = true;
 				}

@@ -157,7 +157,7 @@ public class WorkSpaceVisibilityController : MonoBehaviour
 
 		int leihangebotZahl = Game.getNutzer().m_Verhandlungen.countLaufendeLeihverhandlungen();
 		// Loan offers need the unlimited transfer window, stricter than club offers.
-		if (leihangebotZahl > 0 && !Game.getNutzer().m_BereitsGewechselt && (Main.instance.GetSpielewelt().weltKalender.getWechselfenster() == Enums.Wechselfenster.wechselUnlimitiert))
+		if (leihangebotZahl > 0 && !Game.getNutzer().m_BereitsGewechselt && (Main.instance.GetSpielewelt().weltKalender.getWechselfenster() == Enums.Wechselfenster.erstesWechselfenster))
 		{
 			if (nutzer_Player.m_Verhandlungen.getLatestLeihangebot() != null)
 			{

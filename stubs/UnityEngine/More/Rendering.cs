@@ -79,6 +79,15 @@ namespace UnityEngine
             return new Ray(transform.position, transform.rotation * local);
         }
 
+        /// <summary>The point at the screen position, pos.z units in front of the camera.</summary>
+        public Vector3 ScreenToWorldPoint(Vector3 pos)
+        {
+            float nx = Screen.width > 0 ? pos.x / Screen.width * 2f - 1f : 0f;
+            float ny = Screen.height > 0 ? pos.y / Screen.height * 2f - 1f : 0f;
+            var local = new Vector3(nx * TanHalf * Aspect * pos.z, ny * TanHalf * pos.z, pos.z);
+            return transform.position + transform.rotation * local;
+        }
+
         /// <summary>x and y from 0 to 1 across the view, z the distance in front of the camera.</summary>
         public Vector3 WorldToViewportPoint(Vector3 position)
         {

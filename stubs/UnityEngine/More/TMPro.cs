@@ -1,4 +1,4 @@
-// Stand-in for TextMesh Pro (TMPro; not the package): the text and its values are kept, nothing is drawn.
+// Stand-in for TextMesh Pro (TMPro; not the package): the text, colors and material are kept, nothing is drawn.
 using System;
 using UnityEngine;
 
@@ -6,6 +6,17 @@ namespace TMPro
 {
     public class TMP_Text : Behaviour
     {
+        public string text { get; set; } = "";
+        public Color color { get; set; } = Color.white;
+        public Color32 faceColor { get; set; } = new Color32(255, 255, 255, 255);
+        Material material;
+
+        /// <summary>The font's material (a placeholder of its own until one is set).</summary>
+        public Material fontSharedMaterial
+        {
+            get => material ?? (material = new Material(Shader.Find("TextMeshPro/Distance Field")));
+            set => material = value;
+        }
     }
 
     public class TextMeshPro : TMP_Text
@@ -14,5 +25,6 @@ namespace TMPro
 
     public static class ShaderUtilities
     {
+        public static int ID_GlowPower => Shader.PropertyToID("_GlowPower");
     }
 }
