@@ -127,6 +127,7 @@ namespace UnityEngine
         public void SetColor(string name, Color value) { m_Props[name ?? ""] = value; if (name == "_Color") color = value; }
         public Color GetColor(string name) => name == "_Color" ? color : Get(name, new Color(1f, 1f, 1f, 1f));
         public void SetFloat(string name, float value) => m_Props[name ?? ""] = value;
+        public void SetFloat(int nameID, float value) => m_Props["#" + nameID] = value;
         public float GetFloat(string name) => Get(name, 0f);
         public void SetInt(string name, int value) => m_Props[name ?? ""] = value;
         public int GetInt(string name) => Get(name, 0);

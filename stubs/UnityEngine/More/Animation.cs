@@ -15,7 +15,6 @@ namespace UnityEngine
     public struct AnimatorClipInfo
     {
         public AnimationClip clip { get; internal set; }
-        public float weight { get; internal set; }
     }
 
     public class Animator : Behaviour
@@ -30,7 +29,6 @@ namespace UnityEngine
         public float speed { get; set; } = 1f;
 
         public void SetBool(string name, bool value) => bools[name] = value;
-        public bool GetBool(string name) => bools.TryGetValue(name, out var v) && v;
         public void SetTrigger(string name) => triggers.Add(name);
 
         public void Play(string stateName) => Play(stateName, -1, float.NegativeInfinity);
@@ -44,7 +42,7 @@ namespace UnityEngine
         /// <summary>One clip named after the current state.</summary>
         public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex)
         {
-            return new[] { new AnimatorClipInfo { clip = new AnimationClip { name = stateName }, weight = 1f } };
+            return new[] { new AnimatorClipInfo { clip = new AnimationClip { name = stateName } } };
         }
 
         public void SetIKPosition(AvatarIKGoal goal, Vector3 goalPosition) => ikPositions[goal] = goalPosition;

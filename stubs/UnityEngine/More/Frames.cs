@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    /// <summary>Things that advance with game time while they play; each tick gets the seconds since the last tick.</summary>
+    /// <summary>Things that advance with game time while they play; ticked once a frame.</summary>
     internal interface IFrameTicker
     {
         /// <summary>Returns false once the thing no longer needs ticks.</summary>
@@ -30,9 +30,9 @@ namespace UnityEngine
         {
             foreach (var t in tickers.ToArray())
             {
-                bool keep;
+                bool keep = true;
                 try { keep = t.Tick(); }
-                catch (Exception e) { Debug.LogException(e); keep = false; }
+                catch (Exception e) { StandIn.Player.Report(e); }   // as in Unity, it goes on next frame
                 if (!keep) tickers.Remove(t);
             }
         }

@@ -9,14 +9,11 @@ namespace UnityEngine.Playables
 
     public enum DirectorWrapMode { Hold = 0, Loop = 1, None = 2 }
 
-    public enum DirectorUpdateMode { DSPClock = 0, GameTime = 1, UnscaledGameTime = 2, Manual = 3 }
-
     /// <summary>What a behaviour is told about the frame being played.</summary>
     public struct FrameData
     {
         public float deltaTime { get; internal set; }
         public float weight { get; internal set; }
-        public float effectiveSpeed { get; internal set; }
     }
 
     public interface IPlayableAsset
@@ -81,11 +78,9 @@ namespace UnityEngine.Playables
         }
 
         public bool IsValid() => node != null && node.graph.IsValid();
-        public PlayableGraph GetGraph() => node != null ? node.graph : default;
         public double GetSpeed() => node != null ? node.speed : 0.0;
         public void SetSpeed(double value) { if (node != null) node.speed = value; }
         public double GetTime() => node != null ? node.time : 0.0;
-        public void SetTime(double value) { if (node != null) node.time = value; }
     }
 
     public struct ScriptPlayable<T> where T : class, IPlayableBehaviour, new()
@@ -109,7 +104,6 @@ namespace UnityEngine.Playables
         }
 
         public T GetBehaviour() => node?.behaviour as T;
-        public bool IsValid() => node != null && node.graph.IsValid();
 
         public static implicit operator Playable(ScriptPlayable<T> playable) => new Playable(playable.node);
     }
@@ -141,8 +135,6 @@ namespace UnityEngine.Playables
 
         public Playable GetRootPlayable(int index) => IsValid() && index == 0 ? new Playable(data.root) : Playable.Null;
 
-        public int GetRootPlayableCount() => IsValid() ? 1 : 0;
-
         internal void Invalidate() { if (data != null) data.valid = false; }
     }
 
@@ -165,15 +157,11 @@ namespace UnityEngine.Playables
         double timeValue;
         float lastTick;
         bool ticking, includeStart;
-
-        public event Action<PlayableDirector> played;
-        public event Action<PlayableDirector> paused;
-        public event Action<PlayableDirector> stopped;
+        int version;            // changes when the playhead is placed, the graph built or stopped
 
         public PlayableAsset playableAsset { get; set; }
         /// <summary>What happens at the end. The stand-in's default is None (stop), so that waits on the end finish; Unity's own default is Hold.</summary>
         public DirectorWrapMode extrapolationMode { get; set; } = DirectorWrapMode.None;
-        public DirectorUpdateMode timeUpdateMode { get; set; } = DirectorUpdateMode.GameTime;
         public double initialTime { get; set; }
         public PlayState state => playState;
         public PlayableGraph playableGraph => graph;
@@ -183,23 +171,16 @@ namespace UnityEngine.Playables
         public double time
         {
             get => timeValue;
-            set { timeValue = Math.Max(0.0, value); includeStart = true; }
+            set { timeValue = Math.Max(0.0, value); includeStart = true; version++; }
         }
 
         public Object GetGenericBinding(Object key) => key != null && bindings.TryGetValue(key, out var v) ? v : null;
         public void SetGenericBinding(Object key, Object value) { if (key != null) bindings[key] = value; }
-        public void ClearGenericBinding(Object key) { if (key != null) bindings.Remove(key); }
 
         public void Play(PlayableAsset asset)
         {
             if (asset != playableAsset) { Stop(); playableAsset = asset; }
             Play();
-        }
-
-        public void Play(PlayableAsset asset, DirectorWrapMode mode)
-        {
-            extrapolationMode = mode;
-            Play(asset);
         }
 
         public void Play()
@@ -209,14 +190,11 @@ namespace UnityEngine.Playables
             if (playState == PlayState.Playing) return;
             playState = PlayState.Playing;
             StartTicks();
-            played?.Invoke(this);
         }
 
         public void Pause()
         {
-            if (playState != PlayState.Playing) return;
-            playState = PlayState.Paused;
-            paused?.Invoke(this);
+            if (playState == PlayState.Playing) playState = PlayState.Paused;
         }
 
         public void Resume()
@@ -224,7 +202,6 @@ namespace UnityEngine.Playables
             if (playState == PlayState.Playing || !graph.IsValid()) return;
             playState = PlayState.Playing;
             StartTicks();
-            played?.Invoke(this);
         }
 
         public void Stop()
@@ -232,7 +209,7 @@ namespace UnityEngine.Playables
             bool wasBuilt = graph.IsValid();
             if (wasBuilt)
             {
-                var info = new FrameData { deltaTime = 0f, weight = 1f, effectiveSpeed = 0f };
+                var info = new FrameData { deltaTime = 0f, weight = 1f };
                 foreach (var run in clips)
                 {
                     var b = run.playable.node?.behaviour;
@@ -254,9 +231,8 @@ namespace UnityEngine.Playables
             mixers.Clear();
             graph = default;
             timeValue = initialTime;
-            bool wasPlaying = playState == PlayState.Playing;
+            version++;
             playState = PlayState.Paused;
-            if (wasBuilt || wasPlaying) stopped?.Invoke(this);
         }
 
         /// <summary>Builds the playables: per unmuted track its mixer, then one playable per clip (Unity's order).</summary>
@@ -266,6 +242,7 @@ namespace UnityEngine.Playables
             mixers.Clear();
             graph = PlayableGraph.CreateGraph();
             includeStart = true;
+            version++;
             if (playableAsset is TimelineAsset timeline)
             {
                 foreach (var track in timeline.GetOutputTracks())
@@ -297,19 +274,19 @@ namespace UnityEngine.Playables
             MoreFrames.Add(this);
         }
 
-        float Now => timeUpdateMode == DirectorUpdateMode.UnscaledGameTime ? Time.unscaledTime : Time.time;
+        static float Now => Time.time;
 
         bool IFrameTicker.Tick()
         {
             float now = Now;
-            float dt = now - lastTick;
+            float dt = Math.Max(0f, now - lastTick);
             lastTick = now;
             if (destroyed || playState != PlayState.Playing || !graph.IsValid())
             {
                 ticking = false;
                 return false;
             }
-            if (!isActiveAndEnabled || timeUpdateMode == DirectorUpdateMode.Manual) return true;
+            if (!isActiveAndEnabled) return true;
 
             double speed = graph.Root != null ? graph.Root.speed : 1.0;
             double from = timeValue;
@@ -318,9 +295,10 @@ namespace UnityEngine.Playables
             bool atEnd = to >= end;
             if (atEnd) to = end;
 
-            Evaluate(from, to, (float)(dt * speed), (float)speed);
-            if (playState != PlayState.Playing || !graph.IsValid()) return true;   // a behaviour or signal stopped it
+            int v = version;
             timeValue = to;
+            if (!Evaluate(from, to, (float)(dt * speed))) return true;   // a behaviour or signal stopped, moved or restarted it
+            if (v != version) return true;
 
             if (atEnd)
             {
@@ -343,7 +321,7 @@ namespace UnityEngine.Playables
 
         void PauseActiveClips()
         {
-            var info = new FrameData { deltaTime = 0f, weight = 1f, effectiveSpeed = 1f };
+            var info = new FrameData { deltaTime = 0f, weight = 1f };
             foreach (var run in clips)
             {
                 if (!run.active) continue;
@@ -352,9 +330,11 @@ namespace UnityEngine.Playables
             }
         }
 
-        /// <summary>Signals in (from, to] (and at from when the playhead was just placed), then the clips at time to.</summary>
-        void Evaluate(double from, double to, float deltaTime, float speed)
+        /// <summary>Signals in (from, to] (and at from when the playhead was just placed), then the clips at time to.
+        /// False when a reaction or behaviour stopped, moved or restarted the director.</summary>
+        bool Evaluate(double from, double to, float deltaTime)
         {
+            int v = version;
             bool withStart = includeStart;
             includeStart = false;
             if (graph.Root != null) graph.Root.time = to;
@@ -367,11 +347,11 @@ namespace UnityEngine.Playables
                     bool passed = (t > from || (withStart && t >= from)) && t <= to;
                     if (!passed || (track != null && track.muted)) continue;
                     if (marker is SignalEmitter emitter) Notify(emitter, track);
-                    if (playState != PlayState.Playing || !graph.IsValid()) return;
+                    if (v != version || playState != PlayState.Playing) return false;
                 }
             }
 
-            var info = new FrameData { deltaTime = deltaTime, weight = 1f, effectiveSpeed = speed };
+            var info = new FrameData { deltaTime = deltaTime, weight = 1f };
             foreach (var run in clips.ToArray())
             {
                 var b = run.playable.node?.behaviour;
@@ -392,7 +372,7 @@ namespace UnityEngine.Playables
                     b.PrepareFrame(run.playable, info);
                     b.ProcessFrame(run.playable, info, GetGenericBinding(run.track));
                 }
-                if (playState != PlayState.Playing || !graph.IsValid()) return;
+                if (v != version || playState != PlayState.Playing) return false;
             }
             foreach (var m in mixers.ToArray())
             {
@@ -400,8 +380,9 @@ namespace UnityEngine.Playables
                 if (b == null) continue;
                 b.PrepareFrame(m.mixer, info);
                 b.ProcessFrame(m.mixer, info, GetGenericBinding(m.track));
-                if (playState != PlayState.Playing || !graph.IsValid()) return;
+                if (v != version || playState != PlayState.Playing) return false;
             }
+            return true;
         }
 
         /// <summary>Signal receivers on the director's object and on the object bound to the marker's track get the signal.</summary>

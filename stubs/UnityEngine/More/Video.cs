@@ -100,7 +100,7 @@ namespace UnityEngine.Video
         bool IFrameTicker.Tick()
         {
             float now = Time.time;
-            float dt = now - lastTick;
+            float dt = Math.Max(0f, now - lastTick);
             lastTick = now;
             if (destroyed) { ticking = false; return false; }
             if (!isActiveAndEnabled) return true;
