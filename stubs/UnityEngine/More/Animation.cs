@@ -19,17 +19,28 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-        readonly HashSet<string> triggers = new HashSet<string>();
-        readonly Dictionary<AvatarIKGoal, Vector3> ikPositions = new Dictionary<AvatarIKGoal, Vector3>();
-        readonly Dictionary<AvatarIKGoal, float> ikPositionWeights = new Dictionary<AvatarIKGoal, float>();
-        readonly Dictionary<AvatarIKGoal, float> ikRotationWeights = new Dictionary<AvatarIKGoal, float>();
+        /// <summary>Parameters (bools, triggers) and IK values, by name; per animator, also after Instantiate.</summary>
+        Dictionary<string, object> values = new Dictionary<string, object>();
+        object owner;
         string stateName = "";
+
+        Dictionary<string, object> Values
+        {
+            get
+            {
+                if (!ReferenceEquals(owner, this))
+                {
+                    values = owner == null ? values : new Dictionary<string, object>(values);
+                    owner = this;
+                }
+                return values;
+            }
+        }
 
         public float speed { get; set; } = 1f;
 
-        public void SetBool(string name, bool value) => bools[name] = value;
-        public void SetTrigger(string name) => triggers.Add(name);
+        public void SetBool(string name, bool value) => Values[name] = value;
+        public void SetTrigger(string name) => Values[name] = true;
 
         public void Play(string stateName) => Play(stateName, -1, float.NegativeInfinity);
         public void Play(string stateName, int layer) => Play(stateName, layer, float.NegativeInfinity);
@@ -45,13 +56,13 @@ namespace UnityEngine
             return new[] { new AnimatorClipInfo { clip = new AnimationClip { name = stateName } } };
         }
 
-        public void SetIKPosition(AvatarIKGoal goal, Vector3 goalPosition) => ikPositions[goal] = goalPosition;
+        public void SetIKPosition(AvatarIKGoal goal, Vector3 goalPosition) => Values["ik position " + goal] = goalPosition;
 
         /// <summary>The position set for the goal, else the object's own position.</summary>
-        public Vector3 GetIKPosition(AvatarIKGoal goal) => ikPositions.TryGetValue(goal, out var p) ? p : transform.position;
+        public Vector3 GetIKPosition(AvatarIKGoal goal) => Values.TryGetValue("ik position " + goal, out var p) ? (Vector3)p : transform.position;
 
-        public void SetIKPositionWeight(AvatarIKGoal goal, float value) => ikPositionWeights[goal] = value;
-        public void SetIKRotationWeight(AvatarIKGoal goal, float value) => ikRotationWeights[goal] = value;
+        public void SetIKPositionWeight(AvatarIKGoal goal, float value) => Values["ik position weight " + goal] = value;
+        public void SetIKRotationWeight(AvatarIKGoal goal, float value) => Values["ik rotation weight " + goal] = value;
 
         public void SetLookAtWeight(float weight) { }
         public void SetLookAtPosition(Vector3 lookAtPosition) { }

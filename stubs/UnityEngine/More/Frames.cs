@@ -11,9 +11,11 @@ namespace UnityEngine
         bool Tick();
     }
 
+    /// <summary>Adding a ticker that is already there does nothing, so a copy made by Instantiate can add itself again.</summary>
     internal static class MoreFrames
     {
         static readonly List<IFrameTicker> tickers = new List<IFrameTicker>();
+        static readonly HashSet<IFrameTicker> known = new HashSet<IFrameTicker>(ReferenceEqualityComparer.Instance);
         static bool hooked;
 
         internal static void Add(IFrameTicker t)
@@ -23,7 +25,7 @@ namespace UnityEngine
                 hooked = true;
                 StandIn.Player.BeforeFrame += Run;
             }
-            if (!tickers.Contains(t)) tickers.Add(t);
+            if (known.Add(t)) tickers.Add(t);
         }
 
         static void Run()
@@ -33,7 +35,7 @@ namespace UnityEngine
                 bool keep = true;
                 try { keep = t.Tick(); }
                 catch (Exception e) { StandIn.Player.Report(e); }   // as in Unity, it goes on next frame
-                if (!keep) tickers.Remove(t);
+                if (!keep) { tickers.Remove(t); known.Remove(t); }
             }
         }
     }

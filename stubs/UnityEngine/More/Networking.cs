@@ -109,7 +109,9 @@ namespace UnityEngine.Networking
             result = err == null ? Result.Success
                 : err.StartsWith("HTTP/") ? Result.ProtocolError : Result.ConnectionError;
             if (downloadHandler != null) downloadHandler.data = data;
-            return new UnityWebRequestAsyncOperation { webRequest = this };
+            var op = new UnityWebRequestAsyncOperation { webRequest = this };
+            op.Complete();
+            return op;
         }
 
         public void Dispose() { }

@@ -35,7 +35,7 @@ namespace UnityEngine
             var hits = new List<RaycastHit>();
             foreach (var box in Object.FindObjectsOfType<BoxCollider>())
             {
-                if (!box.enabled || box.isTrigger || (layerMask & (1 << box.gameObject.layer)) == 0) continue;
+                if (!box.enabled || (layerMask & (1 << box.gameObject.layer)) == 0) continue;
                 if (box.IntersectRay(ray, out float distance) && distance <= maxDistance)
                 {
                     hits.Add(new RaycastHit { collider = box, distance = distance, point = ray.GetPoint(distance) });
@@ -49,7 +49,7 @@ namespace UnityEngine
         {
             foreach (var box in Object.FindObjectsOfType<BoxCollider>())
             {
-                if (!box.enabled || box.isTrigger || (layerMask & (1 << box.gameObject.layer)) == 0) continue;
+                if (!box.enabled || (layerMask & (1 << box.gameObject.layer)) == 0) continue;
                 if (Vector3.Distance(box.ClosestPoint(position), position) <= radius) return true;
             }
             return false;
@@ -83,7 +83,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
-        public bool isTrigger { get; set; }
     }
 
     /// <summary>A box (center and size in the object's own space), the one shape the stand-in's raycasts test.</summary>
@@ -164,7 +163,6 @@ namespace UnityEngine
         public Collider collider { get; internal set; }
         public Vector3 point { get; internal set; }
         public float distance { get; internal set; }
-        public Transform transform => collider != null ? collider.transform : null;
     }
 
     /// <summary>Only raised by the code itself; the stand-in has no contacts.</summary>
@@ -176,6 +174,5 @@ namespace UnityEngine
     public struct ContactPoint
     {
         public Collider otherCollider { get; internal set; }
-        public Vector3 point { get; internal set; }
     }
 }

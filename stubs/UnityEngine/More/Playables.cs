@@ -149,14 +149,15 @@ namespace UnityEngine.Playables
             internal bool active;
         }
 
-        readonly Dictionary<Object, Object> bindings = new Dictionary<Object, Object>();
-        readonly List<ClipRun> clips = new List<ClipRun>();
-        readonly List<(TrackAsset track, Playable mixer)> mixers = new List<(TrackAsset, Playable)>();
+        Dictionary<Object, Object> bindings = new Dictionary<Object, Object>();
+        List<ClipRun> clips = new List<ClipRun>();
+        List<(TrackAsset track, Playable mixer)> mixers = new List<(TrackAsset, Playable)>();
+        object owner;           // this, unless Instantiate copied the fields of another director
         PlayableGraph graph;
         PlayState playState = PlayState.Paused;
         double timeValue;
         float lastTick;
-        bool ticking, includeStart;
+        bool includeStart;
         int version;            // changes when the playhead is placed, the graph built or stopped
 
         public PlayableAsset playableAsset { get; set; }
@@ -174,8 +175,22 @@ namespace UnityEngine.Playables
             set { timeValue = Math.Max(0.0, value); includeStart = true; version++; }
         }
 
-        public Object GetGenericBinding(Object key) => key != null && bindings.TryGetValue(key, out var v) ? v : null;
-        public void SetGenericBinding(Object key, Object value) { if (key != null) bindings[key] = value; }
+        /// <summary>A copy made by Instantiate keeps the bindings but not the running graph.</summary>
+        void Own()
+        {
+            if (ReferenceEquals(owner, this)) return;
+            bool copy = owner != null;
+            owner = this;
+            if (!copy) return;
+            bindings = new Dictionary<Object, Object>(bindings);
+            clips = new List<ClipRun>();
+            mixers = new List<(TrackAsset, Playable)>();
+            graph = default;
+            playState = PlayState.Paused;
+        }
+
+        public Object GetGenericBinding(Object key) { Own(); return key != null && bindings.TryGetValue(key, out var v) ? v : null; }
+        public void SetGenericBinding(Object key, Object value) { Own(); if (key != null) bindings[key] = value; }
 
         public void Play(PlayableAsset asset)
         {
@@ -185,6 +200,7 @@ namespace UnityEngine.Playables
 
         public void Play()
         {
+            Own();
             if (playableAsset == null) return;
             if (!graph.IsValid()) RebuildGraph();
             if (playState == PlayState.Playing) return;
@@ -199,6 +215,7 @@ namespace UnityEngine.Playables
 
         public void Resume()
         {
+            Own();
             if (playState == PlayState.Playing || !graph.IsValid()) return;
             playState = PlayState.Playing;
             StartTicks();
@@ -206,6 +223,7 @@ namespace UnityEngine.Playables
 
         public void Stop()
         {
+            Own();
             bool wasBuilt = graph.IsValid();
             if (wasBuilt)
             {
@@ -269,8 +287,6 @@ namespace UnityEngine.Playables
         void StartTicks()
         {
             lastTick = Now;
-            if (ticking) return;
-            ticking = true;
             MoreFrames.Add(this);
         }
 
@@ -281,11 +297,8 @@ namespace UnityEngine.Playables
             float now = Now;
             float dt = Math.Max(0f, now - lastTick);
             lastTick = now;
-            if (destroyed || playState != PlayState.Playing || !graph.IsValid())
-            {
-                ticking = false;
-                return false;
-            }
+            Own();
+            if (destroyed || playState != PlayState.Playing || !graph.IsValid()) return false;
             if (!isActiveAndEnabled) return true;
 
             double speed = graph.Root != null ? graph.Root.speed : 1.0;

@@ -14,7 +14,12 @@ namespace UnityEngine
         public Material material
         {
             get => mats.Length > 0 ? mats[0] : null;
-            set { if (mats.Length == 0) mats = new Material[1]; mats[0] = value; }
+            set
+            {
+                var m = mats.Length == 0 ? new Material[1] : (Material[])mats.Clone();   // a new array: a copy made by Instantiate keeps its own
+                m[0] = value;
+                mats = m;
+            }
         }
 
         public Material sharedMaterial { get => material; set => material = value; }
@@ -44,7 +49,12 @@ namespace UnityEngine
             set => Array.Resize(ref points, Math.Max(0, value));
         }
 
-        public void SetPosition(int index, Vector3 position) => points[index] = position;
+        public void SetPosition(int index, Vector3 position)
+        {
+            var p = (Vector3[])points.Clone();   // a new array: a copy made by Instantiate keeps its own
+            p[index] = position;
+            points = p;
+        }
     }
 
     public class TextMesh : Component
@@ -168,14 +178,10 @@ namespace UnityEngine.Rendering
     {
         VolumeProfile own;
 
-        public VolumeProfile sharedProfile { get; set; }
-        public bool isGlobal { get; set; } = true;
-        public float weight { get; set; } = 1f;
-
-        /// <summary>The volume's profile (the shared one unless set; an empty one when there is none).</summary>
+        /// <summary>The volume's profile (an empty one until one is set).</summary>
         public VolumeProfile profile
         {
-            get => own ?? (own = sharedProfile ?? ScriptableObject.CreateInstance<VolumeProfile>());
+            get => own ?? (own = ScriptableObject.CreateInstance<VolumeProfile>());
             set => own = value;
         }
     }

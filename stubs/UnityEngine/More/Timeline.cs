@@ -22,7 +22,6 @@ namespace UnityEngine.Timeline
         public double duration { get; set; }
         public double end => start + duration;
         public Object asset { get; set; }
-        public string displayName { get; set; }
         public TrackAsset parentTrack { get; internal set; }
     }
 
@@ -46,8 +45,6 @@ namespace UnityEngine.Timeline
     public class SignalEmitter : Marker, INotification
     {
         public SignalAsset asset { get; set; }
-        public bool retroactive { get; set; }
-        public bool emitOnce { get; set; }
         public PropertyName id => new PropertyName(asset != null ? asset.name : "");
     }
 
@@ -104,7 +101,7 @@ namespace UnityEngine.Timeline
         public TimelineClip CreateClip<T>() where T : ScriptableObject, IPlayableAsset
         {
             var asset = ScriptableObject.CreateInstance<T>();
-            var clip = new TimelineClip { asset = asset, displayName = typeof(T).Name, parentTrack = this, start = duration, duration = 5.0 };
+            var clip = new TimelineClip { asset = asset, parentTrack = this, start = duration, duration = 5.0 };
             clips.Add(clip);
             return clip;
         }

@@ -29,7 +29,7 @@ namespace UnityEngine.Video
         VideoClip clipValue;
         double timeValue;
         float lastTick;
-        bool playing, paused, prepared, preparePending, ticking;
+        bool playing, paused, prepared, preparePending;
 
         public event EventHandler loopPointReached;
         public event EventHandler prepareCompleted;
@@ -42,7 +42,6 @@ namespace UnityEngine.Video
         public bool sendFrameReadyEvents { get; set; }
         public VideoAudioOutputMode audioOutputMode { get; set; } = VideoAudioOutputMode.Direct;
         public bool isPlaying => playing && !paused;
-        public bool isPrepared => prepared;
 
         double Length => clipValue != null ? clipValue.length : 0.0;
         double FrameRate => clipValue != null ? clipValue.frameRate : 25.0;
@@ -92,8 +91,6 @@ namespace UnityEngine.Video
         void StartTicks()
         {
             lastTick = Time.time;
-            if (ticking) return;
-            ticking = true;
             MoreFrames.Add(this);
         }
 
@@ -102,7 +99,7 @@ namespace UnityEngine.Video
             float now = Time.time;
             float dt = Math.Max(0f, now - lastTick);
             lastTick = now;
-            if (destroyed) { ticking = false; return false; }
+            if (destroyed) return false;
             if (!isActiveAndEnabled) return true;
 
             if (preparePending)
@@ -112,11 +109,7 @@ namespace UnityEngine.Video
                 prepareCompleted?.Invoke(this);
                 return true;           // playback starts with the next frame, as after a real prepare
             }
-            if (!playing)
-            {
-                ticking = false;
-                return false;
-            }
+            if (!playing) return false;
             if (paused) return true;
 
             timeValue += dt * playbackSpeed;
