@@ -12,17 +12,21 @@ public static class Program
         Starten();
         if (args.Length > 0 && args[0] == "--welt")
         {
-            WeltErzeugen.Schreiben();
+            // Writes welt/Welt.hwl anew: from the loading scene to the start screen, then the world.
+            SceneManager.LoadScene("LoadLevel");
+            for (int i = 0; i < 300; i++) UnityEngine.StandIn.Player.RunFrame();
+            System.Console.Out.Write(WeltErzeugen.Schreiben());
             return 0;
         }
         UnityEngine.StandIn.Console.Run(System.Console.In, System.Console.Out);
         return UnityEngine.StandIn.Player.ExitCode;
     }
 
-    /// <summary>Registers the scenes and loads the main scene (build index 0), then runs its first frame.</summary>
+    /// <summary>Registers the scenes and loads the first one (build index 0, the intro), then runs its first frame.</summary>
     public static void Starten()
     {
-        UnityEngine.StandIn.Player.RegisterScene("Main", 0, Szenen.Hauptszene);
+        // The folder that the game saves careers in ships with it, empty.
+        System.IO.Directory.CreateDirectory(UnityEngine.StandIn.Player.RepositoryRoot + "/save");
         Szenen.Registrieren();
         SceneManager.LoadScene(0);
         UnityEngine.StandIn.Player.RunFrame();

@@ -19,7 +19,9 @@ public static class WeltErzeugen
 {
     public const ushort Startjahr = 2023;
 
-    // The nation order follows welt/Laenderliste_de.csv: LandID is the file ID minus one.
+    // The nations' IDs in welt/Laenderliste_de.csv (the file ID minus one), in the order below.
+    private static readonly ushort[] LandIDs = { 33, 68, 161, 46, 54, 120, 24, 8 };
+
     private static readonly string[] Kuerzel = { "GER", "FRA", "ITA", "ESP", "ENG", "NED", "BRA", "ARG" };
 
     private static readonly string[] Verbaende = { "DFB", "FFF", "FIGC", "RFEF", "FA", "KNVB", "CBF", "AFA" };
@@ -266,7 +268,7 @@ public static class WeltErzeugen
     {
         Nation nation = new Nation();
         nation.pKontinent = kontinent;
-        nation.m_LandID = (ushort)land;
+        nation.m_LandID = LandIDs[land];
         nation.m_Verbandkurz = Verbaende[land];
         nation.m_natPunkte = (ushort)(40 - land * 3);
         nation.m_NationalteamPunkte = 1;
@@ -416,7 +418,7 @@ public static class WeltErzeugen
         spieler.m_Vorname = vor[(k * 7 + land) % vor.Length];
         spieler.m_Name = nach[(k * 11 + verein) % nach.Length];
         spieler.m_KName = "";
-        spieler.m_NationID[0] = (ushort)land;
+        spieler.m_NationID[0] = LandIDs[land];
         spieler.m_NationID[1] = 0xffff;
         spieler.m_HauptPosition = KaderPositionen[s];
         spieler.m_NebenPosition = NebenPositionen[spieler.m_HauptPosition];
