@@ -6,15 +6,15 @@ public class OddAEven : Field
     [SerializeField] private bool even;
 
     /// <summary>
-    /// Each flag decides whether the field pays on that parity; 0 counts as even, so an even field
-    /// pays on 0.
+    /// Each flag decides whether the field pays on that parity; 0 is neither odd nor even and pays
+    /// on neither.
     /// </summary>
     public override int GetProfit(RouletteNumber winNumber)
     {
         bool pays = false;
         if(winNumber.number % 2 == 0)
         {
-            if(even)
+            if(even && winNumber.number != 0)
             {
                 pays = true;
             }
