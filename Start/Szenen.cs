@@ -2,6 +2,8 @@
 // scene's GameObjects with the project's own components and sets the fields the scene would set.
 // Missing art (textures, fonts, skins) is a blank placeholder.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.StandIn;
@@ -36,7 +38,9 @@ public static class Szenen
             guiToken.trainerbilderToken = new GameObject("Trainerbilder").AddComponent<TrainerBilderToken>();
             guiToken.zeitungsPoolToken = new GameObject("Zeitungsbilder").AddComponent<ZeitungsBilderpoolToken>();
             GameObject tokens = new GameObject("Tokens");
-            tokens.AddComponent<Wappen_Token>();
+            Wappen_Token wappen = tokens.AddComponent<Wappen_Token>();
+            // The eight per-country crests for clubs without one of their own (GetTextureVomLand).
+            for (int i = 0; i < 8; i++) wappen.wappen_ohne.Add(new Texture2D(8, 8) { name = "wappen_ohne" + i });
             tokens.AddComponent<Tutorial_Token>();
             tokens.AddComponent<PokaleToken>();
             tokens.AddComponent<Urlaubsbilder_Token>();
@@ -44,7 +48,14 @@ public static class Szenen
             tokens.AddComponent<FreundinBilderToken>();
             tokens.AddComponent<Autobilder_Token>();
             tokens.AddComponent<EigentumToken>();
-            tokens.AddComponent<VIDEO_Token>();
+            VIDEO_Token video = tokens.AddComponent<VIDEO_Token>();
+            // The three sets of mood clips (Stimmungsgesicht's faces), blank like all video.
+            for (int i = 0; i < video.ManagerEmotion.Length; i++)
+            {
+                video.ManagerEmotion[i] = new VIDEO_Token.Emotionsvideos();
+                for (int j = 0; j < video.ManagerEmotion[i].clipEmotion.Length; j++)
+                    video.ManagerEmotion[i].clipEmotion[j] = new UnityEngine.Video.VideoClip("Emotion" + i + "_" + j, 3f, 25);
+            }
             tokens.AddComponent<Einstellungen>();
             GameObject trikots = new GameObject("Trikots");
             GameObject laden = new GameObject("LoadTexture");
@@ -91,9 +102,31 @@ public static class Szenen
             grafik.AddComponent<Main_Grafik_Ebene2>().mainGrafik = mainGrafik;
             grafik.AddComponent<Main_Grafik_Ebene3>().mainGrafik = mainGrafik;
 
+            // The two video players that live on through the scenes (negotiation faces, award and goal clips).
+            GameObject universal = new GameObject("UniversalVideoPlayer");
+            UniversalVideoPlayer uvp = universal.AddComponent<UniversalVideoPlayer>();
+            uvp.videoPlayer1 = VideoSpieler("VideoPlayer1", universal, out uvp.videoCS1);
+            uvp.videoPlayer2 = VideoSpieler("VideoPlayer2", universal, out uvp.videoCS2);
+            GameObject simpel = new GameObject("SimpelVideoPlayer");
+            SimpelVideoPlayer svp = simpel.AddComponent<SimpelVideoPlayer>();
+            svp.videoPlayer = new GameObject("VideoPlayer");
+            svp.videoPlayer.transform.SetParent(simpel.transform);
+            svp.VP = svp.videoPlayer.AddComponent<UnityEngine.Video.VideoPlayer>();
+
             foreach (GameObject go in new[] { main, grafik, level, musik })
                 foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>()) KunstFuellen(mb);
         });
+    }
+
+    /// <summary>A child with a VideoPlayer and its VideoControlScript (the fading half of UniversalVideoPlayer).</summary>
+    static GameObject VideoSpieler(string name, GameObject eltern, out VideoControlScript steuerung)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(eltern.transform);
+        go.AddComponent<UnityEngine.Video.VideoPlayer>();
+        steuerung = go.AddComponent<VideoControlScript>();
+        steuerung.audios = go.AddComponent<AudioSource>();
+        return go;
     }
 
     /// <summary>The scenes, under the build indices that the game loads.</summary>
@@ -107,7 +140,7 @@ public static class Szenen
         Szene("Trainingsplatz", 5, Enums.LevelScenes.Trainigsplatz);
         Szene("Stadion", 6, Enums.LevelScenes.Stadion);
         Szene("Umkleide", 7, Enums.LevelScenes.Umkleide);
-        Szene("Casino", 8, Enums.LevelScenes.Casino);
+        Szene("Casino", 8, Enums.LevelScenes.Casino, Casino);
         Szene("Garage", 9, Enums.LevelScenes.Garage);
         Szene("Torschau", 10, Enums.LevelScenes.Torschau);
         Szene("Spieltagsschau", 11, Enums.LevelScenes.Spieltagsschau);
@@ -115,15 +148,249 @@ public static class Szenen
         Szene("Preisverleihung", 13, Enums.LevelScenes.Preisverleihung);
     }
 
-    /// <summary>A room scene: its LevelLoaded tells LevelControll which scene became ready.</summary>
-    static void Szene(string name, int index, Enums.LevelScenes welche)
+    /// <summary>A room scene: its LevelLoaded tells LevelControll which scene became ready; einrichten
+    /// (the room's builder) adds the room's own objects.</summary>
+    static void Szene(string name, int index, Enums.LevelScenes welche, Action<GameObject> einrichten = null)
     {
         UnityEngine.StandIn.Player.RegisterScene(name, index, () => UnityEngine.StandIn.Player.Build(() =>
         {
             GameObject raum = new GameObject(name);
             raum.AddComponent<LevelLoaded>().RendererNr = welche;
+            einrichten?.Invoke(raum);
         }));
     }
+
+    /// <summary>Scene 8, the casino: the table menu, the roulette table (its wheel timeline ends in the
+    /// signal that settles the spin), the black jack table with a two-deck shoe and the slot machine.
+    /// Camera at the origin looking along z: the roulette fields and the slot machine's lever and stake
+    /// buttons lie in front of it, where a click's ray meets them.</summary>
+    static void Casino(GameObject raum)
+    {
+        Transform r = raum.transform;
+        GameObject kamera = Kind(r, "Main Camera");
+        kamera.tag = "MainCamera";
+        kamera.AddComponent<Camera>();
+        Animator kameraAnimator = kamera.AddComponent<Animator>();
+        CasinoPlayer spieler = Kind(r, "CasinoPlayer").AddComponent<CasinoPlayer>();
+        Setzen(spieler, "balanceText", new[] { Text(r, "Kontostand") });
+        GameObject vorlagen = Kind(r, "Vorlagen");     // the prefabs: cards and chips
+        vorlagen.SetActive(false);
+
+        // Menu and the tables' canvases
+        GameObject menueUI = Kind(r, "MenuUI"), rouletteUI = Kind(r, "RouletteUI"), blackJackUI = Kind(r, "BlackJackUI"), slotUI = Kind(r, "SlotMachineUI");
+        Menu menue = Kind(r, "Menu").AddComponent<Menu>();
+        Setzen(menue, "menu", menueUI);
+        Setzen(menue, "rouletteUI", rouletteUI);
+        Setzen(menue, "blackJackUI", blackJackUI);
+        Setzen(menue, "slotMachineUI", slotUI);
+        menue.cameraAnimator = kameraAnimator;
+
+        // Roulette: wheel order and colours of the European wheel; the bet fields on layer 8
+        GameObject tisch = Kind(r, "Roulette");
+        Roulette roulette = tisch.AddComponent<Roulette>();
+        RouletteBets wetten = tisch.AddComponent<RouletteBets>();
+        RouletteAnimation animation = tisch.AddComponent<RouletteAnimation>();
+        RouletteHandler rHandler = Kind(r, "RouletteHandler").AddComponent<RouletteHandler>();
+        menue.rouletteBets = wetten;
+        menue.RoulettPop = Kind(rouletteUI.transform, "PopUp");
+        menue.RoulettPop.SetActive(false);
+        Setzen(roulette, "handler", rHandler);
+        Setzen(roulette, "backButton", Kind(rouletteUI.transform, "Back"));
+        Setzen(roulette, "DrehButton", Kind(rouletteUI.transform, "Drehen"));
+        int[] kessel = { 0, 32, 15, 19, 4, 21, 2, 25, 17, 34, 6, 27, 13, 36, 11, 30, 8, 23, 10, 5, 24, 16, 33, 1, 20, 14, 31, 9, 22, 18, 29, 7, 28, 12, 35, 3, 26 };
+        int[] rot = { 1, 3, 5, 7, 9, 12, 14, 16, 18, 19, 21, 23, 25, 27, 30, 32, 34, 36 };
+        RouletteNumber[] zahlen = new RouletteNumber[kessel.Length];
+        for (int i = 0; i < kessel.Length; i++)
+            zahlen[i] = new RouletteNumber { number = kessel[i], color = kessel[i] == 0 ? RouletteColor.GREEN : Array.IndexOf(rot, kessel[i]) >= 0 ? RouletteColor.RED : RouletteColor.BLACK };
+        Setzen(roulette, "rouletteNumbers", zahlen);
+        Setzen(wetten, "chipSelection", Chips(vorlagen.transform, rouletteUI.transform, "Roulette", out ChipHandler.ChipStruct[] rChips));
+        Setzen(wetten, "targetLayer", (LayerMask)(1 << 8));
+        // Numbers 1..36 in three rows of twelve (x -6..5, y 1..3), 0 left of them; the outside bets below (y -1).
+        Wettfeld<Number>(tisch.transform, 36, -7f, 2f, ("number", 0));
+        for (int n = 1; n <= 36; n++) Wettfeld<Number>(tisch.transform, 36, -6f + (n - 1) / 3, (n - 1) % 3 + 1, ("number", n));
+        for (int d = 0; d < 3; d++) Wettfeld<Numbers>(tisch.transform, 3, -6f + 4 * d, -1f, ("numbers", Enumerable.Range(12 * d + 1, 12).ToArray()));
+        for (int k = 0; k < 3; k++) Wettfeld<Numbers>(tisch.transform, 3, 6f, k + 1f, ("numbers", Enumerable.Range(0, 12).Select(i => 3 * i + k + 1).ToArray()));
+        Wettfeld<Range>(tisch.transform, 2, -5f, -2f, ("min", 1), ("max", 18));
+        Wettfeld<OddAEven>(tisch.transform, 2, -3f, -2f, ("even", true));
+        Wettfeld<ColorCollider>(tisch.transform, 2, -1f, -2f, ("color", RouletteColor.RED));
+        Wettfeld<ColorCollider>(tisch.transform, 2, 1f, -2f, ("color", RouletteColor.BLACK));
+        Wettfeld<OddAEven>(tisch.transform, 2, 3f, -2f, ("odd", true));
+        Wettfeld<Range>(tisch.transform, 2, 5f, -2f, ("min", 19), ("max", 36));
+        GameObject revolver = Kind(tisch.transform, "Revolver"), zentrum = Kind(revolver.transform, "Center");
+        Setzen(animation, "revolver", revolver);
+        Setzen(animation, "center", zentrum);
+        Setzen(animation, "ball", Kind(zentrum.transform, "Ball"));
+        Setzen(animation, "cameraAnimator", kameraAnimator);
+        // The wheel's timeline: at its end the signal that the camera's CameraHandler relays to Roulette.EndSpin.
+        CameraHandler kameraHandler = kamera.AddComponent<CameraHandler>();
+        Setzen(kameraHandler, "roulette", roulette);
+        Setzen(kameraHandler, "menu", menue);
+        UnityEngine.Playables.PlayableDirector director = tisch.AddComponent<UnityEngine.Playables.PlayableDirector>();
+        UnityEngine.Timeline.TimelineAsset drehung = ScriptableObject.CreateInstance<UnityEngine.Timeline.TimelineAsset>();
+        drehung.name = "Roulette";
+        drehung.CreateMarkerTrack();
+        UnityEngine.Timeline.SignalAsset ende = ScriptableObject.CreateInstance<UnityEngine.Timeline.SignalAsset>();
+        ende.name = "CameraAnimationEnd";
+        drehung.markerTrack.CreateMarker<UnityEngine.Timeline.SignalEmitter>(8.0).asset = ende;
+        director.playableAsset = drehung;
+        UnityEngine.Events.UnityEvent reaktion = new UnityEngine.Events.UnityEvent();
+        reaktion.AddListener(kameraHandler.CameraAnimationEnd);
+        tisch.AddComponent<UnityEngine.Timeline.SignalReceiver>().AddReaction(ende, reaktion);
+        Setzen(rHandler, "roulette", roulette);
+        Setzen(rHandler, "player", spieler);
+        Setzen(rHandler, "chips", rChips);
+        Setzen(rHandler, "balanceText", Text(rouletteUI.transform, "Kontostand"));
+        Setzen(rHandler, "popUp", menue.RoulettPop);
+        Setzen(rHandler, "numberResultImage", Kind(menue.RoulettPop.transform, "Zahl").AddComponent<UnityEngine.UI.Image>());
+        Setzen(rHandler, "numberResultText", Text(menue.RoulettPop.transform, "ZahlText"));
+        Setzen(rHandler, "profitText", Text(menue.RoulettPop.transform, "Gewinn"));
+        Setzen(rHandler, "betText", Text(menue.RoulettPop.transform, "Einsatz"));
+        Type uiZahl = typeof(RouletteHandler).GetNestedType("UIRouletteNumber", BindingFlags.NonPublic);
+        Array letzte = Array.CreateInstance(uiZahl, 5);
+        for (int i = 0; i < 5; i++)
+        {
+            object z = Activator.CreateInstance(uiZahl);
+            GameObject bild = Kind(rouletteUI.transform, "Letzte" + i), bg = Kind(rouletteUI.transform, "LetzteBG" + i);
+            bild.SetActive(false);
+            bg.SetActive(false);
+            Setzen(z, "numberImage", bild.AddComponent<UnityEngine.UI.Image>());
+            Setzen(z, "numberText", Text(bild.transform, "Text"));
+            Setzen(z, "numberBG", bg.AddComponent<UnityEngine.UI.Image>());
+            letzte.SetValue(z, i);
+        }
+        Setzen(rHandler, "lastSpinsUI", letzte);
+
+        // Black jack: two decks of 52 (2..10, three faces at 10, the ace at 11)
+        GameObject bj = Kind(r, "BlackJack");
+        CardHandler karten = bj.AddComponent<CardHandler>();
+        BlackJackBets bjWetten = bj.AddComponent<BlackJackBets>();
+        BlackJackUI bjUI = bj.AddComponent<BlackJackUI>();
+        BlackJack blackJack = bj.AddComponent<BlackJack>();
+        List<Card> deck = new List<Card>();
+        for (int farbe = 0; farbe < 4; farbe++)
+            for (int rang = 2; rang <= 14; rang++)
+            {
+                Card karte = Kind(vorlagen.transform, "Karte" + farbe + "_" + rang).AddComponent<Card>();
+                karte.SetCardValue(rang <= 10 ? rang : rang == 14 ? 11 : 10);
+                deck.Add(karte);
+            }
+        Setzen(karten, "deck", deck.ToArray());
+        GameObject haende = Kind(bj.transform, "Hands"), haendeUI = Kind(blackJackUI.transform, "HandsUI");
+        haendeUI.AddComponent<RectTransform>();
+        foreach (string hand in new[] { "playerHand", "splitHand", "dealerHand" })
+        {
+            CardHand h = Kind(haende.transform, hand).AddComponent<CardHand>();
+            Transform[] plaetze = new Transform[6];
+            for (int i = 0; i < plaetze.Length; i++) plaetze[i] = Kind(h.transform, "Platz" + i).transform;
+            Setzen(h, "positions", plaetze);
+            Setzen(h, "handValueText", Text(Kind(haendeUI.transform, hand + "Wert").transform, "Text"));
+            Setzen(blackJack, hand, h);
+        }
+        Setzen(bjWetten, "player", spieler);
+        Setzen(bjWetten, "chipSelection", Chips(vorlagen.transform, blackJackUI.transform, "BlackJack", out ChipHandler.ChipStruct[] bjChips));
+        Setzen(bjWetten, "chips", bjChips);
+        Setzen(bjWetten, "balanceText", Text(blackJackUI.transform, "Kontostand"));
+        Setzen(bjWetten, "bets", Kind(bj.transform, "Bets"));
+        foreach (string t in new[] { "resultText", "blackJackText", "bustText" })
+        {
+            UnityEngine.UI.Text text = Text(blackJackUI.transform, t);
+            text.gameObject.SetActive(false);
+            Setzen(bjUI, t, text);
+        }
+        Setzen(bjUI, "handsObject", haende.transform);
+        Setzen(bjUI, "handsObjectUI", haendeUI.GetComponent<RectTransform>());
+
+        // Slot machine: lever and stake buttons right of the roulette table
+        GameObject automat = Kind(r, "SlotMachine");
+        slotMachine slot = automat.AddComponent<slotMachine>();
+        menue.AutomatPop = Kind(slotUI.transform, "PopUp");
+        menue.AutomatPop.SetActive(false);
+        for (int i = 0; i < 3; i++)
+        {
+            slot.m_Rollen[i] = Kind(automat.transform, "Rolle" + i).AddComponent<Rolle>();
+            slot.m_Rollen[i].sonderRolle = i == 2;
+        }
+        GameObject hebelObjekt = Kind(automat.transform, "Slot_Machine_Lever_Player");
+        hebelObjekt.transform.position = new Vector3(8f, -3f, 10f);
+        hebelObjekt.AddComponent<BoxCollider>();
+        Hebel hebel = hebelObjekt.AddComponent<Hebel>();
+        hebel.sl = slot;
+        hebel.backButton = Kind(slotUI.transform, "Back");
+        hebel.startButton = Kind(slotUI.transform, "Start");
+        slot.m_Hebel = hebel;
+        foreach (string name in new[] { "Button_down", "Button_up" })
+        {
+            GameObject knopf = Kind(automat.transform, name);
+            knopf.transform.position = new Vector3(name == "Button_up" ? 8f : 6.5f, -1.5f, 10f);
+            knopf.AddComponent<BoxCollider>();
+            knopf.AddComponent<Buttons>().slotMachinePlayer = slot;
+            Setzen(knopf.GetComponent<Buttons>(), "player", spieler);
+        }
+        GewinnAnzeige anzeige = Kind(automat.transform, "GewinnAnzeige").AddComponent<GewinnAnzeige>();
+        foreach (FieldInfo f in typeof(GewinnAnzeige).GetFields())
+            if (f.FieldType == typeof(GameObject))
+            {
+                GameObject licht = Kind(anzeige.transform, f.Name);
+                licht.AddComponent<Renderer>();
+                f.SetValue(anzeige, licht);
+            }
+        slot.gewinnAnzeige = anzeige;
+        Setzen(slot, "popUp", menue.AutomatPop);
+        Setzen(slot, "numberResultText", Text(menue.AutomatPop.transform, "ZahlText"));
+        Setzen(slot, "profitText", Text(menue.AutomatPop.transform, "Gewinn"));
+        Setzen(slot, "betText", Text(menue.AutomatPop.transform, "Einsatz"));
+        Setzen(slot, "player", spieler);
+        Chips(vorlagen.transform, slotUI.transform, "Slot", out ChipHandler.ChipStruct[] slotChips);
+        Setzen(slot, "chips", slotChips);
+        foreach (FieldInfo f in typeof(slotMachine).GetFields())
+            if (f.FieldType == typeof(UnityEngine.UI.Image)) f.SetValue(slot, Kind(slotUI.transform, f.Name).AddComponent<UnityEngine.UI.Image>());
+
+        foreach (MonoBehaviour mb in raum.GetComponentsInChildren<MonoBehaviour>(true)) KunstFuellen(mb);
+    }
+
+    /// <summary>A table's four chips (prefabs with their value and label) and the selection between them.</summary>
+    static ChipSelection Chips(Transform vorlagen, Transform ui, string tisch, out ChipHandler.ChipStruct[] chips)
+    {
+        chips = new ChipHandler.ChipStruct[4];
+        GameObject[] bg = new GameObject[4];
+        for (int i = 0; i < 4; i++)
+        {
+            GameObject chip = Kind(vorlagen, tisch + "Chip" + i);
+            chip.AddComponent<Chip>().chipId = i;
+            chips[i] = new ChipHandler.ChipStruct { chip = chip, chipText = Text(ui, "Chip" + i) };
+            bg[i] = Kind(ui, "ChipBG" + i);
+        }
+        ChipSelection auswahl = Kind(ui, "ChipSelection").AddComponent<ChipSelection>();
+        Setzen(auswahl, "casinoChips", Array.ConvertAll(chips, c => c.chip));
+        auswahl.casinoChipsBG = bg;
+        return auswahl;
+    }
+
+    /// <summary>A roulette bet field at (x, y) on the table, 10 in front of the camera: tag Field, layer 8, a box collider.</summary>
+    static void Wettfeld<T>(Transform tisch, int faktor, float x, float y, params (string, object)[] werte) where T : Field
+    {
+        GameObject feld = Kind(tisch, typeof(T).Name + " " + x + "/" + y);
+        feld.tag = "Field";
+        feld.layer = 8;
+        feld.transform.position = new Vector3(x, y, 10f);
+        feld.AddComponent<BoxCollider>().size = new Vector3(0.9f, 0.9f, 0.1f);
+        T f = feld.AddComponent<T>();
+        Setzen(f, "multiplicator", faktor);
+        foreach (var (name, wert) in werte) Setzen(f, name, wert);
+    }
+
+    static GameObject Kind(Transform eltern, string name)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(eltern, false);
+        return go;
+    }
+
+    static UnityEngine.UI.Text Text(Transform eltern, string name) => Kind(eltern, name).AddComponent<UnityEngine.UI.Text>();
+
+    /// <summary>Sets a field as the scene's inspector would (also the scripts' private serialized fields).</summary>
+    static void Setzen(object o, string feld, object wert) =>
+        o.GetType().GetField(feld, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(o, wert);
 
     /// <summary>Fills the art fields that the scene would set (textures, fonts, skins, materials,
     /// sounds and videos) with blank placeholders, and art arrays up to the entries that the code reads.</summary>

@@ -474,8 +474,7 @@ public class EinstellungenDialog : PopDialog
 			toggle[11].StatusText[0] = Sprache.Text(541);
 			toggle[11].StatusText[1] = Sprache.Text(542);
 		}
-		// Toggle 11 never gets a state from TAnleitung here, so it starts at its default state and
-		// not at the saved value.
+		toggle[11].m_On_Off = TAnleitung != 0;
 		toggle[11].m_Pos = Positions[57];
 	}
 

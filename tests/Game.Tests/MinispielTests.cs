@@ -119,13 +119,14 @@ public class MinispielTests : IDisposable
         OddAEven ungerade = Wette<OddAEven>(2, 10, ("odd", true));
         Range erste = Wette<Range>(2, 10, ("min", 1), ("max", 18));
 
+        Field[] felder = { siebzehn, reihe, rot, gerade, ungerade, erste };
         RouletteNumber r17 = Zahl(17, RouletteColor.RED);
-        Assert.Equal(new[] { 360, 120, 20, 0, 20, 20 }, new[] { siebzehn, reihe, rot, gerade, ungerade, erste }.Select(f => f.GetProfit(r17)));
+        Assert.Equal(new[] { 360, 120, 20, 0, 20, 20 }, felder.Select(f => f.GetProfit(r17)));
         RouletteNumber s18 = Zahl(18, RouletteColor.BLACK);
-        Assert.Equal(new[] { 0, 120, 0, 20, 0, 20 }, new[] { siebzehn, reihe, rot, gerade, ungerade, erste }.Select(f => f.GetProfit(s18)));
+        Assert.Equal(new[] { 0, 120, 0, 20, 0, 20 }, felder.Select(f => f.GetProfit(s18)));
         // Zero: every outside bet loses.
         RouletteNumber null0 = Zahl(0, RouletteColor.GREEN);
-        Assert.Equal(new[] { 0, 0, 0, 0, 0, 0 }, new[] { siebzehn, reihe, rot, gerade, ungerade, erste }.Select(f => f.GetProfit(null0)));
+        Assert.Equal(new[] { 0, 0, 0, 0, 0, 0 }, felder.Select(f => f.GetProfit(null0)));
     }
 
     [Fact]

@@ -1,0 +1,120 @@
+using System.Globalization;
+using UnityEngine;
+using Xunit;
+
+public class EinstellungenTests
+{
+    /// <summary>Clicks the middle of a rectangle of the settings dialog's layout.</summary>
+    static void Klicken(Rect r) => Sitzung.Befehl(string.Format(CultureInfo.InvariantCulture, "clickat {0} {1}", (int)r.center.x, (int)r.center.y));
+
+    /// <summary>Clicks the right arrow (next entry) of the select field at that layout rectangle.</summary>
+    static void Weiterblaettern(Rect feld) => Klicken(new Rect(feld.xMax - feld.height, feld.yMin, feld.height, feld.height));
+
+    /// <summary>Opens the settings from the start screen on the gameplay page.</summary>
+    static void EinstellungenOeffnen()
+    {
+        Sitzung.Befehl("click " + Sprache.Text(5));
+        Sitzung.Befehl("frames 2");
+        Sitzung.Befehl("click " + Sprache.Text(518).ToUpper());
+        Sitzung.Befehl("frames 2");
+    }
+
+    static void EinstellungenSchliessen()
+    {
+        Sitzung.Befehl("click " + Sprache.Text(175));
+        Sitzung.Befehl("frames 2");
+    }
+
+    /// <summary>Starts the program again as a new process would, with the stored settings of the last one.</summary>
+    static void NeuStarten(string einstellungsPfad)
+    {
+        UnityEngine.StandIn.Player.Reset();
+        UnityEngine.StandIn.Player.PersistentDataPath = einstellungsPfad;
+        Program.Starten();
+        Sitzung.Befehl("frames 200");
+        Sitzung.Befehl("clickat 440 650");
+        Sitzung.Befehl("frames 300");
+    }
+
+    [Fact]
+    public void DieSpracheInDenEinstellungenWechseltDieWorteDesStartschirms()
+    {
+        Sitzung.Starten();
+        EinstellungenOeffnen();
+        Weiterblaettern(EinstellungenDialog.Positions[21]);
+        EinstellungenSchliessen();
+        string englisch = Sitzung.Bildschirm();
+        // Back to German the same way, which the following tests start in.
+        EinstellungenOeffnen();
+        Weiterblaettern(EinstellungenDialog.Positions[21]);
+        EinstellungenSchliessen();
+        string deutsch = Sitzung.Bildschirm();
+
+        // The words as welt/Language/Text_EN.csv and Text_DE.csv hold them.
+        Assert.Contains("Settings", englisch);
+        Assert.Contains("Quit", englisch);
+        Assert.DoesNotContain("Einstellungen", englisch);
+        Assert.Contains("Einstellungen", deutsch);
+        Assert.Contains("Beenden", deutsch);
+        Assert.Equal(0, PlayerPrefs.GetInt("0", -1));
+        Assert.Equal(0, UnityEngine.StandIn.Player.ExceptionCount);
+    }
+
+    [Fact]
+    public void EinstellungenGeltenNochBeimNaechstenStart()
+    {
+        Sitzung.Starten();
+        string pfad = UnityEngine.StandIn.Player.PersistentDataPath;
+        EinstellungenOeffnen();
+        Weiterblaettern(EinstellungenDialog.Positions[34]); // mails kept 7 -> 14 days
+        Klicken(EinstellungenDialog.Positions[40]);          // goal show off
+        EinstellungenSchliessen();
+        Sitzung.Befehl("click " + Sprache.Text(12));
+        Assert.True(UnityEngine.StandIn.Player.QuitRequested);
+
+        NeuStarten(pfad);
+        Assert.Equal(14, Einstellungen.instance.mailVerwahrDauer);
+        Assert.False(Einstellungen.instance.TTorshow);
+        EinstellungenOeffnen();
+        Assert.Contains("14 " + Sprache.Text(565), Sitzung.Bildschirm());
+    }
+
+    [Fact]
+    public void DerDialogBelaesstDieAbgeschalteteAnleitung()
+    {
+        Sitzung.Starten();
+        // As read at the start from a stored "off".
+        Einstellungen.instance.TAnleitung = 0;
+        EinstellungenOeffnen();
+        EinstellungenSchliessen();
+        Assert.Equal(0, Einstellungen.instance.TAnleitung);
+        Assert.Equal(0, PlayerPrefs.GetInt("P21", 1));
+    }
+
+    [Fact]
+    public void BeendenAmStartschirmBeendetDasProgramm()
+    {
+        Sitzung.Starten();
+        Sitzung.Befehl("click " + Sprache.Text(12));
+        Assert.True(UnityEngine.StandIn.Player.QuitRequested);
+        Assert.Equal(0, UnityEngine.StandIn.Player.ExitCode);
+    }
+
+    [Fact]
+    public void EscapeFragtVorDemBeenden()
+    {
+        Sitzung.Starten();
+        Sitzung.Befehl("key Escape");
+        Sitzung.Befehl("frames 2");
+        Assert.Contains(Sprache.Text(509), Sitzung.Bildschirm());
+        Sitzung.Befehl("click " + Sprache.Text(370)); // cancel
+        Sitzung.Befehl("frames 2");
+        Assert.False(UnityEngine.StandIn.Player.QuitRequested);
+        Assert.DoesNotContain(Sprache.Text(509), Sitzung.Bildschirm());
+
+        Sitzung.Befehl("key Escape");
+        Sitzung.Befehl("frames 2");
+        Sitzung.Befehl("click " + Sprache.Text(175));
+        Assert.True(UnityEngine.StandIn.Player.QuitRequested);
+    }
+}

@@ -1,0 +1,43 @@
+using Xunit;
+
+public class GesundheitTests
+{
+    [Fact]
+    public void VerletzungUndKrankheitHeilenNachIhrenTagen()
+    {
+        Sitzung.Starten();
+        Game.MitspielerAnlegen(1);
+        for (int i = 0; i < 40; i++)
+        {
+            Spieler s = new Spieler();
+            s.SetGesundheit(90);
+            s.Verletzung();
+            int nr = s.m_Verletzung - 1;
+            Assert.InRange(nr, 0, Verletzung_H.s_Verletzungen.Length - 1);
+            Assert.InRange(s.m_Ausfalldauer, Verletzung_H.s_Verletzungsdauer[nr * 2], Verletzung_H.s_Verletzungsdauer[nr * 2 + 1]);
+            Assert.Equal(Verletzung_H.s_Verletzungen[nr], Verletzung_H.getAusfallgrundName(s.m_Verletzung));
+            // Health drops by 80..120 % of the days out, divided by the AI injury factor.
+            Assert.InRange(90 - s.GestGesundheit(), s.m_Ausfalldauer * 80 / 100 / SC_SettingSpiel.VerletzungsfaktorKI, s.m_Ausfalldauer * 120 / 100 / SC_SettingSpiel.VerletzungsfaktorKI);
+            Heilen(s);
+
+            s.Krankheit();
+            nr = s.m_Verletzung - 101;
+            Assert.InRange(s.m_Ausfalldauer, Verletzung_H.s_Krankheitsdauer[nr * 2], Verletzung_H.s_Krankheitsdauer[nr * 2 + 1]);
+            Assert.Equal(Verletzung_H.s_Krankheiten[nr], Verletzung_H.getAusfallgrundName(s.m_Verletzung));
+            Heilen(s);
+        }
+    }
+
+    /// <summary>One day less a day: the player is out until the last day has passed.</summary>
+    static void Heilen(Spieler s)
+    {
+        for (int tag = s.m_Ausfalldauer; tag > 1; tag--)
+        {
+            s.TagEnde();
+            Assert.NotEqual(0, s.m_Verletzung);
+        }
+        s.TagEnde();
+        Assert.Equal(0, s.m_Verletzung);
+        Assert.Equal(0, s.m_Ausfalldauer);
+    }
+}

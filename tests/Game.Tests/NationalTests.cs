@@ -1,0 +1,30 @@
+using System.Linq;
+using Xunit;
+
+public class NationalTests
+{
+    [Fact]
+    public void NationalteamBeruftJePositionDieDreiStaerkstenMitBonusFuerNationalspieler()
+    {
+        Sitzung.Starten();
+        Game.MitspielerAnlegen(1);
+        Welt welt = Kleinwelt.Neu(out Verein verein);
+        for (int pos = 0; pos < 9; pos++)
+            foreach (byte staerke in new byte[] { 50, 60, 70, 80 })
+                Kleinwelt.Spieler(verein, (uint)(pos * 10 + staerke / 10), pos, staerke, 1995);
+        // Capped: 58 counts as 63 and beats 60. Retired from the national team: never called up.
+        Spieler erfahren = Kleinwelt.Spieler(verein, 200, 4, 58, 1995);
+        erfahren.m_Nationalspieler = 1;
+        Spieler zurueckgetreten = Kleinwelt.Spieler(verein, 201, 4, 99, 1995);
+        zurueckgetreten.m_eNationalspieler = 1;
+
+        welt.FillNationalteams(true, false);
+
+        var kader = welt.m_Kontinente[0].m_Nationen[0].m_Nationalteam.m_mannschaft.m_Kader;
+        Assert.Equal(27, kader.Count);
+        Assert.Contains(erfahren, kader);
+        Assert.DoesNotContain(zurueckgetreten, kader);
+        Assert.Equal(new[] { 80, 70, 63 }, kader.Where(s => s.m_HauptPosition == 4).Select(s => s == erfahren ? 63 : (int)s.m_Staerke));
+        Assert.All(kader.Where(s => s.m_HauptPosition != 4), s => Assert.True(s.m_Staerke >= 60));
+    }
+}
