@@ -136,12 +136,12 @@ public static class Szenen
         UnityEngine.StandIn.Player.RegisterScene("LoadLevel", 1, LoadLevel);
         UnityEngine.StandIn.Player.RegisterScene("MainLevel", 2, MainLevel);
         Szene("Buero", 3, Enums.LevelScenes.Buero);
-        Szene("Wohnzimmer", 4, Enums.LevelScenes.Wohnzimmer);
+        Szene("Wohnzimmer", 4, Enums.LevelScenes.Wohnzimmer, Wohnzimmer);
         Szene("Trainingsplatz", 5, Enums.LevelScenes.Trainigsplatz);
         Szene("Stadion", 6, Enums.LevelScenes.Stadion);
         Szene("Umkleide", 7, Enums.LevelScenes.Umkleide);
         Szene("Casino", 8, Enums.LevelScenes.Casino, Casino);
-        Szene("Garage", 9, Enums.LevelScenes.Garage);
+        Szene("Garage", 9, Enums.LevelScenes.Garage, Garage);
         Szene("Torschau", 10, Enums.LevelScenes.Torschau);
         Szene("Spieltagsschau", 11, Enums.LevelScenes.Spieltagsschau);
         Szene("Spielengine", 12, Enums.LevelScenes.Spielengine);
@@ -149,14 +149,18 @@ public static class Szenen
     }
 
     /// <summary>A room scene: its LevelLoaded tells LevelControll which scene became ready; einrichten
-    /// (the room's builder) adds the room's own objects.</summary>
+    /// (the room's builder) adds the room's own objects to its content.</summary>
     static void Szene(string name, int index, Enums.LevelScenes welche, Action<GameObject> einrichten = null)
     {
         UnityEngine.StandIn.Player.RegisterScene(name, index, () => UnityEngine.StandIn.Player.Build(() =>
         {
             GameObject raum = new GameObject(name);
-            raum.AddComponent<LevelLoaded>().RendererNr = welche;
-            einrichten?.Invoke(raum);
+            LevelLoaded geladen = raum.AddComponent<LevelLoaded>();
+            geladen.RendererNr = welche;
+            // The room's content, which LevelControll shows while the room is the current scene.
+            geladen.Content = new GameObject(name + "Content");
+            geladen.Content.transform.SetParent(raum.transform, false);
+            einrichten?.Invoke(geladen.Content);
         }));
     }
 
@@ -164,9 +168,9 @@ public static class Szenen
     /// signal that settles the spin), the black jack table with a two-deck shoe and the slot machine.
     /// Camera at the origin looking along z: the roulette fields and the slot machine's lever and stake
     /// buttons lie in front of it, where a click's ray meets them.</summary>
-    static void Casino(GameObject raum)
+    static void Casino(GameObject inhalt)
     {
-        Transform r = raum.transform;
+        Transform r = inhalt.transform;
         GameObject kamera = Kind(r, "Main Camera");
         kamera.tag = "MainCamera";
         kamera.AddComponent<Camera>();
@@ -345,7 +349,7 @@ public static class Szenen
         foreach (FieldInfo f in typeof(slotMachine).GetFields())
             if (f.FieldType == typeof(UnityEngine.UI.Image)) f.SetValue(slot, Kind(slotUI.transform, f.Name).AddComponent<UnityEngine.UI.Image>());
 
-        foreach (MonoBehaviour mb in raum.GetComponentsInChildren<MonoBehaviour>(true)) KunstFuellen(mb);
+        foreach (MonoBehaviour mb in inhalt.GetComponentsInChildren<MonoBehaviour>(true)) KunstFuellen(mb);
     }
 
     /// <summary>A table's four chips (prefabs with their value and label) and the selection between them.</summary>
@@ -377,6 +381,55 @@ public static class Szenen
         T f = feld.AddComponent<T>();
         Setzen(f, "multiplicator", faktor);
         foreach (var (name, wert) in werte) Setzen(f, name, wert);
+    }
+
+    /// <summary>Scene 4, the living room: what its visibility controller shows or hides by the
+    /// player's state (pictures by marital state, the newspaper, treadmill or wheelchair, the phone,
+    /// the owned possessions 20, 19, 1, 27 and 24).</summary>
+    static void Wohnzimmer(GameObject inhalt)
+    {
+        Transform r = inhalt.transform;
+        WohnzimmerVisibilityController wohnzimmer = Kind(r, "WohnzimmerVisibilityController").AddComponent<WohnzimmerVisibilityController>();
+        for (int i = 0; i < 3; i++) wohnzimmer.Bilder.Add(Kind(r, "Bild" + i));
+        wohnzimmer.zeitung = Kind(r, "Zeitung");
+        wohnzimmer.Laufband = Kind(r, "Laufband");
+        wohnzimmer.Rollstuhl = Kind(r, "Rollstuhl");
+        wohnzimmer.Handy = Kind(r, "Handy");
+        for (int i = 0; i < 5; i++) wohnzimmer.EigentumObject.Add(Kind(r, "Eigentum" + i));
+        KunstFuellen(wohnzimmer);
+    }
+
+    /// <summary>Scene 9, the garage: six parking slots that GetGarageCars fills with the player's
+    /// cars (twelve car prefabs, each a renderer with its paint material), the camera that shows them
+    /// on the laptop, and the visibility controller for the owned possessions 32 to 36 and 18.</summary>
+    static void Garage(GameObject inhalt)
+    {
+        Transform r = inhalt.transform;
+        GetGarageCars autos = Kind(r, "GetGarageCars").AddComponent<GetGarageCars>();
+        autos.CarSlots = new GameObject[6];
+        for (int i = 0; i < 6; i++)
+        {
+            autos.CarSlots[i] = Kind(r, "CarSlot" + i);
+            autos.CarSlots[i].transform.position = new Vector3(i * 4f, 0f, 0f);
+        }
+        GameObject vorlagen = Kind(r, "AutoPrefabs");
+        vorlagen.SetActive(false);
+        for (int i = 0; i < 12; i++)
+        {
+            GameObject auto = Kind(vorlagen.transform, "Auto" + i);
+            auto.AddComponent<MeshRenderer>().materials = new[] { (Material)Platzhalter(typeof(Material), "Lack"), (Material)Platzhalter(typeof(Material), "Lack2") };
+            auto.AddComponent<CarColor>();
+            autos.AllCarPrefabs.Add(auto);
+        }
+        autos.RenderCam = Kind(r, "RenderCam");
+        autos.RenderCam.AddComponent<Camera>();
+        autos.RenderCam.transform.position = new Vector3(0f, 1.5f, -6f);
+        autos.Content = inhalt;
+        KunstFuellen(autos);
+        GarageVisibilityController garage = Kind(r, "GarageVisibilityController").AddComponent<GarageVisibilityController>();
+        garage.EigentumMat.Add((Material)Platzhalter(typeof(Material), "Eigentum"));
+        for (int i = 0; i < 6; i++) garage.StandartText.Add((Texture2D)Platzhalter(typeof(Texture2D), "Eigentum" + i));
+        garage.EigentumObject.Add(Kind(r, "Eigentum18"));
     }
 
     static GameObject Kind(Transform eltern, string name)

@@ -67,8 +67,9 @@ public class Aktien
             }
             wertinDM /= 100000;
             Main.instance.steamStatCommunicator.setStat(SteamStats.statTyp.aktienWert, wertinDM);
+            return true;
         }
-        // Returns false whether or not the purchase went through.
+        // Returns false when the account does not cover the purchase.
         return false;
     }
     //NeueAktieKaufen

@@ -794,10 +794,9 @@ public class Finanzen
     /// </summary>
     public void Versicherungsabrechnung(Nutzer versicherter)
     {
-        // The loop runs over indices 0–4, so the insurance at index 5 is never charged here. The
-        // deductible chosen for the next period is applied before the premium is recalculated, so
-        // the new rate already uses it.
-        for (int a = 0; a < 5; a++)
+        // The deductible chosen for the next period is applied before the premium is
+        // recalculated, so the new rate already uses it.
+        for (int a = 0; a < 6; a++)
         {
             if (versicherungen[a].abgeschlossen == 1)
             {

@@ -336,7 +336,7 @@ public class RealeKarriereStartSchirm : Schirm
 			nutzer.m_SpielVerein = vereinsVerhandlungSchirm.getVerein();
 			nutzer.m_SpielVerein.m_mannschaft.SpielerAddieren(nutzer.m_NutzerSpieler);
 			Vereinsvertrag vereinsvertrag = vereinsVerhandlungSchirm.getVereinsvertrag();
-			nutzer.m_Verhandlungen.setVertrag(Vertrag.VertragsTyp.vereinsvertrag, vereinsvertrag);
+			nutzer.m_Verhandlungen.setVertrag(Vertrag.VertragsTyp.vereinsvertrag, vereinsvertrag, true);
 			// The remaining term is taken from the contract's duration field and stored as a byte.
 			vereinsvertrag.m_RestLaufzeitSaisons = (byte)vereinsvertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.laufzeit);
 			nutzer.m_BereitsGewechselt = false;

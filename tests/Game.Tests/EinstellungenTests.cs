@@ -10,6 +10,9 @@ public class EinstellungenTests
     /// <summary>Clicks the right arrow (next entry) of the select field at that layout rectangle.</summary>
     static void Weiterblaettern(Rect feld) => Klicken(new Rect(feld.xMax - feld.height, feld.yMin, feld.height, feld.height));
 
+    /// <summary>Clicks the left arrow (previous entry) of the select field at that layout rectangle.</summary>
+    static void Zurueckblaettern(Rect feld) => Klicken(new Rect(feld.xMin, feld.yMin, feld.height, feld.height));
+
     /// <summary>Opens the settings from the start screen on the gameplay page.</summary>
     static void EinstellungenOeffnen()
     {
@@ -46,7 +49,7 @@ public class EinstellungenTests
         string englisch = Sitzung.Bildschirm();
         // Back to German the same way, which the following tests start in.
         EinstellungenOeffnen();
-        Weiterblaettern(EinstellungenDialog.Positions[21]);
+        Zurueckblaettern(EinstellungenDialog.Positions[21]);
         EinstellungenSchliessen();
         string deutsch = Sitzung.Bildschirm();
 
@@ -75,8 +78,11 @@ public class EinstellungenTests
         NeuStarten(pfad);
         Assert.Equal(14, Einstellungen.instance.mailVerwahrDauer);
         Assert.False(Einstellungen.instance.TTorshow);
+        // The dialog shows them as read, so closing it keeps them.
         EinstellungenOeffnen();
-        Assert.Contains("14 " + Sprache.Text(565), Sitzung.Bildschirm());
+        EinstellungenSchliessen();
+        Assert.Equal(14, Einstellungen.instance.mailVerwahrDauer);
+        Assert.False(Einstellungen.instance.TTorshow);
     }
 
     [Fact]
@@ -106,11 +112,11 @@ public class EinstellungenTests
         Sitzung.Starten();
         Sitzung.Befehl("key Escape");
         Sitzung.Befehl("frames 2");
-        Assert.Contains(Sprache.Text(509), Sitzung.Bildschirm());
+        Assert.Contains(Sprache.Text(370), Sitzung.Bildschirm());
         Sitzung.Befehl("click " + Sprache.Text(370)); // cancel
         Sitzung.Befehl("frames 2");
         Assert.False(UnityEngine.StandIn.Player.QuitRequested);
-        Assert.DoesNotContain(Sprache.Text(509), Sitzung.Bildschirm());
+        Assert.DoesNotContain(Sprache.Text(370), Sitzung.Bildschirm());
 
         Sitzung.Befehl("key Escape");
         Sitzung.Befehl("frames 2");

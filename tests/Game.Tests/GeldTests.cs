@@ -1,0 +1,126 @@
+using Xunit;
+
+/// <summary>The money rules: loans, shares, investments, insurance, all booked on the account.</summary>
+public class GeldTests
+{
+    static Nutzer NeuerNutzer()
+    {
+        Sitzung.Starten();
+        return new Nutzer();
+    }
+
+    [Fact]
+    public void EinKreditWirdInZwoelfMonatsratenSamtZinsenGetilgt()
+    {
+        Nutzer n = NeuerNutzer();
+        Kredit k = n.finanzen.getKredit(0);
+        k.m_Zinssatz = 6;
+        // as the credit dialog signs it: the sum on the account, the rate, then the amount
+        n.EinnahmenVerrechnen(10000, Kalkulation.Kontobewegung.Kreditaufnahme, k.m_Name);
+        k.RecalculateKredit(10000);
+        k.m_Betrag = 10000;
+        Assert.Equal(833u, k.m_Rate);
+        Assert.Equal(1, n.finanzen.getBelieheneKreditAnzahl());
+
+        for (int monat = 0; monat < 12; monat++) n.finanzen.Kreditabrechnung(n);
+
+        // 9163 in eleven rates, the last takes the 837 left; interest each month on the balance
+        Assert.Equal(-3900, n.m_Konto);
+        Assert.Equal(0u, k.m_Betrag);
+        Assert.Equal(12, k.m_Laufzeit);
+        Assert.Equal(0, n.finanzen.getBelieheneKreditAnzahl());
+    }
+
+    [Fact]
+    public void DieVorfaelligkeitsgebuehrIstDerAnteilDerRestzinsen()
+    {
+        Kredit k = new Kredit("Bank", 1, 50, 0);
+        k.m_Betrag = 1200;
+        k.m_Rate = 100;
+        // interest on the falling balance: 12 + 11 + ... + 1 = 78, half of it
+        Assert.Equal(39, k.getRueckzahlungsBetrag());
+    }
+
+    [Fact]
+    public void DieVersicherungZahltNachSelbstbeteiligungUndWirdMonatlichAbgerechnet()
+    {
+        Nutzer n = NeuerNutzer();
+        Versicherung v = n.finanzen.getVersicherung(2);
+        int[] auszahlung = new int[4];
+        for (int stufe = 0; stufe < 4; stufe++)
+        {
+            v.m_selbstbeteiligung = stufe;
+            auszahlung[stufe] = v.berechneVersicherungsAuszahlung(1000);
+        }
+        Assert.Equal(new[] { 500, 700, 900, 1000 }, auszahlung);
+
+        v.m_selbstbeteiligung = 0;
+        v.abgeschlossen = 1;
+        v.m_NextSelbstbeteiligung = 3;
+        n.finanzen.Versicherungsabrechnung(n);
+        // no salary: the least premium 10, doubled for no deductible
+        Assert.Equal(3, v.m_selbstbeteiligung);
+        Assert.Equal(20u, v.m_Rate);
+        Assert.Equal(-20, n.m_Konto);
+        Assert.Equal(1, v.abgerechnet);
+    }
+
+    [Fact]
+    public void DieGebaeudeversicherungWirdMitAbgerechnet()
+    {
+        Nutzer n = NeuerNutzer();
+        Versicherung haus = n.finanzen.getVersicherung(5);
+        haus.abgeschlossen = 1;
+        n.finanzen.Versicherungsabrechnung(n);
+        Assert.Equal(-10, n.m_Konto);
+        Assert.Equal(1, haus.abgerechnet);
+    }
+
+    [Fact]
+    public void EineGeldanlageZahltMonatlichZinsenUndAmEndeDenBetragZurueck()
+    {
+        Nutzer n = NeuerNutzer();
+        Anlage angebot = n.finanzen.getAnlageAngebot(1);
+        n.AusgabenVerrechnen(12000, Kalkulation.Kontobewegung.Geldanlage, angebot.m_Name);
+        angebot.m_Betrag = 12000;
+        angebot.m_Zinssatz = 5;
+        n.finanzen.GeldAnlegen(1);
+        Assert.Equal(0u, angebot.m_Betrag);
+        Assert.Equal(1, n.finanzen.getInvestierteAnlageAnzahl());
+
+        for (int monat = 0; monat < 12; monat++) n.finanzen.Anlageabrechnung(n);
+
+        // 600 a year, 50 a month, and the 12000 back after the twelfth month
+        Assert.Equal(600, n.m_Konto);
+        Assert.Equal(0, n.finanzen.getInvestierteAnlageAnzahl());
+    }
+
+    [Fact]
+    public void AktienKaufUndVerkaufBuchenAufDasKonto()
+    {
+        Nutzer n = NeuerNutzer();
+        Sponsor s = new Sponsor();
+        s.m_Name = "Firma";
+        s.sponsor_uid = 4711;
+        s.m_Aktie.m_Kurs = 12.5f;
+        Main.instance.GetSpielewelt().m_Firmen.m_Sponsoren.Add(s);
+
+        Assert.False(n.aktien.KaufeAktien(4711, 10, n));
+        Assert.Equal(0, n.m_Konto);
+        Assert.Empty(n.aktien.Depot);
+
+        n.EinnahmenVerrechnen(1000, Kalkulation.Kontobewegung.Vereinsgehalt);
+        Assert.True(n.aktien.KaufeAktien(4711, 40, n));
+        Assert.Equal(500, n.m_Konto);
+        s.m_Aktie.m_Kurs = 20f;
+        Assert.True(n.aktien.KaufeAktien(4711, 10, n));
+        // one holding, bought at (40 x 12.5 + 10 x 20) / 50 = 14
+        Assert.Equal(50u, n.aktien.m_Stueck[0]);
+        Assert.Equal(14f, n.aktien.m_KaufKurs[0]);
+        Assert.Equal(1000, n.aktien.getAktienWerte());
+
+        Assert.True(n.aktien.VerkaufeAktien(4711, 50, n));
+        Assert.Equal(1300, n.m_Konto);
+        Assert.Empty(n.aktien.Depot);
+    }
+}
