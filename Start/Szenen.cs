@@ -37,6 +37,11 @@ public static class Szenen
             guiToken.spielerbilderToken = new GameObject("Spielerbilder").AddComponent<SpielerbilderToken>();
             guiToken.trainerbilderToken = new GameObject("Trainerbilder").AddComponent<TrainerBilderToken>();
             guiToken.zeitungsPoolToken = new GameObject("Zeitungsbilder").AddComponent<ZeitungsBilderpoolToken>();
+            // The tooltip over the rooms' objects: a text mesh that follows the hovered object.
+            GameObject tooltip = new GameObject("HoverTooltip");
+            guiToken.hoverTooltip = tooltip.AddComponent<HoverobjektTooltip>();
+            guiToken.hoverTooltip.textTransform = tooltip.AddComponent<RectTransform>();
+            guiToken.hoverTooltip.textMesh = tooltip.AddComponent<TMPro.TextMeshPro>();
             GameObject tokens = new GameObject("Tokens");
             Wappen_Token wappen = tokens.AddComponent<Wappen_Token>();
             // The eight per-country crests for clubs without one of their own (GetTextureVomLand).
@@ -77,15 +82,25 @@ public static class Szenen
         UnityEngine.StandIn.Player.Build(() =>
         {
             GameObject level = new GameObject("LevelControll");
-            level.AddComponent<LevelControll>();
-            level.AddComponent<RenderPiplineManager>();
+            LevelControll levelControll = level.AddComponent<LevelControll>();
+            RenderPiplineManager pipelines = level.AddComponent<RenderPiplineManager>();
+            // One pipeline asset per group of rooms (ChangeRenderer's 0..7).
+            for (int i = 0; i < 8; i++)
+            {
+                UnityEngine.Rendering.RenderPipelineAsset asset = ScriptableObject.CreateInstance<UnityEngine.Rendering.RenderPipelineAsset>();
+                asset.name = "Pipeline" + i;
+                pipelines.RenderPipline.Add(asset);
+            }
             GameObject musik = new GameObject("MusicPlayer");
             musik.AddComponent<AudioSource>();
             musik.AddComponent<Music_Token>();
             musik.AddComponent<MusicPlayer>();
 
             GameObject main = new GameObject("Main");
+            // The rooms' visibility controllers find the mouse handler on the object tagged "Main".
+            main.tag = "Main";
             Main m = main.AddComponent<Main>();
+            levelControll.grafik_MouseHandler = main.AddComponent<Grafik_MouseHandler>();
             m.loadClass = main.AddComponent<LoadClass>();
             m.steamStatCommunicator = main.AddComponent<SteamStatCommunicator>();
             Sprache sprache = main.AddComponent<Sprache>();
@@ -96,8 +111,15 @@ public static class Szenen
             main.AddComponent<Invoker>();
             main.AddComponent<KeyboardInput>().sp = sprache;
 
+            // The screens' GUI lives under Main, which stays through the loads of the rooms.
             GameObject grafik = new GameObject("Grafik");
-            grafik.AddComponent<HandyManager>().guiMenue = grafik.AddComponent<GUIMenue>();
+            grafik.transform.SetParent(main.transform);
+            GUIMenue guiMenue = grafik.AddComponent<GUIMenue>();
+            grafik.AddComponent<HandyManager>().guiMenue = guiMenue;
+            // The partner's phone area and its video player, which every menu choice first resets.
+            guiMenue.CanvasBereichFreudin = new GameObject("CanvasBereichFreundin");
+            guiMenue.CanvasBereichFreudin.transform.SetParent(grafik.transform, false);
+            guiMenue.VP = guiMenue.CanvasBereichFreudin.AddComponent<UnityEngine.Video.VideoPlayer>();
             Main_Grafik mainGrafik = grafik.AddComponent<Main_Grafik>();
             grafik.AddComponent<Main_Grafik_Ebene2>().mainGrafik = mainGrafik;
             grafik.AddComponent<Main_Grafik_Ebene3>().mainGrafik = mainGrafik;
@@ -135,14 +157,14 @@ public static class Szenen
         UnityEngine.StandIn.Player.RegisterScene("Intro", 0, Intro);
         UnityEngine.StandIn.Player.RegisterScene("LoadLevel", 1, LoadLevel);
         UnityEngine.StandIn.Player.RegisterScene("MainLevel", 2, MainLevel);
-        Szene("Buero", 3, Enums.LevelScenes.Buero);
+        Szene("Buero", 3, Enums.LevelScenes.Buero, Buero);
         Szene("Wohnzimmer", 4, Enums.LevelScenes.Wohnzimmer, Wohnzimmer);
         Szene("Trainingsplatz", 5, Enums.LevelScenes.Trainigsplatz);
         Szene("Stadion", 6, Enums.LevelScenes.Stadion);
         Szene("Umkleide", 7, Enums.LevelScenes.Umkleide);
         Szene("Casino", 8, Enums.LevelScenes.Casino, Casino);
         Szene("Garage", 9, Enums.LevelScenes.Garage, Garage);
-        Szene("Torschau", 10, Enums.LevelScenes.Torschau);
+        Szene("Torschau", 10, Enums.LevelScenes.Torschau, Torschau);
         Szene("Spieltagsschau", 11, Enums.LevelScenes.Spieltagsschau);
         Szene("Spielengine", 12, Enums.LevelScenes.Spielengine);
         Szene("Preisverleihung", 13, Enums.LevelScenes.Preisverleihung);
@@ -162,6 +184,40 @@ public static class Szenen
             geladen.Content.transform.SetParent(raum.transform, false);
             einrichten?.Invoke(geladen.Content);
         }));
+    }
+
+    /// <summary>Scene 3, the office (BueroStart and Buero): the visibility controller that shows the
+    /// letters, folders, phone and possessions on the desk, and the crest materials of flag, pennant and cup.</summary>
+    static void Buero(GameObject inhalt)
+    {
+        Transform r = inhalt.transform;
+        WorkSpaceVisibilityController buero = Kind(r, "WorkSpaceVisibilityController").AddComponent<WorkSpaceVisibilityController>();
+        for (int i = 0; i < 2; i++) buero.EigentumObject.Add(Kind(r, "Eigentum" + i));
+        buero.gameObjects.Add(Kind(r, "Schreibtischobjekt"));
+        buero.sponsorOrdner = Kind(r, "SponsorOrdner");
+        buero.sponsorBrief = Kind(r, "SponsorBrief");
+        buero.vereinsBrief = Kind(r, "VereinsBrief");
+        buero.vereinsOrdner = Kind(r, "VereinsOrdner");
+        buero.leihBrief = Kind(r, "LeihBrief");
+        buero.leihOrdner = Kind(r, "LeihOrdner");
+        buero.nextSeasonOrdner = Kind(r, "NextSeasonOrdner");
+        buero.Handy = Kind(r, "Handy");
+        buero.getFahnenMaterial = Kind(r, "Fahne").AddComponent<GetWappenMaterial>();
+        buero.getFahnenMaterial.National = true;
+        buero.getWimpelMaterial = Kind(r, "Wimpel").AddComponent<GetWappenMaterial>();
+        buero.getTassenMaterial = Kind(r, "Tasse").AddComponent<GetWappenMaterial>();
+        foreach (MonoBehaviour mb in new MonoBehaviour[] { buero, buero.getFahnenMaterial, buero.getWimpelMaterial, buero.getTassenMaterial }) KunstFuellen(mb);
+    }
+
+    /// <summary>Scene 10, the goal show: its video player, which plays the intro into the render texture
+    /// that Torschau draws over the screen.</summary>
+    static void Torschau(GameObject inhalt)
+    {
+        GameObject kamera = Kind(inhalt.transform, "Torschau");
+        global::Torschau torschau = kamera.AddComponent<global::Torschau>();
+        torschau.videoPlayer = kamera.AddComponent<UnityEngine.Video.VideoPlayer>();
+        torschau.rt = new RenderTexture(1920, 1080, 0) { name = "Torschau" };
+        KunstFuellen(torschau);
     }
 
     /// <summary>Scene 8, the casino: the table menu, the roulette table (its wheel timeline ends in the

@@ -12,6 +12,8 @@ public class ErfolgeTests
         Spieler alt = Kleinwelt.Spieler(verein, 1, 3, 70, 1990);
         Spieler jung = Kleinwelt.Spieler(verein, 2, 3, 70, 2000);
         Spieler schwach = Kleinwelt.Spieler(verein, 3, 3, 60, 2001);
+        Nutzer nutzer = Game.nutzer[0];
+        nutzer.m_NutzerSpieler = jung;
 
         Welt_H.CalcBallondOr(welt);
 
@@ -19,6 +21,9 @@ public class ErfolgeTests
         Assert.Equal(new[] { jung, alt, schwach }, welt.m_BallondOr);
         Assert.Equal(1, jung.stats.m_Ballondor);
         Assert.Equal(0, alt.stats.m_Ballondor);
+        // The user's winner keeps the award in his season history and gains its score.
+        Assert.Equal(1, nutzer.m_NutzerKarriereHistorie.m_AktSaisonHistorie.m_AuszeichnungenSaisonHistorie.getTitelAnzahl(19));
+        Assert.Equal(SC_SettingScore.m_Ballondor, nutzer.m_Score);
     }
 
     [Fact]

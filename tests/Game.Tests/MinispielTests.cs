@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using Object = UnityEngine.Object;
 using UnityEngine;
 using Xunit;
 
@@ -169,5 +170,126 @@ public class MinispielTests : IDisposable
         }
         Assert.False(Reihe(Feld.rollenStellung.kirsche, Feld.rollenStellung.kirsche, Feld.rollenStellung.apfel).auswertungGewinn());
         Assert.False(Reihe(Feld.rollenStellung.apfel, Feld.rollenStellung.kirsche, Feld.rollenStellung.kirsche).auswertungGewinn());
+    }
+
+    // ---- The casino through the start: from the office's menu (private tab, casino door) to a table.
+
+    static T Holen<T>(object o, string feld) =>
+        (T)o.GetType().GetField(feld, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+
+    /// <summary>A new career, then the casino from the office's menu; returns the casino's table menu.</summary>
+    static Menu InsCasino()
+    {
+        Sitzung.NeueKarriere();
+        BueroMenue.Waehlen(1, 462);                           // private: the casino
+        Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Casino);
+        UnityEngine.Random.InitState(7);
+        Sitzung.Befehl("frames 5");
+        return Object.FindObjectOfType<Menu>();
+    }
+
+    /// <summary>Clicks the screen point where the casino camera sees the world point.</summary>
+    static void KlickAuf(Vector3 welt)
+    {
+        Vector3 p = Camera.main.WorldToViewportPoint(welt);
+        Sitzung.Befehl(FormattableString.Invariant($"clickat {p.x * Screen.width} {(1f - p.y) * Screen.height}"));
+    }
+
+    [Fact]
+    public void BlackJackImCasinoVerrechnetDieRundeMitDemKontoUndKostetZeit()
+    {
+        Menu menue = InsCasino();
+        Nutzer nutzer = Game.getcurrentPlayer();
+        int fehler = UnityEngine.StandIn.Player.ExceptionCount;
+        menue.StartBlackJack();                              // the table's button
+        Sitzung.Befehl("frames 200");                        // the camera moves, the table opens
+        BlackJackBets einsaetze = Object.FindObjectOfType<BlackJackBets>();
+        UnityEngine.UI.Text ergebnis = Holen<UnityEngine.UI.Text>(Object.FindObjectOfType<BlackJackUI>(), "resultText");
+        Sitzung.Warten(() => !ergebnis.gameObject.activeSelf);
+        long konto = nutzer.m_Konto;
+        uint zeit = nutzer.m_Zeitbudget;
+        einsaetze.AddBet();
+        int einsatz = einsaetze.GetBet();
+        Assert.True(einsatz > 0);
+        Assert.Equal(konto - einsatz, nutzer.m_Konto);
+        Object.FindObjectOfType<BlackJack>().Stand_Pressed();
+        Sitzung.Warten(() => ergebnis.gameObject.activeSelf);
+        int gewinn = ergebnis.text == "YOU WIN" ? einsatz : ergebnis.text == "A DRAW" ? 0 : -einsatz;
+        Assert.Equal(konto + gewinn, nutzer.m_Konto);
+        Assert.Equal(zeit - 1, nutzer.m_Zeitbudget);
+        menue.Exit();
+        Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Buero);
+        Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
+    }
+
+    [Fact]
+    public void RouletteImCasinoNimmtDenEinsatzAufDemFeldUndZahltNachDerDrehung()
+    {
+        Menu menue = InsCasino();
+        Nutzer nutzer = Game.getcurrentPlayer();
+        int fehler = UnityEngine.StandIn.Player.ExceptionCount;
+        menue.StartRoulette();
+        Sitzung.Befehl("frames 200");
+        RouletteBets wetten = Object.FindObjectOfType<RouletteBets>();
+        ColorCollider rot = Object.FindObjectsOfType<ColorCollider>().First(f => Holen<RouletteColor>(f, "color") == RouletteColor.RED);
+        long konto = nutzer.m_Konto;
+        uint zeit = nutzer.m_Zeitbudget;
+        KlickAuf(rot.transform.position);                    // a chip on red
+        int einsatz = wetten.GetTotalBet();
+        Assert.True(einsatz > 0);
+        Assert.Equal(konto - einsatz, nutzer.m_Konto);
+        Object.FindObjectOfType<Roulette>().Spin();         // the spin button
+        RouletteHandler handler = Object.FindObjectOfType<RouletteHandler>();
+        Sitzung.Warten(handler.IsPopUpOpen);
+        int zahl = int.Parse(Holen<UnityEngine.UI.Text>(handler, "numberResultText").text);
+        bool rotGewinnt = new[] { 1, 3, 5, 7, 9, 12, 14, 16, 18, 19, 21, 23, 25, 27, 30, 32, 34, 36 }.Contains(zahl);
+        Assert.Equal(konto + (rotGewinnt ? einsatz : -einsatz), nutzer.m_Konto);
+        Assert.Equal(zeit - 1, nutzer.m_Zeitbudget);
+        handler.ClosePopUp();                                // the pop-up's button: the table is cleared
+        Assert.Equal(0, wetten.GetTotalBet());
+        Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
+    }
+
+    [Fact]
+    public void SpielautomatImCasinoStartetAmHebelUndZahltNachDemStillstandDerRollen()
+    {
+        Menu menue = InsCasino();
+        Nutzer nutzer = Game.getcurrentPlayer();
+        int fehler = UnityEngine.StandIn.Player.ExceptionCount;
+        menue.StartSlotMachine();
+        Sitzung.Befehl("frames 200");
+        long konto = nutzer.m_Konto;
+        uint zeit = nutzer.m_Zeitbudget;
+        slotMachine.Einsatz = 0;
+        KlickAuf(GameObject.Find("Slot_Machine_Lever_Player").transform.position);   // the lever
+        Sitzung.Befehl("frames 1");
+        Assert.True(slotMachine.Einsatz > 0);
+        Assert.Equal(konto - slotMachine.Einsatz, nutzer.m_Konto);
+        Sitzung.Warten(() => menue.AutomatPop.activeSelf);
+        slotMachine automat = Object.FindObjectOfType<slotMachine>();
+        long gewinn = nutzer.m_Konto - (konto - slotMachine.Einsatz);
+        Assert.Contains(new long[] { 0, 2, 3, 4, 5, 6 }, f => f * slotMachine.Einsatz == gewinn);
+        Assert.Contains(HF.FormatGTZ(gewinn, 0, false) + " €", Holen<UnityEngine.UI.Text>(automat, "profitText").text);
+        Assert.Equal(zeit - 1, nutzer.m_Zeitbudget);
+        Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
+    }
+}
+
+/// <summary>The office's side menu, as the user opens it.</summary>
+static class BueroMenue
+{
+    /// <summary>With the tutorial switched off (as the settings dialog does): the menu, its tab
+    /// (0 sport, 1 private, 2 statistics) and the entry with the text number.</summary>
+    public static void Waehlen(int reiter, int text)
+    {
+        Einstellungen.instance.TTutorial = 99;
+        TutorialDialog.SchirmBlocked = 0;
+        // The menu's 0.3 s click lock is static: a fresh program starts with it at 0.
+        typeof(Main_Grafik).GetField("KlickTime", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0f);
+        Sitzung.Klick(Sprache.Text(24));
+        Rect tab = Main_Grafik.instance.sideMenue.TopNavi.button[reiter].m_Pos;
+        Sitzung.Befehl(FormattableString.Invariant($"clickat {tab.x + tab.width / 2} {tab.y + tab.height / 2}"));
+        Sitzung.Befehl("frames 5");
+        Sitzung.Klick(Sprache.Text(text));
     }
 }

@@ -2,6 +2,7 @@
 // the start's own scenes) and drives it with the start's console commands.
 using System;
 using System.IO;
+using System.Reflection;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -11,12 +12,68 @@ public static class Sitzung
     /// intro's language choice and runs on to the start screen.</summary>
     public static void Starten()
     {
+        FrischeStatische();
         UnityEngine.StandIn.Player.Reset();
         UnityEngine.StandIn.Player.PersistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
         Program.Starten();
         Befehl("frames 200");
         Befehl("clickat 440 650");
         Befehl("frames 300");
+    }
+
+    /// <summary>Starts the program and clicks through a new career to the office, as a user would:
+    /// "Neues Trainerleben", the game settings as they stand (one player, real career), the player's
+    /// names, skills and properties as offered, the first of the clubs that offer a contract, and the
+    /// club's offer accepted; then the rooms load and the office shows.</summary>
+    public static void NeueKarriere()
+    {
+        Starten();
+        // The tutorial switched off, as the settings dialog stores it (its first steps wait for the
+        // goal-wall training, a click in the 3D room).
+        Einstellungen.instance.TTutorial = 99;
+        Klick(Sprache.Text(8));                             // Neues Trainerleben
+        Klick(Sprache.Text(20));                            // Weiter: the world file loads
+        Warten(() => !LoadClass.isLoading);
+        Befehl("type Max");                                 // first name (the first text field)
+        Befehl("clickat 720 243");                          // the surname's text field
+        Befehl("type Muster");
+        Befehl("clickat 1100 243");                         // the nickname's text field
+        Befehl("type Maxi");
+        Klick(Sprache.Text(20));                            // Weiter: to the skills
+        Klick(Sprache.Text(20));                            // Weiter: to the properties
+        Klick(Sprache.Text(20));                            // Weiter: to the clubs' offers
+        UnityEngine.Rect verein = RealeKarriereStartSchirm.GetInstance().Positions[0];
+        Befehl("clickat " + (verein.x + 5) + " " + (verein.y + 5));   // the first club: its negotiation
+        Befehl("frames 5");
+        Klick(Sprache.Text(1775));                          // accept the club's offer
+        Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Buero && !LoadClass.isLoading);
+        Befehl("frames 5");
+    }
+
+    /// <summary>Clicks the first drawn text that contains text, then runs a few frames for the answer to show.</summary>
+    public static void Klick(string text)
+    {
+        string aus = Befehl("click " + text);
+        if (aus.StartsWith("not found")) throw new InvalidOperationException(aus + "\n" + Bildschirm());
+        Befehl("frames 5");
+    }
+
+    /// <summary>Runs frames until the condition holds (at most max frames).</summary>
+    public static void Warten(Func<bool> bis, int max = 3000)
+    {
+        for (int i = 0; i < max && !bis(); i++) Befehl("frames 1");
+        if (!bis()) throw new TimeoutException("still waiting after " + max + " frames");
+    }
+
+    /// <summary>Gives the calendar's static date state the values a fresh program starts with, so that
+    /// a career played by an earlier test (the days filled) leaves no date behind for the next world.</summary>
+    static void FrischeStatische()
+    {
+        foreach (string feld in new[] { "initialised", "fallbackMonat", "fallbackTag", "fallbackJahr" })
+        {
+            FieldInfo f = typeof(WeltKalender).GetField(feld, BindingFlags.Static | BindingFlags.NonPublic);
+            f.SetValue(null, f.FieldType == typeof(bool) ? (object)false : 0);
+        }
     }
 
     /// <summary>Runs one console command and returns what it printed.</summary>
