@@ -123,6 +123,7 @@ public static class Szenen
             Main_Grafik mainGrafik = grafik.AddComponent<Main_Grafik>();
             grafik.AddComponent<Main_Grafik_Ebene2>().mainGrafik = mainGrafik;
             grafik.AddComponent<Main_Grafik_Ebene3>().mainGrafik = mainGrafik;
+            grafik.AddComponent<GUI_Token_Elemente>();
 
             // The two video players that live on through the scenes (negotiation faces, award and goal clips).
             GameObject universal = new GameObject("UniversalVideoPlayer");
@@ -167,7 +168,7 @@ public static class Szenen
         Szene("Torschau", 10, Enums.LevelScenes.Torschau, Torschau);
         Szene("Spieltagsschau", 11, Enums.LevelScenes.Spieltagsschau);
         Szene("Spielengine", 12, Enums.LevelScenes.Spielengine);
-        Szene("Preisverleihung", 13, Enums.LevelScenes.Preisverleihung);
+        Szene("Preisverleihung", 13, Enums.LevelScenes.Preisverleihung, Preisverleihung);
     }
 
     /// <summary>A room scene: its LevelLoaded tells LevelControll which scene became ready; einrichten
@@ -218,6 +219,44 @@ public static class Szenen
         torschau.videoPlayer = kamera.AddComponent<UnityEngine.Video.VideoPlayer>();
         torschau.rt = new RenderTexture(1920, 1080, 0) { name = "Torschau" };
         KunstFuellen(torschau);
+    }
+
+    /// <summary>Scene 13, the award ceremony and the credits: one trophy, intro video and title per honour
+    /// (Enums.SpielerPokale), the five places and the eleven all-star lines, the podium, the ten credit
+    /// lines, and the two state machines that run the ceremony and the credits.</summary>
+    static void Preisverleihung(GameObject inhalt)
+    {
+        Transform r = inhalt.transform;
+        GameObject buehne = Kind(r, "Preisverleihung");
+        global::Preisverleihung preis = buehne.AddComponent<global::Preisverleihung>();
+        preis.sm = buehne.AddComponent<Preisverleihung_SM>();
+        preis.sm.PreisAblauf = preis;
+        preis.c_sm = buehne.AddComponent<Credits_SM>();
+        preis.c_sm.PreisAblauf = preis;
+        preis.videoplayer = buehne.AddComponent<UnityEngine.Video.VideoPlayer>();
+        preis.anim = buehne.AddComponent<Animator>();
+        GameObject pokale = Kind(r, "Pokale");
+        preis.rotatinScript = pokale.AddComponent<Rotating>();
+        int ehren = Enum.GetValues(typeof(Enums.SpielerPokale)).Length;
+        for (int i = 0; i < ehren; i++)
+        {
+            string ehre = ((Enums.SpielerPokale)i).ToString();
+            preis.Pokale.Add(Kind(pokale.transform, ehre));
+            preis.VideoListe.Add(new UnityEngine.Video.VideoClip(ehre, 3f));
+            GameObject titel = Kind(r, "Titel" + ehre);
+            preis.TitelText.Add(titel);
+            preis.TitelTextUI.Add(titel.AddComponent<TMPro.TextMeshPro>());
+        }
+        preis.TexteObjekte = new[] { Kind(r, "CreditTexte"), Kind(r, "PreisTexte") };
+        preis.Podest = Kind(preis.TexteObjekte[1].transform, "Podest");
+        for (int i = 0; i < 5; i++) preis.Platz.Add(Kind(preis.TexteObjekte[1].transform, "Platz" + (i + 1)).AddComponent<TMPro.TextMeshPro>());
+        for (int i = 0; i < 11; i++) preis.Allstar.Add(Kind(preis.TexteObjekte[1].transform, "Allstar" + (i + 1)).AddComponent<TMPro.TextMeshPro>());
+        for (int i = 0; i < preis.CreditTexte.Length; i++)
+        {
+            preis.CreditTexte[i] = Kind(preis.TexteObjekte[0].transform, "Credit" + i);
+            preis.CreditTexteText.Add(preis.CreditTexte[i].AddComponent<TMPro.TextMeshPro>());
+        }
+        KunstFuellen(preis);
     }
 
     /// <summary>Scene 8, the casino: the table menu, the roulette table (its wheel timeline ends in the

@@ -258,7 +258,8 @@ public class Spieler
 		stats.m_LaenderspielaufsTor = LoadClass.LadeUShort("stats.m_LaenderspielaufsTor", true);
 		stats.m_LaenderspielGehalten = LoadClass.LadeUShort("stats.m_LaenderspielGehalten", true);
 		// Validate runs only after every shared field is read, so its corrections see the loaded
-		// positions, traits and skills.
+		// positions, traits and skills. A saved career (ob_alles) was validated when it began, and
+		// its prestige and followers are kept as saved.
 		Validate();
 
 		// These two values sit at the end of the stream only when ob_alles is false. Save writes

@@ -3,6 +3,17 @@ using Xunit;
 public class GesundheitTests
 {
     [Fact]
+    public void GesundheitsdialogZeigtDenZustandDesSpielers()
+    {
+        Nutzer nutzer = Buero.Oeffnen(1, 467);              // Privat: Gesundheit
+        int prozent = 0;
+        string zustand = Spieler_H.GetGesunheitStatus(nutzer.m_NutzerSpieler, ref prozent);
+        Assert.Equal(Main_Grafik.PopSchirme.Gesundheit, Main_Grafik.instance.currentPopSchirm);
+        Assert.Contains(zustand + " " + prozent, Sitzung.Bildschirm());
+        Assert.Equal(0, Buero.NeueFehler);
+    }
+
+    [Fact]
     public void VerletzungUndKrankheitHeilenNachIhrenTagen()
     {
         Sitzung.Starten();

@@ -4,6 +4,18 @@ using Xunit;
 public class NationalTests
 {
     [Fact]
+    public void NationaldialogZeigtDenKaderDerNation()
+    {
+        Nutzer nutzer = Buero.Oeffnen(0, 176);              // Sport: Nationalteam
+        Sitzung.Klick(Sprache.Text(574));                   // Kader
+        string schirm = Sitzung.Bildschirm();
+        var kader = nutzer.m_Nationalteam.m_mannschaft.m_Kader;
+        Assert.NotEmpty(kader);
+        Assert.Contains(kader[0].GetName(), schirm);
+        Assert.Equal(0, Buero.NeueFehler);
+    }
+
+    [Fact]
     public void NationalteamBeruftJePositionDieDreiStaerkstenMitBonusFuerNationalspieler()
     {
         Sitzung.Starten();

@@ -35,7 +35,7 @@ public static class Sitzung
         Klick(Sprache.Text(20));                            // Weiter: the world file loads
         Warten(() => !LoadClass.isLoading);
         Befehl("type Max");                                 // first name (the first text field)
-        Befehl("clickat 720 243");                          // the surname's text field
+        Befehl("clickat 930 243");                          // the surname's text field (right of the portraits)
         Befehl("type Muster");
         Befehl("clickat 1100 243");                         // the nickname's text field
         Befehl("type Maxi");

@@ -156,4 +156,111 @@ public class VerhandlungTests
             Spanne(VertragsWert.VertragsWertTyp.freigabeStufe, VereinsvertragCSVReader.vereinMinFreigabeStufe, VereinsvertragCSVReader.vereinMaxFreigabeStufe, k);
         }
     }
+
+    // ---- The jobs through the start ----
+
+    static Nutzer Nutzer => Game.getcurrentPlayer();
+
+    /// <summary>A new career in the office, the tutorial turned off as in the settings, the side
+    /// menu open on its private page.</summary>
+    static void PrivatmenueImBuero()
+    {
+        Sitzung.NeueKarriere();
+        Einstellungen.instance.TTutorial = 99;
+        TutorialDialog.SchirmBlocked = 0;
+        Sitzung.Klick(Sprache.Text(24));                    // Menü
+        Sitzung.Befehl("clickat 1100 25");                  // its second page: private
+        Sitzung.Befehl("frames 5");
+    }
+
+    /// <summary>Clicks the drawn button whose text contains text (a label of the same text may come first).</summary>
+    static void KlickeKnopf(string text)
+    {
+        foreach (string zeile in Sitzung.Bildschirm().Split('\n'))
+        {
+            string[] teile = zeile.Split(' ', System.StringSplitOptions.RemoveEmptyEntries);
+            if (teile.Length > 4 && teile[0] == "button" && zeile.Contains(text))
+            {
+                KlickAuf(new UnityEngine.Rect(float.Parse(teile[1]), float.Parse(teile[2]), 1, 1));
+                return;
+            }
+        }
+        throw new System.InvalidOperationException("no button " + text + "\n" + Sitzung.Bildschirm());
+    }
+
+    static void KlickAuf(UnityEngine.Rect r)
+    {
+        Sitzung.Befehl("clickat " + (r.x + 5) + " " + (r.y + 5));
+        Sitzung.Befehl("frames 5");
+    }
+
+    [Fact]
+    public void ZumStartWirdDasAngenommeneVereinsangebotDerVereinsvertrag()
+    {
+        Sitzung.NeueKarriere();
+
+        Vereinsvertrag vertrag = (Vereinsvertrag)Nutzer.m_Verhandlungen.getVertrag(Vertrag.VertragsTyp.vereinsvertrag);
+        Assert.Same(Nutzer.m_SpielVerein, vertrag.m_Verein);
+        Assert.True(vertrag.istGueltig());
+        Assert.Equal(vertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.laufzeit), vertrag.m_RestLaufzeitSaisons);
+        int gehalt = Gehalt(vertrag);
+        int stufe = vertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.handgeldStufe);
+        Assert.Equal(stufe == 0 ? 0 : gehalt * (stufe + 2), vertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.handgeld));
+        Assert.True(vertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.kontPokPraem) > vertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.spielPraemie));
+    }
+
+    [Fact]
+    public void EinAngenommenesSponsorangebotBelegtEinenSponsorplatz()
+    {
+        PrivatmenueImBuero();
+        Sitzung.Klick(Sprache.Text(445));                   // Sponsorenangebote
+        Sponsorverhandlung verhandlung = Nutzer.m_Verhandlungen.getSponsorverhandlung(1);
+        int angebot = Gehalt(verhandlung.getVertragspartnerAngebotsVertrag());
+
+        KlickAuf(Buero_SponsorAngebote.GetInstance().Positions[5]);   // the second card: its negotiation
+        Assert.Contains(Sprache.Text(1779) + " " + verhandlung.getVertragsname(), Sitzung.Bildschirm());
+        Sitzung.Klick(Sprache.Text(1775));                  // OK: accept
+
+        Assert.Equal(4, Nutzer.m_Verhandlungen.getFreieSponsorvertragSlots());
+        Assert.Equal(angebot, Gehalt(Nutzer.m_Verhandlungen.getFirstSponsorvertrag()));
+        Assert.Equal(Verhandlung.Verhandlungsstatus.akzteptiert, verhandlung.getStatus());
+    }
+
+    [Fact]
+    public void EinAngenommenerBeraterWirdEingestellt()
+    {
+        PrivatmenueImBuero();
+        Sitzung.Klick(Sprache.Text(468));                   // Personal: the agents' applications
+        Beraterverhandlung verhandlung = Nutzer.m_Verhandlungen.getBeraterverhandlung(0);
+        Beratervertrag angebot = verhandlung.getBeratervertrag();
+
+        KlickeKnopf(verhandlung.getVertragsname() == "" ? "" : "[]");   // the first card: its negotiation
+        Assert.Contains(Sprache.Text(1779) + " " + verhandlung.getVertragsname(), Sitzung.Bildschirm());
+        Sitzung.Klick(Sprache.Text(1775));                  // OK: accept
+
+        Assert.Same(angebot.m_Berater, Nutzer.angestellte.m_Berater);
+        Assert.Same(angebot, Nutzer.m_Verhandlungen.getVertrag(Vertrag.VertragsTyp.beratervertrag));
+        Assert.Equal(angebot.getIntWertVonFeld(VertragsWert.VertragsWertTyp.laufzeit) * 12, Nutzer.angestellte.m_Berater.m_RestLaufzeitMonate);
+    }
+
+    [Theory]
+    [InlineData(347)]   // fitness trainer
+    [InlineData(348)]   // personal coach
+    [InlineData(349)]   // physio
+    public void EinBestaetigtesPersonalangebotWirdEingestellt(int seite)
+    {
+        PrivatmenueImBuero();
+        Sitzung.Klick(Sprache.Text(468));
+        KlickeKnopf(Sprache.Text(seite));                   // the staff's page
+        Vertrag angebot = seite == 347 ? Nutzer.m_Verhandlungen.getFitnessTrainerAngebot(0)
+            : seite == 348 ? Nutzer.m_Verhandlungen.getPersonalCoachAngebot(0) : (Vertrag)Nutzer.m_Verhandlungen.getPhysioAngebot(0);
+
+        KlickAuf(new UnityEngine.Rect(328, 10, 1, 1));      // the first card: the offer's question
+        Sitzung.Klick(Sprache.Text(175));                   // yes
+
+        Vertrag.VertragsTyp typ = seite == 347 ? Vertrag.VertragsTyp.fitnesstrainervertrag
+            : seite == 348 ? Vertrag.VertragsTyp.personalcoachvertrag : Vertrag.VertragsTyp.physiovertrag;
+        Assert.Same(angebot, Nutzer.m_Verhandlungen.getVertrag(typ));
+        Assert.True(angebot.istGueltig());
+    }
 }

@@ -121,12 +121,17 @@ namespace UnityEngine
         public GUIStyle box = S("box"), label = S("label"), textField = S("textfield"), textArea = S("textarea"), button = S("button"),
             toggle = S("toggle"), window = S("window"),
             horizontalSlider = S("horizontalslider"), horizontalSliderThumb = S("horizontalsliderthumb"),
-            verticalSlider = S("verticalslider"), verticalSliderThumb = S("verticalsliderthumb"),
+            m_VerticalSlider = S("verticalslider"), m_VerticalSliderThumb = S("verticalsliderthumb"),
             horizontalScrollbar = S("horizontalscrollbar"), horizontalScrollbarThumb = S("horizontalscrollbarthumb"),
             horizontalScrollbarLeftButton = S("horizontalscrollbarleftbutton"), horizontalScrollbarRightButton = S("horizontalscrollbarrightbutton"),
-            verticalScrollbar = S("verticalscrollbar"), verticalScrollbarThumb = S("verticalscrollbarthumb"),
+            m_VerticalScrollbar = S("verticalscrollbar"), m_VerticalScrollbarThumb = S("verticalscrollbarthumb"),
             verticalScrollbarUpButton = S("verticalscrollbarupbutton"), verticalScrollbarDownButton = S("verticalscrollbardownbutton"),
             scrollView = S("scrollview");
+        // As in Unity, a style set to null is rebuilt as a fresh empty style (GUISkin.Apply).
+        public GUIStyle verticalSlider { get => m_VerticalSlider; set => m_VerticalSlider = value ?? new GUIStyle(); }
+        public GUIStyle verticalSliderThumb { get => m_VerticalSliderThumb; set => m_VerticalSliderThumb = value ?? new GUIStyle(); }
+        public GUIStyle verticalScrollbar { get => m_VerticalScrollbar; set => m_VerticalScrollbar = value ?? new GUIStyle(); }
+        public GUIStyle verticalScrollbarThumb { get => m_VerticalScrollbarThumb; set => m_VerticalScrollbarThumb = value ?? new GUIStyle(); }
         public GUIStyle[] customStyles = new GUIStyle[0];
         static GUIStyle S(string n) => new GUIStyle
         {

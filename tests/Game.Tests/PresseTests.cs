@@ -1,0 +1,57 @@
+using Xunit;
+
+public class PresseTests
+{
+    [Fact]
+    public void PcStatistikZeigtDieTabelleDerEigenenLiga()
+    {
+        Nutzer nutzer = Buero.Oeffnen(0, 455);              // Sport: PC
+        Sitzung.Klick(Sprache.Text(498));                   // the PC's Statistik page (the side menu is closed)
+        string schirm = Sitzung.Bildschirm();
+        foreach (Verein verein in nutzer.m_Spielliga.m_Mannschaften) Assert.Contains(verein.m_Name, schirm);
+        Assert.Equal(0, Buero.NeueFehler);
+    }
+}
+
+/// <summary>A new career with the tutorial switched off (as the settings dialog does), from which
+/// the office's side menu opens a dialog; the menu is closed again.</summary>
+static class Buero
+{
+    static int fehler;
+    public static int NeueFehler => UnityEngine.StandIn.Player.ExceptionCount - fehler;
+
+    /// <summary>tab: 0 Sport, 1 Privat, 2 Statistik; eintrag: the text number of the menu entry.</summary>
+    public static Nutzer Oeffnen(int tab, int eintrag)
+    {
+        Sitzung.NeueKarriere();
+        Einstellungen.instance.TTutorial = 99;
+        TutorialDialog.SchirmBlocked = 0;
+        fehler = UnityEngine.StandIn.Player.ExceptionCount;
+        for (int i = 0; i < 5 && !Sitzung.Bildschirm().Contains(Sprache.Text(455)); i++)
+        {
+            Sitzung.Klick(Sprache.Text(24));                // Menü
+            Sitzung.Befehl("frames 20");
+        }
+        Sitzung.Befehl("clickat " + (652 + tab * 313) + " 20");
+        Sitzung.Befehl("frames 10");
+        KnopfKlicken(Sprache.Text(eintrag));
+        Sitzung.Befehl("frames 20");
+        Sitzung.Klick(Sprache.Text(24));                    // Menü zu
+        return Game.getcurrentPlayer();
+    }
+
+    /// <summary>Clicks the middle of the button whose text is exactly text.</summary>
+    static void KnopfKlicken(string text)
+    {
+        foreach (string zeile in Sitzung.Bildschirm().Split('\n'))
+        {
+            string[] t = zeile.Split((char[])null, 6, System.StringSplitOptions.RemoveEmptyEntries);
+            if (t.Length == 6 && t[0] == "button" && t[5] == text)
+            {
+                Sitzung.Befehl("clickat " + (int.Parse(t[1]) + 5) + " " + (int.Parse(t[2]) + 5));
+                return;
+            }
+        }
+        throw new System.InvalidOperationException("no button " + text + "\n" + Sitzung.Bildschirm());
+    }
+}

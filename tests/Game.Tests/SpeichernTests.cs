@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class SpeichernTests
+{
+    static void Klicken(Rect r) => Sitzung.Befehl("clickat " + (int)r.center.x + " " + (int)r.center.y);
+
+    /// <summary>Prestige and followers of the user's squad, which loading must not draw anew.</summary>
+    static string Kader(Nutzer n) => string.Join(",", n.m_SpielVerein.m_mannschaft.m_Kader.Select(s => s.m_Prestige + "/" + s.m_FollowerTSD));
+
+    [Fact]
+    public void EinGespeichertesTrainerlebenLaedtGleichZurueck()
+    {
+        Sitzung.NeueKarriere();
+        // As with the tutorial switched off in the settings, so the side menu takes every click.
+        Einstellungen.instance.TTutorial = 99;
+        TutorialDialog.SchirmBlocked = 0;
+        string name = "Test" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        string datei = null;
+        try
+        {
+            // Menu, the statistics group, "save": the save dialog's save page, a name, save.
+            Klicken(Main_Grafik.instance.KLMenue.m_Pos);
+            Sitzung.Befehl("frames 3");
+            Klicken(Main_Grafik.instance.sideMenue.TopNavi.button[2].m_Pos);
+            Sitzung.Befehl("frames 3");
+            Sitzung.Klick(Sprache.Text(454));
+            Sitzung.Klick(Sprache.Text(505));
+            Sitzung.Befehl("type " + name);
+            Sitzung.Klick(Sprache.Text(502));
+            Sitzung.Warten(() => !LoadClass.isLoading);
+            datei = Application.dataPath + "/../save/" + SpeicherAnzeigeDialog.FileName + ".sav";
+            Assert.True(File.Exists(datei));
+            Nutzer vorher = Game.getcurrentPlayer();
+            string[] erwartet = { vorher.m_NutzerSpieler.m_Vorname, vorher.m_NutzerSpieler.m_Name, vorher.m_SpielVerein.m_Name, vorher.m_Konto.ToString(),
+                Main.instance.GetSpielewelt().weltKalender.getaktTagGetDatumString(), Kader(vorher) };
+
+            // A new start: "load file", the saved career, load.
+            Sitzung.Starten();
+            Sitzung.Klick(Sprache.Text(9));
+            Sitzung.Klick(name);
+            Sitzung.Klick(Sprache.Text(503));
+            Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Buero && !LoadClass.isLoading && !LoadClass.imFuellen);
+
+            Nutzer nachher = Game.getcurrentPlayer();
+            Assert.NotSame(vorher, nachher);
+            Assert.Equal(erwartet, new[] { nachher.m_NutzerSpieler.m_Vorname, nachher.m_NutzerSpieler.m_Name, nachher.m_SpielVerein.m_Name, nachher.m_Konto.ToString(),
+                Main.instance.GetSpielewelt().weltKalender.getaktTagGetDatumString(), Kader(nachher) });
+        }
+        finally
+        {
+            if (datei != null) File.Delete(datei);
+        }
+    }
+}
