@@ -260,7 +260,8 @@ public class Spieler
 		// Validate runs only after every shared field is read, so its corrections see the loaded
 		// positions, traits and skills. A saved career (ob_alles) was validated when it began, and
 		// its prestige and followers are kept as saved.
-		Validate();
+		if (!ob_alles)
+			Validate();
 
 		// These two values sit at the end of the stream only when ob_alles is false. Save writes
 		// the current totals there, and they come back as the "Alt" totals.
@@ -713,8 +714,8 @@ public class Spieler
 		}
 		int wert = 0;
 		// getStaerke also recomputes m_Staerke from the skills. Players above strength 40, or with
-		// zero prestige or followers, get values re-rolled from strength. This overwrites anything
-		// just loaded.
+		// zero prestige or followers, get values re-rolled from strength. This overwrites what a
+		// world file just gave them.
 		if ((getStaerke() > 40) || (m_Prestige == 0))
 		{
 			wert = (getStaerke() / 5) + (RandN.GetZufall(5));

@@ -4,19 +4,27 @@ using Xunit;
 public class ErfolgeTests
 {
     [Fact]
-    public void ErfolgeVereinUndSpielerinfoOeffnenAusDemMenue()
+    public void ErfolgeDialogOeffnetAusDemMenue()
     {
         Nutzer nutzer = Buero.Oeffnen(2, 441);              // Statistik: Erfolge
         Assert.Equal(Main_Grafik.PopSchirme.Erfolge, Main_Grafik.instance.currentPopSchirm);
         Assert.Contains(Sprache.Text(1567), Sitzung.Bildschirm());
         Assert.Equal(0, Buero.NeueFehler);
+    }
 
-        nutzer = Buero.Oeffnen(0, 125);                     // Sport: Verein
+    [Fact]
+    public void VereinsdialogZeigtDenEigenenVerein()
+    {
+        Nutzer nutzer = Buero.Oeffnen(0, 125);              // Sport: Verein
         Assert.Equal(Main_Grafik.PopSchirme.VereinDialog, Main_Grafik.instance.currentPopSchirm);
         Assert.Contains(nutzer.m_SpielVerein.m_Name, Sitzung.Bildschirm());
         Assert.Equal(0, Buero.NeueFehler);
+    }
 
-        nutzer = Buero.Oeffnen(0, 466);                     // Sport: Spielerinfo
+    [Fact]
+    public void SpielerinfoZeigtVereinUndNation()
+    {
+        Nutzer nutzer = Buero.Oeffnen(0, 466);              // Sport: Spielerinfo
         Assert.Equal(Main_Grafik.PopSchirme.Spielerinfo, Main_Grafik.instance.currentPop2Schirm);
         Assert.Contains(nutzer.m_SpielVerein.m_Name + "\\n", Sitzung.Bildschirm());
         Assert.Equal(0, Buero.NeueFehler);

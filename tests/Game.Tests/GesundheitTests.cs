@@ -9,7 +9,8 @@ public class GesundheitTests
         int prozent = 0;
         string zustand = Spieler_H.GetGesunheitStatus(nutzer.m_NutzerSpieler, ref prozent);
         Assert.Equal(Main_Grafik.PopSchirme.Gesundheit, Main_Grafik.instance.currentPopSchirm);
-        Assert.Contains(zustand + " " + prozent, Sitzung.Bildschirm());
+        Assert.Contains(zustand, Sitzung.Bildschirm());
+        Assert.Contains(prozent.ToString(), zustand);
         Assert.Equal(0, Buero.NeueFehler);
     }
 

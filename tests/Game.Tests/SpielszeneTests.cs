@@ -36,13 +36,14 @@ public class SpielszeneTests
         Assert.Equal(Sprache.Text(1012), buehne.CreditTexteText[0].text);
         Assert.Equal(1, buehne.CSeite);
         var seiten = new System.Collections.Generic.HashSet<string>();
-        for (int i = 0; i < 200 && LevelControll.instance.CurrentScene == Enums.LevelScenes.Preisverleihung; i++)
+        for (int i = 0; i < 600 && LevelControll.instance.CurrentScene == Enums.LevelScenes.Preisverleihung; i++)
         {
             seiten.Add(buehne.CreditTexteText[0].text);
             Sitzung.Befehl("clickat 960 540");                // a click moves on a line
+            Sitzung.Befehl("frames 5");
         }
         Assert.Equal(Enums.LevelScenes.Buero, LevelControll.instance.CurrentScene);
-        Assert.True(seiten.Count >= 5);
+        Assert.Equal(9, seiten.Count);
         Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
     }
 }

@@ -168,7 +168,7 @@ public class VerhandlungTests
         Sitzung.NeueKarriere();
         Einstellungen.instance.TTutorial = 99;
         TutorialDialog.SchirmBlocked = 0;
-        Sitzung.Klick(Sprache.Text(24));                    // Menü
+        if (!Main_Grafik.MenueOpen) Sitzung.Klick(Sprache.Text(24));   // Menü (it stays open from an earlier career)
         Sitzung.Befehl("clickat 1100 25");                  // its second page: private
         Sitzung.Befehl("frames 5");
     }
@@ -234,7 +234,7 @@ public class VerhandlungTests
         Beraterverhandlung verhandlung = Nutzer.m_Verhandlungen.getBeraterverhandlung(0);
         Beratervertrag angebot = verhandlung.getBeratervertrag();
 
-        KlickeKnopf(verhandlung.getVertragsname() == "" ? "" : "[]");   // the first card: its negotiation
+        KlickAuf(Buero_BeraterAngebote.GetInstance().Positions[1]);   // the first card: its negotiation
         Assert.Contains(Sprache.Text(1779) + " " + verhandlung.getVertragsname(), Sitzung.Bildschirm());
         Sitzung.Klick(Sprache.Text(1775));                  // OK: accept
 
@@ -255,7 +255,7 @@ public class VerhandlungTests
         Vertrag angebot = seite == 347 ? Nutzer.m_Verhandlungen.getFitnessTrainerAngebot(0)
             : seite == 348 ? Nutzer.m_Verhandlungen.getPersonalCoachAngebot(0) : (Vertrag)Nutzer.m_Verhandlungen.getPhysioAngebot(0);
 
-        KlickAuf(new UnityEngine.Rect(328, 10, 1, 1));      // the first card: the offer's question
+        KlickAuf(Buero_BeraterAngebote.GetInstance().Positions[1]);   // the first card: the offer's question
         Sitzung.Klick(Sprache.Text(175));                   // yes
 
         Vertrag.VertragsTyp typ = seite == 347 ? Vertrag.VertragsTyp.fitnesstrainervertrag

@@ -12,7 +12,7 @@ public class ZZScratchGeld
             var m = System.Text.RegularExpressions.Regex.Match(zeilen[i], @"^(\S+)\s+(-?[\d.]+)\s+(-?[\d.]+)\s+([\d.]+)\s+([\d.]+)  (.*)$");
             if (!m.Success || !m.Groups[6].Value.Contains(text)) continue;
             int j = i;
-            if (m.Groups[1].Value == "label") while (j > 0 && !zeilen[j].StartsWith("button")) j--;
+            if (m.Groups[1].Value == "label") while (j < zeilen.Length - 1 && !zeilen[j].StartsWith("button")) j++;
             m = System.Text.RegularExpressions.Regex.Match(zeilen[j], @"^(\S+)\s+(-?[\d.]+)\s+(-?[\d.]+)\s+([\d.]+)\s+([\d.]+)");
             float x = float.Parse(m.Groups[2].Value, CultureInfo.InvariantCulture), y = float.Parse(m.Groups[3].Value, CultureInfo.InvariantCulture), b = float.Parse(m.Groups[4].Value, CultureInfo.InvariantCulture), h = float.Parse(m.Groups[5].Value, CultureInfo.InvariantCulture);
             S("clickat " + (x + b / 2).ToString(CultureInfo.InvariantCulture) + " " + (y + h / 2).ToString(CultureInfo.InvariantCulture));
