@@ -45,8 +45,10 @@ public class EinstellungenTests
         Sitzung.Starten();
         EinstellungenOeffnen();
         Weiterblaettern(EinstellungenDialog.Positions[21]);
+        System.IO.File.WriteAllText("/tmp/sv/dbg.txt", Sitzung.Bildschirm() + " id " + Sprache.Sprach_ID + " prefs " + PlayerPrefs.GetInt("0", -1));
         EinstellungenSchliessen();
         string englisch = Sitzung.Bildschirm();
+        System.IO.File.AppendAllText("/tmp/sv/dbg.txt", "\n=====\n" + englisch + " id " + Sprache.Sprach_ID);
         // Back to German the same way, which the following tests start in.
         EinstellungenOeffnen();
         Zurueckblaettern(EinstellungenDialog.Positions[21]);

@@ -10,7 +10,11 @@ public class MinispielTests : IDisposable
 {
     readonly int nutzerVorher = Game.currentPlayer;
 
-    public void Dispose() => Game.currentPlayer = nutzerVorher;
+    public void Dispose()
+    {
+        Game.currentPlayer = nutzerVorher;
+        BueroMenue.Entsperren();
+    }
 
     static void Setze(object o, string feld, object wert) =>
         o.GetType().GetField(feld, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(o, wert);
@@ -284,12 +288,16 @@ static class BueroMenue
     {
         Einstellungen.instance.TTutorial = 99;
         TutorialDialog.SchirmBlocked = 0;
-        // The menu's 0.3 s click lock is static: a fresh program starts with it at 0.
-        typeof(Main_Grafik).GetField("KlickTime", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0f);
+        Entsperren();
         Sitzung.Klick(Sprache.Text(24));
         Rect tab = Main_Grafik.instance.sideMenue.TopNavi.button[reiter].m_Pos;
         Sitzung.Befehl(FormattableString.Invariant($"clickat {tab.x + tab.width / 2} {tab.y + tab.height / 2}"));
         Sitzung.Befehl("frames 5");
         Sitzung.Klick(Sprache.Text(text));
     }
+
+    /// <summary>The menu's 0.3 s click lock is a static time stamp: a fresh program starts with it at 0,
+    /// so a test that ran the clock far must not leave it for the next session (whose clock starts at 0).</summary>
+    public static void Entsperren() =>
+        typeof(Main_Grafik).GetField("KlickTime", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0f);
 }

@@ -27,13 +27,14 @@ static class Buero
         Einstellungen.instance.TTutorial = 99;
         TutorialDialog.SchirmBlocked = 0;
         fehler = UnityEngine.StandIn.Player.ExceptionCount;
-        for (int i = 0; i < 5 && !Sitzung.Bildschirm().Contains(Sprache.Text(455)); i++)
+        // The menu button toggles the side menu; clicks can be lost while the office settles, so try again.
+        for (int i = 0; i < 10 && !Sitzung.Bildschirm().Contains("  " + Sprache.Text(eintrag) + "\n"); i++)
         {
-            Sitzung.Klick(Sprache.Text(24));                // Menü
+            if (!Sitzung.Bildschirm().Contains(Sprache.Text(455))) Sitzung.Klick(Sprache.Text(24));   // Menü
             Sitzung.Befehl("frames 20");
+            Sitzung.Befehl("clickat " + (652 + tab * 313) + " 20");
+            Sitzung.Befehl("frames 30");
         }
-        Sitzung.Befehl("clickat " + (652 + tab * 313) + " 20");
-        Sitzung.Befehl("frames 10");
         KnopfKlicken(Sprache.Text(eintrag));
         Sitzung.Befehl("frames 20");
         Sitzung.Klick(Sprache.Text(24));                    // Menü zu

@@ -46,6 +46,7 @@ public class SpeichernTests
             Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Buero && !LoadClass.isLoading && !LoadClass.imFuellen);
 
             Nutzer nachher = Game.getcurrentPlayer();
+            Assert.True(Main.instance.steamStatCommunicator.achievementsMoeglich, "[" + Main.instance.steamStatCommunicator.m_steamID + "] [" + Game.m_UserIDSpielstand + "]");
             Assert.NotSame(vorher, nachher);
             Assert.Equal(erwartet, new[] { nachher.m_NutzerSpieler.m_Vorname, nachher.m_NutzerSpieler.m_Name, nachher.m_SpielVerein.m_Name, nachher.m_Konto.ToString(),
                 Main.instance.GetSpielewelt().weltKalender.getaktTagGetDatumString(), Kader(nachher) });

@@ -3,8 +3,10 @@ using Xunit;
 using Object = UnityEngine.Object;
 
 /// <summary>The match scenes through the start: the goal show.</summary>
-public class SpielszeneTests
+public class SpielszeneTests : System.IDisposable
 {
+    public void Dispose() => BueroMenue.Entsperren();
+
     [Fact]
     public void TorschauOhneSpielZeigtNachDemIntroDenSpielerUndKehrtPerKlickZurueck()
     {

@@ -1,7 +1,17 @@
 using Xunit;
 
-public class VerhandlungTests
+public class VerhandlungTests : System.IDisposable
 {
+    // The side menu's static state goes back to what a fresh program has, before and after each test
+    // (a career in this process leaves the menu open).
+    static void MenueZuruecksetzen()
+    {
+        Main_Grafik.MenueOpen = false;
+        typeof(Main_Grafik).GetField("KlickTime", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, 0f);
+    }
+
+    public void Dispose() => MenueZuruecksetzen();
+
     // An agent negotiation: the agent wishes 2000 a month and opens at 2600; the player's demand
     // starts as a copy of the opening offer.
     static Beraterverhandlung Beraterverhandlung(int wunsch = 2000, int angebot = 2600)
@@ -168,7 +178,8 @@ public class VerhandlungTests
         Sitzung.NeueKarriere();
         Einstellungen.instance.TTutorial = 99;
         TutorialDialog.SchirmBlocked = 0;
-        if (!Main_Grafik.MenueOpen) Sitzung.Klick(Sprache.Text(24));   // Menü (it stays open from an earlier career)
+        MenueZuruecksetzen();
+        Sitzung.Klick(Sprache.Text(24));                    // Menü
         Sitzung.Befehl("clickat 1100 25");                  // its second page: private
         Sitzung.Befehl("frames 5");
     }
@@ -230,7 +241,8 @@ public class VerhandlungTests
     public void EinAngenommenerBeraterWirdEingestellt()
     {
         PrivatmenueImBuero();
-        Sitzung.Klick(Sprache.Text(468));                   // Personal: the agents' applications
+        Sitzung.Klick(Sprache.Text(468));                   // Personal
+        KlickeKnopf(Sprache.Text(346));                     // the agents' page
         Beraterverhandlung verhandlung = Nutzer.m_Verhandlungen.getBeraterverhandlung(0);
         Beratervertrag angebot = verhandlung.getBeratervertrag();
 

@@ -1,64 +1,94 @@
 using Xunit;
 using System.Globalization;
+using System.Text.RegularExpressions;
+using UnityEngine;
 public class ZZScratchGeld
 {
-    static System.IO.StringWriter w;
-    static void S(string c) { w.WriteLine(">> " + c); w.WriteLine(Sitzung.Befehl(c)); }
-    static void K(string text)
+    /// <summary>Opens the side menu (HUD "Menü"), picks its group (0 sport, 1 private) and clicks the entry.</summary>
+    internal static void Menue(int gruppe, string eintrag)
+    {
+        // the menu toggles at most every 0.3 s: clicked until it shows
+        Sitzung.Warten(() => { if (!Main_Grafik.MenueOpen) Sitzung.Befehl("click " + Sprache.Text(24)); return Main_Grafik.MenueOpen; }, 100);
+        KlickIn(Main_Grafik.instance.sideMenue.TopNavi.button[gruppe].m_Pos);
+        Knopf(eintrag);
+    }
+
+    /// <summary>Clicks the button that shows text, in it or as its caption (a caption drawn outside
+    /// its picture button belongs to the next button drawn).</summary>
+    internal static void Knopf(string text)
     {
         string[] zeilen = Sitzung.Bildschirm().Split('\n');
+        Rect[] rects = new Rect[zeilen.Length];
         for (int i = 0; i < zeilen.Length; i++)
         {
-            var m = System.Text.RegularExpressions.Regex.Match(zeilen[i], @"^(\S+)\s+(-?[\d.]+)\s+(-?[\d.]+)\s+([\d.]+)\s+([\d.]+)  (.*)$");
-            if (!m.Success || !m.Groups[6].Value.Contains(text)) continue;
-            int j = i;
-            if (m.Groups[1].Value == "label") while (j < zeilen.Length - 1 && !zeilen[j].StartsWith("button")) j++;
-            m = System.Text.RegularExpressions.Regex.Match(zeilen[j], @"^(\S+)\s+(-?[\d.]+)\s+(-?[\d.]+)\s+([\d.]+)\s+([\d.]+)");
-            float x = float.Parse(m.Groups[2].Value, CultureInfo.InvariantCulture), y = float.Parse(m.Groups[3].Value, CultureInfo.InvariantCulture), b = float.Parse(m.Groups[4].Value, CultureInfo.InvariantCulture), h = float.Parse(m.Groups[5].Value, CultureInfo.InvariantCulture);
-            S("clickat " + (x + b / 2).ToString(CultureInfo.InvariantCulture) + " " + (y + h / 2).ToString(CultureInfo.InvariantCulture));
-            S("frames 5");
+            Match m = Regex.Match(zeilen[i], @"^(\S+)\s+(-?[\d.]+)\s+(-?[\d.]+)\s+([\d.]+)\s+([\d.]+)  (.*)$");
+            if (m.Success) rects[i] = new Rect(Zahl(m.Groups[2].Value), Zahl(m.Groups[3].Value), Zahl(m.Groups[4].Value), Zahl(m.Groups[5].Value));
+        }
+        for (int i = 0; i < zeilen.Length; i++)
+        {
+            if (!zeilen[i].EndsWith("  " + text) && !zeilen[i].Contains("  " + text + " ") || rects[i].width == 0) continue;
+            if (zeilen[i].StartsWith("label"))
+            {
+                int knopf = -1;
+                for (int j = 0; j < zeilen.Length && knopf < 0; j++)
+                    if (zeilen[j].StartsWith("button") && rects[j].Contains(rects[i].center)) knopf = j;
+                for (int j = i + 1; j < zeilen.Length && knopf < 0; j++)
+                    if (zeilen[j].StartsWith("button")) knopf = j;
+                i = knopf;
+            }
+            KlickIn(rects[i]);
             return;
         }
-        w.WriteLine("NOT FOUND " + text);
+        throw new System.InvalidOperationException("no button " + text + "\n" + string.Join("\n", zeilen));
     }
-    static void Lauf(string name, System.Action a)
+
+    /// <summary>Clicks into the rectangle (its part on the screen) and runs a few frames.</summary>
+    internal static void KlickIn(Rect r)
     {
-        w = new System.IO.StringWriter();
-        var err = new System.IO.StringWriter();
-        var alt = System.Console.Error;
-        try {
+        float x = Mathf.Min(r.center.x, (r.xMin + Screen.width) / 2f);
+        Sitzung.Befehl("clickat " + x.ToString(CultureInfo.InvariantCulture) + " " + r.center.y.ToString(CultureInfo.InvariantCulture));
+        Sitzung.Befehl("frames 5");
+    }
+
+    static float Zahl(string s) => float.Parse(s, CultureInfo.InvariantCulture);
+
+    [Fact]
+    public void EineImmobilieWirdAufDemTabletGekauft()
+    {
         Sitzung.NeueKarriere();
-        System.Console.SetError(err);
-        Sitzung.Warten(() => { Sitzung.Befehl("click " + Sprache.Text(24)); return Main_Grafik.MenueOpen; });
-        a();
-        } catch (System.Exception e) { w.WriteLine("EXC " + e); } finally {
-        System.Console.SetError(alt);
-        System.IO.File.WriteAllText("/tmp/geld/" + name + ".txt", w.ToString() + "\n=====ERR\n" + err.ToString());
-        }
+        Nutzer n = Game.getcurrentPlayer();
+        Immobilie wohnung = Immobilien_H.AlleImmobilien[0];
+        n.EinnahmenVerrechnen(wohnung.s_Kaufpreis, Kalkulation.Kontobewegung.Vereinsgehalt);   // a season's pay
+        long konto = n.m_Konto;
+        Menue(1, Sprache.Text(459));                        // Tablet
+        Knopf(Sprache.Text(680));                           // its property page
+        Knopf(Sprache.Text2(35));                           // the properties on offer
+        Assert.Contains(wohnung.s_Bezeichnung, Sitzung.Bildschirm());
+        KlickIn(iPadDialog.Positions[35]);                  // buy
+        System.IO.File.WriteAllText("/tmp/geld/ik.txt", Sitzung.Bildschirm());
+        Assert.Equal(konto - wohnung.s_Kaufpreis, n.m_Konto);
+        Assert.Contains(n.nutzereigentum.m_aktImmobilien, i => i.m_IDNummer == wohnung.m_IDNummer);
     }
+
     [Fact]
-    public void PC()
+    public void EinAutoWirdAmLaptopGekauftUndVerkauft()
     {
-        Lauf("pc", () => {
-        K(Sprache.Text(455));
-        K(Sprache.Text(201)); 
-        K(Sprache.Text(1442)); S("screen");
-        });
-    }
-    [Fact]
-    public void Laptop()
-    {
-        Lauf("laptop", () => {
-        K(Sprache.Text(517));
-        K(Sprache.Text(476)); S("screen");
-        });
-    }
-    [Fact]
-    public void Urlaub()
-    {
-        Lauf("urlaub", () => {
-        K(Sprache.Text(517));
-        K(Sprache.Text(221)); S("screen");
-        });
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        long konto = n.m_Konto;
+        Menue(1, Sprache.Text(476));                        // Laptop: the car dealer
+        Assert.Contains(NutzerAuto.Autoname[1], Sitzung.Bildschirm());
+        Knopf(Sprache.Text(1426));                          // buy
+        Assert.Equal(konto - NutzerAuto.Kaufpreis[1], n.m_Konto);
+        Assert.Equal(1, n.m_Garage[0].m_AutoTyp);
+        Assert.Equal(Main_Grafik.PopSchirme.Keiner, Main_Grafik.instance.currentPopSchirm);
+
+        uint wert = n.m_Garage[0].m_Wert;
+        Menue(1, Sprache.Text(476));
+        Knopf(Sprache.Text(1390));                          // sell
+        System.IO.File.WriteAllText("/tmp/geld/auto.txt", Sitzung.Bildschirm());
+        Knopf(Sprache.Text(1439));
+        Assert.Equal(konto - NutzerAuto.Kaufpreis[1] + wert, n.m_Konto);
+        Assert.Equal(0, n.m_Garage[0].m_AutoTyp);
     }
 }
