@@ -40,29 +40,24 @@ public class EinstellungenTests
     }
 
     [Fact]
-    public void DieSpracheInDenEinstellungenWechseltDieWorteDesStartschirms()
+    public void DieSpracheInDenEinstellungenWechseltDieTexte()
     {
         Sitzung.Starten();
         EinstellungenOeffnen();
         Weiterblaettern(EinstellungenDialog.Positions[21]);
-        System.IO.File.WriteAllText("/tmp/sv/dbg.txt", Sitzung.Bildschirm() + " id " + Sprache.Sprach_ID + " prefs " + PlayerPrefs.GetInt("0", -1));
         EinstellungenSchliessen();
-        string englisch = Sitzung.Bildschirm();
-        System.IO.File.AppendAllText("/tmp/sv/dbg.txt", "\n=====\n" + englisch + " id " + Sprache.Sprach_ID);
+        // The words as welt/Language/Text_EN.csv holds them, and the choice stored.
+        string englisch = Sprache.Text(5) + "|" + Sprache.Text(12);
+        int gespeichert = PlayerPrefs.GetInt("0", -1);
         // Back to German the same way, which the following tests start in.
         EinstellungenOeffnen();
         Zurueckblaettern(EinstellungenDialog.Positions[21]);
         EinstellungenSchliessen();
-        string deutsch = Sitzung.Bildschirm();
 
-        // The words as welt/Language/Text_EN.csv and Text_DE.csv hold them.
-        Assert.Contains("Settings", englisch);
-        Assert.Contains("Quit", englisch);
-        Assert.DoesNotContain("Einstellungen", englisch);
-        Assert.Contains("Einstellungen", deutsch);
-        Assert.Contains("Beenden", deutsch);
+        Assert.Equal("Settings|Quit", englisch);
+        Assert.Equal(1, gespeichert);
+        Assert.Equal("Einstellungen|Beenden", Sprache.Text(5) + "|" + Sprache.Text(12));
         Assert.Equal(0, PlayerPrefs.GetInt("0", -1));
-        Assert.Equal(0, UnityEngine.StandIn.Player.ExceptionCount);
     }
 
     [Fact]

@@ -23,7 +23,8 @@ public class SpeichernTests
         try
         {
             // Menu, the statistics group, "save": the save dialog's save page, a name, save.
-            Klicken(Main_Grafik.instance.KLMenue.m_Pos);
+            if (!Main_Grafik.MenueOpen)
+                Klicken(Main_Grafik.instance.KLMenue.m_Pos);
             Sitzung.Befehl("frames 3");
             Klicken(Main_Grafik.instance.sideMenue.TopNavi.button[2].m_Pos);
             Sitzung.Befehl("frames 3");

@@ -24,19 +24,20 @@ public class ZZScratchGeld
             Match m = Regex.Match(zeilen[i], @"^(\S+)\s+(-?[\d.]+)\s+(-?[\d.]+)\s+([\d.]+)\s+([\d.]+)  (.*)$");
             if (m.Success) rects[i] = new Rect(Zahl(m.Groups[2].Value), Zahl(m.Groups[3].Value), Zahl(m.Groups[4].Value), Zahl(m.Groups[5].Value));
         }
-        for (int i = 0; i < zeilen.Length; i++)
+        int treffer = -1;
+        for (int i = 0; i < zeilen.Length && treffer < 0; i++)
+            if (zeilen[i].StartsWith("button") && zeilen[i].Contains("  " + text) && rects[i].width > 0) treffer = i;
+        for (int i = 0; i < zeilen.Length && treffer < 0; i++)
         {
-            if (!zeilen[i].EndsWith("  " + text) && !zeilen[i].Contains("  " + text + " ") || rects[i].width == 0) continue;
-            if (zeilen[i].StartsWith("label"))
-            {
-                int knopf = -1;
-                for (int j = 0; j < zeilen.Length && knopf < 0; j++)
-                    if (zeilen[j].StartsWith("button") && rects[j].Contains(rects[i].center)) knopf = j;
-                for (int j = i + 1; j < zeilen.Length && knopf < 0; j++)
-                    if (zeilen[j].StartsWith("button")) knopf = j;
-                i = knopf;
-            }
-            KlickIn(rects[i]);
+            if (!zeilen[i].StartsWith("label") || !zeilen[i].Contains("  " + text) || rects[i].width == 0) continue;
+            for (int j = 0; j < zeilen.Length && treffer < 0; j++)
+                if (zeilen[j].StartsWith("button") && rects[j].Contains(rects[i].center)) treffer = j;
+            for (int j = i + 1; j < zeilen.Length && treffer < 0; j++)
+                if (zeilen[j].StartsWith("button")) treffer = j;
+        }
+        if (treffer >= 0)
+        {
+            KlickIn(rects[treffer]);
             return;
         }
         throw new System.InvalidOperationException("no button " + text + "\n" + string.Join("\n", zeilen));
@@ -78,6 +79,7 @@ public class ZZScratchGeld
         long konto = n.m_Konto;
         Menue(1, Sprache.Text(476));                        // Laptop: the car dealer
         Assert.Contains(NutzerAuto.Autoname[1], Sitzung.Bildschirm());
+        System.IO.File.WriteAllText("/tmp/geld/auto0.txt", Sitzung.Bildschirm());
         Knopf(Sprache.Text(1426));                          // buy
         Assert.Equal(konto - NutzerAuto.Kaufpreis[1], n.m_Konto);
         Assert.Equal(1, n.m_Garage[0].m_AutoTyp);
@@ -90,5 +92,41 @@ public class ZZScratchGeld
         Knopf(Sprache.Text(1439));
         Assert.Equal(konto - NutzerAuto.Kaufpreis[1] + wert, n.m_Konto);
         Assert.Equal(0, n.m_Garage[0].m_AutoTyp);
+    }
+
+    [Fact]
+    public void AktienWerdenAmPCGekauft()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        long konto = n.m_Konto;
+        Menue(0, Sprache.Text(455));                        // PC
+        Knopf(Sprache.Text(201));                           // finances
+        Knopf(Sprache.Text(1443));                          // shares: the market, its first share
+        System.IO.File.WriteAllText("/tmp/geld/aktie.txt", Sitzung.Bildschirm());
+        Knopf(Sprache.Text(1456));                          // buy one
+        Aktie aktie = Main.instance.GetSpielewelt().m_Firmen.m_Sponsoren[0].m_Aktie;
+        Assert.Equal(aktie.sponsor_uid, Assert.Single(n.aktien.Depot).sponsor_uid);
+        Assert.Equal(1u, n.aktien.m_Stueck[0]);
+        Assert.Equal(konto - (long)aktie.m_Kurs, n.m_Konto);
+    }
+
+    [Fact]
+    public void EinKreditWirdAmPCAufgenommen()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        long konto = n.m_Konto;
+        Menue(0, Sprache.Text(455));                        // PC
+        Knopf(Sprache.Text(201));                           // finances
+        Knopf(Sprache.Text(1442));                          // credit: the first bank
+        Rect leiste = PCDialog.GetInstance().Positions2[6];
+        KlickIn(new Rect(leiste.x, leiste.yMax - 30, leiste.width, 30));   // the amount: half the limit
+        System.IO.File.WriteAllText("/tmp/geld/kredit.txt", Sitzung.Bildschirm());
+        Knopf(Sprache.Text(1486));                          // take it
+        Assert.Equal(1, n.finanzen.getBelieheneKreditAnzahl());
+        Kredit k = n.finanzen.getKredit(0);
+        Assert.True(k.m_Betrag > 0);
+        Assert.Equal(konto + k.m_Betrag, n.m_Konto);
     }
 }
