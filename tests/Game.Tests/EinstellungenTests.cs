@@ -13,6 +13,14 @@ public class EinstellungenTests
     /// <summary>Clicks the left arrow (previous entry) of the select field at that layout rectangle.</summary>
     static void Zurueckblaettern(Rect feld) => Klicken(new Rect(feld.xMin, feld.yMin, feld.height, feld.height));
 
+    /// <summary>Starts the program with the settings dialog not yet made, as in a new process (an earlier
+    /// test's dialog keeps click lock times of a clock that the new start set back to 0).</summary>
+    static void Starten()
+    {
+        Sitzung.Starten();
+        typeof(EinstellungenDialog).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+    }
+
     /// <summary>Opens the settings from the start screen on the gameplay page.</summary>
     static void EinstellungenOeffnen()
     {
@@ -34,6 +42,7 @@ public class EinstellungenTests
         UnityEngine.StandIn.Player.Reset();
         UnityEngine.StandIn.Player.PersistentDataPath = einstellungsPfad;
         Program.Starten();
+        typeof(EinstellungenDialog).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         Sitzung.Befehl("frames 200");
         Sitzung.Befehl("clickat 440 650");
         Sitzung.Befehl("frames 300");
@@ -42,7 +51,7 @@ public class EinstellungenTests
     [Fact]
     public void DieSpracheInDenEinstellungenWechseltDieTexte()
     {
-        Sitzung.Starten();
+        Starten();
         EinstellungenOeffnen();
         Weiterblaettern(EinstellungenDialog.Positions[21]);
         EinstellungenSchliessen();
@@ -63,7 +72,7 @@ public class EinstellungenTests
     [Fact]
     public void EinstellungenGeltenNochBeimNaechstenStart()
     {
-        Sitzung.Starten();
+        Starten();
         string pfad = UnityEngine.StandIn.Player.PersistentDataPath;
         EinstellungenOeffnen();
         Weiterblaettern(EinstellungenDialog.Positions[34]); // mails kept 7 -> 14 days
@@ -85,7 +94,7 @@ public class EinstellungenTests
     [Fact]
     public void DerDialogBelaesstDieAbgeschalteteAnleitung()
     {
-        Sitzung.Starten();
+        Starten();
         // As read at the start from a stored "off".
         Einstellungen.instance.TAnleitung = 0;
         EinstellungenOeffnen();
@@ -97,7 +106,7 @@ public class EinstellungenTests
     [Fact]
     public void BeendenAmStartschirmBeendetDasProgramm()
     {
-        Sitzung.Starten();
+        Starten();
         Sitzung.Befehl("click " + Sprache.Text(12));
         Assert.True(UnityEngine.StandIn.Player.QuitRequested);
         Assert.Equal(0, UnityEngine.StandIn.Player.ExitCode);
@@ -106,7 +115,7 @@ public class EinstellungenTests
     [Fact]
     public void EscapeFragtVorDemBeenden()
     {
-        Sitzung.Starten();
+        Starten();
         Sitzung.Befehl("key Escape");
         Sitzung.Befehl("frames 2");
         Assert.Contains(Sprache.Text(370), Sitzung.Bildschirm());

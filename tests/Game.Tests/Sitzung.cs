@@ -3,6 +3,8 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Reflection.Emit;
+using System.Runtime.CompilerServices;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -65,15 +67,31 @@ public static class Sitzung
         if (!bis()) throw new TimeoutException("still waiting after " + max + " frames");
     }
 
-    /// <summary>Gives the calendar's static date state the values a fresh program starts with, so that
-    /// a career played by an earlier test (the days filled) leaves no date behind for the next world.</summary>
+    /// <summary>Gives the game's static state the values a fresh program starts with (each class's static
+    /// fields as its static initialiser sets them), so that what an earlier test left behind (singletons,
+    /// the calendar's date, loaded texts, dialog positions) does not reach the next start; the engine's
+    /// random numbers seeded and no text field focused, as at a program's start.</summary>
     static void FrischeStatische()
     {
-        foreach (string feld in new[] { "initialised", "fallbackMonat", "fallbackTag", "fallbackJahr" })
+        Type[] typen = typeof(Main).Assembly.GetTypes();
+        foreach (Type typ in typen)
         {
-            FieldInfo f = typeof(WeltKalender).GetField(feld, BindingFlags.Static | BindingFlags.NonPublic);
-            f.SetValue(null, f.FieldType == typeof(bool) ? (object)false : 0);
+            if (typ.ContainsGenericParameters || typ.IsDefined(typeof(CompilerGeneratedAttribute), true)) continue;
+            foreach (FieldInfo f in typ.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
         }
+        foreach (Type typ in typen)
+            if (!typ.ContainsGenericParameters && !typ.IsDefined(typeof(CompilerGeneratedAttribute), true) && typ.TypeInitializer != null)
+            {
+                // The static initialiser's body once more (reflection's Invoke runs it only once a process).
+                DynamicMethod erneut = new DynamicMethod("erneut", null, Type.EmptyTypes, typ, true);
+                ILGenerator il = erneut.GetILGenerator();
+                il.Emit(OpCodes.Call, typ.TypeInitializer);
+                il.Emit(OpCodes.Ret);
+                erneut.Invoke(null, null);
+            }
+        UnityEngine.Random.InitState(1);
+        UnityEngine.GUI.FocusControl(null);
     }
 
     /// <summary>Runs one console command and returns what it printed.</summary>

@@ -237,6 +237,51 @@ public class VerhandlungTests : System.IDisposable
         Assert.Equal(Verhandlung.Verhandlungsstatus.akzteptiert, verhandlung.getStatus());
     }
 
+    /// <summary>The sponsor offers in the office, the negotiation with the second card's sponsor open.</summary>
+    static Sponsorverhandlung SponsorverhandlungOffen()
+    {
+        PrivatmenueImBuero();
+        Sitzung.Klick(Sprache.Text(445));                   // Sponsorenangebote
+        KlickAuf(Buero_SponsorAngebote.GetInstance().Positions[5]);   // the second card: its negotiation
+        return Nutzer.m_Verhandlungen.getSponsorverhandlung(1);
+    }
+
+    [Fact]
+    public void EineHoehereSponsorforderungBringtEinGegenangebot()
+    {
+        Sponsorverhandlung verhandlung = SponsorverhandlungOffen();
+        int angebot = Gehalt(verhandlung.getVertragspartnerAngebotsVertrag());
+        // The demand's salary field: its "more" button right of the shown amount.
+        string betrag = HF.FormatGTZ(angebot, 0, false) + " €";
+        foreach (string zeile in Sitzung.Bildschirm().Split('\n'))
+        {
+            string[] t = zeile.Split(' ', System.StringSplitOptions.RemoveEmptyEntries);
+            if (t[0] == "label" && t[1] == "360" && zeile.EndsWith(betrag))
+                KlickAuf(new UnityEngine.Rect(float.Parse(t[1]) + float.Parse(t[3]) + 1, float.Parse(t[2]), 1, 1));
+        }
+        int forderung = Gehalt(verhandlung.getEigenerAngebotsVertrag());
+        Assert.True(forderung > angebot);
+
+        Sitzung.Klick(Sprache.Text(1776));                  // Unterbreiten
+
+        int gegenangebot = Gehalt(verhandlung.getVertragspartnerAngebotsVertrag());
+        Assert.InRange(gegenangebot, angebot, forderung);
+        Assert.Contains(HF.FormatGTZ(gegenangebot, 0, false) + " €", Sitzung.Bildschirm());
+        Assert.True(verhandlung.getZufriedenheitsProzent() < 100);
+    }
+
+    [Fact]
+    public void EinAbgelehntesSponsorangebotVerschwindet()
+    {
+        Sponsorverhandlung verhandlung = SponsorverhandlungOffen();
+
+        Sitzung.Klick(Sprache.Text(272));                   // Ablehnen
+
+        Assert.Equal(Verhandlung.Verhandlungsstatus.abgelehnt, verhandlung.getStatus());
+        Assert.DoesNotContain(verhandlung.getVertragsname(), Sitzung.Bildschirm());
+        Assert.Equal(5, Nutzer.m_Verhandlungen.getFreieSponsorvertragSlots());
+    }
+
     [Fact]
     public void EinAngenommenerBeraterWirdEingestellt()
     {
