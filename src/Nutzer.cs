@@ -1452,7 +1452,7 @@ public class Nutzer
 		{
 			kalkulation.setMonatsabschluss(i, 0, "", false);
         }
-		m_Verhandlungen.initPersonalVerhandlungen();
+		m_Verhandlungen.personalAngeboteGenerieren();
 		m_Verhandlungen.initSponsorVerhandlungen();
 		nutzereigentum.Reset();
 		privatLeben.Reset();

@@ -123,4 +123,38 @@ public class GeldTests
         Assert.Equal(1300, n.m_Konto);
         Assert.Empty(n.aktien.Depot);
     }
+
+    [Fact]
+    public void EinKreditWirdAmPCAufgenommen()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        long konto = n.m_Konto;
+        PrivatTests.Menue(0, Sprache.Text(455));            // PC
+        PrivatTests.Knopf(Sprache.Text(201));               // finances
+        PrivatTests.Knopf(Sprache.Text(1442));              // credit: the first bank's offer
+        UnityEngine.Rect leiste = PCDialog.GetInstance().Positions2[6];
+        PrivatTests.KlickIn(new UnityEngine.Rect(leiste.x, leiste.yMax - 30, leiste.width, 30));   // the amount: half the limit
+        PrivatTests.Knopf(Sprache.Text(1486));              // take it
+        Assert.Equal(1, n.finanzen.getBelieheneKreditAnzahl());
+        Kredit k = n.finanzen.getKredit(0);
+        Assert.True(k.m_Betrag > 0);
+        Assert.Equal(konto + k.m_Betrag, n.m_Konto);
+    }
+
+    [Fact]
+    public void AktienWerdenAmPCGekauft()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        long konto = n.m_Konto;
+        PrivatTests.Menue(0, Sprache.Text(455));            // PC
+        PrivatTests.Knopf(Sprache.Text(201));               // finances
+        PrivatTests.Knopf(Sprache.Text(1443));              // shares: the market, its first share
+        PrivatTests.Knopf(Sprache.Text(1456));              // buy one
+        Aktie aktie = Main.instance.GetSpielewelt().m_Firmen.m_Sponsoren[0].m_Aktie;
+        Assert.Equal(aktie.sponsor_uid, Assert.Single(n.aktien.Depot).sponsor_uid);
+        Assert.Equal(1u, n.aktien.m_Stueck[0]);
+        Assert.Equal(konto - (long)aktie.m_Kurs, n.m_Konto);
+    }
 }

@@ -1,3 +1,7 @@
+using System;
+using System.Globalization;
+using System.Text.RegularExpressions;
+using UnityEngine;
 using Xunit;
 
 /// <summary>The private life: property and possessions bought, kept and sold over the account.</summary>
@@ -56,4 +60,125 @@ public class PrivatTests
         Assert.False(n.nutzereigentum.ImBesitzID(uhr.m_IDNummer));
         Assert.Equal(fame, n.m_Fame);
     }
+
+    [Fact]
+    public void EineImmobilieWirdAufDemTabletGekauft()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        Immobilie wohnung = Immobilien_H.AlleImmobilien[0];
+        n.EinnahmenVerrechnen(wohnung.s_Kaufpreis, Kalkulation.Kontobewegung.Vereinsgehalt);   // a season's pay
+        long konto = n.m_Konto;
+        Menue(1, Sprache.Text(459));                        // Tablet
+        Knopf(Sprache.Text(680));                           // its property page
+        Knopf(Sprache.Text2(35));                           // the properties on offer, the first shown
+        Assert.Contains(wohnung.s_Bezeichnung, Sitzung.Bildschirm());
+        KlickIn(iPadDialog.Positions[35]);                  // buy
+        Assert.Equal(konto - wohnung.s_Kaufpreis, n.m_Konto);
+        Assert.Contains(n.nutzereigentum.m_aktImmobilien, i => i.m_IDNummer == wohnung.m_IDNummer);
+    }
+
+    [Fact]
+    public void EinAutoWirdAmLaptopGekauftUndVerkauft()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        long konto = n.m_Konto;
+        Menue(1, Sprache.Text(476));                        // Laptop: the car dealer, the first car shown
+        Knopf(Sprache.Text(1426));                          // buy
+        Assert.Equal(konto - NutzerAuto.Kaufpreis[1], n.m_Konto);
+        Assert.Equal(1, n.m_Garage[0].m_AutoTyp);
+        Assert.Equal(Main_Grafik.PopSchirme.Keiner, Main_Grafik.instance.currentPopSchirm);
+
+        long wert = n.m_Garage[0].m_Wert;
+        Assert.True(wert < NutzerAuto.Kaufpreis[1]);
+        Menue(1, Sprache.Text(476));
+        Knopf(Sprache.Text(1390));                          // sell: the first car in the garage
+        Knopf(Sprache.Text(1439));
+        Assert.Equal(konto - NutzerAuto.Kaufpreis[1] + wert, n.m_Konto);
+        Assert.Equal(0, n.m_Garage[0].m_AutoTyp);
+    }
+
+    [Fact]
+    public void EinUrlaubWirdNachDenSommerferienGebucht()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        int erster = kalender.m_aktTag;
+        Menue(1, Sprache.Text(221));                        // holidays, in the summer holiday: none to book
+        Assert.Contains(Sprache.Text(222), Sitzung.Bildschirm());
+        Knopf(Sprache.Text(175));
+        Sitzung.Warten(() => { if (Main_Grafik.MenueOpen) Sitzung.Befehl("click " + Sprache.Text(24)); return !Main_Grafik.MenueOpen; }, 100);
+        // the first week (the summer holiday ends on 7 July) to the next Monday, then back to the office
+        Sitzung.Klick(Sprache.Text(31));                    // Weiter: the dressing room
+        Sitzung.Befehl("frames 60");
+        Sitzung.Klick(Sprache.Text(31));                    // Weiter: the training pitch
+        Sitzung.Befehl("frames 60");
+        Sitzung.Klick(Sprache.Text(288));                   // the week starts
+        Sitzung.Warten(() =>
+        {
+            Sitzung.Befehl("frames 20");
+            string schirm = Sitzung.Bildschirm();
+            if (schirm.Contains(Sprache.Text(175))) Sitzung.Klick(Sprache.Text(175));           // the notices: OK
+            else if (kalender.m_aktTag > erster && !kalender.weekStateMachine.isRunning() && schirm.Contains(Sprache.Text(55))) return true;
+            else if (kalender.m_aktTag > erster && !kalender.weekStateMachine.isRunning() && schirm.Contains(Sprache.Text(288))) Sitzung.Klick(Sprache.Text(288));
+            return false;
+        }, 500);
+        Sitzung.Klick(Sprache.Text(55));                    // to the office
+        Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Buero && !LoadClass.isLoading);
+        Assert.Equal(erster + 7, kalender.m_aktTag);
+
+        long konto = n.m_Konto;
+        Menue(1, Sprache.Text(221));                        // holidays: next summer's, as offered
+        Knopf(Sprache.Text(225));                           // book
+        Assert.NotEqual(0, n.getGebuchterUrlaub(0));
+        Assert.Equal(konto - Urlaub_H.s_Kosten[n.getGebuchterUrlaub(0) - 1], n.m_Konto);
+    }
+
+    /// <summary>Opens the side menu (the HUD's menu label), picks its group (0 sport, 1 private) and
+    /// clicks the entry.</summary>
+    internal static void Menue(int gruppe, string eintrag)
+    {
+        Sitzung.Warten(() => { if (!Main_Grafik.MenueOpen) Sitzung.Befehl("click " + Sprache.Text(24)); return Main_Grafik.MenueOpen; }, 100);
+        KlickIn(Main_Grafik.instance.sideMenue.TopNavi.button[gruppe].m_Pos);
+        Knopf(eintrag);
+    }
+
+    /// <summary>Clicks the button that shows text: a button drawn with it, else the button that holds
+    /// a caption with it or, for a caption under its picture button, the next button drawn.</summary>
+    internal static void Knopf(string text)
+    {
+        string[] zeilen = Sitzung.Bildschirm().Split('\n');
+        Rect[] rects = new Rect[zeilen.Length];
+        for (int i = 0; i < zeilen.Length; i++)
+        {
+            Match m = Regex.Match(zeilen[i], @"^\S+\s+(-?[\d.]+)\s+(-?[\d.]+)\s+([\d.]+)\s+([\d.]+)  ");
+            if (m.Success) rects[i] = new Rect(Zahl(m.Groups[1].Value), Zahl(m.Groups[2].Value), Zahl(m.Groups[3].Value), Zahl(m.Groups[4].Value));
+        }
+        bool Zeigt(int i, string art) => zeilen[i].StartsWith(art) && zeilen[i].Contains("  " + text) && rects[i].width > 0;
+        int treffer = -1;
+        for (int i = 0; i < zeilen.Length && treffer < 0; i++)
+            if (Zeigt(i, "button")) treffer = i;
+        for (int i = 0; i < zeilen.Length && treffer < 0; i++)
+        {
+            if (!Zeigt(i, "label")) continue;
+            for (int j = 0; j < zeilen.Length && treffer < 0; j++)
+                if (zeilen[j].StartsWith("button") && rects[j].Contains(rects[i].center)) treffer = j;
+            for (int j = i + 1; j < zeilen.Length && treffer < 0; j++)
+                if (zeilen[j].StartsWith("button")) treffer = j;
+        }
+        if (treffer < 0) throw new InvalidOperationException("no button " + text + "\n" + string.Join("\n", zeilen));
+        KlickIn(rects[treffer]);
+    }
+
+    /// <summary>Clicks into the rectangle (into its part on the screen) and runs a few frames.</summary>
+    internal static void KlickIn(Rect r)
+    {
+        float x = Mathf.Min(r.center.x, (r.xMin + Screen.width) / 2f);
+        Sitzung.Befehl("clickat " + x.ToString(CultureInfo.InvariantCulture) + " " + r.center.y.ToString(CultureInfo.InvariantCulture));
+        Sitzung.Befehl("frames 5");
+    }
+
+    static float Zahl(string s) => float.Parse(s, CultureInfo.InvariantCulture);
 }

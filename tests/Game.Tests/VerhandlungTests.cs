@@ -171,13 +171,10 @@ public class VerhandlungTests : System.IDisposable
 
     static Nutzer Nutzer => Game.getcurrentPlayer();
 
-    /// <summary>A new career in the office, the tutorial turned off as in the settings, the side
-    /// menu open on its private page.</summary>
+    /// <summary>A new career in the office, the side menu open on its private page.</summary>
     static void PrivatmenueImBuero()
     {
         Sitzung.NeueKarriere();
-        Einstellungen.instance.TTutorial = 99;
-        TutorialDialog.SchirmBlocked = 0;
         MenueZuruecksetzen();
         Sitzung.Klick(Sprache.Text(24));                    // Menü
         Sitzung.Befehl("clickat 1100 25");                  // its second page: private
@@ -221,6 +218,34 @@ public class VerhandlungTests : System.IDisposable
     }
 
     [Fact]
+    public void DieAngeboteZumKarrierestartLiegenInDenSpannenIhrerDateien()
+    {
+        Sitzung.NeueKarriere();
+        Verhandlungen v = Nutzer.m_Verhandlungen;
+        Assert.True(v.countAktiveBeraterverhandlungen() > 0 && v.countSponsorverhandlungen() > 0);
+        // Each agent applies once, at most six of them (the screen shows six cards).
+        Assert.InRange(v.countAktiveBeraterverhandlungen(), 1, 6);
+        for (int i = 0; v.getBeraterverhandlung(i) != null; i++)
+        {
+            Beraterverhandlung verhandlung = v.getBeraterverhandlung(i);
+            Vertrag ziel = verhandlung.getVertragspartnerZielvertrag();
+            BeratervertragCSVReader.readBeraterCSV((int)((Beratervertrag)ziel).m_Berater.getKompetenzStufe());
+            Assert.InRange(ziel.getIntWertVonFeld(VertragsWert.VertragsWertTyp.laufzeit), BeratervertragCSVReader.minLaufzeitBerater, BeratervertragCSVReader.maxLaufzeitBerater);
+            Assert.InRange(ziel.getIntWertVonFeld(VertragsWert.VertragsWertTyp.anteilHandgeld), BeratervertragCSVReader.minAnteilHandBerater, BeratervertragCSVReader.maxAnteilHandBerater);
+            Assert.InRange(ziel.getIntWertVonFeld(VertragsWert.VertragsWertTyp.kuendigungFuerProzent), BeratervertragCSVReader.minKuendigungProzentBerater, BeratervertragCSVReader.maxKuendigungProzentBerater);
+            // The agent opens above his wish: the negotiation starts from the higher demand.
+            Assert.True(Gehalt(verhandlung.getVertragspartnerAngebotsVertrag()) >= Gehalt(ziel));
+        }
+        for (int i = 0; i < v.countSponsorverhandlungen(); i++)
+        {
+            Sponsorvertrag angebot = v.getSponsorverhandlung(i).getSponsorvertrag();
+            SponsorvertragCSVReader.readSponsorCSV(angebot.m_Sponsor.m_Finanzstatus);
+            Assert.InRange(angebot.getIntWertVonFeld(VertragsWert.VertragsWertTyp.laufzeit), SponsorvertragCSVReader.sponsorMinLaufzeit, SponsorvertragCSVReader.sponsorMaxLaufzeit);
+            Assert.InRange(angebot.getIntWertVonFeld(VertragsWert.VertragsWertTyp.zeitFuerTermine), SponsorvertragCSVReader.sponsorMinZeitFuerTermine, SponsorvertragCSVReader.sponsorMaxZeitFuerTermine);
+        }
+    }
+
+    [Fact]
     public void EinAngenommenesSponsorangebotBelegtEinenSponsorplatz()
     {
         PrivatmenueImBuero();
@@ -256,7 +281,7 @@ public class VerhandlungTests : System.IDisposable
         foreach (string zeile in Sitzung.Bildschirm().Split('\n'))
         {
             string[] t = zeile.Split(' ', System.StringSplitOptions.RemoveEmptyEntries);
-            if (t[0] == "label" && t[1] == "360" && zeile.EndsWith(betrag))
+            if (t.Length > 4 && t[0] == "label" && t[1] == "360" && zeile.EndsWith(betrag))
                 KlickAuf(new UnityEngine.Rect(float.Parse(t[1]) + float.Parse(t[3]) + 1, float.Parse(t[2]), 1, 1));
         }
         int forderung = Gehalt(verhandlung.getEigenerAngebotsVertrag());
