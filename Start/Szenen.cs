@@ -167,7 +167,7 @@ public static class Szenen
         Szene("Garage", 9, Enums.LevelScenes.Garage, Garage);
         Szene("Torschau", 10, Enums.LevelScenes.Torschau, Torschau);
         Szene("Spieltagsschau", 11, Enums.LevelScenes.Spieltagsschau);
-        Szene("Spielengine", 12, Enums.LevelScenes.Spielengine, Spielengine);
+        Szene("Spielengine", 12, Enums.LevelScenes.Spielengine);
         Szene("Preisverleihung", 13, Enums.LevelScenes.Preisverleihung, Preisverleihung);
     }
 
@@ -548,92 +548,6 @@ public static class Szenen
         garage.EigentumMat.Add((Material)Platzhalter(typeof(Material), "Eigentum"));
         for (int i = 0; i < 6; i++) garage.StandartText.Add((Texture2D)Platzhalter(typeof(Texture2D), "Eigentum" + i));
         garage.EigentumObject.Add(Kind(r, "Eigentum18"));
-    }
-
-    /// <summary>Scene 12, the match engine on match day: the scene manager (tagged, found by name) with the
-    /// match starter, and the match-day ticker prefab that the starter instantiates (tagged SpieltagTicker:
-    /// the match's course, its state machines, the ticker and its child SpielerChance).</summary>
-    static void Spielengine(GameObject inhalt)
-    {
-        Transform r = inhalt.transform;
-        GameObject vorlagen = Kind(r, "Prefabs");
-        vorlagen.SetActive(false);
-
-        GameObject szm = Kind(r, "SzenenManager");
-        szm.tag = "SzenenManager";
-        SzenenManager szenen = szm.AddComponent<SzenenManager>();
-        GameStarter starter = szm.AddComponent<GameStarter>();
-        szm.AddComponent<TorwandScript>();
-        starter.SceneMode = "";
-        starter.szenenManager = szenen;
-        szenen.gameStarter = starter;
-
-        // The ticker prefab
-        GameObject ticker = Kind(vorlagen.transform, "SpieltagTicker");
-        ticker.tag = "SpieltagTicker";
-        SC_Ablauf ablauf = ticker.AddComponent<SC_Ablauf>();
-        SC_LiveSpiel_SM live = ticker.AddComponent<SC_LiveSpiel_SM>();
-        SC_Chance_SM chance = ticker.AddComponent<SC_Chance_SM>();
-        SC_Tickerevent_SM ereignis = ticker.AddComponent<SC_Tickerevent_SM>();
-        SC_Ticker tickerText = ticker.AddComponent<SC_Ticker>();
-        SC_Main_Darstellung anzeige = ticker.AddComponent<SC_Main_Darstellung>();
-        ablauf.lSpiel = live;
-        ablauf.Anzeige = anzeige;
-        live.ablauf = ablauf; live.chance_SM = chance; live.tickerevent_SM = ereignis; live.Ticker = tickerText;
-        chance.ablauf = ablauf; chance.LiveSpiel_SM = live; chance.Ticker = tickerText;
-        ereignis.ablauf = ablauf; ereignis.Ticker = tickerText;
-        anzeige.Ticker = tickerText;
-        GameObject spielerChance = Kind(ticker.transform, "SpielerChance");
-        chance.Spielerchance_SM = spielerChance.AddComponent<SSC_SpielerChance_SM>();
-        chance.Spielerchance_SM.ablauf = ablauf; chance.Spielerchance_SM.Ticker = tickerText; chance.Spielerchance_SM.chanceSM = chance;
-        starter.PrefabpieltagTicker = ticker;
-        Objekte(starter, r, "movementSimulator", "goalKeeperAI_Mixamo", "aimingManager", "playerManager", "ballManager", "dlgHinweis",
-            "grpButtonsMenu", "canvasScoreboard", "debugAuswahlTraining", "TorAnz", "MiniScreen", "Zuschauer");
-        // The two rounds' five balls on the goal-wall scoreboard
-        starter.grpBaelle = new GameObject[2];
-        for (int i = 0; i < 2; i++)
-        {
-            starter.grpBaelle[i] = Kind(starter.canvasScoreboard.transform, "Runde" + (i + 1));
-            for (int j = 0; j < 5; j++) Kind(starter.grpBaelle[i].transform, "Ball" + (j + 1)).AddComponent<UnityEngine.UI.Image>();
-        }
-
-        foreach (MonoBehaviour mb in inhalt.GetComponentsInChildren<MonoBehaviour>(true)) Auffuellen(mb, 2);
-        foreach (MonoBehaviour mb in inhalt.GetComponentsInChildren<MonoBehaviour>(true)) KunstFuellen(mb);
-    }
-
-    // EXPERIMENT: fills every unset object field
-    static void Auffuellen(Component c, int tiefe)
-    {
-        foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-        {
-            if (f.IsInitOnly || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
-            Type t = f.FieldType;
-            if (f.GetValue(c) is UnityEngine.Object) continue;
-            if (t == typeof(GameObject)) f.SetValue(c, Kind(c.transform, f.Name));
-            else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && t != typeof(Transform))
-            {
-                Component neu = Kind(c.transform, f.Name).AddComponent(t);
-                f.SetValue(c, neu);
-                if (tiefe > 0 && neu is MonoBehaviour) Auffuellen(neu, tiefe - 1);
-            }
-            else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) && (t.GetGenericArguments()[0] == typeof(UnityEngine.UI.Text) || t.GetGenericArguments()[0] == typeof(GameObject)))
-            {
-                System.Collections.IList l = (System.Collections.IList)(f.GetValue(c) ?? Activator.CreateInstance(t));
-                for (int i = l.Count; i < 20; i++) { GameObject g = Kind(c.transform, f.Name + i); l.Add(t.GetGenericArguments()[0] == typeof(GameObject) ? (object)g : g.AddComponent<UnityEngine.UI.Text>()); }
-                f.SetValue(c, l);
-            }
-        }
-    }
-
-    /// <summary>Gives each named field (a GameObject or a component) an object of its own under eltern, named after the field.</summary>
-    static void Objekte(object o, Transform eltern, params string[] felder)
-    {
-        foreach (string feld in felder)
-        {
-            FieldInfo f = o.GetType().GetField(feld, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            GameObject go = Kind(eltern, feld);
-            f.SetValue(o, f.FieldType == typeof(GameObject) ? (object)go : go.AddComponent(f.FieldType));
-        }
     }
 
     static GameObject Kind(Transform eltern, string name)

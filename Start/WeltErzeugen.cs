@@ -9,9 +9,11 @@ using UnityEngine;
 /// with the project's own classes, and writes it with the project's own save code
 /// (LoadClass.SaveGameWorld(false)). Run as "dotnet run --project Start -- --welt".
 /// Two continents (Europa, Suedamerika) with the eight nations of welt/Laenderliste_de.csv;
-/// every nation has one league (Germany 10 clubs, the others 8) of clubs with 18 players each,
-/// its national cup, national team staff, referees, free coaches and managers; the world has
-/// sponsors. Names are plain ASCII without '+', because the game reads the world file as UTF-7.
+/// every nation has a first league (Germany 10 clubs, the others 8) of clubs with 18 players each,
+/// its national cup, national team staff, referees, free coaches and managers; Germany has below
+/// it a second and a third league of 8 weaker clubs each (a new career starts in a nation's
+/// lowest league, and the clubs' offers search for clubs near the player's strength, from 15 for
+/// a new player); the world has sponsors. Names are plain ASCII without '+', because the game reads the world file as UTF-7.
 /// Needs before the call: Main.instance (started, so that it holds its Welt) with loadClass set;
 /// for the check that loads the file back also Wappen_Token.instance and the DBSprache tables.
 /// </summary>
@@ -41,6 +43,27 @@ public static class WeltErzeugen
         new[] { "EC Paulista", "SE Carioca", "CR Mineiro", "SC Gaucho", "EC Bahiano", "CA Paranaense", "AA Amazonas", "FC Nordeste" },
         new[] { "CA Pampa", "Club Rio Plata", "Racing Cordoba", "CA Mendoza", "Estudiantes Sur", "CA Patagonia", "Club Rosario Norte", "CA Salta" },
     };
+
+    // Germany's lower leagues (rank 2 and 3), their clubs, and the clubs' strength: the first
+    // club of the second league has players around 47, of the third around 25, each further
+    // club one or two less. A new player's transfer strength is at least 20, and the clubs'
+    // offers search 75 % to 125 % of it (Verhandlungen.initVereinsAngebote, at least up to 25:
+    // Welt_Search.getPassendenVerein), so the third league holds clubs of 18 to 25.
+    private static readonly string[] UnterligaNamen = { "2. Bundesliga", "3. Liga" };
+
+    private static readonly string[][] UnterligaVereine =
+    {
+        new[] { "SpVgg Heidedorf", "FC Moorbach", "TuS Talsperre", "SV Kirchberg", "VfL Auenwald", "FSV Bergheide", "Rot-Weiss Flussau", "SC Weidenhof" },
+        new[] { "SV Lindenau", "TSG Wiesental", "FC Muehlgraben", "VfR Sandhausen Nord", "SG Eichenfeld", "TuS Bruchsee", "SC Haselbach", "FV Steinbrueck" },
+    };
+
+    private static readonly int[] UnterligaBasis = { 47, 25 };
+
+    private static readonly int[] UnterligaSchritt = { 2, 1 };
+
+    // The national cup's places of each German league (running totals 0, 8, 12, 16): the first
+    // eight of the first league and the first four of each lower league by last season's table.
+    private static readonly int[] PokalplaetzeDeutschland = { 8, 4, 4 };
 
     private static readonly string[][] Vornamen =
     {
@@ -318,34 +341,57 @@ public static class WeltErzeugen
         liga.m_Name = LigaNamen[land];
         liga.m_Logo = "";
         liga.m_Rang = 1;
-        // With a single league nobody is relegated.
-        liga.m_Absteiger = 0;
+        // The lowest league relegates nobody (no clubs below it); a league above another
+        // relegates two, which swap with the two best of the league below (Nation.AufAbstieg).
+        liga.m_Absteiger = (byte)(land == 0 ? 2 : 0);
         liga.m_maxKadergroesse = 14;
         liga.m_AuswechselMoeglichkeiten = 5;
         string[] vereinsNamen = Vereine[land];
         for (int v = 0; v < vereinsNamen.Length; v++)
         {
-            liga.m_Mannschaften.Add(NeuerVerein(nation, land, v, vereinsNamen[v]));
+            liga.m_Mannschaften.Add(NeuerVerein(nation, land, v, v, 1, 72 - v * 2 - (land == 0 ? 0 : land % 3), vereinsNamen[v]));
         }
-        liga.m_AnzahlMannschaften = (byte)liga.m_Mannschaften.Count;
-        for (int v = 0; v < liga.m_Mannschaften.Count; v++)
-        {
-            liga.m_TabellenplatzAlt.Add((byte)(v + 1));
-        }
+        TabelleAnlegen(liga);
         nation.m_Ligen.Add(liga);
+        if (land == 0)
+        {
+            int nummer = vereinsNamen.Length;
+            for (int u = 0; u < UnterligaNamen.Length; u++)
+            {
+                Liga unterliga = new Liga(nation);
+                unterliga.m_Name = UnterligaNamen[u];
+                unterliga.m_Logo = "";
+                unterliga.m_Rang = (byte)(u + 2);
+                unterliga.m_Absteiger = (byte)(u + 1 < UnterligaNamen.Length ? 2 : 0);
+                unterliga.m_maxKadergroesse = 14;
+                unterliga.m_AuswechselMoeglichkeiten = 5;
+                for (int v = 0; v < UnterligaVereine[u].Length; v++)
+                {
+                    unterliga.m_Mannschaften.Add(NeuerVerein(nation, land, nummer++, v, u + 2, UnterligaBasis[u] - v * UnterligaSchritt[u], UnterligaVereine[u][v]));
+                }
+                TabelleAnlegen(unterliga);
+                nation.m_Ligen.Add(unterliga);
+            }
+        }
 
         // The three cups the constructor made: Landespokal (type 3), NationalerCup (4) and
-        // LigaPokal (17). Only the national cup is played: all clubs of the league, from round 1,
-        // one match per round.
+        // LigaPokal (17). Only the national cup is played: the first clubs of each league (the
+        // first league's 8 or 4, Germany's lower leagues' 4 each), from round 1, one match per
+        // round.
         Pokal landespokal = nation.m_natPokale[0];
         landespokal.m_Name = PokalNamen[land];
-        int teilnehmer = liga.m_Mannschaften.Count >= 8 ? 8 : 4;
-        int runden = teilnehmer == 8 ? 3 : 2;
+        int[] plaetze = land == 0 ? PokalplaetzeDeutschland : new[] { liga.m_Mannschaften.Count >= 8 ? 8 : 4 };
+        int teilnehmer = 0;
+        landespokal.m_Teilnehmerzahlen.Add(0);
+        foreach (int p in plaetze)
+        {
+            teilnehmer += p;
+            landespokal.m_Teilnehmerzahlen.Add((ushort)teilnehmer);
+        }
+        int runden = (int)Math.Round(Math.Log(teilnehmer, 2));
         landespokal.m_Runden = (byte)runden;
         landespokal.m_Spielegg = 1;
         landespokal.m_EinEndspiel = 1;
-        landespokal.m_Teilnehmerzahlen.Add(0);
-        landespokal.m_Teilnehmerzahlen.Add((ushort)teilnehmer);
         for (int i = 0; i < teilnehmer; i++)
         {
             landespokal.m_Teilnehmerbeginn.Add(1);
@@ -359,7 +405,23 @@ public static class WeltErzeugen
         return nation;
     }
 
-    private static Verein NeuerVerein(Nation nation, int land, int nummer, string name)
+    /// <summary>
+    /// The league's size and its last season's table in the clubs' order.
+    /// </summary>
+    private static void TabelleAnlegen(Liga liga)
+    {
+        liga.m_AnzahlMannschaften = (byte)liga.m_Mannschaften.Count;
+        for (int v = 0; v < liga.m_Mannschaften.Count; v++)
+        {
+            liga.m_TabellenplatzAlt.Add((byte)(v + 1));
+        }
+    }
+
+    /// <summary>
+    /// A club: nummer is its running number in the nation (names), platz its place in its league
+    /// of rank rang (money, fans and stadium shrink with both), basis its players' strength.
+    /// </summary>
+    private static Verein NeuerVerein(Nation nation, int land, int nummer, int platz, int rang, int basis, string name)
     {
         string[] vor = Vornamen[land];
         string[] nach = Nachnamen[land];
@@ -369,41 +431,40 @@ public static class WeltErzeugen
         verein.m_MannschaftsID = naechsteID++;
         verein.m_Artikel = 0;
         verein.m_Gruendungsjahr = (ushort)(1890 + (land * 7 + nummer * 5) % 40);
-        verein.m_Konto = 900000 - nummer * 60000;
+        verein.m_Konto = (900000 - platz * 60000) / rang;
         verein.m_Wappen = "";
         verein.m_Zusatzfeld = "";
         verein.m_Amateure = name + " II";
         verein.m_Trikotfarbe[0] = (byte)((nummer * 3 + land) % 20 + 1);
         verein.m_Trikotfarbe[1] = 0;
-        verein.m_Medienstadt = nummer < 2;
+        verein.m_Medienstadt = rang == 1 && platz < 2;
 
         verein.m_Fans.m_BezFans = "Fans von " + name;
         verein.m_Fans.m_FanArt = 4;
         verein.m_Fans.m_Fanaufmax = 0x53;
         verein.m_Fans.m_Fanauf = 3;
-        verein.m_Fans.m_Prestigepunkte = (ushort)(100 - nummer * 8);
+        verein.m_Fans.m_Prestigepunkte = (ushort)((100 - platz * 8) / rang);
         verein.m_Fans.m_Fanunterstuetzung = 5;
-        verein.m_Fans.m_Zuschauerschnitt = 45000 - nummer * 3000;
+        verein.m_Fans.m_Zuschauerschnitt = (45000 - platz * 3000) / (rang * rang);
 
         verein.m_Stadion.m_Name = "Stadion " + name;
-        verein.m_Stadion.m_Zuschauer = (uint)(50000 - nummer * 3000);
+        verein.m_Stadion.m_Zuschauer = (uint)((50000 - platz * 3000) / (rang * rang));
         verein.m_Stadion.m_Stadionntyp = 0;
 
         verein.m_manager.m_ManVorname = vor[(nummer + 3) % vor.Length];
         verein.m_manager.m_ManName = nach[(nummer * 3 + 1) % nach.Length];
-        verein.m_manager.m_ManGeburtstag = Datum(1962 + nummer, 1 + nummer % 12, 5 + nummer);
+        verein.m_manager.m_ManGeburtstag = Datum(1962 + nummer, 1 + nummer % 12, 5 + nummer % 20);
         verein.m_manager.m_ManKompetenz = (byte)(8 - nummer % 5);
         verein.m_vorstand.m_VorsVorname = vor[(nummer + 6) % vor.Length];
         verein.m_vorstand.m_VorsName = nach[(nummer * 3 + 2) % nach.Length];
         CoTrainer trainer = verein.m_mannschaft.m_coTrainer;
         trainer.m_TrnVorname = vor[(nummer + 1) % vor.Length];
         trainer.m_TrnName = nach[(nummer * 3) % nach.Length];
-        trainer.m_TrnGeburtstag = Datum(1968 + nummer, 2 + nummer % 11, 7 + nummer);
+        trainer.m_TrnGeburtstag = Datum(1968 + nummer, 2 + nummer % 11, 7 + nummer % 20);
         trainer.m_TrnKomp_Einstellung = (byte)(0x30 | (8 - nummer % 5));
 
-        // Stronger clubs first: the first club of a league has players around 72, the last
-        // around 50; the leagues of the smaller nations a little weaker.
-        int basis = 72 - nummer * 2 - (land == 0 ? 0 : land % 3);
+        // Stronger clubs first: the first club of a first league has players around 72, the
+        // last around 50; the leagues of the smaller nations a little weaker.
         for (int s = 0; s < KaderPositionen.Length; s++)
         {
             verein.m_mannschaft.m_Kader.Add(NeuerSpieler(land, nummer, s, basis, vor, nach));
@@ -433,7 +494,7 @@ public static class WeltErzeugen
         for (int i = 0; i < 15; i++)
         {
             int wert = staerke + ((i * 3 + k) % 9) - 4;
-            spieler.m_Skill[i] = (byte)Math.Max(20, Math.Min(95, wert));
+            spieler.m_Skill[i] = (byte)Math.Max(10, Math.Min(95, wert));
         }
         spieler.getStaerke();
         spieler.m_Talent = (byte)(alter < 24 ? 4 : 3);

@@ -856,7 +856,7 @@ public class Liga
 		num = 0;
 		while (num < num2)
 		{
-			if (num == Nummer)
+			if (Liga_H.s_Rangfolge.GetAt(num) == pMannschaft)
 			{
 				return num + 1;
 			}

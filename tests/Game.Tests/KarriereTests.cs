@@ -20,24 +20,64 @@ public class KarriereTests
         Sitzung.NeueKarriere();
         WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
         int erster = kalender.m_aktTag;
-        Sitzung.Klick(Sprache.Text(31));        // Weiter: the dressing room
-        Sitzung.Befehl("frames 60");
-        Sitzung.Klick(Sprache.Text(31));        // Weiter: the training pitch and the week's plan
-        Sitzung.Befehl("frames 60");
+        Sitzung.ZumTrainingsplatz();
         Assert.Equal(Enums.LevelScenes.Trainigsplatz, LevelControll.instance.CurrentScene);
-        Sitzung.Klick(Sprache.Text(288));       // the week starts
-        // The days run by themselves; the week's notices are answered with OK, and on Sunday evening
-        // the player goes on to the next week.
-        for (int i = 0; i < 80 && !(kalender.m_aktTag > erster && !kalender.weekStateMachine.isRunning() && kalender.getAktWochentag(true) == 0); i++)
-        {
-            Sitzung.Befehl("frames 100");
-            string schirm = Sitzung.Bildschirm();
-            if (schirm.Contains(Sprache.Text(175))) Sitzung.Klick(Sprache.Text(175));
-            else if (kalender.m_aktTag > erster && !kalender.weekStateMachine.isRunning() && schirm.Contains(Sprache.Text(288))) Sitzung.Klick(Sprache.Text(288));
-        }
+        Sitzung.WocheSpielen();
         Assert.Equal(SpielerTagStatemachine.SpielerTagState.planung, kalender.weekStateMachine.getSpielerSubState());
         Assert.Equal(erster + 7, kalender.m_aktTag);
         Assert.Equal(0, kalender.getAktWochentag(true));
         Assert.Contains(kalender.getAktJahrestag().GetDatumString(true, true), Sitzung.Bildschirm());
+    }
+
+    [Fact]
+    public void DerWochenplanWirdGesetztUndDieZweiteWocheLaeuftBisZumErstenSpieltag()
+    {
+        Sitzung.NeueKarriere();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        Nutzer nutzer = Game.getcurrentPlayer();
+        Sitzung.ZumTrainingsplatz();
+        Sitzung.WocheSpielen();
+        // The new week's plan starts unset; without a plan the week would not start (the reminder).
+        Assert.True(nutzer.m_TrainingsSpieler.checkKeinEinsatzEingestellt());
+        Sitzung.TrainingsplanSetzen(260);
+        for (int tag = 0; tag < 7; tag++) Assert.Equal(Training_H.Einsatz.normal, nutzer.m_TrainingsSpieler.getTrainingsTagEinsatz(tag));
+        int spieltag = kalender.m_aktTag;
+        while (nutzer.m_TrainingsSpieler.m_mannschaftsKalender.getTerminArt(spieltag) != Termin.TerminArt.ligaspiel) spieltag++;
+        Assert.True(spieltag < kalender.m_aktTag + 7);
+        Sitzung.WocheSpielen(() => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.vorspiel);
+        Assert.Equal(spieltag, kalender.m_aktTag);
+        Assert.Equal(SpielerTagStatemachine.SpielerTagState.vorspiel, kalender.weekStateMachine.getSpielerSubState());
+        Assert.Equal(Enums.LevelScenes.Spielengine, LevelControll.instance.CurrentScene);
+    }
+
+    [Fact]
+    public void DieTabelleOrdnetNachPunktenDannTordifferenzUndBehaeltBeiGleichstandDieReihenfolge()
+    {
+        Liga liga = new Liga(null);
+        Verein a = new Verein(null), b = new Verein(null), c = new Verein(null), d = new Verein(null), e = new Verein(null), f = new Verein(null);
+        liga.m_Mannschaften.AddRange(new[] { c, e, a, f, b, d });
+        Ergebnis(liga, a, b, 1, 1);     // a, b: a point each
+        Ergebnis(liga, c, d, 0, 2);     // d: three points
+        Ergebnis(liga, a, c, 3, 0);     // a: 4 points, goals 4:1
+        Ergebnis(liga, b, d, 2, 1);     // b: 4 points, 3:2; d: 3 points, 3:2
+        Liga_H.CalcRangfolge(liga.m_Mannschaften, mitTendenz: true);
+        Assert.Equal(new[] { a, b, d, e, f, c }, Liga_H.s_Rangfolge);
+        Assert.Equal(new byte[] { 4, 4, 3, 0, 0, 0 }, Liga_H.s_Punkte);
+        Assert.Equal(new[] { 3, 1, 1, 0, 0, -5 }, Liga_H.s_TorVerhaeltnis);
+        Assert.Equal((byte)0, a.m_vereinsStatistik.m_TabellenplatzSpieltag);
+        Assert.Equal((byte)5, c.m_vereinsStatistik.m_TabellenplatzSpieltag);
+        // The place shown for a club (its club dialog, the match preview, the season's history).
+        Assert.Equal(1, liga.GetTabellenplatz(a));
+        Assert.Equal(3, liga.GetTabellenplatz(d));
+        Assert.Equal(6, liga.GetTabellenplatz(c));
+    }
+
+    static void Ergebnis(Liga liga, Verein heim, Verein gast, byte heimTore, byte gastTore)
+    {
+        LigaSpiel spiel = new LigaSpiel(liga);
+        spiel.SetVereine(heim, gast);
+        spiel.m_HeimTore = heimTore;
+        spiel.m_AuswTore = gastTore;
+        spiel.SpielErgebnisEintragen();
     }
 }

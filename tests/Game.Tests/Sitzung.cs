@@ -52,6 +52,43 @@ public static class Sitzung
         Befehl("frames 5");
     }
 
+    /// <summary>From the office to the training pitch, as a user goes: Weiter to the dressing room,
+    /// Weiter to the training pitch with the week's plan.</summary>
+    public static void ZumTrainingsplatz()
+    {
+        Klick(Sprache.Text(31));
+        Befehl("frames 60");
+        Klick(Sprache.Text(31));
+        Befehl("frames 60");
+    }
+
+    /// <summary>On the training pitch: the week's plan set as the user sets it, the tab of the whole
+    /// week (Text 264), one effort for all days (Text 258 to 262: from the lowest to all-out, 260
+    /// normal) and "apply" (Text 267).</summary>
+    public static void TrainingsplanSetzen(int einsatzText = 260)
+    {
+        Klick(Sprache.Text(264));
+        Klick(Sprache.Text(einsatzText));
+        Klick(Sprache.Text(267));
+    }
+
+    /// <summary>On the training pitch: starts the week ([Text 288]) and lets its days run, answering
+    /// the notices with OK (Text 175), until the next Monday's planning (Sunday evening's [Text 288]
+    /// goes on to it), or until stop holds.</summary>
+    public static void WocheSpielen(Func<bool> stop = null)
+    {
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        int erster = kalender.m_aktTag;
+        Klick(Sprache.Text(288));
+        for (int i = 0; i < 80 && !(stop != null && stop()) && !(kalender.m_aktTag > erster && !kalender.weekStateMachine.isRunning() && kalender.getAktWochentag(true) == 0); i++)
+        {
+            Befehl("frames 100");
+            string schirm = Bildschirm();
+            if (schirm.Contains(Sprache.Text(175))) Klick(Sprache.Text(175));
+            else if (kalender.m_aktTag > erster && !kalender.weekStateMachine.isRunning() && schirm.Contains(Sprache.Text(288))) Klick(Sprache.Text(288));
+        }
+    }
+
     /// <summary>Clicks the first drawn text that contains text, then runs a few frames for the answer to show.</summary>
     public static void Klick(string text)
     {

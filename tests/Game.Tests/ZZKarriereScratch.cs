@@ -9,7 +9,8 @@ public class ZZKarriereScratch {
   foreach (var zeile in File.ReadAllLines("/tmp/k_script.txt")) {
    aus.WriteLine("> " + zeile);
    if (zeile.StartsWith("#")) continue;
-   if (zeile == "woche") ErsteWoche(); else if (zeile == "weiter") Woche();
+   if (zeile == "woche") ErsteWoche(); else if (zeile == "weiter") Woche(); else if (zeile.StartsWith("warte ")) { var k = Main.instance.GetSpielewelt().weltKalender; int i; for (i = 0; i < 600 && k.weekStateMachine.getSpielerSubState().ToString() != zeile.Substring(6); i++) Sitzung.Befehl("frames 10"); aus.WriteLine("waited " + i); }
+   else if (zeile.StartsWith("ex")) aus.WriteLine("exc " + UnityEngine.StandIn.Player.ExceptionCount + " " + UnityEngine.StandIn.Player.LastException);
    else if (zeile.StartsWith("cs ")) aus.WriteLine(Auswerten(zeile.Substring(3)));
    else aus.Write(Sitzung.Befehl(zeile));
   }
