@@ -61,9 +61,10 @@ public static class WeltErzeugen
 
     private static readonly int[] UnterligaSchritt = { 2, 1 };
 
-    // The national cup's places of each German league (running totals 0, 8, 12, 16): the first
-    // eight of the first league and the first four of each lower league by last season's table.
-    private static readonly int[] PokalplaetzeDeutschland = { 8, 4, 4 };
+    // The national cup's places of each German league (running totals 0, 4, 8, 16): the first
+    // four of the first and second league by last season's table and all clubs of the third, in
+    // which a new career starts.
+    private static readonly int[] PokalplaetzeDeutschland = { 4, 4, 8 };
 
     private static readonly string[][] Vornamen =
     {
@@ -172,8 +173,8 @@ public static class WeltErzeugen
     }
 
     /// <summary>
-    /// One line per continent, nation, league and club (with its player count and first and last
-    /// player), and the sponsors.
+    /// One line per continent, nation, league and club (with its player count, average strength
+    /// and first and last player), and the sponsors.
     /// </summary>
     public static string Zusammenfassung(Welt welt)
     {
@@ -195,7 +196,8 @@ public static class WeltErzeugen
                     {
                         List<Spieler> kader = verein.m_mannschaft.m_Kader;
                         sb.Append("      ").Append(verein.m_MannschaftsID).Append(' ').Append(verein.m_Name)
-                          .Append(", Spieler ").Append(kader.Count);
+                          .Append(", Spieler ").Append(kader.Count)
+                          .Append(", Staerke ").Append((int)verein.m_mannschaft.GetStaerkeDurchschnitt());
                         if (kader.Count > 0)
                         {
                             sb.Append(", ").Append(kader[0].m_Vorname).Append(' ').Append(kader[0].m_Name)
@@ -376,8 +378,8 @@ public static class WeltErzeugen
 
         // The three cups the constructor made: Landespokal (type 3), NationalerCup (4) and
         // LigaPokal (17). Only the national cup is played: the first clubs of each league (the
-        // first league's 8 or 4, Germany's lower leagues' 4 each), from round 1, one match per
-        // round.
+        // first league's 8 or 4; in Germany see PokalplaetzeDeutschland), from round 1, one
+        // match per round.
         Pokal landespokal = nation.m_natPokale[0];
         landespokal.m_Name = PokalNamen[land];
         int[] plaetze = land == 0 ? PokalplaetzeDeutschland : new[] { liga.m_Mannschaften.Count >= 8 ? 8 : 4 };

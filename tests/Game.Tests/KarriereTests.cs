@@ -30,7 +30,7 @@ public class KarriereTests
     }
 
     [Fact]
-    public void DerWochenplanWirdGesetztUndDieZweiteWocheLaeuftBisZumErstenSpieltag()
+    public void DerWochenplanWirdGesetztUndDieZweiteWocheLaeuftBisZumSpieltag()
     {
         Sitzung.NeueKarriere();
         WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
@@ -42,7 +42,9 @@ public class KarriereTests
         Sitzung.TrainingsplanSetzen(260);
         for (int tag = 0; tag < 7; tag++) Assert.Equal(Training_H.Einsatz.normal, nutzer.m_TrainingsSpieler.getTrainingsTagEinsatz(tag));
         int spieltag = kalender.m_aktTag;
-        while (nutzer.m_TrainingsSpieler.m_mannschaftsKalender.getTerminArt(spieltag) != Termin.TerminArt.ligaspiel) spieltag++;
+        // The week's match (in the small world the cup comes first, the league from December).
+        while (nutzer.m_TrainingsSpieler.m_mannschaftsKalender.getTerminArt(spieltag) != Termin.TerminArt.ligaspiel
+            && nutzer.m_TrainingsSpieler.m_mannschaftsKalender.getTerminArt(spieltag) != Termin.TerminArt.pokalspiel) spieltag++;
         Assert.True(spieltag < kalender.m_aktTag + 7);
         Sitzung.WocheSpielen(() => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.vorspiel);
         Assert.Equal(spieltag, kalender.m_aktTag);

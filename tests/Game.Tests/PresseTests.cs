@@ -8,7 +8,8 @@ public class PresseTests
         Nutzer nutzer = Buero.Oeffnen(0, 455);              // Sport: PC
         Sitzung.Klick(Sprache.Text(498));                   // the PC's Statistik page (the side menu is closed)
         string schirm = Sitzung.Bildschirm();
-        foreach (Verein verein in nutzer.m_Spielliga.m_Mannschaften) Assert.Contains(verein.m_Name, schirm);
+        // The page's list starts at the nation's first league (a new career plays in the lowest).
+        foreach (Verein verein in nutzer.m_Spielnation.m_Ligen[0].m_Mannschaften) Assert.Contains(verein.m_Name, schirm);
         Assert.Equal(0, Buero.NeueFehler);
     }
 }

@@ -128,6 +128,9 @@ public static class Sitzung
                 erneut.Invoke(null, null);
             }
         UnityEngine.Random.InitState(1);
+        // The game's shared System.Random instances (made on first use), seeded likewise.
+        foreach (Type typ in new[] { typeof(RandN), typeof(Helpers) })
+            typ.GetField("randomizer", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new System.Random(1));
         UnityEngine.GUI.FocusControl(null);
     }
 

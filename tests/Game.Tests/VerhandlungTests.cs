@@ -325,6 +325,36 @@ public class VerhandlungTests : System.IDisposable
         Assert.Equal(angebot.getIntWertVonFeld(VertragsWert.VertragsWertTyp.laufzeit) * 12, Nutzer.angestellte.m_Berater.m_RestLaufzeitMonate);
     }
 
+    [Fact]
+    public void EinVereinsangebotNachDerErstenWocheWirdImBueroZumNeuenVereinsvertrag()
+    {
+        Sitzung.NeueKarriere();
+        Verein alterVerein = Nutzer.m_SpielVerein;
+        // The week's end brings a club's offer in the transfer window: a club near the new
+        // player's strength (the world's third league).
+        Sitzung.ZumTrainingsplatz();
+        Sitzung.WocheSpielen();
+        Vereinsverhandlung verhandlung = Nutzer.m_Verhandlungen.getLatestVereinsverhandlung();
+        Verein neuerVerein = ((Vereinsvertrag)verhandlung.getVertragspartnerZielvertrag()).m_Verein;
+        Assert.NotSame(alterVerein, neuerVerein);
+
+        Sitzung.Klick(Sprache.Text(55));                    // from the training pitch to the dressing room
+        Sitzung.Befehl("frames 60");
+        MenueZuruecksetzen();
+        Sitzung.Klick(Sprache.Text(24));                    // Menü
+        Sitzung.Befehl("clickat 1100 25");                  // its private page
+        Sitzung.Befehl("frames 5");
+        Sitzung.Klick(Sprache.Text(446));                   // Vereinsangebote: the newest offer
+        Assert.Contains(neuerVerein.m_Name, Sitzung.Bildschirm());
+        Sitzung.Klick(Sprache.Text(1835));                  // negotiate
+        Sitzung.Klick(Sprache.Text(1775));                  // OK: accept
+
+        Assert.Same(neuerVerein, Nutzer.m_SpielVerein);
+        Assert.Same(neuerVerein, ((Vereinsvertrag)Nutzer.m_Verhandlungen.getVertrag(Vertrag.VertragsTyp.vereinsvertrag)).m_Verein);
+        Assert.Contains(Nutzer.m_NutzerSpieler, neuerVerein.m_mannschaft.m_Kader);
+        Assert.DoesNotContain(Nutzer.m_NutzerSpieler, alterVerein.m_mannschaft.m_Kader);
+    }
+
     [Theory]
     [InlineData(347)]   // fitness trainer
     [InlineData(348)]   // personal coach
