@@ -167,7 +167,7 @@ public static class Szenen
         Szene("Garage", 9, Enums.LevelScenes.Garage, Garage);
         Szene("Torschau", 10, Enums.LevelScenes.Torschau, Torschau);
         Szene("Spieltagsschau", 11, Enums.LevelScenes.Spieltagsschau);
-        Szene("Spielengine", 12, Enums.LevelScenes.Spielengine);
+        Szene("Spielengine", 12, Enums.LevelScenes.Spielengine, Spielengine);
         Szene("Preisverleihung", 13, Enums.LevelScenes.Preisverleihung, Preisverleihung);
     }
 
@@ -548,6 +548,160 @@ public static class Szenen
         garage.EigentumMat.Add((Material)Platzhalter(typeof(Material), "Eigentum"));
         for (int i = 0; i < 6; i++) garage.StandartText.Add((Texture2D)Platzhalter(typeof(Texture2D), "Eigentum" + i));
         garage.EigentumObject.Add(Kind(r, "Eigentum18"));
+    }
+
+    /// <summary>Scene 12, the match engine: the scene manager (tagged SzenenManager, also found by name;
+    /// its children are the shot scenes that ShowSzene switches) with the match starter and the goal wall,
+    /// the 3D set (ball, goal, keeper, camera) with its managers, the ticker's side panels (TickerGUI),
+    /// the score bar, and the prefabs: the match-day ticker (tagged SpieltagTicker: the match's course,
+    /// its state machines, the ticker with its scroll content, and its child SpielerChance) and the
+    /// ticker row. Each manager's fields hold the scene's one object of their type; the other objects
+    /// they name (dialogs, texts, buttons) are plain objects of their own.</summary>
+    static void Spielengine(GameObject inhalt)
+    {
+        Transform r = inhalt.transform;
+        GameObject vorlagen = Kind(r, "Prefabs");
+        vorlagen.SetActive(false);
+
+        GameObject szm = Kind(r, "SzenenManager");
+        szm.tag = "SzenenManager";
+        SzenenManager szenen = szm.AddComponent<SzenenManager>();
+        GameStarter starter = szm.AddComponent<GameStarter>();
+        TorwandScript torwand = szm.AddComponent<TorwandScript>();
+        starter.SceneMode = "";
+
+        GameObject ball = Kind(r, "Ball");
+        ball.AddComponent<Rigidbody>();
+        GameObject kamera = Kind(r, "Main Camera");
+        kamera.AddComponent<Camera>();
+        GameObject tor = Kind(r, "Goal");
+        GameObject torwart = Kind(r, "Goalkeeper");
+        torwart.AddComponent<Animator>();
+        // The keeper's model: its kit, skin and crest materials on the skinned mesh.
+        SpielerAussehen aussehen = torwart.AddComponent<SpielerAussehen>();
+        aussehen.myType = SpielerAussehen.PlayerType.Torwart;
+        aussehen.skinnedMeshRenderer = torwart.AddComponent<SkinnedMeshRenderer>();
+        aussehen.skinnedMeshRenderer.materials = Array.ConvertAll(new[] { "goalkipper_body_Blank", "TorwartHaut", "TorwartTrikotWappen", "TorwartHosenWappen" }, n => (Material)Platzhalter(typeof(Material), n));
+        Dictionary<string, GameObject> objekte = new Dictionary<string, GameObject>
+        {
+            ["objBall"] = ball, ["Ball"] = ball, ["objCamera"] = kamera, ["LiveCamera"] = kamera,
+            ["objGoal"] = tor, ["Goal"] = tor, ["objGoalkeeper"] = torwart, ["Goalkeeper"] = torwart, ["GoalKeeper"] = torwart, ["mainObjekt"] = torwart,
+        };
+        List<Component> teile = new List<Component> { szenen, starter, torwand, kamera.GetComponent<Camera>(), torwart.GetComponent<Animator>(),
+            torwart.AddComponent<GoalKeeperAI_Mixamo>(), torwart.AddComponent<GoalKeeperIK>(), ball.AddComponent<BallHitSomething>() };
+        GameObject simulator = Kind(r, "MovementSimulator");
+        simulator.AddComponent<LineRenderer>();
+        teile.Add(simulator.AddComponent<MovementSimulator>());
+        // The live camera: the player's view (breathing, running) and its volume's depth of field and bloom.
+        teile.Add(kamera.AddComponent<PlayerManager>());
+        teile.Add(kamera.AddComponent<CameraBreathe>());
+        teile.Add(kamera.AddComponent<CameraRun>());
+        UnityEngine.Rendering.Volume volume = kamera.AddComponent<UnityEngine.Rendering.Volume>();
+        volume.profile.Add<UnityEngine.Rendering.HighDefinition.DepthOfField>();
+        volume.profile.Add<UnityEngine.Rendering.HighDefinition.Bloom>();
+        foreach (Type t in new[] { typeof(AimingManager), typeof(CameraManager), typeof(BallManager), typeof(DlgHinweis), typeof(BallSpinPoint),
+            typeof(SpielstandManager), typeof(MannschaftAussehen), typeof(TimelineManager), typeof(SchiriVerhalten), typeof(MannschaftVerhalten),
+            typeof(TickerGUI), typeof(SpielerInfoWerte), typeof(DlgStartControl) })
+            teile.Add(Kind(r, t.Name).AddComponent(t));
+        // The goal wall's scoreboard: the two rounds' five balls.
+        starter.canvasScoreboard = Kind(r, "canvasScoreboard");
+        starter.grpBaelle = new GameObject[2];
+        for (int i = 0; i < 2; i++)
+        {
+            starter.grpBaelle[i] = Kind(starter.canvasScoreboard.transform, "Runde" + (i + 1));
+            for (int j = 0; j < 5; j++) Kind(starter.grpBaelle[i].transform, "Ball" + (j + 1)).AddComponent<UnityEngine.UI.Image>();
+        }
+
+        teile.Find(t => t is DlgHinweis).gameObject.name = "dlgHinweis";
+        objekte["dlgHinweis"] = teile.Find(t => t is DlgHinweis).gameObject;
+
+        // The ticker row prefab and the match-day ticker prefab.
+        GameObject zeile = Kind(vorlagen.transform, "TickerZeile");
+        // The referee's icons (whistle, cards, ...) that general lines show by index.
+        SC_Ticker_Zeile zeilenSkript = zeile.AddComponent<SC_Ticker_Zeile>();
+        for (int i = 0; i < 6; i++) zeilenSkript.SchiriSprite.Add((Sprite)Platzhalter(typeof(Sprite), "Schiri" + i));
+        GameObject ticker = Kind(vorlagen.transform, "SpieltagTicker");
+        ticker.tag = "SpieltagTicker";
+        foreach (Type t in new[] { typeof(SC_Ablauf), typeof(SC_LiveSpiel_SM), typeof(SC_Chance_SM), typeof(SC_Tickerevent_SM), typeof(SC_Ticker),
+            typeof(SC_Main_Darstellung), typeof(SC_MouseHandler), typeof(SC_SpeedControll) })
+            ticker.AddComponent(t);
+        GameObject spielerChance = Kind(ticker.transform, "SpielerChance");
+        foreach (Type t in new[] { typeof(SSC_SpielerChance_SM), typeof(SSC_AblaufChance), typeof(SSC_SpielerChance_GUI), typeof(SSC_SzenenCom) })
+            spielerChance.AddComponent(t);
+        ticker.GetComponent<SC_Ticker>().TickerZeilenObject = zeile;
+        ticker.GetComponent<SC_Ticker>().ViewPContent = Kind(ticker.transform, "ViewPContent");
+        starter.PrefabpieltagTicker = ticker;
+        // A serialized match (Spiel is [Serializable]), shown until the match starts.
+        ticker.GetComponent<SC_Main_Darstellung>().dasSpiel = new Spiel();
+
+        Verdrahten(zeile, zeile.GetComponentsInChildren<Component>(true).ToList(), new Dictionary<string, GameObject>());
+        Verdrahten(ticker, ticker.GetComponentsInChildren<Component>(true).ToList(), new Dictionary<string, GameObject>());
+        GameObject ui = Kind(r, "UI");
+        foreach (Component c in teile.ToArray()) Verdrahten(c.gameObject, teile, objekte, ui.transform, c);
+        AimingManager zielen = (AimingManager)teile.Find(t => t is AimingManager);
+        zielen.canvasAimingIcon.AddComponent<UnityEngine.UI.Image>();
+        TickerGUI tickerGUI = (TickerGUI)teile.Find(t => t is TickerGUI);
+        foreach (UnityEngine.UI.Image knopf in new[] { tickerGUI.PauseButton, tickerGUI.PlayButton, tickerGUI.PauseButtonMulti, tickerGUI.PlayButtonMulti })
+            knopf.gameObject.AddComponent<UnityEngine.UI.Button>();
+        BallManager baelle = (BallManager)teile.Find(t => t is BallManager);
+        baelle.BallDummy.AddComponent<MeshRenderer>();
+        BallSpinPoint spin = (BallSpinPoint)teile.Find(t => t is BallSpinPoint);
+        spin.spinPoint = new GameObject[7];
+        for (int i = 0; i < spin.spinPoint.Length; i++) (spin.spinPoint[i] = Kind(spin.transform, "SpinPoint" + i)).AddComponent<UnityEngine.UI.Image>();
+        foreach (MonoBehaviour mb in inhalt.GetComponentsInChildren<MonoBehaviour>(true)) KunstFuellen(mb);
+    }
+
+    /// <summary>The match engine's fields that the game sets when the ticker is made (GameStarter.SetScene,
+    /// SzenenManager.isTickerActive), which the scene leaves empty.</summary>
+    static readonly HashSet<string> Laufzeitfelder = new HashSet<string> { "GameStarter.SpieltagTicker", "GameStarter.Ticker", "GameStarter.sc_ablauf",
+        "GameStarter.sc_Chance_SM", "SzenenManager.TickerSpielerChance", "SzenenManager.TickerMain", "SzenenManager.TickerObj", "SzenenManager.Ticker",
+        "SzenenManager.sc_live", "SC_Ticker.currentZeile" };
+
+    /// <summary>Sets the unset inspector fields of wurzel's components (or of the one component nur): a
+    /// component type to the hierarchy's one object of that type (made under ablage if there is none), a
+    /// GameObject to the named object or a plain object of its own, lists of texts, images and objects
+    /// to twenty plain entries.</summary>
+    static void Verdrahten(GameObject wurzel, List<Component> teile, Dictionary<string, GameObject> objekte, Transform ablage = null, Component nur = null)
+    {
+        ablage = ablage ?? Kind(wurzel.transform, "UI").transform;
+        Queue<Component> offen = new Queue<Component>(nur != null ? new[] { nur } : wurzel.GetComponentsInChildren<MonoBehaviour>(true));
+        while (offen.Count > 0)
+        {
+            Component c = offen.Dequeue();
+            if (!(c is MonoBehaviour)) continue;
+            foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                if (!f.IsPublic && !f.IsDefined(typeof(SerializeField))) continue;
+                Type t = f.FieldType;
+                object wert = f.GetValue(c);
+                if (wert is UnityEngine.Object o && o != null || Laufzeitfelder.Contains(c.GetType().Name + "." + f.Name)) continue;
+                if (t == typeof(GameObject))
+                    f.SetValue(c, objekte.TryGetValue(f.Name, out GameObject go) ? go : Kind(ablage, c.GetType().Name + "." + f.Name));
+                else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && t != typeof(Transform))
+                {
+                    Component teil = teile.FirstOrDefault(x => t.IsInstanceOfType(x));
+                    // A prefab holds no scene objects (the game hands it the scene manager).
+                    if (teil == null && nur == null && (t == typeof(SzenenManager) || t == typeof(SpielstandManager))) continue;
+                    if (teil == null)
+                    {
+                        teil = Kind(ablage, c.GetType().Name + "." + f.Name).AddComponent(t);
+                        if (typeof(MonoBehaviour).IsAssignableFrom(t) && !(teil is UnityEngine.UI.Graphic)) { teile.Add(teil); offen.Enqueue(teil); }
+                    }
+                    f.SetValue(c, teil);
+                }
+                else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) && (t.GetGenericArguments()[0] == typeof(GameObject) || typeof(UnityEngine.UI.Graphic).IsAssignableFrom(t.GetGenericArguments()[0])))
+                {
+                    System.Collections.IList liste = (System.Collections.IList)(wert ?? Activator.CreateInstance(t));
+                    Type et = t.GetGenericArguments()[0];
+                    for (int i = liste.Count; i < 20; i++)
+                    {
+                        GameObject eintrag = Kind(ablage, c.GetType().Name + "." + f.Name + i);
+                        liste.Add(et == typeof(GameObject) ? (object)eintrag : eintrag.AddComponent(et));
+                    }
+                    f.SetValue(c, liste);
+                }
+            }
+        }
     }
 
     static GameObject Kind(Transform eltern, string name)

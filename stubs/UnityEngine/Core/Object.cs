@@ -187,6 +187,8 @@ namespace UnityEngine
                 var t = typeof(GameObject).Assembly.GetType(kind);
                 if (t != null && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract) go.AddComponent(t);
             }
+            // as in Unity, the renderer has the default material
+            foreach (var c in go.GetComponents<Component>()) if (c is Renderer r) r.material = new Material((Shader)null) { name = "Default-Material" };
             return go;
         }
     }
