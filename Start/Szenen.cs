@@ -37,6 +37,11 @@ public static class Szenen
             guiToken.spielerbilderToken = new GameObject("Spielerbilder").AddComponent<SpielerbilderToken>();
             guiToken.trainerbilderToken = new GameObject("Trainerbilder").AddComponent<TrainerBilderToken>();
             guiToken.zeitungsPoolToken = new GameObject("Zeitungsbilder").AddComponent<ZeitungsBilderpoolToken>();
+            // The generated portraits that the scene lists: the players' by look (0-9), the coaches' by weekday.
+            for (int aussehen = 0; aussehen < 10; aussehen++)
+                guiToken.spielerbilderToken.AddGeneratedBild(new Texture2D(8, 8) { name = "foto_1_1_" + aussehen }, "foto_1_1_" + aussehen + ".png");
+            for (int tag = 1; tag <= 7; tag++)
+                guiToken.trainerbilderToken.AddGeneratedBild(new Texture2D(8, 8) { name = "foto_" + tag + "_1" }, "foto_" + tag + "_1.png");
             // The tooltip over the rooms' objects: a text mesh that follows the hovered object.
             GameObject tooltip = new GameObject("HoverTooltip");
             guiToken.hoverTooltip = tooltip.AddComponent<HoverobjektTooltip>();
