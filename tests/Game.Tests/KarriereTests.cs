@@ -53,6 +53,32 @@ public class KarriereTests
     }
 
     [Fact]
+    public void EinSpieltagImTickerLaeuftBisZumAbpfiffUndSpeichertSeinErgebnis()
+    {
+        Sitzung.NeueKarriere();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        Nutzer nutzer = Game.getcurrentPlayer();
+        Sitzung.ZumTrainingsplatz();
+        Sitzung.WocheSpielen();
+        Sitzung.TrainingsplanSetzen(260);
+        Sitzung.WocheSpielen(() => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.vorspiel);
+        int fehler = UnityEngine.StandIn.Player.ExceptionCount;
+        // The first match day is a cup match (in the small world the league starts in December).
+        PokalSpiel spiel = nutzer.m_TrainingsSpieler.m_mannschaftsKalender.getPokalSpiel(kalender.m_aktTag);
+        Assert.NotEqual(PokalSpiel.Spielart.fertig, spiel.m_ArtEnum);
+        Sitzung.TickerSpieltag();
+        Spiel ticker = nutzer.m_letztesSpiel;
+        Assert.Equal(Spiel.SpielSimArt.Tickerspiel, ticker.m_spielart);
+        Assert.Equal(2, SC_LiveSpiel_SM.Halbzeit);                       // the final whistle after the second half
+        Assert.Equal(PokalSpiel.Spielart.fertig, spiel.m_ArtEnum);
+        Assert.Equal((ticker.m_HeimTore, ticker.m_GastTore), (spiel.m_HeimTore, spiel.m_AuswTore));
+        // Back on the training pitch, the day goes on past the match.
+        Assert.Equal(Enums.LevelScenes.Trainigsplatz, LevelControll.instance.CurrentScene);
+        Assert.NotEqual(SpielerTagStatemachine.SpielerTagState.nachspiel, kalender.weekStateMachine.getSpielerSubState());
+        Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
+    }
+
+    [Fact]
     public void DieTabelleOrdnetNachPunktenDannTordifferenzUndBehaeltBeiGleichstandDieReihenfolge()
     {
         Liga liga = new Liga(null);

@@ -89,6 +89,29 @@ public static class Sitzung
         }
     }
 
+    /// <summary>On a match day's pre-match (the match scene loaded): Weiter to the match, the pre-match
+    /// popup closed with its exit button, the ticker match started ([Text 1037]) and run to the final
+    /// whistle; Weiter after it to the goal show, whose popup on the training pitch is closed with its
+    /// exit button, so the day goes on.</summary>
+    public static void TickerSpieltag()
+    {
+        Befehl("frames 100");
+        Klick(Sprache.Text(20));
+        Befehl("frames 50");
+        KlickMitte(VorspielDialog.instance.ExitButton.m_Pos);
+        Klick(Sprache.Text(1037));
+        Warten(() => Grafik_Spiel.instance.Spiel_ist_gespielt, 5000);
+        Klick(Sprache.Text(20));
+        Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Trainigsplatz && Main_Grafik.instance.currentPopSchirm == Main_Grafik.PopSchirme.Torschau);
+        KlickMitte(TorschauDialog.instance.ExitButton.m_Pos);
+    }
+
+    static void KlickMitte(UnityEngine.Rect r)
+    {
+        Befehl("clickat " + (r.x + r.width / 2) + " " + (r.y + r.height / 2));
+        Befehl("frames 5");
+    }
+
     /// <summary>Clicks the first drawn text that contains text, then runs a few frames for the answer to show.</summary>
     public static void Klick(string text)
     {
