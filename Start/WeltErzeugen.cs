@@ -408,11 +408,17 @@ public static class WeltErzeugen
     }
 
     /// <summary>
-    /// The league's size and its last season's table in the clubs' order.
+    /// The league's size, its rounds and its last season's table in the clubs' order.
     /// </summary>
     private static void TabelleAnlegen(Liga liga)
     {
         liga.m_AnzahlMannschaften = (byte)liga.m_Mannschaften.Count;
+        // Rounds enough for a season's 27 or 28 match days (8 clubs 4 rounds, 10 clubs 3), as small
+        // leagues play each other more than twice: the calendar places a league's match days back
+        // from the season's end (WeltKalender.FillLigaSpiele), so the constructor's two rounds
+        // (14 match days) would start the season in December; 36 would no longer fit its days.
+        // m_Spielrunden is private and saved from there.
+        typeof(Liga).GetField("m_Spielrunden", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(liga, (byte)(28 / (liga.m_Mannschaften.Count - 1)));
         for (int v = 0; v < liga.m_Mannschaften.Count; v++)
         {
             liga.m_TabellenplatzAlt.Add((byte)(v + 1));

@@ -42,7 +42,7 @@ public class KarriereTests
         Sitzung.TrainingsplanSetzen(260);
         for (int tag = 0; tag < 7; tag++) Assert.Equal(Training_H.Einsatz.normal, nutzer.m_TrainingsSpieler.getTrainingsTagEinsatz(tag));
         int spieltag = kalender.m_aktTag;
-        // The week's match (in the small world the cup comes first, the league from December).
+        // The week's match (in the small world the cup comes first, the league from September).
         while (nutzer.m_TrainingsSpieler.m_mannschaftsKalender.getTerminArt(spieltag) != Termin.TerminArt.ligaspiel
             && nutzer.m_TrainingsSpieler.m_mannschaftsKalender.getTerminArt(spieltag) != Termin.TerminArt.pokalspiel) spieltag++;
         Assert.True(spieltag < kalender.m_aktTag + 7);
@@ -63,7 +63,7 @@ public class KarriereTests
         Sitzung.TrainingsplanSetzen(260);
         Sitzung.WocheSpielen(() => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.vorspiel);
         int fehler = UnityEngine.StandIn.Player.ExceptionCount;
-        // The first match day is a cup match (in the small world the league starts in December).
+        // The first match day is a cup match (in the small world the league starts in September).
         PokalSpiel spiel = nutzer.m_TrainingsSpieler.m_mannschaftsKalender.getPokalSpiel(kalender.m_aktTag);
         Assert.NotEqual(PokalSpiel.Spielart.fertig, spiel.m_ArtEnum);
         Sitzung.TickerSpieltag();
@@ -76,6 +76,37 @@ public class KarriereTests
         Assert.Equal(Enums.LevelScenes.Trainigsplatz, LevelControll.instance.CurrentScene);
         Assert.NotEqual(SpielerTagStatemachine.SpielerTagState.nachspiel, kalender.weekStateMachine.getSpielerSubState());
         Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
+    }
+
+    [Fact]
+    public void EinLigaspieltagImTickerZaehltSpielUndPunkteDesEigenenVereinsInDerTabelle()
+    {
+        Sitzung.NeueKarriere();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        Nutzer nutzer = Game.getcurrentPlayer();
+        Verein verein = nutzer.m_SpielVerein;
+        Sitzung.ZumTrainingsplatz();
+        Sitzung.BisZumLigaspiel();
+        // The season's first league match, in September (the cup's first rounds come before it).
+        LigaSpiel spiel = nutzer.m_TrainingsSpieler.m_mannschaftsKalender.getLigaSpiel(kalender.m_aktTag);
+        Assert.Equal(9, kalender.getAktJahrestag().Monat);
+        Assert.Contains(spiel, spiel.pLiga.Spieltage[0].m_dSpiele);
+        Assert.Equal((0, 0), Tabelle(spiel.pLiga, verein));
+        Sitzung.TickerSpieltag();
+        Spiel ticker = nutzer.m_letztesSpiel;
+        Assert.Equal(Spiel.SpielSimArt.Tickerspiel, ticker.m_spielart);
+        Assert.Equal(LigaSpiel.Spielart.fertig, spiel.m_ArtEnum);
+        int tore = spiel.getHeimVerein() == verein ? ticker.m_HeimTore : ticker.m_GastTore;
+        int gegentore = spiel.getHeimVerein() == verein ? ticker.m_GastTore : ticker.m_HeimTore;
+        Assert.Equal((1, tore > gegentore ? 3 : tore == gegentore ? 1 : 0), Tabelle(spiel.pLiga, verein));
+    }
+
+    /// <summary>The club's played matches and points in its league's table.</summary>
+    static (int, int) Tabelle(Liga liga, Verein verein)
+    {
+        Liga_H.CalcRangfolge(liga.m_Mannschaften);
+        int platz = Liga_H.s_Rangfolge.IndexOf(verein);
+        return (Liga_H.s_Spiele[platz], Liga_H.s_Punkte[platz]);
     }
 
     [Fact]

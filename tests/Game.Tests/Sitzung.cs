@@ -73,18 +73,20 @@ public static class Sitzung
     }
 
     /// <summary>On the training pitch: starts the week ([Text 288]) and lets its days run, answering
-    /// the notices with OK (Text 175), until the next Monday's planning (Sunday evening's [Text 288]
-    /// goes on to it), or until stop holds.</summary>
-    public static void WocheSpielen(Func<bool> stop = null)
+    /// the notices with OK (Text 175) and closing the match-day newspaper, until the next Monday's planning (Sunday evening's [Text 288]
+    /// goes on to it), or until stop holds. weiter: the week runs already (after a match day) and is
+    /// only followed.</summary>
+    public static void WocheSpielen(Func<bool> stop = null, bool weiter = false)
     {
         WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
         int erster = kalender.m_aktTag;
-        Klick(Sprache.Text(288));
+        if (!weiter) Klick(Sprache.Text(288));
         for (int i = 0; i < 80 && !(stop != null && stop()) && !(kalender.m_aktTag > erster && !kalender.weekStateMachine.isRunning() && kalender.getAktWochentag(true) == 0); i++)
         {
             Befehl("frames 100");
             string schirm = Bildschirm();
             if (schirm.Contains(Sprache.Text(175))) Klick(Sprache.Text(175));
+            else if (Main_Grafik.instance.currentPopSchirm == Main_Grafik.PopSchirme.SpielZeitung) KlickMitte(Main_Grafik.instance.zeitungDialog.exitButtonSpielzeitung.m_Pos);
             else if (kalender.m_aktTag > erster && !kalender.weekStateMachine.isRunning() && schirm.Contains(Sprache.Text(288))) Klick(Sprache.Text(288));
         }
     }
@@ -104,6 +106,32 @@ public static class Sitzung
         Klick(Sprache.Text(20));
         Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Trainigsplatz && Main_Grafik.instance.currentPopSchirm == Main_Grafik.PopSchirme.Torschau);
         KlickMitte(TorschauDialog.instance.ExitButton.m_Pos);
+    }
+
+    /// <summary>On the training pitch on a Monday: plays the weeks, each with the plan set as the user
+    /// sets it (normal effort) and the club's other match days played by the ticker, until the
+    /// pre-match of the club's next league match.</summary>
+    public static void BisZumLigaspiel()
+    {
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        Nutzer nutzer = Game.getcurrentPlayer();
+        Func<bool> vorspiel = () => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.vorspiel;
+        for (int woche = 0; woche < 20; woche++)
+        {
+            // A Monday's autosave: its notice answered with OK once the save is written.
+            Warten(() => !LoadClass.isLoading);
+            Befehl("frames 5");
+            if (Bildschirm().Contains(Sprache.Text(175))) Klick(Sprache.Text(175));
+            if (nutzer.m_TrainingsSpieler.checkKeinEinsatzEingestellt()) TrainingsplanSetzen(260);
+            WocheSpielen(vorspiel);
+            while (vorspiel())
+            {
+                if (nutzer.m_TrainingsSpieler.m_mannschaftsKalender.getTerminArt(kalender.m_aktTag) == Termin.TerminArt.ligaspiel) return;
+                TickerSpieltag();
+                WocheSpielen(vorspiel, true);
+            }
+        }
+        throw new TimeoutException("no league match in 20 weeks");
     }
 
     static void KlickMitte(UnityEngine.Rect r)
