@@ -45,6 +45,11 @@ public class Eigentum
     /// </summary>
     public Eigentum(Eigentum pEigentum)
     {
+        Uebernehmen(pEigentum);
+    }
+
+    private void Uebernehmen(Eigentum pEigentum)
+    {
         m_IDNummer = pEigentum.m_IDNummer;
         s_Bezeichnung = pEigentum.s_Bezeichnung;
         s_Kaufpreis = pEigentum.s_Kaufpreis;
@@ -273,15 +278,7 @@ public class Eigentum
 
         if (m_IDNummer < Eigentum_H.AllesEigentum.Count)
         {
-            Eigentum katalog = Eigentum_H.AllesEigentum[m_IDNummer];
-            s_Bezeichnung = katalog.s_Bezeichnung;
-            s_Kaufpreis = katalog.s_Kaufpreis;
-            s_Unterhalt = katalog.s_Unterhalt;
-            s_FameWert = katalog.s_FameWert;
-            s_Sonderwirkung = katalog.s_Sonderwirkung;
-            s_SonderwirkungsStaerke = katalog.s_SonderwirkungsStaerke;
-            m_WirkungsArten = new List<Wirk_H.WirkungsArt>(katalog.m_WirkungsArten);
-            m_WirkungsStaerken = new List<sbyte>(katalog.m_WirkungsStaerken);
+            Uebernehmen(Eigentum_H.AllesEigentum[m_IDNummer]);
         }
         s_Verkaufswert = verkaufswert;
         s_Nutzungsdauer = nutzungsdauer;

@@ -31,6 +31,11 @@ public class Immobilie
 
     public Immobilie(Immobilie pImmobilie)
     {
+        Uebernehmen(pImmobilie);
+    }
+
+    private void Uebernehmen(Immobilie pImmobilie)
+    {
         m_IDNummer = pImmobilie.m_IDNummer;
         s_Bezeichnung = pImmobilie.s_Bezeichnung;
         s_Kaufpreis = pImmobilie.s_Kaufpreis;
@@ -107,12 +112,7 @@ public class Immobilie
 
         if (m_IDNummer < Immobilien_H.AlleImmobilien.Count)
         {
-            Immobilie katalog = Immobilien_H.AlleImmobilien[m_IDNummer];
-            s_Bezeichnung = katalog.s_Bezeichnung;
-            s_Kaufpreis = katalog.s_Kaufpreis;
-            s_FameWert = katalog.s_FameWert;
-            s_Glueck = katalog.s_Glueck;
-            s_LPGlueck = katalog.s_LPGlueck;
+            Uebernehmen(Immobilien_H.AlleImmobilien[m_IDNummer]);
         }
         m_Verkaufspreis = verkaufspreis;
         s_MonatlicheKosten = kosten;
