@@ -13,7 +13,6 @@ public class MinispielTests : IDisposable
     public void Dispose()
     {
         Game.currentPlayer = nutzerVorher;
-        BueroMenue.Entsperren();
     }
 
     static void Setze(object o, string feld, object wert) =>
@@ -296,8 +295,8 @@ static class BueroMenue
         Sitzung.Klick(Sprache.Text(text));
     }
 
-    /// <summary>The menu's 0.3 s click lock is a static time stamp: a fresh program starts with it at 0,
-    /// so a test that ran the clock far must not leave it for the next session (whose clock starts at 0).</summary>
+    /// <summary>The menu's 0.3 s click lock is a static time stamp, which a fresh program starts at 0;
+    /// it is cleared before the menu is opened (Sitzung.Starten clears it between tests).</summary>
     public static void Entsperren() =>
         typeof(Main_Grafik).GetField("KlickTime", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0f);
 }

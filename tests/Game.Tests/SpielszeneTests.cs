@@ -3,10 +3,8 @@ using Xunit;
 using Object = UnityEngine.Object;
 
 /// <summary>The match scenes through the start: the goal show.</summary>
-public class SpielszeneTests : System.IDisposable
+public class SpielszeneTests
 {
-    public void Dispose() => BueroMenue.Entsperren();
-
     [Fact]
     public void TorschauOhneSpielZeigtNachDemIntroDenSpielerUndKehrtPerKlickZurueck()
     {

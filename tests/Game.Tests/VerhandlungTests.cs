@@ -1,16 +1,14 @@
 using Xunit;
 
-public class VerhandlungTests : System.IDisposable
+public class VerhandlungTests
 {
-    // The side menu's static state goes back to what a fresh program has, before and after each test
-    // (a career in this process leaves the menu open).
+    // The side menu's static state goes back to what a fresh program has (a career leaves the menu
+    // open); Sitzung.Starten resets it for the next test.
     static void MenueZuruecksetzen()
     {
         Main_Grafik.MenueOpen = false;
         typeof(Main_Grafik).GetField("KlickTime", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, 0f);
     }
-
-    public void Dispose() => MenueZuruecksetzen();
 
     // An agent negotiation: the agent wishes 2000 a month and opens at 2600; the player's demand
     // starts as a copy of the opening offer.
