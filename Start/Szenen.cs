@@ -8,7 +8,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.StandIn;
 
-public static class Szenen
+public static partial class Szenen
 {
     /// <summary>Scene 0, the intro: the two intro videos and the choice of language between them.</summary>
     public static void Intro()

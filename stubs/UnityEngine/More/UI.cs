@@ -61,16 +61,21 @@ namespace UnityEngine.UI
 
     public class Button : Selectable
     {
+        public UnityEngine.Events.UnityEvent onClick { get; } = new UnityEngine.Events.UnityEvent();
     }
 
     public class Toggle : Selectable
     {
-        public bool isOn { get; set; }
+        public UnityEngine.Events.UnityEvent<bool> onValueChanged { get; } = new UnityEngine.Events.UnityEvent<bool>();
+        bool on;
+        public bool isOn { get => on; set { if (on == value) return; on = value; onValueChanged.Invoke(value); } }
     }
 
     public class Slider : Selectable
     {
-        public float value { get; set; }
+        public UnityEngine.Events.UnityEvent<float> onValueChanged { get; } = new UnityEngine.Events.UnityEvent<float>();
+        float v;
+        public float value { get => v; set { if (v == value) return; v = value; onValueChanged.Invoke(value); } }
     }
 
     public class ScrollRect : Behaviour
