@@ -1,5 +1,6 @@
 // Stand-in for the Unity player's screen and mouse (not the engine): a console that runs frames and feeds them clicks,
 // keys and typed text from command lines: frames N · screen · click TEXT · clickat X Y · key NAME · type TEXT · quit.
+// screen also lists the active uGUI controls and texts; a click that no immediate-GUI control takes presses the uGUI one.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -37,9 +38,12 @@ namespace UnityEngine.StandIn
                     return;
                 case "screen":
                     foreach (var d in LastFrame) if (d.Text.Length > 0 || d.Clickable) output.WriteLine(d.ToString());
+                    foreach (var e in UGuiInput.Active()) output.WriteLine(UGuiInput.Line(e));
                     return;
                 case "click":
                     Drawn hit = Find(arg, StringComparison.Ordinal) ?? Find(arg, StringComparison.OrdinalIgnoreCase);
+                    Component knopf = hit == null && arg.Length > 0 ? UGuiInput.Find(arg) : null;
+                    if (knopf != null) { UGuiInput.Press(knopf, Vector2.zero); Frame(output); return; }
                     if (arg.Length == 0 || hit == null) { output.WriteLine("not found: " + arg); return; }
                     Rect v = hit.Visible;
                     FrameInput.QueueClick(new Vector2(v.x + v.width / 2f, v.y + v.height / 2f), 0);
@@ -50,6 +54,10 @@ namespace UnityEngine.StandIn
                     if (xy.Length != 2 || !float.TryParse(xy[0], NumberStyles.Float, CultureInfo.InvariantCulture, out float x)
                         || !float.TryParse(xy[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float y)) { output.WriteLine("usage: clickat X Y"); return; }
                     FrameInput.QueueClick(new Vector2(x, y), 0);
+                    bool genommen = false;
+                    foreach (var d in LastFrame) genommen |= d.Clickable && d.Visible.Contains(new Vector2(x, y));
+                    Component unter = genommen ? null : UGuiInput.At(new Vector2(x, y));
+                    if (unter != null) UGuiInput.Press(unter, new Vector2(x, y));
                     Frame(output);
                     return;
                 case "key":
