@@ -1,0 +1,31 @@
+using System.Linq;
+using Xunit;
+
+public class BildschirmTests
+{
+    [Fact]
+    public void HighscoreSeiteUndSpielerinfoAusDemVereinsdialog()
+    {
+        Buero.Oeffnen(2, 441);                              // Statistik: Erfolge
+        Sitzung.Klick(Sprache.Text(1719));                  // its fourth tab: the high scores
+        Assert.Contains(Sprache.Text(1728), Sitzung.Bildschirm());
+
+        Buero.Oeffnen(0, 125);                              // Sport: Verein
+        Sitzung.Klick(Sprache.Text(574));                   // the squad
+        UnityEngine.Rect tabelle = PositionHolder.VereinDialogPos[12];
+        Assert.True(tabelle.xMin > 318 && tabelle.yMax <= 1080);
+        Assert.Equal(0, Buero.NeueFehler);
+    }
+
+    [Fact]
+    public void Gebaeude6SchaltetSeinAchievementFrei()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        Assert.True(Main.instance.steamStatCommunicator.achievementsMoeglich);
+        Immobilie schloss = Immobilien_H.AlleImmobilien[6];
+        n.EinnahmenVerrechnen(schloss.s_Kaufpreis, Kalkulation.Kontobewegung.Vereinsgehalt);
+        n.nutzereigentum.KaufImmobilie(schloss, n);
+        Assert.Contains(Steamworks.SteamUserStats.Achievements, a => a.Identifier == "Schlossherr" && a.State);
+    }
+}
