@@ -1,5 +1,5 @@
 // Stand-in for the Unity player's screen and mouse (not the engine): a console that runs frames and feeds them clicks,
-// keys and typed text from command lines: frames N · screen · click TEXT · clickat X Y · key NAME · type TEXT · quit.
+// keys and typed text from command lines: frames N · screen · click TEXT · clickat X Y · rclickat X Y · key NAME · type TEXT · quit.
 // screen also lists the active uGUI controls and texts; a click that no immediate-GUI control takes presses the uGUI one.
 using System;
 using System.Collections.Generic;
@@ -50,13 +50,14 @@ namespace UnityEngine.StandIn
                     Frame(output);
                     return;
                 case "clickat":
+                case "rclickat":
                     var xy = arg.Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
                     if (xy.Length != 2 || !float.TryParse(xy[0], NumberStyles.Float, CultureInfo.InvariantCulture, out float x)
-                        || !float.TryParse(xy[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float y)) { output.WriteLine("usage: clickat X Y"); return; }
-                    FrameInput.QueueClick(new Vector2(x, y), 0);
+                        || !float.TryParse(xy[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float y)) { output.WriteLine("usage: " + cmd + " X Y"); return; }
+                    FrameInput.QueueClick(new Vector2(x, y), cmd == "rclickat" ? 1 : 0);
                     bool genommen = false;
                     foreach (var d in LastFrame) genommen |= d.Clickable && d.Visible.Contains(new Vector2(x, y));
-                    Component unter = genommen ? null : UGuiInput.At(new Vector2(x, y));
+                    Component unter = genommen || cmd == "rclickat" ? null : UGuiInput.At(new Vector2(x, y));
                     if (unter != null) UGuiInput.Press(unter, new Vector2(x, y));
                     Frame(output);
                     return;
@@ -78,7 +79,7 @@ namespace UnityEngine.StandIn
                     s_Quit = true;
                     return;
                 default:
-                    output.WriteLine("unknown command: " + cmd + " (frames N, screen, click TEXT, clickat X Y, key NAME, type TEXT, quit)");
+                    output.WriteLine("unknown command: " + cmd + " (frames N, screen, click TEXT, clickat X Y, rclickat X Y, key NAME, type TEXT, quit)");
                     return;
             }
         }
