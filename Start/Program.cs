@@ -18,6 +18,14 @@ public static class Program
             System.Console.Out.Write(WeltErzeugen.Schreiben());
             return 0;
         }
+        if (args.Length > 0 && args[0] == "--turniere")
+        {
+            // Writes welt/Turniere/WM2022.hwl and WM1954.hwl anew, as --welt does Welt.hwl.
+            SceneManager.LoadScene("LoadLevel");
+            for (int i = 0; i < 300; i++) UnityEngine.StandIn.Player.RunFrame();
+            System.Console.Out.Write(WeltErzeugen.TurniereSchreiben());
+            return 0;
+        }
         UnityEngine.StandIn.Console.Run(System.Console.In, System.Console.Out);
         return UnityEngine.StandIn.Player.ExitCode;
     }

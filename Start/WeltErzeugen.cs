@@ -17,7 +17,7 @@ using UnityEngine;
 /// Needs before the call: Main.instance (started, so that it holds its Welt) with loadClass set;
 /// for the check that loads the file back also Wappen_Token.instance and the DBSprache tables.
 /// </summary>
-public static class WeltErzeugen
+public static partial class WeltErzeugen
 {
     public const ushort Startjahr = 2023;
 
@@ -76,6 +76,15 @@ public static class WeltErzeugen
         new[] { "Daan", "Sem", "Lucas", "Levi", "Finn", "Milan", "Jesse", "Thijs", "Bram", "Ruben", "Lars", "Tim", "Stijn", "Joris", "Wout", "Frenkie" },
         new[] { "Gabriel", "Lucas", "Mateus", "Rafael", "Felipe", "Bruno", "Thiago", "Rodrigo", "Diego", "Vinicius", "Caio", "Leandro", "Marcelo", "Renato", "Fabio", "Eduardo" },
         new[] { "Santiago", "Mateo", "Juan", "Nicolas", "Facundo", "Lautaro", "Franco", "Tomas", "Agustin", "Martin", "Emiliano", "Gonzalo", "Ezequiel", "Leandro", "Julian", "Marcos" },
+        // Further pools for the historical tournaments' teams (Start/TurnierErzeugen.cs): Arabic, Japanese, Korean, Slavic, West African, Danish, Hungarian, Turkish.
+        new[] { "Ali", "Omar", "Hassan", "Youssef", "Karim", "Hamza", "Khalid", "Mohammed", "Saad", "Sami", "Tarek", "Walid", "Nabil", "Bilal", "Ayoub", "Rami" },
+        new[] { "Haruto", "Sota", "Yuto", "Riku", "Kaito", "Daiki", "Takumi", "Ren", "Shota", "Kenta", "Yuki", "Hiroshi" },
+        new[] { "Min-jun", "Seo-jun", "Ji-ho", "Do-yun", "Ha-joon", "Jun-seo", "Woo-jin", "Hyun-woo", "Sung-min", "Dong-hyun" },
+        new[] { "Marko", "Luka", "Ivan", "Petar", "Nikola", "Stefan", "Jakub", "Tomasz", "Filip", "Milan", "Josip", "Dusan", "Pavel", "Karel" },
+        new[] { "Moussa", "Ibrahima", "Cheikh", "Kwame", "Kofi", "Samuel", "Emmanuel", "Joseph", "Abdou", "Mamadou", "Yaw", "Pape", "Frank" },
+        new[] { "Mads", "Rasmus", "Anders", "Kasper", "Mikkel", "Jesper", "Christian", "Frederik", "Soren", "Nikolaj", "Jonas" },
+        new[] { "Laszlo", "Istvan", "Janos", "Zoltan", "Sandor", "Ferenc", "Gyula", "Jozsef", "Lajos", "Mihaly", "Tibor", "Gabor" },
+        new[] { "Mehmet", "Mustafa", "Ahmet", "Ali", "Hasan", "Huseyin", "Ibrahim", "Ismail", "Osman", "Yusuf", "Murat", "Emre" },
     };
 
     private static readonly string[][] Nachnamen =
@@ -88,6 +97,14 @@ public static class WeltErzeugen
         new[] { "de Jong", "Jansen", "de Vries", "van Dijk", "Bakker", "Visser", "Smit", "Meijer", "de Boer", "Mulder", "de Groot", "Bos", "Vos", "Peters", "Hendriks", "van Leeuwen", "Dekker", "Brouwer", "de Wit", "Dijkstra", "Smits", "de Graaf", "van der Meer", "Kok", "Jacobs", "de Haan", "Vermeulen", "van den Berg", "van der Linden", "Kuipers", "Schouten" },
         new[] { "Silva", "Santos", "Oliveira", "Souza", "Lima", "Pereira", "Ferreira", "Costa", "Rodrigues", "Almeida", "Nascimento", "Carvalho", "Araujo", "Ribeiro", "Gomes", "Martins", "Rocha", "Barbosa", "Cardoso", "Teixeira", "Correia", "Dias", "Mendes", "Freitas", "Moreira", "Nunes", "Vieira", "Monteiro", "Campos", "Pinto", "Ramos" },
         new[] { "Gonzalez", "Rodriguez", "Gomez", "Fernandez", "Lopez", "Diaz", "Martinez", "Perez", "Romero", "Sosa", "Alvarez", "Torres", "Ruiz", "Benitez", "Acosta", "Medina", "Herrera", "Suarez", "Aguirre", "Gimenez", "Gutierrez", "Pereyra", "Rojas", "Molina", "Castro", "Ortiz", "Silva", "Nunez", "Luna", "Juarez", "Cabrera" },
+        new[] { "Haddad", "Mansour", "Khalil", "Saleh", "Nasser", "Aziz", "Rahman", "Farouk", "Hamdi", "Bakri", "Amrani", "Idrissi", "Tahiri", "Karimi", "Sabri", "Najjar" },
+        new[] { "Sato", "Suzuki", "Takahashi", "Tanaka", "Watanabe", "Ito", "Yamamoto", "Nakamura", "Kobayashi", "Kato", "Yoshida", "Yamada", "Sasaki", "Matsumoto", "Inoue", "Kimura" },
+        new[] { "Kim", "Lee", "Park", "Choi", "Jung", "Kang", "Cho", "Yoon", "Jang", "Lim", "Han", "Oh", "Seo", "Shin", "Kwon", "Hwang" },
+        new[] { "Novak", "Kovacic", "Horvat", "Jovanovic", "Petrovic", "Nikolic", "Markovic", "Nowak", "Kowalski", "Wisniewski", "Dvorak", "Svoboda", "Babic", "Maric", "Juric", "Kral" },
+        new[] { "Diallo", "Ndiaye", "Diop", "Fall", "Mensah", "Boateng", "Asante", "Owusu", "Mbarga", "Ngono", "Sarr", "Faye", "Cisse", "Toure", "Kone", "Adjei" },
+        new[] { "Nielsen", "Jensen", "Hansen", "Pedersen", "Andersen", "Christensen", "Larsen", "Sorensen", "Rasmussen", "Jorgensen", "Petersen", "Madsen", "Kristensen", "Olsen", "Thomsen", "Poulsen" },
+        new[] { "Nagy", "Kovacs", "Toth", "Szabo", "Horvath", "Varga", "Kiss", "Molnar", "Nemeth", "Farkas", "Balogh", "Papp", "Takacs", "Juhasz", "Lakatos", "Meszaros" },
+        new[] { "Yilmaz", "Kaya", "Demir", "Sahin", "Celik", "Yildiz", "Yildirim", "Ozturk", "Aydin", "Ozdemir", "Arslan", "Dogan", "Kilic", "Aslan", "Cetin", "Kara" },
     };
 
     private static readonly string[] Sponsoren =
@@ -487,7 +504,7 @@ public static class WeltErzeugen
         spieler.m_Vorname = vor[(k * 7 + land) % vor.Length];
         spieler.m_Name = nach[(k * 11 + verein) % nach.Length];
         spieler.m_KName = "";
-        spieler.m_NationID[0] = LandIDs[land];
+        spieler.m_NationID[0] = LandIDs[land % LandIDs.Length];
         spieler.m_NationID[1] = 0xffff;
         spieler.m_HauptPosition = KaderPositionen[s];
         spieler.m_NebenPosition = NebenPositionen[spieler.m_HauptPosition];
