@@ -16,6 +16,9 @@ public static partial class WeltErzeugen
 {
     // Per tournament: short name, name, start, days, rounds, substitutions, then its teams in
     // group order as "name:name pool:strength:Laenderliste ID" (0: a placeholder ID, 170 on).
+    // The start lies before the first match day that the calendar gives the world cup (2022 its
+    // own year, WeltKalender.FuelleKatarJahr; else the season's last weeks, from 9 June 1954 on),
+    // as the tournament begins on its start day (Turnier.SetTunierDatum).
     private static readonly string[][] Turniere =
     {
         new[] { "WM2022", "Weltmeisterschaft 2022", "2022-11-20", "29", "5", "5",
@@ -23,7 +26,7 @@ public static partial class WeltErzeugen
             "Argentinien:7:76:9 Saudi-Arabien:8:58:0 Mexiko:7:64:0 Polen:11:64:0 Frankreich:1:76:69 Australien:4:60:0 Daenemark:13:68:0 Tunesien:8:58:0 " +
             "Spanien:3:74:47 Costa_Rica:7:58:0 Deutschland:0:74:34 Japan:9:64:0 Belgien:5:70:0 Kanada:4:60:0 Marokko:8:66:0 Kroatien:11:70:0 " +
             "Brasilien:6:77:25 Serbien:11:64:0 Schweiz:0:66:0 Kamerun:12:60:0 Portugal:6:73:137 Ghana:12:60:0 Uruguay:7:66:0 Suedkorea:10:62:0" },
-        new[] { "WM1954", "Weltmeisterschaft 1954", "1954-06-16", "19", "4", "0",
+        new[] { "WM1954", "Weltmeisterschaft 1954", "1954-06-07", "20", "4", "0",
             "Brasilien:6:70:25 Jugoslawien:11:64:0 Frankreich:1:62:69 Mexiko:7:52:0 Ungarn:14:76:0 Deutschland:0:66:34 Tuerkei:15:56:0 Suedkorea:10:46:0 " +
             "Uruguay:7:72:0 Oesterreich:0:68:0 Tschechoslowakei:11:58:0 Schottland:4:54:0 England:4:66:55 Schweiz:0:60:0 Italien:2:64:162 Belgien:5:56:0" },
     };
