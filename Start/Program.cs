@@ -9,7 +9,9 @@ public static class Program
 {
     public static int Main(string[] args)
     {
-        Starten();
+        // --editor: the message editor's scene; --editor --neu writes welt/Config/Events/*.gge anew first.
+        if (args.Length > 0 && args[0] == "--editor") EventsErzeugen.EditorStarten(args.Length > 1 && args[1] == "--neu");
+        else Starten();
         if (args.Length > 0 && args[0] == "--welt")
         {
             // Writes welt/Welt.hwl anew: from the loading scene to the start screen, then the world.
