@@ -76,6 +76,10 @@ public static partial class Szenen
             nachrichten.AlleAktionen = editor.AddComponent<NutzerAktionen>();
             nachrichten.AlleEvents = editor.AddComponent<NutzerEvents>();
             nachrichten.AlleInterviewFragen = editor.AddComponent<NutzerInterviews>();
+            // The catalogues' texts are looked up in the language tables as they load (LoadTexture.Start).
+            editor.AddComponent<AktionenSprache>();
+            editor.AddComponent<EreignisseSprache>();
+            editor.AddComponent<InterviewSprache>();
             foreach (GameObject go in new[] { token, guiToken.spielerbilderToken.gameObject, guiToken.trainerbilderToken.gameObject, guiToken.zeitungsPoolToken.gameObject, tokens, trikots, laden, editor })
                 foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>()) KunstFuellen(mb);
         });
@@ -110,9 +114,6 @@ public static partial class Szenen
             m.steamStatCommunicator = main.AddComponent<SteamStatCommunicator>();
             Sprache sprache = main.AddComponent<Sprache>();
             main.AddComponent<DBSprache>();
-            main.AddComponent<AktionenSprache>();
-            main.AddComponent<EreignisseSprache>();
-            main.AddComponent<InterviewSprache>();
             main.AddComponent<Invoker>();
             main.AddComponent<KeyboardInput>().sp = sprache;
 

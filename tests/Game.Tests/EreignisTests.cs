@@ -1,0 +1,94 @@
+using System.IO;
+using Xunit;
+
+/// <summary>Actions, events and interview questions from welt/Config/Events/*.gge: the editor that
+/// makes them, and where a career offers them.</summary>
+public class EreignisTests
+{
+    [Fact]
+    public void DerEditorLegtEineAktionAnUndZeigtSieNachDemNeustart()
+    {
+        string datei = UnityEngine.Application.dataPath + "/../welt/Config/Events/Aktionen.gge";
+        byte[] vorher = File.ReadAllBytes(datei);
+        try
+        {
+            Editor();
+            Sitzung.Klick("Aktionen editieren");
+            Sitzung.Klick("Neue Aktion");
+            Sitzung.Befehl("clickat 500 180");              // the button text's field
+            Sitzung.Befehl("type Elfmeter");
+            Sitzung.Klick("speichern");
+            Sitzung.Warten(() => !NutzerAktionen.imSpeichern);
+            Editor();
+            Sitzung.Klick("Aktionen editieren");            // shows the last entry
+            Assert.Contains("Neue Aktion 13Elfmeter", Sitzung.Bildschirm());
+        }
+        finally { File.WriteAllBytes(datei, vorher); }
+    }
+
+    /// <summary>Starts the program with --editor, the game's statics fresh (as Sitzung.Starten leaves them).</summary>
+    static void Editor()
+    {
+        Sitzung.Starten();
+        UnityEngine.StandIn.Player.Reset();
+        EventsErzeugen.EditorStarten(false);
+        Sitzung.Warten(() => NachrichtenEditor.instance.geladen && Sitzung.Bildschirm().Contains("Aktionen editieren"));
+    }
+
+    [Fact]
+    public void DerMannschaftsratBietetEineAktionDieDenBonusHebt()
+    {
+        Nutzer n = Buero.Oeffnen(0, 465);                   // Mannschaftsrat
+        Sitzung.Klick(Sprache.Text(646));                   // the own standing, with the actions
+        Sitzung.Klick("In der Kabine das Wort ergreifen");
+        Assert.Equal(10, n.m_TrainingsSpieler.m_HierachieBonusVerein);
+        string schirm = Sitzung.Bildschirm();
+        Assert.Contains("Die Mitspieler hören auf dich.", schirm);
+        Assert.Contains(Wirk_H.WirkungsText[(int)Wirk_H.WirkungsArt.HierachieBonusVerein], schirm);
+        Assert.Equal(0, Buero.NeueFehler);
+    }
+
+    [Fact]
+    public void EinTrainingsereignisKommtUndDieAntwortWirkt()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        // welt/Config/TrainingConfig.csv's limit 99 lets no roll (0..99) through; a lower limit as the file could set it.
+        SettingSpielerTag.trainingsEreignisWahrscheinlichkeitsGrenze = -1;
+        Sitzung.ZumTrainingsplatz();
+        Sitzung.WocheSpielen(() => Sitzung.Bildschirm().Contains("Nach dem Training bist du erschöpft."));
+        int fitness = n.m_NutzerSpieler.getTrainingswert(TrainingsWert.TrainingsWertTyp.Fitness);
+        Sitzung.Klick("Eisbad nehmen");
+        Assert.Equal(fitness + 3, n.m_NutzerSpieler.getTrainingswert(TrainingsWert.TrainingsWertTyp.Fitness));
+        Assert.Contains("Deine Beine fühlen sich frischer an.", Sitzung.Bildschirm());
+    }
+
+    [Fact]
+    public void EinInterviewWirdAufDerPresseseiteBeantwortet()
+    {
+        Nutzer n = Buero.Oeffnen(0, 455);                   // PC
+        // As a match's spontaneous interview puts it in the box.
+        n.m_Interviewbox.receiveInterview(Enums.interviewArt.sportlich);
+        Sitzung.Befehl("clickat 340 250");                  // the PC's press page (its fifth picture button)
+        Sitzung.Klick(Sprache.Text(1002));                  // the interview
+        Sitzung.Klick(Sprache.Text(271));                   // accept
+        int medien = n.m_Sympathie.GetMedienSympahtie();
+        Sitzung.Klick("Ich bin gut in Form.");
+        Assert.Equal(medien + 3, n.m_Sympathie.GetMedienSympahtie());
+        Assert.Contains("Was machst du in deiner Freizeit?", Sitzung.Bildschirm());
+        Assert.Equal(0, Buero.NeueFehler);
+    }
+
+    [Fact]
+    public void AufDemTabletWirdEinFotoGepostet()
+    {
+        Nutzer n = Buero.Oeffnen(1, 459);                   // Tablet
+        Sitzung.Klick(Sprache.Text(183));                   // social media
+        Assert.Contains("100.000", Sitzung.Bildschirm());   // followers
+        Sitzung.Klick("Foto vom Training posten");
+        string schirm = Sitzung.Bildschirm();
+        Assert.Contains("Deine Fans mögen das Foto.", schirm);
+        Assert.Contains("110.000", schirm);
+        Assert.Equal(0, Buero.NeueFehler);
+    }
+}
