@@ -125,6 +125,7 @@ public static partial class Szenen
             guiMenue.CanvasBereichFreudin = new GameObject("CanvasBereichFreundin");
             guiMenue.CanvasBereichFreudin.transform.SetParent(grafik.transform, false);
             guiMenue.VP = guiMenue.CanvasBereichFreudin.AddComponent<UnityEngine.Video.VideoPlayer>();
+            HandyKnoepfe(guiMenue);
             Main_Grafik mainGrafik = grafik.AddComponent<Main_Grafik>();
             grafik.AddComponent<Main_Grafik_Ebene2>().mainGrafik = mainGrafik;
             grafik.AddComponent<Main_Grafik_Ebene3>().mainGrafik = mainGrafik;
@@ -261,6 +262,7 @@ public static partial class Szenen
             preis.CreditTexte[i] = Kind(preis.TexteObjekte[0].transform, "Credit" + i);
             preis.CreditTexteText.Add(preis.CreditTexte[i].AddComponent<TMPro.TextMeshPro>());
         }
+        PreisTexte(preis);
         KunstFuellen(preis);
     }
 
@@ -448,6 +450,7 @@ public static partial class Szenen
         Setzen(slot, "chips", slotChips);
         foreach (FieldInfo f in typeof(slotMachine).GetFields())
             if (f.FieldType == typeof(UnityEngine.UI.Image)) f.SetValue(slot, Kind(slotUI.transform, f.Name).AddComponent<UnityEngine.UI.Image>());
+        CasinoKnoepfe(menue, menueUI, blackJackUI, roulette, rHandler, blackJack, bjWetten, hebel, slot);
 
         foreach (MonoBehaviour mb in inhalt.GetComponentsInChildren<MonoBehaviour>(true)) KunstFuellen(mb);
     }

@@ -166,6 +166,8 @@ public class BlackJack : MonoBehaviour
 
     private void EndRound(bool blackjack = false, bool bust = false)
     {
+        // The player's buttons rest until RestartGame deals again.
+        currentHand = dealerHand;
         Result result = GetResult();
         // Every finished round costs one unit of the player's time budget.
         blackJackBets.RemoveZeit(1);

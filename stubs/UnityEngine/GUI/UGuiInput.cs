@@ -25,7 +25,7 @@ namespace UnityEngine.StandIn
                         : c is IPointerClickHandler ? "uiclick" : c is Text || c is TMPro.TMP_Text ? "uitext" : null;
                     if (kind == null) continue;
                     string label = kind == "uitext" ? TextOf(c) : Label(go);
-                    if (kind == "uitext" && string.IsNullOrEmpty(label)) continue;
+                    if (kind == "uitext" && (string.IsNullOrEmpty(label) || IstLabel(go))) continue;
                     yield return (kind, ScreenRect(go), label, c);
                 }
             }
@@ -59,6 +59,9 @@ namespace UnityEngine.StandIn
                 case IPointerClickHandler h: h.OnPointerClick(new PointerEventData { position = new Vector2(p.x, Screen.height - p.y) }); break;
             }
         }
+
+        /// <summary>A control's own text or its Text child: listed as the control's label.</summary>
+        static bool IstLabel(GameObject go) => go.GetComponent<Selectable>() != null || go.transform.parent != null && go.transform.parent.GetComponent<Selectable>() != null;
 
         static string TextOf(Component c) => c is Text t ? t.text : c is TMPro.TMP_Text m ? m.text : null;
 

@@ -1,0 +1,127 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+/// <summary>The scenes' uGUI controls through the start: the casino's tables and way out, the partner's
+/// dating message, the award show's texts.</summary>
+public class KnoepfeTests
+{
+    /// <summary>A new career, then the casino from the side menu (private: the casino).</summary>
+    static Nutzer InsCasino()
+    {
+        Sitzung.NeueKarriere();
+        BueroMenue.Waehlen(1, 462);
+        Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Casino);
+        Random.InitState(7);
+        Sitzung.Befehl("frames 5");
+        return Game.getcurrentPlayer();
+    }
+
+    static string Ergebnis(string schirm) => new[] { "YOU WIN", "A DRAW", "DEALER WINS" }.FirstOrDefault(schirm.Contains);
+
+    [Fact]
+    public void BlackJackWirdMitHitUndStandGespieltUndVerrechnet()
+    {
+        Nutzer n = InsCasino();
+        int fehler = UnityEngine.StandIn.Player.ExceptionCount;
+        Sitzung.Klick("Black Jack");
+        Sitzung.Befehl("frames 200");                        // the camera moves, the table opens, the cards are dealt
+        long konto = n.m_Konto;
+        uint zeit = n.m_Zeitbudget;
+        Sitzung.Klick("Einsatz +");
+        long einsatz = konto - n.m_Konto;
+        Assert.True(einsatz > 0);
+        Sitzung.Klick("Hit");
+        Sitzung.Klick("Stand");
+        string ergebnis = null;
+        Sitzung.Warten(() => (ergebnis = Ergebnis(Sitzung.Bildschirm())) != null);
+        Assert.Equal(konto + (ergebnis == "YOU WIN" ? einsatz : ergebnis == "A DRAW" ? 0 : -einsatz), n.m_Konto);
+        Assert.Equal(zeit - 1, n.m_Zeitbudget);
+        Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
+    }
+
+    [Fact]
+    public void NachDemUeberkaufenZaehltStandDieRundeNichtNochEinmal()
+    {
+        Nutzer n = InsCasino();
+        Sitzung.Klick("Black Jack");
+        Sitzung.Befehl("frames 200");
+        uint zeit = n.m_Zeitbudget;
+        Sitzung.Klick("Einsatz +");
+        long konto = n.m_Konto;
+        for (int i = 0; i < 10 && Ergebnis(Sitzung.Bildschirm()) == null; i++) Sitzung.Klick("Hit");
+        Assert.Contains("DEALER WINS", Sitzung.Bildschirm());
+        Sitzung.Klick("Stand");                              // while the result shows
+        Sitzung.Klick("Hit");
+        Assert.Equal(zeit - 1, n.m_Zeitbudget);
+        Assert.Equal(konto, n.m_Konto);
+    }
+
+    [Fact]
+    public void RouletteZahltDieFarbeNachDerZahlDerDrehung()
+    {
+        Nutzer n = InsCasino();
+        int fehler = UnityEngine.StandIn.Player.ExceptionCount;
+        Sitzung.Klick("Roulette");
+        Sitzung.Befehl("frames 200");
+        long konto = n.m_Konto;
+        Vector3 rot = Camera.main.WorldToViewportPoint(new Vector3(-1f, -2f, 10f));   // the red field
+        Sitzung.Befehl(System.FormattableString.Invariant($"clickat {rot.x * Screen.width} {(1f - rot.y) * Screen.height}"));
+        long einsatz = konto - n.m_Konto;
+        Assert.True(einsatz > 0);
+        Sitzung.Klick("Drehen");
+        Sitzung.Warten(() => Sitzung.Bildschirm().Contains("uibutton        830   880"));   // the pop-up's OK
+        RouletteHandler handler = Object.FindObjectOfType<RouletteHandler>();
+        int zahl = int.Parse(((UnityEngine.UI.Text)typeof(RouletteHandler).GetField("numberResultText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(handler)).text);
+        bool rotGewinnt = new[] { 1, 3, 5, 7, 9, 12, 14, 16, 18, 19, 21, 23, 25, 27, 30, 32, 34, 36 }.Contains(zahl);
+        Assert.Equal(konto + (rotGewinnt ? einsatz : -einsatz), n.m_Konto);
+        Sitzung.Klick("OK");
+        Assert.Contains("Drehen", Sitzung.Bildschirm());
+        Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
+    }
+
+    [Fact]
+    public void DerAusgangDesCasinosFuehrtInsWohnzimmerZurueck()
+    {
+        Sitzung.NeueKarriere();
+        Sitzung.Befehl("key LeftShift+LeftControl+Alpha2");  // the living room
+        Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Wohnzimmer && !LoadClass.isLoading);
+        BueroMenue.Waehlen(1, 462);
+        Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Casino);
+        Sitzung.Befehl("frames 5");
+        Sitzung.Klick("Casino verlassen");
+        Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Wohnzimmer);
+    }
+
+    [Fact]
+    public void DieDatingNachrichtBietetIhreWahlUndDieZusageZeigtDiePartnerinInDerFamilie()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        int fehler = UnityEngine.StandIn.Player.ExceptionCount;
+        n.m_NutzerHandy.GetDatingNachricht();                // what the 10 August brings
+        PrivatTests.Menue(1, Sprache.Text(460));
+        Assert.Contains("uibutton       1220   520   640    60  " + Sprache.TextHandy(135), Sitzung.Bildschirm());
+        Sitzung.Klick(Sprache.TextHandy(135));               // the first answer: the date
+        Assert.Contains(n.privatLeben.LP_Name + " " + Sprache.TextHandy(142), Sitzung.Bildschirm());
+        Sitzung.Klick("Schließen");
+        PrivatTests.Menue(1, Sprache.Text(202));              // the family
+        Sitzung.Befehl("clickat 956 26");                    // her tab, where the open side menu's tabs leave it free
+        Sitzung.Befehl("frames 5");
+        Assert.Contains(n.privatLeben.LP_Name, Sitzung.Bildschirm());
+        Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
+    }
+
+    [Fact]
+    public void DiePreisverleihungZeigtIhreTexte()
+    {
+        Sitzung.NeueKarriere();
+        int fehler = UnityEngine.StandIn.Player.ExceptionCount;
+        LevelControll.instance.grafik_MouseHandler.HandleSelection(MouseMenue.Mpunkte.Preisverleihung);   // as the season's end calls it
+        Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Preisverleihung);
+        Sitzung.Befehl("frames 600");
+        Assert.Contains("uitext          460    60  1000    80", Sitzung.Bildschirm());
+        Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
+    }
+}
