@@ -71,8 +71,8 @@ public class KnoepfeTests
         long einsatz = konto - n.m_Konto;
         Assert.True(einsatz > 0);
         Sitzung.Klick("Drehen");
-        Sitzung.Warten(() => Sitzung.Bildschirm().Contains("uibutton        830   880"));   // the pop-up's OK
         RouletteHandler handler = Object.FindObjectOfType<RouletteHandler>();
+        Sitzung.Warten(handler.IsPopUpOpen);
         int zahl = int.Parse(((UnityEngine.UI.Text)typeof(RouletteHandler).GetField("numberResultText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(handler)).text);
         bool rotGewinnt = new[] { 1, 3, 5, 7, 9, 12, 14, 16, 18, 19, 21, 23, 25, 27, 30, 32, 34, 36 }.Contains(zahl);
         Assert.Equal(konto + (rotGewinnt ? einsatz : -einsatz), n.m_Konto);
