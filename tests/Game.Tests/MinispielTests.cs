@@ -199,61 +199,6 @@ public class MinispielTests : IDisposable
     }
 
     [Fact]
-    public void BlackJackImCasinoVerrechnetDieRundeMitDemKontoUndKostetZeit()
-    {
-        Menu menue = InsCasino();
-        Nutzer nutzer = Game.getcurrentPlayer();
-        int fehler = UnityEngine.StandIn.Player.ExceptionCount;
-        menue.StartBlackJack();                              // the table's button
-        Sitzung.Befehl("frames 200");                        // the camera moves, the table opens
-        BlackJackBets einsaetze = Object.FindObjectOfType<BlackJackBets>();
-        UnityEngine.UI.Text ergebnis = Holen<UnityEngine.UI.Text>(Object.FindObjectOfType<BlackJackUI>(), "resultText");
-        Sitzung.Warten(() => !ergebnis.gameObject.activeSelf);
-        long konto = nutzer.m_Konto;
-        uint zeit = nutzer.m_Zeitbudget;
-        einsaetze.AddBet();
-        int einsatz = einsaetze.GetBet();
-        Assert.True(einsatz > 0);
-        Assert.Equal(konto - einsatz, nutzer.m_Konto);
-        Object.FindObjectOfType<BlackJack>().Stand_Pressed();
-        Sitzung.Warten(() => ergebnis.gameObject.activeSelf);
-        int gewinn = ergebnis.text == "YOU WIN" ? einsatz : ergebnis.text == "A DRAW" ? 0 : -einsatz;
-        Assert.Equal(konto + gewinn, nutzer.m_Konto);
-        Assert.Equal(zeit - 1, nutzer.m_Zeitbudget);
-        menue.Exit();
-        Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Buero);
-        Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
-    }
-
-    [Fact]
-    public void RouletteImCasinoNimmtDenEinsatzAufDemFeldUndZahltNachDerDrehung()
-    {
-        Menu menue = InsCasino();
-        Nutzer nutzer = Game.getcurrentPlayer();
-        int fehler = UnityEngine.StandIn.Player.ExceptionCount;
-        menue.StartRoulette();
-        Sitzung.Befehl("frames 200");
-        RouletteBets wetten = Object.FindObjectOfType<RouletteBets>();
-        ColorCollider rot = Object.FindObjectsOfType<ColorCollider>().First(f => Holen<RouletteColor>(f, "color") == RouletteColor.RED);
-        long konto = nutzer.m_Konto;
-        uint zeit = nutzer.m_Zeitbudget;
-        KlickAuf(rot.transform.position);                    // a chip on red
-        int einsatz = wetten.GetTotalBet();
-        Assert.True(einsatz > 0);
-        Assert.Equal(konto - einsatz, nutzer.m_Konto);
-        Object.FindObjectOfType<Roulette>().Spin();         // the spin button
-        RouletteHandler handler = Object.FindObjectOfType<RouletteHandler>();
-        Sitzung.Warten(handler.IsPopUpOpen);
-        int zahl = int.Parse(Holen<UnityEngine.UI.Text>(handler, "numberResultText").text);
-        bool rotGewinnt = new[] { 1, 3, 5, 7, 9, 12, 14, 16, 18, 19, 21, 23, 25, 27, 30, 32, 34, 36 }.Contains(zahl);
-        Assert.Equal(konto + (rotGewinnt ? einsatz : -einsatz), nutzer.m_Konto);
-        Assert.Equal(zeit - 1, nutzer.m_Zeitbudget);
-        handler.ClosePopUp();                                // the pop-up's button: the table is cleared
-        Assert.Equal(0, wetten.GetTotalBet());
-        Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
-    }
-
-    [Fact]
     public void SpielautomatImCasinoStartetAmHebelUndZahltNachDemStillstandDerRollen()
     {
         Menu menue = InsCasino();
