@@ -570,9 +570,8 @@ public static partial class Szenen
 
         GameObject szm = Kind(r, "SzenenManager");
         szm.tag = "SzenenManager";
-        // The starter first: its OnEnable makes the ticker, whose match the scene manager's OnEnable then shows.
-        GameStarter starter = szm.AddComponent<GameStarter>();
         SzenenManager szenen = szm.AddComponent<SzenenManager>();
+        GameStarter starter = szm.AddComponent<GameStarter>();
         TorwandScript torwand = szm.AddComponent<TorwandScript>();
         starter.SceneMode = "";
 
