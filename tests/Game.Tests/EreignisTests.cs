@@ -53,8 +53,7 @@ public class EreignisTests
     {
         Sitzung.NeueKarriere();
         Nutzer n = Game.getcurrentPlayer();
-        // welt/Config/TrainingConfig.csv's limit 99 lets no roll (0..99) through; a lower limit as the file could set it.
-        SettingSpielerTag.trainingsEreignisWahrscheinlichkeitsGrenze = -1;
+        SettingSpielerTag.trainingsEreignisWahrscheinlichkeitsGrenze = -1;   // every roll, not one in twenty as the file sets
         Sitzung.ZumTrainingsplatz();
         Sitzung.WocheSpielen(() => Sitzung.Bildschirm().Contains("Nach dem Training bist du erschöpft."));
         int fitness = n.m_NutzerSpieler.getTrainingswert(TrainingsWert.TrainingsWertTyp.Fitness);

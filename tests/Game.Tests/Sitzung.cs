@@ -21,6 +21,8 @@ public static class Sitzung
         Befehl("frames 200");
         Befehl("clickat 440 650");
         Befehl("frames 300");
+        // No training event in the tests' weeks (welt/Config/TrainingConfig.csv lets one roll in twenty through).
+        SettingSpielerTag.trainingsEreignisWahrscheinlichkeitsGrenze = 99;
     }
 
     /// <summary>Starts the program and clicks through a new career to the office, as a user would:
