@@ -1639,6 +1639,10 @@ public class Nutzer
 		{
 			beendeLeihe();
 		}
+		// Promotion or relegation may have moved the club to another league.
+		m_Spielliga = Welt_Search.getLigaFuerVereinMitUID(m_SpielVerein.m_MannschaftsID);
+		m_Spielnation = Welt_Search.getNationFuerLiga(m_Spielliga);
+		m_Spielkontinent = Welt_Search.GetKontinentfromNation(m_Spielnation);
 		nutzerStatistik.Saisonstart();
 		m_Verhandlungen.Saisonstart();
 		m_TrainingsSpieler.Saisonstart(this);

@@ -491,7 +491,9 @@ public class SpeicherDialog : PopDialog
 		{
 			bool flag2 = false;
 			string path2 = Application.dataPath + "/../save/";
-			if (File.Exists(path2 + textfeld.m_Text + ".sav"))
+			// Read before LoeschenDialog.GetInstance, which lays this dialog out anew with a new field.
+			string name = textfeld.m_Text;
+			if (File.Exists(path2 + name + ".sav"))
 			{
 				flag2 = true;
 			}
@@ -499,8 +501,8 @@ public class SpeicherDialog : PopDialog
 			// earlier values.
 			if (flag2)
 			{
-				LoeschenDialog.GetInstance().UFilePfad = path2 + textfeld.m_Text + ".sav";
-				LoeschenDialog.GetInstance().UFileName = textfeld.m_Text + ".sav";
+				LoeschenDialog.GetInstance().UFilePfad = path2 + name + ".sav";
+				LoeschenDialog.GetInstance().UFileName = name + ".sav";
 			}
 			Main_Grafik.instance.ShowPopUp(Main_Grafik.PopSchirme.DateiLoeschen);
 			break;

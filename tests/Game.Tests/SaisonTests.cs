@@ -1,0 +1,134 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Saves deleted from the save dialog; a whole season played through the start: promotion and the new season's league.</summary>
+public class SaisonTests
+{
+    static void KlickMitte(Rect r) { Sitzung.Befehl("clickat " + r.center.x + " " + r.center.y); Sitzung.Befehl("frames 5"); }
+
+    /// <summary>Menu, the statistics group, "save": the save dialog's save page.</summary>
+    static void Speicherseite()
+    {
+        if (!Main_Grafik.MenueOpen) KlickMitte(Main_Grafik.instance.KLMenue.m_Pos);
+        KlickMitte(Main_Grafik.instance.sideMenue.TopNavi.button[2].m_Pos);
+        Sitzung.Klick(Sprache.Text(454));
+        Sitzung.Klick(Sprache.Text(505));
+    }
+
+    [Fact]
+    public void DerGewaehlteSpielstandWirdGeloeschtNichtDerErste()
+    {
+        Sitzung.NeueKarriere();
+        TutorialDialog.SchirmBlocked = 0;
+        string ordner = Application.dataPath + "/../save/", a = "A" + Guid.NewGuid().ToString("N").Substring(0, 8), b = "B" + a.Substring(1);
+        try
+        {
+            foreach (string name in new[] { a, b })
+            {
+                Speicherseite();
+                KlickMitte(SpeicherDialog.GetInstance().Positions[14]);            // the name field, filled with the first save: emptied
+                for (int i = 0; i < 40; i++) Sitzung.Befehl("key Backspace");
+                Sitzung.Befehl("type " + name);
+                Sitzung.Klick(Sprache.Text(502));
+                Sitzung.Warten(() => !LoadClass.isLoading);
+                Sitzung.Befehl("frames 5");
+                if (Main_Grafik.instance.currentPopSchirm != Main_Grafik.PopSchirme.Keiner) Sitzung.Klick(Sprache.Text(175));
+            }
+            // The one of the two listed later, so that it is not the list's first entry.
+            string[] liste = Directory.GetFiles(ordner, "*.sav").Select(Path.GetFileNameWithoutExtension).ToArray();
+            string weg = Array.IndexOf(liste, a) > Array.IndexOf(liste, b) ? a : b, bleibt = weg == a ? b : a;
+            Speicherseite();
+            Sitzung.Klick(weg);                                 // its row: the name goes into the field
+            Sitzung.Klick(Sprache.Text(506));                   // delete
+            Assert.Contains(Sprache.Text(513) + ": " + weg + ".sav.", Sitzung.Bildschirm());
+            Sitzung.Klick(Sprache.Text(175));
+            Assert.False(File.Exists(ordner + weg + ".sav"));
+            Assert.True(File.Exists(ordner + bleibt + ".sav"));
+        }
+        finally
+        {
+            File.Delete(ordner + a + ".sav");
+            File.Delete(ordner + b + ".sav");
+        }
+    }
+
+    /// <summary>A match day by the ticker as Sitzung.TickerSpieltag plays it; the interview asked for
+    /// before or after the match is declined ([Text 272]).</summary>
+    static void Spieltag()
+    {
+        Sitzung.Befehl("frames 100");
+        Sitzung.Klick(Sprache.Text(20));
+        Sitzung.Befehl("frames 50");
+        KlickMitte(VorspielDialog.instance.ExitButton.m_Pos);
+        if (Sitzung.Bildschirm().Contains(Sprache.Text(272))) Sitzung.Klick(Sprache.Text(272));
+        Sitzung.Klick(Sprache.Text(1037));
+        Sitzung.Warten(() => Grafik_Spiel.instance.Spiel_ist_gespielt, 5000);
+        Sitzung.Klick(Sprache.Text(20));
+        Sitzung.Warten(() => Main_Grafik.instance.currentPopSchirm == Main_Grafik.PopSchirme.Torschau || Sitzung.Bildschirm().Contains(Sprache.Text(272)));
+        if (Main_Grafik.instance.currentPopSchirm != Main_Grafik.PopSchirme.Torschau) Sitzung.Klick(Sprache.Text(272));
+        Sitzung.Warten(() => Main_Grafik.instance.currentPopSchirm == Main_Grafik.PopSchirme.Torschau);
+        KlickMitte(TorschauDialog.instance.ExitButton.m_Pos);
+    }
+
+    /// <summary>Plays on as the user does until bis holds: the weeks by Sitzung.WocheSpielen with the plan
+    /// set, every match day by the ticker, the notices with OK, the award shows clicked through, the season's
+    /// newspapers and the transfers closed with their exit buttons.</summary>
+    static void Spielen(Func<bool> bis)
+    {
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        Nutzer nutzer = Game.getcurrentPlayer();
+        Func<bool> vorspiel = () => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.vorspiel;
+        Func<bool> anders = () => bis() || vorspiel() || LevelControll.instance.CurrentScene == Enums.LevelScenes.Preisverleihung
+            || Main_Grafik.instance.currentPopSchirm == Main_Grafik.PopSchirme.SaisonZeitung || Main_Grafik.instance.currentPopSchirm == Main_Grafik.PopSchirme.TransferDialog;
+        for (int i = 0; i < 600 && !bis(); i++)
+        {
+            Sitzung.Warten(() => !LoadClass.isLoading);
+            Sitzung.Befehl("frames 5");
+            string schirm = Sitzung.Bildschirm();
+            Main_Grafik.PopSchirme pop = Main_Grafik.instance.currentPopSchirm;
+            if (schirm.Contains(Sprache.Text(175))) Sitzung.Klick(Sprache.Text(175));
+            else if (vorspiel()) Spieltag();
+            else if (LevelControll.instance.CurrentScene == Enums.LevelScenes.Preisverleihung) Sitzung.Befehl("clickat 960 540");
+            // The season's end and then its start share the popup (the paper's exit buttons differ).
+            else if (pop == Main_Grafik.PopSchirme.SaisonZeitung) KlickMitte(kalender.weekStateMachine.SaisonendeVorbei ? ZeitungDialog.instance.ExitButton.m_Pos : ZeitungDialog.instance.exitButtonSpielzeitung.m_Pos);
+            else if (pop == Main_Grafik.PopSchirme.TransferDialog) KlickMitte(TransferDialog.GetMainInstance().ExitButton.m_Pos);
+            else
+            {
+                if (nutzer.m_TrainingsSpieler.checkKeinEinsatzEingestellt() && schirm.Contains(Sprache.Text(264))) Sitzung.TrainingsplanSetzen(260);
+                Sitzung.WocheSpielen(anders, kalender.weekStateMachine.isRunning());
+            }
+        }
+        if (!bis()) throw new TimeoutException("not reached");
+    }
+
+    /// <summary>The club's finished matches in a league.</summary>
+    static int Gespielt(Liga liga, Verein verein) => liga.Spieltage.Count(t => t.m_dSpiele.Any(s => (s.getHeimVerein() == verein || s.getAuswaertsVerein() == verein) && s.m_ArtEnum == LigaSpiel.Spielart.fertig));
+
+    [Fact]
+    public void NachDemAufstiegGiltDieNeueLigaUndIhreSpieltageLaufenImTicker()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer nutzer = Game.getcurrentPlayer();
+        Verein verein = nutzer.m_SpielVerein;
+        Liga alt = nutzer.m_Spielliga;
+        // A strong squad, so that the club goes up.
+        foreach (Spieler s in verein.m_mannschaft.m_Kader) s.SetAlleSkills(95);
+        Sitzung.ZumTrainingsplatz();
+        var t0 = DateTime.Now;
+        // The first season to its end: the new season's transfers name the user's league.
+        Spielen(() => Main_Grafik.instance.currentPopSchirm == Main_Grafik.PopSchirme.TransferDialog);
+        Console.WriteLine("season " + (DateTime.Now - t0));
+        Liga neu = Main.instance.GetSpielewelt().getLigaVonVerein(verein);
+        Assert.NotSame(alt, neu);
+        Assert.Equal(Welt_Search.getNationFuerLiga(alt).m_Ligen.IndexOf(alt) - 1, Welt_Search.getNationFuerLiga(alt).m_Ligen.IndexOf(neu));
+        Assert.Same(neu, nutzer.m_Spielliga);
+        Assert.Same(neu, TransferDialog.GetMainInstance().NutzerLiga);
+        // The new league's first two match days by the ticker.
+        Spielen(() => Gespielt(neu, verein) == 2);
+        Assert.Equal(Spiel.SpielSimArt.Tickerspiel, nutzer.m_letztesSpiel.m_spielart);
+        Assert.Same(neu, nutzer.m_Spielliga);
+    }
+}
