@@ -106,6 +106,8 @@ public static partial class Szenen
             main.tag = "Main";
             Main m = main.AddComponent<Main>();
             levelControll.grafik_MouseHandler = main.AddComponent<Grafik_MouseHandler>();
+            // Its raycasts reach the rooms' hotspots on every layer (Default, and Selection while hovered).
+            levelControll.grafik_MouseHandler.targetLayer = ~0;
             m.loadClass = main.AddComponent<LoadClass>();
             m.steamStatCommunicator = main.AddComponent<SteamStatCommunicator>();
             Sprache sprache = main.AddComponent<Sprache>();
@@ -213,6 +215,7 @@ public static partial class Szenen
         buero.getWimpelMaterial = Kind(r, "Wimpel").AddComponent<GetWappenMaterial>();
         buero.getTassenMaterial = Kind(r, "Tasse").AddComponent<GetWappenMaterial>();
         foreach (MonoBehaviour mb in new MonoBehaviour[] { buero, buero.getFahnenMaterial, buero.getWimpelMaterial, buero.getTassenMaterial }) KunstFuellen(mb);
+        BueroPunkte(r, buero);
     }
 
     /// <summary>Scene 10, the goal show: its video player, which plays the intro into the render texture
@@ -504,6 +507,7 @@ public static partial class Szenen
             KunstFuellen(kabine.kabinenTrikots[i]);
         }
         foreach (MonoBehaviour mb in new MonoBehaviour[] { kabine, kabine.MatWimpel, kabine.MatFahne }) KunstFuellen(mb);
+        UmkleidePunkte(r, kabine);
     }
 
     /// <summary>Scene 4, the living room: what its visibility controller shows or hides by the
@@ -520,6 +524,7 @@ public static partial class Szenen
         wohnzimmer.Handy = Kind(r, "Handy");
         for (int i = 0; i < 5; i++) wohnzimmer.EigentumObject.Add(Kind(r, "Eigentum" + i));
         KunstFuellen(wohnzimmer);
+        WohnzimmerPunkte(r, wohnzimmer);
     }
 
     /// <summary>Scene 9, the garage: six parking slots that GetGarageCars fills with the player's
@@ -553,6 +558,7 @@ public static partial class Szenen
         garage.EigentumMat.Add((Material)Platzhalter(typeof(Material), "Eigentum"));
         for (int i = 0; i < 6; i++) garage.StandartText.Add((Texture2D)Platzhalter(typeof(Texture2D), "Eigentum" + i));
         garage.EigentumObject.Add(Kind(r, "Eigentum18"));
+        GaragePunkte(r, autos);
     }
 
     /// <summary>Scene 12, the match engine: the scene manager (tagged SzenenManager, also found by name;
