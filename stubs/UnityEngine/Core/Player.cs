@@ -65,7 +65,7 @@ namespace UnityEngine.StandIn
         }
 
         /// <summary>One frame: BeforeFrame; time advances; Start for new behaviours; FixedUpdate as
-        /// fixed steps are due; Update; coroutines and invokes that are due; LateUpdate; BeforeGUI;
+        /// fixed steps are due, each followed by the physics step; Update; coroutines and invokes that are due; LateUpdate; BeforeGUI;
         /// OnGUI of every active enabled behaviour; AfterGUI; WaitForEndOfFrame coroutines;
         /// Destroy and scene loads asked for; AfterFrame.</summary>
         public static void RunFrame()
@@ -90,6 +90,7 @@ namespace UnityEngine.StandIn
                     float d = Time.deltaTimeValue;
                     Time.deltaTimeValue = Time.fixedDeltaTime;
                     Each("FixedUpdate");
+                    if (Physics.autoSimulation) default(PhysicsScene).Simulate(Time.fixedDeltaTime);
                     Time.deltaTimeValue = d;
                     Coroutines.Run(Phase.Fixed);
                 }

@@ -150,6 +150,7 @@ namespace UnityEngine.StandIn
 
         internal static void ComponentAdded(Component c)
         {
+            if (c is Collider || c is Rigidbody) Physics.teile.Add(c);
             if (!(c is MonoBehaviour mb)) return;
             behaviours.Add(mb);
             if (deferDepth > 0) { mb.awakeQueued = true; deferred.Add(mb); return; }

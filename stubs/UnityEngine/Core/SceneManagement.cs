@@ -70,7 +70,12 @@ namespace UnityEngine.SceneManagement
         public static AsyncOperation UnloadSceneAsync(int sceneBuildIndex) => Scenes.Unload(GetSceneByBuildIndex(sceneBuildIndex));
 
         public static Scene CreateScene(string sceneName) => Scenes.Create(sceneName, -1);
-        public static Scene CreateScene(string sceneName, CreateSceneParameters parameters) => Scenes.Create(sceneName, -1);
+        public static Scene CreateScene(string sceneName, CreateSceneParameters parameters)
+        {
+            Scene s = Scenes.Create(sceneName, -1);
+            Scenes.Get(s.m_Handle).ownPhysics = parameters.localPhysicsMode == LocalPhysicsMode.Physics3D;
+            return s;
+        }
         public static void MoveGameObjectToScene(GameObject go, Scene scene)
         {
             if (go == null || !scene.IsValid()) throw new ArgumentException("Invalid GameObject or scene.");
@@ -86,7 +91,7 @@ namespace UnityEngine.StandIn
 
     internal static class Scenes
     {
-        internal sealed class Data { public int handle; public string name; public int buildIndex; public bool loaded; }
+        internal sealed class Data { public int handle; public string name; public int buildIndex; public bool loaded, ownPhysics; }
         internal sealed class Entry { public string name; public int buildIndex; public Action build; }
 
         static readonly Dictionary<int, Data> scenes = new Dictionary<int, Data>();

@@ -1,6 +1,13 @@
-// Stand-in for Unity's physics (not the engine): bodies keep their values and nothing moves; raycasts test only the scene's own box colliders (a plain box test), nothing else is ever hit.
+// Stand-in for Unity's physics (not the engine): a body keeps its velocity, forces change it and gravity pulls it unless it
+// is kinematic; each fixed step (while autoSimulation is on) and each PhysicsScene.Simulate moves the bodies of its world (a
+// scene made with LocalPhysicsMode.Physics3D has its own) and raises OnTrigger/OnCollision Enter, Stay and Exit on both objects
+// where a sphere collider of a body meets a box or sphere collider; a solid one stops the sphere's way into it. Bodies do not
+// turn. Raycasts test only box colliders (a plain box test), nothing else is ever hit.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using UnityEngine.SceneManagement;
+using UnityEngine.StandIn;
 
 namespace UnityEngine
 {
@@ -10,8 +17,17 @@ namespace UnityEngine
     {
         public const int DefaultRaycastLayers = -5;
 
-        /// <summary>Kept only; nothing is simulated either way.</summary>
+        public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
+        /// <summary>When on, the player steps the main world after each FixedUpdate.</summary>
         public static bool autoSimulation { get; set; } = true;
+
+        /// <summary>The colliders and bodies made so far.</summary>
+        internal static readonly List<Component> teile = new List<Component>();
+        /// <summary>The pairs of colliders that touched at their world's last step.</summary>
+        internal static readonly HashSet<(Collider, Collider)> kontakte = new HashSet<(Collider, Collider)>();
+
+        /// <summary>The world a scene's objects live in: its own (by handle) or the main one (0).</summary>
+        internal static int Welt(Scene s) => Scenes.Get(s.m_Handle)?.ownPhysics == true ? s.m_Handle : 0;
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo) => Raycast(ray, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers);
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) => Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers);
@@ -56,33 +72,125 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Only its values; a PhysicsScene simulates nothing.</summary>
+    /// <summary>A physics world: the main one or a scene's own.</summary>
     public struct PhysicsScene
     {
-        public bool Simulate(float step) => true;
+        internal int welt;
+
+        /// <summary>One step: the world's moving bodies go on by their velocity, in pieces of at most 5 cm, each
+        /// pushed out of the solid colliders it meets; then the pairs that began, go on or ended touching are told.</summary>
+        public bool Simulate(float step)
+        {
+            int w = welt;
+            Physics.teile.RemoveAll(c => c.destroyed);
+            var hier = Physics.teile.Where(c => c.gameObject.activeInHierarchy && Physics.Welt(c.gameObject.scene) == w).ToArray();
+            var teile = hier.OfType<Collider>().Where(c => c.enabled).ToArray();
+            foreach (var rb in hier.OfType<Rigidbody>())
+            {
+                if (rb.isKinematic) continue;
+                rb.velocity += (rb.kraft + (rb.useGravity ? Physics.gravity : Vector3.zero)) * step;
+                rb.kraft = Vector3.zero;
+                int n = (int)Math.Ceiling(rb.velocity.magnitude * step / 0.05f);
+                for (int i = 0; i < n; i++)
+                {
+                    rb.transform.position += rb.velocity * (step / n);
+                    foreach (var s in teile.OfType<SphereCollider>().Where(s => !s.isTrigger && s.attachedRigidbody == rb))
+                        foreach (var b in teile.Where(b => !b.isTrigger && b.attachedRigidbody != rb))
+                        {
+                            Vector3 m = s.Mitte, p = b is BoxCollider k ? k.ClosestPoint(m) : ((SphereCollider)b).Mitte;
+                            float r = s.Radius + (b is SphereCollider t ? t.Radius : 0f), d = Vector3.Distance(m, p);
+                            if (d > r || d == 0f || b is CharacterController) continue;
+                            Vector3 normal = (m - p) / d;
+                            rb.transform.position += normal * (r - d);
+                            rb.velocity -= normal * Math.Min(0f, Vector3.Dot(rb.velocity, normal));
+                        }
+                }
+            }
+            var jetzt = new HashSet<(Collider, Collider)>();
+            foreach (var a in teile.Where(a => a.attachedRigidbody != null))
+                foreach (var b in teile)
+                    if (b.attachedRigidbody != a.attachedRigidbody && Collider.Beruehrt(a, b))
+                        jetzt.Add(a.GetHashCode() < b.GetHashCode() ? (a, b) : (b, a));
+            foreach (var paar in Physics.kontakte.Where(p => !p.Item1 || !p.Item2 || Physics.Welt(p.Item1.gameObject.scene) == w && !jetzt.Contains(p)).ToArray())
+            {
+                Physics.kontakte.Remove(paar);
+                if (paar.Item1 && paar.Item2) Melden(paar.Item1, paar.Item2, "Exit");
+            }
+            foreach (var paar in jetzt) Melden(paar.Item1, paar.Item2, Physics.kontakte.Add(paar) ? "Enter" : "Stay");
+            return true;
+        }
+
+        static void Melden(Collider a, Collider b, string wie)
+        {
+            bool ausloeser = a.isTrigger || b.isTrigger;
+            foreach (var (x, y) in new[] { (a, b), (b, a) })
+                foreach (var mb in x.GetComponents<MonoBehaviour>())
+                    LifeCycle.CallByName(mb, (ausloeser ? "OnTrigger" : "OnCollision") + wie,
+                        ausloeser ? (object)y : new Collision { contacts = new[] { new ContactPoint { otherCollider = y } } });
+        }
     }
 
     public static class PhysicsSceneExtensions
     {
-        public static PhysicsScene GetPhysicsScene(this SceneManagement.Scene scene) => default;
+        public static PhysicsScene GetPhysicsScene(this Scene scene) => new PhysicsScene { welt = Physics.Welt(scene) };
     }
 
     public class Rigidbody : Component
     {
+        bool kinematisch;
+        /// <summary>The acceleration that the forces added since the last step give.</summary>
+        internal Vector3 kraft;
+
         public Vector3 velocity { get; set; }
-        public bool isKinematic { get; set; }
+        public float mass { get; set; } = 1f;
+        public bool useGravity { get; set; } = true;
+        /// <summary>Set on, the body stops (forces and velocity are dropped) and moves only as the code moves it.</summary>
+        public bool isKinematic { get => kinematisch; set { kinematisch = value; if (value) { velocity = kraft = Vector3.zero; } } }
         public bool freezeRotation { get; set; }
 
-        public void AddRelativeForce(Vector3 force) { }
-        public void AddRelativeForce(Vector3 force, ForceMode mode) { }
-        public void AddRelativeForce(float x, float y, float z) { }
-        public void AddForceAtPosition(Vector3 force, Vector3 position) { }
+        public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
+        {
+            if (kinematisch) return;
+            if (mode == ForceMode.Force || mode == ForceMode.Impulse) force /= mass;
+            if (mode == ForceMode.Force || mode == ForceMode.Acceleration) kraft += force;
+            else velocity += force;
+        }
+        public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force) => AddForce(transform.TransformDirection(force), mode);
+        public void AddRelativeForce(float x, float y, float z) => AddRelativeForce(new Vector3(x, y, z));
+        public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode = ForceMode.Force) => AddForce(force, mode);
         public void AddTorque(Vector3 torque) { }
     }
 
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
+        public bool isTrigger { get; set; }
+        public Rigidbody attachedRigidbody
+        {
+            get
+            {
+                for (Transform t = transform; t != null; t = t.parent) if (t.GetComponent<Rigidbody>() is Rigidbody r && r) return r;
+                return null;
+            }
+        }
+
+        /// <summary>A sphere touching a sphere or a box (boxes never touch each other here).</summary>
+        internal static bool Beruehrt(Collider a, Collider b)
+        {
+            if (a is BoxCollider) (a, b) = (b, a);
+            if (!(a is SphereCollider s)) return false;
+            Vector3 m = s.Mitte;
+            return b is SphereCollider t ? Vector3.Distance(m, t.Mitte) <= s.Radius + t.Radius + 0.001f
+                : b is BoxCollider k && Vector3.Distance(k.ClosestPoint(m), m) <= s.Radius + 0.001f;
+        }
+    }
+
+    public class SphereCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public float radius { get; set; } = 0.5f;
+        internal Vector3 Mitte => transform.TransformPoint(center);
+        internal float Radius { get { Vector3 s = transform.lossyScale; return radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z))); } }
     }
 
     /// <summary>A box (center and size in the object's own space), the one shape the stand-in's raycasts test.</summary>
@@ -165,7 +273,7 @@ namespace UnityEngine
         public float distance { get; internal set; }
     }
 
-    /// <summary>Only raised by the code itself; the stand-in has no contacts.</summary>
+    /// <summary>What OnCollision messages get: the other collider.</summary>
     public class Collision
     {
         public ContactPoint[] contacts { get; internal set; } = new ContactPoint[0];
