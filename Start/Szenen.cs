@@ -653,6 +653,7 @@ public static partial class Szenen
         BallSpinPoint spin = (BallSpinPoint)teile.Find(t => t is BallSpinPoint);
         spin.spinPoint = new GameObject[7];
         for (int i = 0; i < spin.spinPoint.Length; i++) (spin.spinPoint[i] = Kind(spin.transform, "SpinPoint" + i)).AddComponent<UnityEngine.UI.Image>();
+        Torwand(r, teile, objekte, ui.transform);
         foreach (MonoBehaviour mb in inhalt.GetComponentsInChildren<MonoBehaviour>(true)) KunstFuellen(mb);
     }
 
