@@ -27,6 +27,8 @@ public static partial class Szenen
             Kind(platz, "dummyGoalkeeper").transform.position = new Vector3(0f, -0.17f, Torlinie);
             platz.gameObject.SetActive(false);
         }
+        // The scene data that the inspector holds until a match's chance sets its own: a shot (the keeper training reads it).
+        szenen.curSzeneData = new SzenenData.CSzeneData { aktion = new[] { "schuss" } };
         Box(Kind(r, "Rasen"), new Vector3(0f, -0.5f, 0f), new Vector3(200f, 1f, 200f));
         starter.ballManager.Ball.AddComponent<SphereCollider>().radius = 0.11f;
         szenen.objGoal.transform.position = new Vector3(0f, 0f, Torlinie);

@@ -27,6 +27,45 @@ public class TorwandTests
         Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
     }
 
+    /// <summary>The keeper training (the office's door to it): a penalty aimed at the goal, which the keeper holds
+    /// (no trained shooter beats him), is no goal.</summary>
+    [Fact]
+    public void TorwartHaeltDenElfmeter()
+    {
+        Sitzung.NeueKarriere();
+        int fehler = UnityEngine.StandIn.Player.ExceptionCount;
+        LevelControll.instance.grafik_MouseHandler.HandleSelection(MouseMenue.Mpunkte.torwartTraining);
+        GameStarter starter = Spielengine();
+        Schiessen(starter, 960, 480);
+        UnityEngine.UI.Image bild = starter.grpBaelle[0].transform.GetChild(0).GetComponent<UnityEngine.UI.Image>();
+        Sitzung.Warten(() => bild.color.a == 1f, 400);
+        Assert.Equal(new Color(1, 0, 0, 1), bild.color);
+        Assert.True(starter.goalKeeperAI_Mixamo.TorBlock.activeSelf);
+        Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
+    }
+
+    /// <summary>A new career's tutorial (on, at its office step): the goal-wall training from the sport menu, the
+    /// first notice's OK, and step 3 ([TextTut 4]) that waits for the shoot button.</summary>
+    [Fact]
+    public void TutorialGehtMitDemSchussknopfWeiter()
+    {
+        Sitzung.NeueKarriere();
+        Einstellungen.instance.TTutorial = 1;
+        int fehler = UnityEngine.StandIn.Player.ExceptionCount;
+        BueroMenue.Entsperren();
+        Sitzung.Klick(Sprache.Text(24));
+        Sitzung.Befehl("clickat 652 20");                     // the sport tab
+        Sitzung.Befehl("frames 5");
+        Sitzung.Klick(Sprache.Text(447));
+        Spielengine();
+        Sitzung.Klick(Sprache.TextTut(0));
+        Assert.Contains(Sprache.TextTut(4), Sitzung.Bildschirm());
+        Sitzung.Klick("Schießen");
+        Assert.Equal(4, Einstellungen.instance.TTutorial);
+        Assert.DoesNotContain(Sprache.TextTut(4), Sitzung.Bildschirm());
+        Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
+    }
+
     static GameStarter Spielengine()
     {
         Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Spielengine && GameStarter.instance != null);
