@@ -43,7 +43,7 @@ namespace UnityEngine.StandIn
                 case "click":
                     Drawn hit = Find(arg, StringComparison.Ordinal) ?? Find(arg, StringComparison.OrdinalIgnoreCase);
                     Component knopf = hit == null && arg.Length > 0 ? UGuiInput.Find(arg) : null;
-                    if (knopf != null) { UGuiInput.Press(knopf, Vector2.zero); Frame(output); return; }
+                    if (knopf != null) { Frame(output, () => UGuiInput.Press(knopf, Vector2.zero)); return; }
                     if (arg.Length == 0 || hit == null) { output.WriteLine("not found: " + arg); return; }
                     Rect v = hit.Visible;
                     FrameInput.QueueClick(new Vector2(v.x + v.width / 2f, v.y + v.height / 2f), 0);
@@ -58,8 +58,7 @@ namespace UnityEngine.StandIn
                     bool genommen = false;
                     foreach (var d in LastFrame) genommen |= d.Clickable && d.Visible.Contains(new Vector2(x, y));
                     Component unter = genommen || cmd == "rclickat" ? null : UGuiInput.At(new Vector2(x, y));
-                    if (unter != null) UGuiInput.Press(unter, new Vector2(x, y));
-                    Frame(output);
+                    Frame(output, unter == null ? null : () => UGuiInput.Press(unter, new Vector2(x, y)));
                     return;
                 case "key":
                     var names = arg.Split(new[] { '+' }, StringSplitOptions.RemoveEmptyEntries);
@@ -90,8 +89,11 @@ namespace UnityEngine.StandIn
             return null;
         }
 
-        static void Frame(TextWriter output)
+        /// <summary>Runs a frame; a uGUI control pressed first, as the event system does before the frame's updates.</summary>
+        static void Frame(TextWriter output, Action druecken = null)
         {
+            try { druecken?.Invoke(); }
+            catch (Exception e) { output.WriteLine("press failed: " + e); }
             try { Player.RunFrame(); }
             catch (Exception e) { output.WriteLine("frame failed: " + e); }
         }
