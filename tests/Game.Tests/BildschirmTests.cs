@@ -14,6 +14,10 @@ public class BildschirmTests
         Sitzung.Klick(Sprache.Text(574));                   // the squad
         UnityEngine.Rect tabelle = PositionHolder.VereinDialogPos[12];
         Assert.True(tabelle.xMin > 318 && tabelle.yMax <= 1080);
+        Sitzung.Befehl($"rclickat {tabelle.x + 300} {tabelle.y + 70}");   // right click on the first row's name
+        Sitzung.Befehl("frames 5");
+        Assert.Equal(Main_Grafik.PopSchirme.Spielerinfo, Main_Grafik.instance.currentPop2Schirm);
+        Assert.Contains(VereinDialog_Eigene_Kader.GetInstance().tab.m_Spieler[0].GetName(), Sitzung.Bildschirm());
         Assert.Equal(0, Buero.NeueFehler);
     }
 
