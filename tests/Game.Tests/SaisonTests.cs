@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Saves deleted from the save dialog; a whole season played through the start: promotion and the new season's league.</summary>
+/// <summary>Saves deleted from the save dialog; a whole season played through the start: promotion, the contract's end and the new season's league.</summary>
 public class SaisonTests
 {
     static void KlickMitte(Rect r) { Sitzung.Befehl("clickat " + r.center.x + " " + r.center.y); Sitzung.Befehl("frames 5"); }
@@ -95,6 +95,7 @@ public class SaisonTests
             // The season's end and then its start share the popup (the paper's exit buttons differ).
             else if (pop == Main_Grafik.PopSchirme.SaisonZeitung) KlickMitte(kalender.weekStateMachine.SaisonendeVorbei ? ZeitungDialog.instance.ExitButton.m_Pos : ZeitungDialog.instance.exitButtonSpielzeitung.m_Pos);
             else if (pop == Main_Grafik.PopSchirme.TransferDialog) KlickMitte(TransferDialog.GetMainInstance().ExitButton.m_Pos);
+            else if (nutzer.vereinslos) Sitzung.Klick(Sprache.Text(271));     // the club's last chance at the contract's end: taken
             else
             {
                 if (nutzer.m_TrainingsSpieler.checkKeinEinsatzEingestellt() && schirm.Contains(Sprache.Text(264))) Sitzung.TrainingsplanSetzen(260);
@@ -114,8 +115,10 @@ public class SaisonTests
         Nutzer nutzer = Game.getcurrentPlayer();
         Verein verein = nutzer.m_SpielVerein;
         Liga alt = nutzer.m_Spielliga;
-        // A strong squad, so that the club goes up.
+        // A strong squad, so that the club goes up; the contract ends with the season (renewed with [Text 271]).
         foreach (Spieler s in verein.m_mannschaft.m_Kader) s.SetAlleSkills(95);
+        Vertrag vertrag = nutzer.m_Verhandlungen.getVertrag(Vertrag.VertragsTyp.vereinsvertrag);
+        ((Vereinsvertrag)vertrag).m_RestLaufzeitSaisons = 1;
         Sitzung.ZumTrainingsplatz();
         var t0 = DateTime.Now;
         // The first season to its end: the new season's transfers name the user's league.
@@ -129,6 +132,7 @@ public class SaisonTests
         // The new league's first two match days by the ticker.
         Spielen(() => Gespielt(neu, verein) == 2);
         Assert.Equal(Spiel.SpielSimArt.Tickerspiel, nutzer.m_letztesSpiel.m_spielart);
+        Assert.NotSame(vertrag, nutzer.m_Verhandlungen.getVertrag(Vertrag.VertragsTyp.vereinsvertrag));
         Assert.Same(neu, nutzer.m_Spielliga);
     }
 }
