@@ -574,8 +574,9 @@ public static partial class Szenen
 
         GameObject szm = Kind(r, "SzenenManager");
         szm.tag = "SzenenManager";
-        SzenenManager szenen = szm.AddComponent<SzenenManager>();
+        // The starter first: its OnEnable makes the ticker, whose match and live state the scene manager's OnEnable then takes.
         GameStarter starter = szm.AddComponent<GameStarter>();
+        SzenenManager szenen = szm.AddComponent<SzenenManager>();
         TorwandScript torwand = szm.AddComponent<TorwandScript>();
         starter.SceneMode = "";
 

@@ -34,4 +34,18 @@ public class SpielTests
         Sitzung.Warten(() => GameStarter.instance.sc_ablauf.GameTime > zeit + 1f);
         Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
     }
+
+    [Fact]
+    public void EinTickerspielNachDemErstenZeigtSeinSpielUndLoggtKeineAusnahme()
+    {
+        Sitzung.NeueKarriere();
+        Sitzung.ZumTrainingsplatz();
+        int fehler = UnityEngine.StandIn.Player.ExceptionCount;
+        Sitzung.BisZumLigaspiel();                              // the cup's match days before it, by the ticker
+        Sitzung.Befehl("frames 100");
+        // The scene manager knows this match's live ticker, whose injuries' texts it reads.
+        Assert.Same(GameStarter.instance.SpieltagTicker.GetComponent<SC_LiveSpiel_SM>(), GameStarter.instance.szenenManager.sc_live);
+        Sitzung.TickerSpieltag();
+        Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
+    }
 }
