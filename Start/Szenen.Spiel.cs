@@ -26,13 +26,6 @@ public static partial class Szenen
     static void SpielSzenen(Transform r, List<Component> teile, SzenenManager szenen)
     {
         Transform tor = szenen.objGoal.transform;
-        foreach (var (name, x, z) in new[] { ("Elfmeter", 0f, 11f), ("16m_links", -12f, 17f), ("16m_halblinks", -6f, 17f), ("16m_mitte", 0f, 17f), ("16m_halbrechts", 6f, 17f), ("16m_rechts", 12f, 17f) })
-        {
-            Transform szene = Kind(szenen.transform, name).transform;
-            Kind(szene, "dummyBall").transform.position = tor.position + new Vector3(x, 0.11f, -z);
-            Kind(szene, "dummyCamera").transform.position = tor.position + new Vector3(x, 1f, -z - 6f);
-            Kind(szene, "dummyGoalkeeper").transform.position = tor.position + new Vector3(0f, 0f, -0.5f);
-        }
         SzenenData daten = szenen.gameObject.AddComponent<SzenenData>();
         daten.fileSzenenData = new[] { new TextAsset(SzenenDaten), new TextAsset(SzenenDaten) };
 
@@ -69,11 +62,6 @@ public static partial class Szenen
                 empfaenger.AddReaction(signal, ereignis);
             }
         }
-
-        // The match's sounds: crowd, referee, goal and ball.
-        SpielEffekte effekte = Kind(r, "SpielEffekte").AddComponent<SpielEffekte>();
-        for (int i = 0; i < 7; i++) effekte.Clips.Add(AudioClip.Create("Effekt" + i, 2f));
-        Verdrahten(effekte.gameObject, teile, new Dictionary<string, GameObject>(), r, effekte);
 
         // The buttons and their handlers.
         DlgSpielerEntscheidung entscheidung = szenen.dlgSpielerEntscheidung.AddComponent<DlgSpielerEntscheidung>();
