@@ -1,11 +1,11 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The match day's shown mode through the start: the ticker's play button, a user's chance in the scene.</summary>
+/// <summary>The match day's shown mode through the start: the ticker's play button, a user's chance in the scene to its shot; ticker matches in a row.</summary>
 public class SpielTests
 {
     [Fact]
-    public void GezeigtesSpielSpieltDieChanceDesNutzersBisZurEntscheidungUndZurueckInDenTicker()
+    public void GezeigtesSpielSpieltDieChanceDesNutzersBisZumSchussUndZeigtDenSpielstand()
     {
         Sitzung.NeueKarriere();
         WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
@@ -21,17 +21,33 @@ public class SpielTests
         Sitzung.Befehl("clickat " + zu.center.x + " " + zu.center.y);
         Sitzung.Befehl("frames 5");
         Sitzung.Befehl("click WeiterButton");                  // the ticker's play button: the shown match
-        Spiel spiel = GameStarter.instance.sc_ablauf.dasSpiel;
+        GameStarter starter = GameStarter.instance;
+        Spiel spiel = starter.sc_ablauf.dasSpiel;
         Assert.Equal(Spiel.SpielSimArt.Spiel3D, spiel.m_spielart);
-        SSC_SpielerChance_SM chance = GameStarter.instance.szenenManager.TickerSpielerChance.GetComponent<SSC_SpielerChance_SM>();
+        SSC_SpielerChance_SM chance = starter.szenenManager.TickerSpielerChance.GetComponent<SSC_SpielerChance_SM>();
         // The user's chance: its scene's timeline runs to the decision, whose buttons show the scene data's choices.
         Sitzung.Warten(() => Time.timeScale == 0f);
         Assert.Equal(SSC_SpielerChance_SM.SpielerChanceState.Phase1, chance.currentState);
         Assert.Contains("Abgeben", Sitzung.Bildschirm());
-        Sitzung.Befehl("click Abgeben");                       // left to a teammate: the chance ends, the ticker runs on
-        Assert.Equal(SSC_SpielerChance_SM.SpielerChanceState.MitspielerUeberlassen, chance.currentState);
-        float zeit = GameStarter.instance.sc_ablauf.GameTime;
-        Sitzung.Warten(() => GameStarter.instance.sc_ablauf.GameTime > zeit + 1f);
+        // A corner on the user's head: the header won, the timeline runs on to the shot and its dialog.
+        Sitzung.Befehl("click Kopfball");
+        PlayerManager spieler = starter.playerManager;
+        Sitzung.Warten(() => spieler.curMode == 1, 1000);
+        Sitzung.Klick("Schießen");
+        Sitzung.Warten(() => spieler.curMode == PlayerManager.PLAYERMODE.LADEN, 1000);
+        // The mouse held on the goal until the power gauge is nearly full, a second click when the direction stands straight.
+        ShootButtonAction knopf = starter.aimingManager.shootButtonAction;
+        for (int i = 0; i < 200 && knopf.progressPower.fillAmount < 0.45f; i++) Sitzung.Befehl("clickat 960 560");
+        Sitzung.Warten(() => knopf.progressDirection.fillAmount >= 0.21f, 200);
+        Sitzung.Befehl("clickat 960 560");
+        // The keeper holds it (his block before the goal): no goal, the ticker's score stays and the match runs on.
+        Sitzung.Warten(() => chance.currentState == SSC_SpielerChance_SM.SpielerChanceState.Ende, 1000);
+        Assert.True(starter.goalKeeperAI_Mixamo.TorBlock.activeSelf);
+        Assert.NotEqual(MatchEvent.SpielEventResult.Tor, chance.currentChance.Result);
+        Assert.Equal((0, 0), (spiel.m_HeimTore, spiel.m_GastTore));
+        Assert.Equal("0:0", starter.szenenManager.spielstandManager.textSpielstand.text);
+        float zeit = starter.sc_ablauf.GameTime;
+        Sitzung.Warten(() => starter.sc_ablauf.GameTime > zeit + 1f);
         Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
     }
 
