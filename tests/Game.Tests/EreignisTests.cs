@@ -68,7 +68,7 @@ public class EreignisTests
         Nutzer n = Buero.Oeffnen(0, 455);                   // PC
         // As a match's spontaneous interview puts it in the box.
         n.m_Interviewbox.receiveInterview(Enums.interviewArt.sportlich);
-        Sitzung.Befehl("clickat 340 250");                  // the PC's press page (its fifth picture button)
+        Sitzung.Befehl("clickat 350 300");                  // the PC's press page (its fifth picture button)
         Sitzung.Klick(Sprache.Text(1002));                  // the interview
         Sitzung.Klick(Sprache.Text(271));                   // accept
         int medien = n.m_Sympathie.GetMedienSympahtie();

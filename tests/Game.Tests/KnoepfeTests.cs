@@ -107,7 +107,7 @@ public class KnoepfeTests
         Assert.Contains(n.privatLeben.LP_Name + " " + Sprache.TextHandy(142), Sitzung.Bildschirm());
         Sitzung.Klick("Schließen");
         PrivatTests.Menue(1, Sprache.Text(202));              // the family
-        Sitzung.Befehl("clickat 956 26");                    // her tab, where the open side menu's tabs leave it free
+        Sitzung.Befehl("clickat 1000 125");                  // her tab
         Sitzung.Befehl("frames 5");
         Assert.Contains(n.privatLeben.LP_Name, Sitzung.Bildschirm());
         Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
