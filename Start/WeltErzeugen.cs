@@ -251,6 +251,8 @@ public static partial class WeltErzeugen
             WeltPokalAus(pokal);
         }
         welt.m_Weltmeisterschaft.m_Name = "Weltmeisterschaft";
+        // The continents' friendlies take the world cup's substitutions.
+        welt.m_Weltmeisterschaft.m_AuswechselMoeglichkeiten = 5;
         welt.m_Olympia.m_Name = "Olympia";
         welt.m_U20Weltmeisterschaft.m_Name = "U20 Weltmeisterschaft";
         welt.m_U17Weltmeisterschaft.m_Name = "U17 Weltmeisterschaft";

@@ -24,6 +24,7 @@ public class SpielTests
         GameStarter starter = GameStarter.instance;
         Spiel spiel = starter.sc_ablauf.dasSpiel;
         Assert.Equal(Spiel.SpielSimArt.Spiel3D, spiel.m_spielart);
+        Assert.True(spiel.sc_wechsel.HeimWechselMoeglich());  // a friendly: the world cup's substitutions
         SSC_SpielerChance_SM chance = starter.szenenManager.TickerSpielerChance.GetComponent<SSC_SpielerChance_SM>();
         // The user's chance: its scene's timeline runs to the decision, whose buttons show the scene data's choices.
         Sitzung.Warten(() => Time.timeScale == 0f);
