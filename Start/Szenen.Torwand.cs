@@ -1,5 +1,6 @@
 // Scene 12's goal-wall and penalty game, as the scene would hold it: the shot places under the scene manager, the pitch,
-// the goal mouth's trigger, the ball's and the keeper's colliders, and the game's uGUI controls with their handlers.
+// the goal mouth's trigger, the goal's frame and net, the out zones, the ball's and the keeper's colliders, and the game's
+// uGUI controls with their handlers.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
@@ -37,6 +38,23 @@ public static partial class Szenen
         GoalCollider treffer = tor.AddComponent<GoalCollider>();
         treffer.gameStarter = starter;
         treffer.objBall = starter.ballManager.Ball;
+        // The posts, bar and net that the ball's BallHitSomething tells by name, and the out zones beyond the goal line and
+        // the side lines (AusCollider: a shown chance's ball that goes out ends as Abschlag).
+        foreach (var (name, x, y, z, b, h, t) in new[] { ("PfostenLinks", -3.72f, 1.22f, 0f, 0.12f, 2.44f, 0.12f),
+            ("PfostenRechts", 3.72f, 1.22f, 0f, 0.12f, 2.44f, 0.12f), ("Latte", 0f, 2.5f, 0f, 7.56f, 0.12f, 0.12f),
+            ("NetzHinten", 0f, 1.22f, 2f, 7.32f, 2.44f, 0.05f), ("NetzOben", 0f, 2.5f, 1f, 7.32f, 0.05f, 2f),
+            ("NetzLinks", -3.72f, 1.22f, 1f, 0.05f, 2.44f, 2f), ("NetzRechts", 3.72f, 1.22f, 1f, 0.05f, 2.44f, 2f),
+            ("AusHinten", 0f, 10f, 27.1f, 200f, 20f, 50f), ("AusLinks", -51.89f, 10f, 1.05f, 96.22f, 20f, 2.1f),
+            ("AusRechts", 51.89f, 10f, 1.05f, 96.22f, 20f, 2.1f), ("AusSeiteLinks", -67f, 10f, -52.5f, 66f, 20f, 105f),
+            ("AusSeiteRechts", 67f, 10f, -52.5f, 66f, 20f, 105f) })
+        {
+            BoxCollider box = Box(Kind(szenen.objGoal.transform, name), new Vector3(x, y, Torlinie + z), new Vector3(b, h, t));
+            if (!name.StartsWith("Aus")) continue;
+            box.isTrigger = true;
+            AusCollider aus = box.gameObject.AddComponent<AusCollider>();
+            aus.manager = szenen;
+            aus.objBall = starter.ballManager.Ball;
+        }
         GoalKeeperAI_Mixamo keeper = starter.goalKeeperAI_Mixamo;
         keeper.TorBlock.name = "TorBlock";
         Box(keeper.TorBlock, new Vector3(0f, 1.22f, Torlinie - 0.5f), new Vector3(7.32f, 2.44f, 0.6f));

@@ -21,6 +21,7 @@ public class TorwandTests
             Sitzung.Warten(() => bild.color.a == 1f, 400);
             Assert.True(bild.color == (ball % 2 == 0 ? new Color(0, 1, 0, 1) : new Color(1, 0, 0, 1)), "ball " + ball);
         }
+        Assert.True(starter.szenenManager.Abschlag);           // the balls aimed wide went out
         Assert.Contains(string.Format(Sprache.Text(218), 5), Sitzung.Bildschirm());
         Sitzung.Klick("OK");
         Assert.Equal(1, starter.curRound);
