@@ -279,7 +279,7 @@ public class VerhandlungTests
         foreach (string zeile in Sitzung.Bildschirm().Split('\n'))
         {
             string[] t = zeile.Split(' ', System.StringSplitOptions.RemoveEmptyEntries);
-            if (t.Length > 4 && t[0] == "label" && t[1] == "360" && zeile.EndsWith(betrag))
+            if (t.Length > 4 && t[0] == "label" && t[1] == "1592" && zeile.EndsWith(betrag))
                 KlickAuf(new UnityEngine.Rect(float.Parse(t[1]) + float.Parse(t[3]) + 1, float.Parse(t[2]), 1, 1));
         }
         int forderung = Gehalt(verhandlung.getEigenerAngebotsVertrag());
