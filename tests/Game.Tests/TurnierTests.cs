@@ -27,7 +27,7 @@ public class TurnierTests
         Assert.Equal(16, wm.m_Teilnehmer.Count);
 
         Sitzung.Klick(Sprache.Text(496));                   // the tournament's dialog
-        Sitzung.Befehl("clickat 700 98");                   // its table toggle: the first group
+        Sitzung.Befehl("clickat 1460 218");                // its table toggle: the first group
         Assert.Contains("Jugoslawien", Sitzung.Bildschirm());
         Sitzung.Befehl("key Escape");
         Sitzung.Befehl("frames 5");
