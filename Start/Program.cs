@@ -12,20 +12,13 @@ public static class Program
         // --editor: the message editor's scene; --editor --neu writes welt/Config/Events/*.gge anew first.
         if (args.Length > 0 && args[0] == "--editor") EventsErzeugen.EditorStarten(args.Length > 1 && args[1] == "--neu");
         else Starten();
-        if (args.Length > 0 && args[0] == "--welt")
+        if (args.Length > 0 && (args[0] == "--welt" || args[0] == "--turniere"))
         {
-            // Writes welt/Welt.hwl anew: from the loading scene to the start screen, then the world.
+            // Writes welt/Welt.hwl (--welt) or welt/Turniere/WM2022.hwl and WM1954.hwl (--turniere) anew:
+            // from the loading scene to the start screen, then the files.
             SceneManager.LoadScene("LoadLevel");
             for (int i = 0; i < 300; i++) UnityEngine.StandIn.Player.RunFrame();
-            System.Console.Out.Write(WeltErzeugen.Schreiben());
-            return 0;
-        }
-        if (args.Length > 0 && args[0] == "--turniere")
-        {
-            // Writes welt/Turniere/WM2022.hwl and WM1954.hwl anew, as --welt does Welt.hwl.
-            SceneManager.LoadScene("LoadLevel");
-            for (int i = 0; i < 300; i++) UnityEngine.StandIn.Player.RunFrame();
-            System.Console.Out.Write(WeltErzeugen.TurniereSchreiben());
+            System.Console.Out.Write(args[0] == "--welt" ? WeltErzeugen.Schreiben() : WeltErzeugen.TurniereSchreiben());
             return 0;
         }
         UnityEngine.StandIn.Console.Run(System.Console.In, System.Console.Out);

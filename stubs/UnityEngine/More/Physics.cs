@@ -91,15 +91,17 @@ namespace UnityEngine
                 rb.velocity += (rb.kraft + (rb.useGravity ? Physics.gravity : Vector3.zero)) * step;
                 rb.kraft = Vector3.zero;
                 int n = (int)Math.Ceiling(rb.velocity.magnitude * step / 0.05f);
+                var kugeln = teile.OfType<SphereCollider>().Where(s => !s.isTrigger && s.attachedRigidbody == rb).ToArray();
+                var feste = kugeln.Length == 0 ? kugeln : teile.Where(b => !b.isTrigger && !(b is CharacterController) && b.attachedRigidbody != rb).ToArray();
                 for (int i = 0; i < n; i++)
                 {
                     rb.transform.position += rb.velocity * (step / n);
-                    foreach (var s in teile.OfType<SphereCollider>().Where(s => !s.isTrigger && s.attachedRigidbody == rb))
-                        foreach (var b in teile.Where(b => !b.isTrigger && b.attachedRigidbody != rb))
+                    foreach (var s in kugeln)
+                        foreach (var b in feste)
                         {
                             Vector3 m = s.Mitte, p = b is BoxCollider k ? k.ClosestPoint(m) : ((SphereCollider)b).Mitte;
                             float r = s.Radius + (b is SphereCollider t ? t.Radius : 0f), d = Vector3.Distance(m, p);
-                            if (d > r || d == 0f || b is CharacterController) continue;
+                            if (d > r || d == 0f) continue;
                             Vector3 normal = (m - p) / d;
                             rb.transform.position += normal * (r - d);
                             rb.velocity -= normal * Math.Min(0f, Vector3.Dot(rb.velocity, normal));
