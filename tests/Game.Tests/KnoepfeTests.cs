@@ -95,6 +95,19 @@ public class KnoepfeTests
     }
 
     [Fact]
+    public void DieCasinotuerDesWohnzimmersLaesstDasKontoUnberuehrt()
+    {
+        Sitzung.NeueKarriere();
+        long konto = Game.getcurrentPlayer().m_Konto;
+        Sitzung.Befehl("clickat 480 350");                   // the office's door to the living room
+        Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Wohnzimmer && !LoadClass.isLoading);
+        Sitzung.Befehl("clickat 680 350");                   // the living room's door to the casino
+        Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Casino);
+        Sitzung.Befehl("frames 5");
+        Assert.Equal(konto, Game.getcurrentPlayer().m_Konto);
+    }
+
+    [Fact]
     public void DieDatingNachrichtBietetIhreWahlUndDieZusageZeigtDiePartnerinInDerFamilie()
     {
         Sitzung.NeueKarriere();

@@ -131,8 +131,9 @@ namespace UnityEngine.StandIn
 
         static void Each(string method)
         {
-            foreach (var b in Registry.behaviours.ToArray())
-                if (b.started && b.isActiveAndEnabled && LifeCycle.Has(b, method))
+            // As the engine's update lists: one that becomes active during the pass is called from the next pass on.
+            foreach (var b in Registry.behaviours.Where(b => b.started && b.isActiveAndEnabled).ToArray())
+                if (b.isActiveAndEnabled && LifeCycle.Has(b, method))
                     LifeCycle.Call(b, method);
         }
 
