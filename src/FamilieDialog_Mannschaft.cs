@@ -490,7 +490,7 @@ public class FamilieDialog_Mannschaft : PopDialog
             if (pNutzer.m_NutzerSpieler.stats.m_Laenderspiele == 0 && pNutzer.m_NationswechselAngebot > 0)
             {
                 Nation pnation = Welt_H.SucheNation(pNutzer.m_NationswechselAngebot);
-                Main.instance.GetSpielewelt().CalcRankingNationalteams();
+                Main.instance.StartRankingCalculation();
                 wechselInfoLabel.m_Text = Sprache.Text(1668) + ": " + Main.instance.GetSpielewelt().getRankingPosition(pnation);
                 pnation.pKontinent.CalcRankingNationalteams();
                 wechselInfoLabel.m_Text += "\n" + Sprache.Text(1669) + " " + pnation.pKontinent.m_Name + ": " + pnation.pKontinent.getRankingPosition(pnation, false);

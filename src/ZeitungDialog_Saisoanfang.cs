@@ -62,6 +62,7 @@ public class ZeitungDialog_Saisoanfang : PopDialog
 
         Kontinent kontinent = Game.getNutzer().m_Spielkontinent;
         Welt welt = Main.instance.GetSpielewelt();
+        Main.instance.StartRankingCalculation();
         Pokal pokal;
         List<Verein> vlist = new List<Verein>();
         List<string> info   = new List<string>();

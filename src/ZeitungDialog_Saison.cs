@@ -224,7 +224,7 @@ public class ZeitungDialog_Saison : PopDialog
 			}
 		}
 		pKonti.CalcRankingNationVereine();
-		pWelt.CalcRankingNationalteams();
+		Main.instance.StartCoroutine(pWelt.CalcRankingNationalteams());
 	}
 
 	/// <summary>
@@ -978,7 +978,7 @@ public class ZeitungDialog_Saison : PopDialog
 	private void SetTabelleNationRanking()
 	{
 		Welt m_Spielwelt = Game.getcurrentPlayer().m_Spielwelt;
-		m_Spielwelt.CalcRankingNationalteams();
+		Main.instance.StartCoroutine(m_Spielwelt.CalcRankingNationalteams());
 		ZeitungDialog_Saison.NationRanking.Nullstellen();
 		ZeitungDialog_Saison.NationRanking.m_AnzahlSpalten = 4;
 		ZeitungDialog_Saison.NationRanking.m_SpaltenGroesse[0] = 2;

@@ -410,6 +410,7 @@ public class iPadDialog_SocialMedia : PopDialog
                     // The action is blocked for its lock period after it has been paid and
                     // scheduled.
                     Game.getcurrentPlayer().m_Aktionen.AddAktionsSperre(aktSM.m_id, aktSM.m_Zeitsperre);
+                    Game.getcurrentPlayer().m_Posts++;
 
                     iPadDialog_Aktion.GetInstance().SetWirkung();
                     // The screen is rebuilt so that balance, posts and the button list reflect the

@@ -90,4 +90,50 @@ public class EreignisTests
         Assert.Contains("110.000", schirm);
         Assert.Equal(0, Buero.NeueFehler);
     }
+
+    static void Klicken(UnityEngine.Rect r)
+    {
+        Sitzung.Befehl("clickat " + (int)r.center.x + " " + (int)r.center.y);
+        Sitzung.Befehl("frames 5");
+    }
+
+    /// <summary>On the tablet: social media, the photo posted, its result closed.</summary>
+    static void Posten()
+    {
+        Sitzung.Klick(Sprache.Text(183));
+        Sitzung.Klick("Foto vom Training posten");
+        Klicken(iPadDialog_Aktion.GetInstance().ExitButton.m_Pos);
+    }
+
+    [Fact]
+    public void DiePostsAufDemTabletWerdenGezaehltUndGespeichert()
+    {
+        Buero.Oeffnen(1, 459);                              // Tablet
+        Posten();
+        Klicken(iPadDialog.GetInstance().ExitButton.m_Pos);
+        Sitzung.ZumTrainingsplatz();
+        Sitzung.WocheSpielen();
+        Sitzung.Klick(Sprache.Text(55));                    // to the office
+        Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Buero && !LoadClass.isLoading);
+        Buero.Menue(1, 459);
+        Posten();                                           // a week later
+        string posts = Sprache.Text(691) + ": 2";
+        Assert.Contains(posts, Sitzung.Bildschirm());
+        Klicken(iPadDialog.GetInstance().ExitButton.m_Pos);
+        string name = "Test" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+        string datei = SpeichernTests.Speichern(name);
+        try
+        {
+            SpeichernTests.Laden(name);
+            Einstellungen.instance.TTutorial = 99;
+            TutorialDialog.SchirmBlocked = 0;
+            Buero.Menue(1, 459);
+            Sitzung.Klick(Sprache.Text(183));
+            Assert.Contains(posts, Sitzung.Bildschirm());
+        }
+        finally
+        {
+            File.Delete(datei);
+        }
+    }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using Xunit;
 
 public class PresseTests
@@ -11,6 +13,31 @@ public class PresseTests
         // The page's list starts at the nation's first league (a new career plays in the lowest).
         foreach (Verein verein in nutzer.m_Spielnation.m_Ligen[0].m_Mannschaften) Assert.Contains(verein.m_Name, schirm);
         Assert.Equal(0, Buero.NeueFehler);
+    }
+
+    [Fact]
+    public void DieZeitungZumSaisonanfangZeigtDieWeltranglisteNachPunkten()
+    {
+        Sitzung.NeueKarriere();
+        Sitzung.Befehl("clickat 480 350");                  // the office's door to the living room
+        Sitzung.Befehl("frames 30");
+        Sitzung.Befehl("rclickat 480 550");                 // the newspapers: the season-start paper
+        Sitzung.Befehl("frames 30");
+        // Each nation of the paper's selector (the arrow on the right): its world rank and points.
+        var rangPunkte = new SortedDictionary<int, int>();
+        int nationen = Main.instance.GetSpielewelt().GetAlleAktivenNationen(true).Count;
+        for (int i = 0; i < nationen; i++)
+        {
+            var m = Regex.Match(Sitzung.Bildschirm(), Regex.Escape(Sprache.Text(1215)) + @": (-?\d+) - (\d+) ");
+            rangPunkte[int.Parse(m.Groups[1].Value)] = int.Parse(m.Groups[2].Value);
+            Sitzung.Befehl("clickat 740 245");
+            Sitzung.Befehl("frames 5");
+        }
+        // The selector never keeps its first entry (a choice of 0 falls back to another), so one may be missed.
+        Assert.True(rangPunkte.Count >= nationen - 1, string.Join(",", rangPunkte));
+        Assert.All(rangPunkte.Keys, r => Assert.InRange(r, 1, nationen));
+        int vorher = int.MaxValue;
+        foreach (int punkte in rangPunkte.Values) { Assert.True(punkte <= vorher, string.Join(",", rangPunkte)); vorher = punkte; }
     }
 }
 
@@ -28,6 +55,12 @@ static class Buero
         Einstellungen.instance.TTutorial = 99;
         TutorialDialog.SchirmBlocked = 0;
         fehler = UnityEngine.StandIn.Player.ExceptionCount;
+        return Menue(tab, eintrag);
+    }
+
+    /// <summary>Opens a dialog of the side menu, as in Oeffnen, wherever the career stands.</summary>
+    public static Nutzer Menue(int tab, int eintrag)
+    {
         // The menu button toggles the side menu; clicks can be lost while the office settles, so try again.
         for (int i = 0; i < 10 && !Sitzung.Bildschirm().Contains("  " + Sprache.Text(eintrag) + "\n"); i++)
         {

@@ -11,6 +11,33 @@ public class SpeichernTests
     /// <summary>Prestige and followers of the user's squad, which loading must not draw anew.</summary>
     static string Kader(Nutzer n) => string.Join(",", n.m_SpielVerein.m_mannschaft.m_Kader.Select(s => s.m_Prestige + "/" + s.m_FollowerTSD));
 
+    /// <summary>Menu, the statistics group, "save": the save dialog's save page, the name, save.
+    /// Returns the file written.</summary>
+    public static string Speichern(string name)
+    {
+        if (!Main_Grafik.MenueOpen)
+            Klicken(Main_Grafik.instance.KLMenue.m_Pos);
+        Sitzung.Befehl("frames 3");
+        Klicken(Main_Grafik.instance.sideMenue.TopNavi.button[2].m_Pos);
+        Sitzung.Befehl("frames 3");
+        Sitzung.Klick(Sprache.Text(454));
+        Sitzung.Klick(Sprache.Text(505));
+        Sitzung.Befehl("type " + name);
+        Sitzung.Klick(Sprache.Text(502));
+        Sitzung.Warten(() => !LoadClass.isLoading);
+        return Application.dataPath + "/../save/" + SpeicherAnzeigeDialog.FileName + ".sav";
+    }
+
+    /// <summary>A new start: "load file", the saved career, load; on to the office.</summary>
+    public static void Laden(string name)
+    {
+        Sitzung.Starten();
+        Sitzung.Klick(Sprache.Text(9));
+        Sitzung.Klick(name);
+        Sitzung.Klick(Sprache.Text(503));
+        Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Buero && !LoadClass.isLoading && !LoadClass.imFuellen);
+    }
+
     [Fact]
     public void EinGespeichertesTrainerlebenLaedtGleichZurueck()
     {
@@ -22,29 +49,13 @@ public class SpeichernTests
         string datei = null;
         try
         {
-            // Menu, the statistics group, "save": the save dialog's save page, a name, save.
-            if (!Main_Grafik.MenueOpen)
-                Klicken(Main_Grafik.instance.KLMenue.m_Pos);
-            Sitzung.Befehl("frames 3");
-            Klicken(Main_Grafik.instance.sideMenue.TopNavi.button[2].m_Pos);
-            Sitzung.Befehl("frames 3");
-            Sitzung.Klick(Sprache.Text(454));
-            Sitzung.Klick(Sprache.Text(505));
-            Sitzung.Befehl("type " + name);
-            Sitzung.Klick(Sprache.Text(502));
-            Sitzung.Warten(() => !LoadClass.isLoading);
-            datei = Application.dataPath + "/../save/" + SpeicherAnzeigeDialog.FileName + ".sav";
+            datei = Speichern(name);
             Assert.True(File.Exists(datei));
             Nutzer vorher = Game.getcurrentPlayer();
             string[] erwartet = { vorher.m_NutzerSpieler.m_Vorname, vorher.m_NutzerSpieler.m_Name, vorher.m_SpielVerein.m_Name, vorher.m_Konto.ToString(),
                 Main.instance.GetSpielewelt().weltKalender.getaktTagGetDatumString(), Kader(vorher) };
 
-            // A new start: "load file", the saved career, load.
-            Sitzung.Starten();
-            Sitzung.Klick(Sprache.Text(9));
-            Sitzung.Klick(name);
-            Sitzung.Klick(Sprache.Text(503));
-            Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Buero && !LoadClass.isLoading && !LoadClass.imFuellen);
+            Laden(name);
 
             Nutzer nachher = Game.getcurrentPlayer();
             Assert.True(Main.instance.steamStatCommunicator.achievementsMoeglich, "[" + Main.instance.steamStatCommunicator.m_steamID + "] [" + Game.m_UserIDSpielstand + "]");
