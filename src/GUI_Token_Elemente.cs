@@ -143,9 +143,9 @@ public class TextVergleich
     }
 
     /// <summary>
-    /// The caption is a fixed 320 wide around the centre. The side texts take 700 each beyond it,
+    /// The caption is a fixed 320 wide around the centre. The side texts take 600 each beyond it,
     /// with clipping off, and align toward the caption. Example: x 0, width 800 gives a caption
-    /// from 240 to 560, left text from -460 to 240 and right text from 560 to 1260.
+    /// from 240 to 560, left text from -360 to 240 and right text from 560 to 1160.
     /// </summary>
     public void Aufruf(string Text, string lText, string rText)
     {
@@ -166,7 +166,7 @@ public class TextVergleich
 
         Rect r = BPos;
         r.xMax = BPos.xMin;
-        r.xMin = r.xMax - 700;
+        r.xMin = r.xMax - 600;
 
         linkerText.m_Pos = r;
         linkerText.m_Fontgr = 18;
@@ -177,7 +177,7 @@ public class TextVergleich
 
         Rect r2 = BPos;
         r2.xMin = BPos.xMax;
-        r2.xMax = r2.xMin + 700;
+        r2.xMax = r2.xMin + 600;
 
         rechterText.m_Pos = r2;
         rechterText.m_Fontgr = 18;

@@ -22,6 +22,25 @@ public class BildschirmTests
     }
 
     [Fact]
+    public void DasErgebnisEinerRatsaktionZeigtSeinenKnopfImDialogbereich()
+    {
+        Buero.Oeffnen(0, 465);                              // Sport: Mannschaftsrat
+        Sitzung.Klick(Sprache.Text(646));                   // the own standing, with the actions
+        Sitzung.Klick("In der Kabine das Wort ergreifen");
+        Assert.True(MannschaftsratSchirm.PopUpSichtbar);
+        UnityEngine.Rect exit = Mannschaftsrat_Aktion.instance.ExitButton.m_Pos;
+        var knoepfe = UnityEngine.StandIn.Console.LastFrame.Where(d => d.Kind == "button").Select(d => d.Rect).ToList();
+        Assert.Contains(exit, knoepfe);
+        // Big enough, inside the dialog area (off the side menu, the top bar and the HUD), over no other button.
+        Assert.True(exit.width >= 28 && exit.height >= 28 && exit.xMin >= 330 && exit.yMin >= 160 && exit.xMax <= 1910 && exit.yMax <= 1070, exit.ToString());
+        Assert.DoesNotContain(knoepfe, k => k != exit && k.xMin < exit.xMax && exit.xMin < k.xMax && k.yMin < exit.yMax && exit.yMin < k.yMax);
+        Sitzung.Befehl("clickat " + exit.center.x + " " + exit.center.y);   // closes the result: the actions again
+        Sitzung.Befehl("frames 5");
+        Assert.False(MannschaftsratSchirm.PopUpSichtbar);
+        Assert.Equal(0, Buero.NeueFehler);
+    }
+
+    [Fact]
     public void Gebaeude6SchaltetSeinAchievementFrei()
     {
         Sitzung.NeueKarriere();
