@@ -101,16 +101,15 @@ public class VorspielDialog : PopDialog
 	{
 		if (instance == null)
 		{
+			// Layout is read first: the sub-pages place their headlines from Positions only once,
+			// when they are built here.
+			LoadPositons();
 			instance = new VorspielDialog();
 			instance.dSpiel = VorspielSpiel.GetInstance();
 			instance.dVergleich = VorspielVergleich.GetInstance();
 			instance.dSpieler = VorspielSpieler.GetInstance();
 			instance.CheckInEvents();
 			instance.SetSchirm();
-			// Layout is read after SetSchirm has already used Positions, so on the very first
-			// build the backgrounds and buttons are placed from the initial empty array; they only
-			// land on the file's positions once SetSchirm runs again, as it does in Aufruf.
-			LoadPositons();
 		}
 		else
 		{

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -7,12 +8,7 @@ public class SpielTests
     [Fact]
     public void GezeigtesSpielSpieltDieChanceDesNutzersBisZumSchussUndZeigtDenSpielstand()
     {
-        Sitzung.NeueKarriere();
-        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
-        Sitzung.ZumTrainingsplatz();
-        Sitzung.WocheSpielen();
-        Sitzung.TrainingsplanSetzen(260);
-        Sitzung.WocheSpielen(() => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.vorspiel);
+        BisZumErstenVorspiel();
         int fehler = UnityEngine.StandIn.Player.ExceptionCount;
         Sitzung.Befehl("frames 100");
         Sitzung.Klick(Sprache.Text(20));
@@ -50,6 +46,35 @@ public class SpielTests
         float zeit = starter.sc_ablauf.GameTime;
         Sitzung.Warten(() => starter.sc_ablauf.GameTime > zeit + 1f);
         Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
+    }
+
+    [Fact]
+    public void DieUeberschriftenDesVorspielsLiegenImDialogbereich()
+    {
+        BisZumErstenVorspiel();
+        Sitzung.Befehl("frames 100");
+        Sitzung.Klick(Sprache.Text(20));                        // the program's first pre-match: its match page
+        Sitzung.Befehl("frames 50");
+        // The match page's headline, then (the next page) the comparison's: drawn with a size, inside the dialog area.
+        foreach (int text in new[] { 573, 668 })
+        {
+            Rect r = UnityEngine.StandIn.Console.LastFrame.Single(d => d.Kind == "label" && d.Text == Sprache.Text(text).ToUpper()).Rect;
+            Assert.True(r.height >= 28 && r.xMin >= 330 && r.yMin >= 160 && r.xMax <= 1910 && r.yMax <= 1070, r.ToString());
+            Rect vor = VorspielDialog.instance.vorButton.m_Pos;
+            Sitzung.Befehl("clickat " + vor.center.x + " " + vor.center.y);
+            Sitzung.Befehl("frames 5");
+        }
+    }
+
+    /// <summary>A new career to its first match day (the cup's), on the pre-match before Weiter.</summary>
+    static void BisZumErstenVorspiel()
+    {
+        Sitzung.NeueKarriere();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        Sitzung.ZumTrainingsplatz();
+        Sitzung.WocheSpielen();
+        Sitzung.TrainingsplanSetzen(260);
+        Sitzung.WocheSpielen(() => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.vorspiel);
     }
 
     [Fact]
