@@ -44,6 +44,9 @@ public static partial class Szenen
             GameObject go = Kind(kategorie.transform, "Timeline_" + kat + "_01");
             TimelineAsset zeitleiste = ScriptableObject.CreateInstance<TimelineAsset>();
             zeitleiste.name = go.name;
+            // The scene runs on past its signals (the pass or the shot after the decision), so its director still plays when a choice is made.
+            zeitleiste.durationMode = TimelineAsset.DurationMode.FixedLength;
+            zeitleiste.fixedDuration = 6.0;
             UnityEngine.Playables.PlayableDirector regie = go.AddComponent<UnityEngine.Playables.PlayableDirector>();
             regie.playableAsset = zeitleiste;
             regie.SetGenericBinding(zeitleiste.CreateTrack<AnimationTrack>("Ball"), ballTier);

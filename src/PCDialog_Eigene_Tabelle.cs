@@ -119,9 +119,9 @@ public class PCDialog_Eigene_Tabelle : PopDialog
         tab.m_Ueberschrift[1] = "";
         tab.m_Ueberschrift[2] = "";
         tab.m_Ueberschrift[3] = Sprache.Text(125);//Text "Verein";
-        tab.m_Ueberschrift[4] = Sprache.Text(581);//"PunkteErreicht";
-        tab.m_Ueberschrift[5] = Sprache.Text(582);//"Tore";
-        tab.m_Ueberschrift[6] = Sprache.Text(583);//"Spiele";
+        tab.m_Ueberschrift[4] = Sprache.Text(581);//"Spiele";
+        tab.m_Ueberschrift[5] = Sprache.Text(582);//"Tordifferenz";
+        tab.m_Ueberschrift[6] = Sprache.Text(583);//"Punkte";
 
         tab.m_selektiert = -1;
         tab.keinWahlmoeglich = true;

@@ -1,27 +1,13 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The match day's shown mode through the start: the ticker's play button, a user's chance in the scene to its shot; ticker matches in a row.</summary>
+/// <summary>The match day's shown mode through the start: the ticker's play button, a user's chance in the scene to its shot or to a teammate; ticker matches in a row.</summary>
 public class SpielTests
 {
     [Fact]
     public void GezeigtesSpielSpieltDieChanceDesNutzersBisZumSchussUndZeigtDenSpielstand()
     {
-        Sitzung.NeueKarriere();
-        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
-        Sitzung.ZumTrainingsplatz();
-        Sitzung.WocheSpielen();
-        Sitzung.TrainingsplanSetzen(260);
-        Sitzung.WocheSpielen(() => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.vorspiel);
-        int fehler = UnityEngine.StandIn.Player.ExceptionCount;
-        Sitzung.Befehl("frames 100");
-        Sitzung.Klick(Sprache.Text(20));
-        Sitzung.Befehl("frames 50");
-        Rect zu = VorspielDialog.instance.ExitButton.m_Pos;
-        Sitzung.Befehl("clickat " + zu.center.x + " " + zu.center.y);
-        Sitzung.Befehl("frames 5");
-        Sitzung.Befehl("click WeiterButton");                  // the ticker's play button: the shown match
-        GameStarter starter = GameStarter.instance;
+        GameStarter starter = GezeigtesSpielStarten(out int fehler);
         Spiel spiel = starter.sc_ablauf.dasSpiel;
         Assert.Equal(Spiel.SpielSimArt.Spiel3D, spiel.m_spielart);
         Assert.True(spiel.sc_wechsel.HeimWechselMoeglich());  // a friendly: the world cup's substitutions
@@ -53,6 +39,24 @@ public class SpielTests
     }
 
     [Fact]
+    public void GezeigtesSpielLaeuftNachAbgebenBeiEinerSchusschanceWeiter()
+    {
+        GameStarter starter = GezeigtesSpielStarten(out int fehler);
+        SSC_SpielerChance_SM chance = starter.szenenManager.TickerSpielerChance.GetComponent<SSC_SpielerChance_SM>();
+        // The first chance (a corner on the user's head) left to a teammate; the next is a shot.
+        Sitzung.Warten(() => Time.timeScale == 0f);
+        Sitzung.Befehl("click Abgeben");
+        Sitzung.Warten(() => Time.timeScale == 0f, 10000);
+        Assert.Contains("kommt zum Schuss.", Sitzung.Bildschirm());
+        float zeit = starter.sc_ablauf.GameTime;
+        // The shot left to a teammate: the ticker plays it on and the match clock runs again.
+        Sitzung.Befehl("click Abgeben");
+        Assert.Equal(SSC_SpielerChance_SM.SpielerChanceState.MitspielerUeberlassen, chance.currentState);
+        Sitzung.Warten(() => starter.sc_ablauf.GameTime > zeit + 0.5f, 2000);
+        Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
+    }
+
+    [Fact]
     public void EinTickerspielNachDemErstenZeigtSeinSpielUndLoggtKeineAusnahme()
     {
         Sitzung.NeueKarriere();
@@ -64,5 +68,26 @@ public class SpielTests
         Assert.Same(GameStarter.instance.SpieltagTicker.GetComponent<SC_LiveSpiel_SM>(), GameStarter.instance.szenenManager.sc_live);
         Sitzung.TickerSpieltag();
         Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
+    }
+
+    /// <summary>A new career to its first match day: the pre-match popup closed and the shown match started
+    /// (fehler: the exceptions logged before the match day).</summary>
+    static GameStarter GezeigtesSpielStarten(out int fehler)
+    {
+        Sitzung.NeueKarriere();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        Sitzung.ZumTrainingsplatz();
+        Sitzung.WocheSpielen();
+        Sitzung.TrainingsplanSetzen(260);
+        Sitzung.WocheSpielen(() => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.vorspiel);
+        fehler = UnityEngine.StandIn.Player.ExceptionCount;
+        Sitzung.Befehl("frames 100");
+        Sitzung.Klick(Sprache.Text(20));
+        Sitzung.Befehl("frames 50");
+        Rect zu = VorspielDialog.instance.ExitButton.m_Pos;
+        Sitzung.Befehl("clickat " + zu.center.x + " " + zu.center.y);
+        Sitzung.Befehl("frames 5");
+        Sitzung.Befehl("click WeiterButton");                  // the ticker's play button: the shown match
+        return GameStarter.instance;
     }
 }

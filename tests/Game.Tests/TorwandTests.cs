@@ -22,7 +22,7 @@ public class TorwandTests
             Assert.True(bild.color == (ball % 2 == 0 ? new Color(0, 1, 0, 1) : new Color(1, 0, 0, 1)), "ball " + ball);
         }
         Assert.True(starter.szenenManager.Abschlag);           // the balls aimed wide went out
-        Assert.Contains(string.Format(Sprache.Text(218), 5), Sitzung.Bildschirm());
+        Assert.Contains("Treffer: 5 von 10", Sitzung.Bildschirm());   // the result notice with the goal count
         Sitzung.Klick("OK");
         Assert.Equal(1, starter.curRound);
         Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
