@@ -249,16 +249,16 @@ public class PCDialog_Eigene_Spieltage : PopDialog
     {
         // Only the first three buttons get these labels; any further leagues keep the defaults set
         // by Button_Menue.
-        NaviVerti.button[0].m_Text = Sprache.Text(1098); //	"Chronik"
+        NaviVerti.button[0].m_Text = Sprache.Text(1098); //	"1. Liga"
         NaviVerti.button[0].m_Ebene = 1;
         if (NaviVerti.m_AnzahlButtons > 1)
         {
-            NaviVerti.button[1].m_Text = Sprache.Text(1099); //	"Tabelle"
+            NaviVerti.button[1].m_Text = Sprache.Text(1099); //	"2. Liga"
             NaviVerti.button[1].m_Ebene = 1;
         }
         if (NaviVerti.m_AnzahlButtons > 2)
         {
-            NaviVerti.button[2].m_Text = Sprache.Text(1100); //	"Pokale"
+            NaviVerti.button[2].m_Text = Sprache.Text(1100); //	"3. Liga"
             NaviVerti.button[2].m_Ebene = 1;
         }
     }

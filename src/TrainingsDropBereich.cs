@@ -4,8 +4,8 @@ using UnityEngine;
 
 
 /// <summary>
-/// Drop slots for one pill type across weekdays. A slot number is the index into DropZiele,
-/// DropTage and label, and it is also the key of dElement.
+/// Drop slots for one pill type across weekdays. A slot is known by its weekday: DropTage holds
+/// the weekday of each entry in DropZiele and label, and the weekday is the key of dElement.
 /// </summary>
 public class TrainingsDropBereich
 {
@@ -141,8 +141,8 @@ public class TrainingsDropBereich
 
   public Rect GetDragZiel(int slot)
   {
-    if (slot < DropZiele.Count())
-      return DropZiele.ElementAt(slot);
+    if (DropTage.Contains(slot))
+      return DropZiele.ElementAt(DropTage.IndexOf(slot));
     else
       return new Rect(0, 0, 0, 0);
   }
@@ -180,25 +180,25 @@ public class TrainingsDropBereich
         }
 
         // Ziel schon belegt ==> austauschen wenn möglich
-        if (dElement.ContainsKey(i))
+        if (dElement.ContainsKey(DropTage[i]))
         {
           if (kopierenBool == false)
           {
-            this.RemoveBereichList(i);
-            geloeschtesElement = i;
-            this.AddDropBereichList(s, i);
+            this.RemoveBereichList(DropTage[i]);
+            geloeschtesElement = DropTage[i];
+            this.AddDropBereichList(s, DropTage[i]);
             wochenTag = DropTage[i];
             ZielRect = rect;
           }
 
-          return i;
+          return DropTage[i];
         }
         else
         {
-          this.AddDropBereichList(s, i);
+          this.AddDropBereichList(s, DropTage[i]);
           ZielRect = rect;
           wochenTag = DropTage[i];
-          return i;
+          return DropTage[i];
         }
       }
 
@@ -239,12 +239,12 @@ public class TrainingsDropBereich
             }
 
 
-            if (dElement.ContainsKey(i))
+            if (dElement.ContainsKey(DropTage[i]))
             {
               if (Time.realtimeSinceStartup > m_Klicktime)
               {
                 m_Klicktime = Time.realtimeSinceStartup + m_KlickIntervall;
-                return i;
+                return DropTage[i];
               }
             }
           }

@@ -342,8 +342,8 @@ public class Trainingswerte_Schirm : Schirm
             // Days without team training get no drop slot, so effort cannot be dropped on them.
             if (Game.getcurrentPlayer().m_TrainingsSpieler.m_mannschaftsKalender.istTrainingsTag(tag))
                 EinsatzDropBereich.AddDropRectList(position1, index);
-            // The x step is applied for every weekday, including skipped ones, so slot index and
-            // column both stay equal to the weekday index.
+            // The x step is applied for every weekday, including skipped ones, so each slot lies
+            // in its weekday's column.
             position1.x = position1.x + num1;
             position1.xMax = position1.x + Positions[31].width;
         }
@@ -2243,8 +2243,8 @@ public class Trainingswerte_Schirm : Schirm
             position = EinsatzDropBereich.GetDragZiel(index);
             int aktWochentag = Main.instance.GetSpielewelt().weltKalender.getAktWochentag(true);
             // Past days keep their drop contents unless vorbelegung is set. gemischt and unknown
-            // values leave the day empty.
-            if (index >= aktWochentag | vorbelegung)
+            // values leave the day empty, as does a day without training (it has no drop slot).
+            if ((index >= aktWochentag | vorbelegung) && nutzerSpieler.istTrainingsTag(Main.instance.GetSpielewelt().weltKalender.AktWocheGetWelttagNummer(index)))
             {
                 this.EinsatzDropBereich.RemoveBereichList(index);
                 switch (trainingsEinsatz)

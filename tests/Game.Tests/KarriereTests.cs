@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 public class KarriereTests
@@ -53,14 +54,44 @@ public class KarriereTests
     }
 
     [Fact]
-    public void EinSpieltagImTickerLaeuftBisZumAbpfiffUndSpeichertSeinErgebnis()
+    public void NachDemPokalspielAmDienstagLiegtJederTrainingseinsatzAufSeinemTag()
+    {
+        Nutzer nutzer = ZweiteWocheGeplant();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        // The second week's cup match is on Tuesday: no training, no drop slot.
+        Assert.False(nutzer.m_TrainingsSpieler.istTrainingsTag(kalender.AktWocheGetWelttagNummer(1)));
+        // The effort's drop slots, after their heading, and the efforts placed on them.
+        var slots = Rechtecke(Sitzung.Bildschirm(), Sprache.Text(276).ToUpper()).Skip(1).ToList();
+        // Each training day's effort lies on its own slot (none for Tuesday, none off the calendar).
+        Assert.Equal(slots, Rechtecke(Sitzung.Bildschirm(), Sprache.Text(260)).Where(r => slots.Contains(r) || r.x == 0));
+        // The second slot is Wednesday's: a right-click (the slots take one 0.1 s after a change) takes its effort off Wednesday.
+        Sitzung.Befehl("frames 10");
+        Sitzung.Befehl("rclickat " + (slots[1].x + 5) + " " + (slots[1].y + 5));
+        Sitzung.Befehl("frames 5");
+        Assert.Equal(Training_H.Einsatz.gemischt, nutzer.m_TrainingsSpieler.getTrainingsTagEinsatz(2));
+        Assert.Equal(Training_H.Einsatz.normal, nutzer.m_TrainingsSpieler.getTrainingsTagEinsatz(3));
+    }
+
+    /// <summary>A new career on the training pitch at its second week's start, the week's plan set (normal effort).</summary>
+    static Nutzer ZweiteWocheGeplant()
     {
         Sitzung.NeueKarriere();
-        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
-        Nutzer nutzer = Game.getcurrentPlayer();
         Sitzung.ZumTrainingsplatz();
         Sitzung.WocheSpielen();
         Sitzung.TrainingsplanSetzen(260);
+        return Game.getcurrentPlayer();
+    }
+
+    /// <summary>The rectangles (x, y) of the labels drawn with exactly text, in drawing order.</summary>
+    static System.Collections.Generic.List<(int x, int y)> Rechtecke(string schirm, string text) =>
+        schirm.Split('\n').Select(z => z.Split((char[])null, 6, System.StringSplitOptions.RemoveEmptyEntries))
+            .Where(t => t.Length == 6 && t[0] == "label" && t[5] == text).Select(t => (int.Parse(t[1]), int.Parse(t[2]))).ToList();
+
+    [Fact]
+    public void EinSpieltagImTickerLaeuftBisZumAbpfiffUndSpeichertSeinErgebnis()
+    {
+        Nutzer nutzer = ZweiteWocheGeplant();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
         Sitzung.WocheSpielen(() => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.vorspiel);
         int fehler = UnityEngine.StandIn.Player.ExceptionCount;
         // The first match day is a cup match (in the small world the league starts in September).
