@@ -410,7 +410,7 @@ public class PCDialog_Finanzen_Bilanz : PopDialog
 		label57.m_Text = label57.m_Text + "\n" + HF.FormatGTZ(pNutzer.aktien.getAktienWerte()) + " €";
 		Label label58 = vermoegenCaptionLabel;
 		label58.m_Text = label58.m_Text + "\n" + Sprache.Text(1441);
-		vermoegenWertLabel.m_Text += "\n €";
+		vermoegenWertLabel.m_Text += "\n" + HF.FormatGTZ(pNutzer.finanzen.getInvestierteAnlageSumme()) + " €";
 		// Button index 0 and 1 map directly to anzeigeSeite, 0 for the statement and 1 for the
 		// yearly view; button 1 reuses the yearly heading text.
 		kontoJahrMenue.button[0].m_Text = Sprache.Text(1469);

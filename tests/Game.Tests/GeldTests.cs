@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 /// <summary>The money rules: loans, shares, investments, insurance, all booked on the account.</summary>
@@ -156,5 +157,41 @@ public class GeldTests
         Assert.Equal(aktie.sponsor_uid, Assert.Single(n.aktien.Depot).sponsor_uid);
         Assert.Equal(1u, n.aktien.m_Stueck[0]);
         Assert.Equal(konto - (long)aktie.m_Kurs, n.m_Konto);
+    }
+
+    [Fact]
+    public void DieJahresuebersichtZeigtDieGeldanlagen()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        PrivatTests.Menue(0, Sprache.Text(455));            // PC
+        PrivatTests.Knopf(Sprache.Text(201));               // finances: the investments, the first offer
+        PrivatTests.KlickIn(PCDialog.GetInstance().Positions2[26]);   // the amount: half the account
+        PrivatTests.KlickIn(PCDialog.GetInstance().Positions2[28]);   // invest it
+        int angelegt = n.finanzen.getInvestierteAnlageSumme();
+        Assert.True(angelegt > 0);
+        PrivatTests.Knopf(Sprache.Text(1444));              // balance sheet
+        PrivatTests.Knopf(Sprache.Text(1460));              // the year's overview: the assets, investments last
+        Assert.Contains(Sitzung.Bildschirm().Split('\n'), z => z.TrimEnd().EndsWith("\\n" + HF.FormatGTZ(angelegt) + " €"));
+    }
+
+    [Fact]
+    public void DieBilanzZeigtEinnahmenUndAusgabenNebeneinander()
+    {
+        Sitzung.NeueKarriere();
+        PrivatTests.Menue(0, Sprache.Text(455));            // PC
+        PrivatTests.Knopf(Sprache.Text(201));               // finances
+        PrivatTests.Knopf(Sprache.Text(1444));              // balance sheet: names, income, expenses, the statement beside
+        var texte = UnityEngine.StandIn.Console.LastFrame.Where(d => d.Kind == "label" && d.Text.Split('\n').Length > 20).ToList();
+        Assert.Equal(3, texte.Count);
+        UnityEngine.Rect auszug = PCDialog.GetInstance().Positions[72];
+        bool Ueber(UnityEngine.Rect a, UnityEngine.Rect b) => a.xMin < b.xMax && b.xMin < a.xMax && a.yMin < b.yMax && b.yMin < a.yMax;
+        foreach (var t in texte)
+        {
+            // tall enough for its lines, apart from the other columns and the statement
+            Assert.True(t.Rect.height >= t.Text.Split('\n').Length * 20, t.Rect.ToString());
+            Assert.DoesNotContain(texte, u => u != t && Ueber(u.Rect, t.Rect));
+            Assert.False(Ueber(auszug, t.Rect), t.Rect.ToString());
+        }
     }
 }
