@@ -326,7 +326,7 @@ public class PCDialog_Finanzen_Kredit : PopDialog
         laufzeitUeberschriftLabel.m_Text = Sprache.Text(340) + " (" + Sprache.Text(1473) + ")";
         betragUeberschriftLabel.m_Text = Sprache.Text(1474); // angepeilter Betrag
         
-        captionLabel.m_Text = Sprache.Text(1477); // kreditdetails
+        captionLabel.m_Text = Sprache.Text(1477); // Zinssatz
 
         captionLabel.m_Text = captionLabel.m_Text + "\n" + Sprache.Text(1488);
 

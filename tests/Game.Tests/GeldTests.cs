@@ -194,4 +194,18 @@ public class GeldTests
             Assert.False(Ueber(auszug, t.Rect), t.Rect.ToString());
         }
     }
+
+    [Fact]
+    public void DasKreditangebotNenntSeinenZinssatz()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        PrivatTests.Menue(0, Sprache.Text(455));            // PC
+        PrivatTests.Knopf(Sprache.Text(201));               // finances
+        PrivatTests.Knopf(Sprache.Text(1442));              // credit: the first bank's offer, names and values line by line
+        var zeilen = UnityEngine.StandIn.Console.LastFrame.Where(d => d.Kind == "label" && d.Rect.y == PCDialog.GetInstance().Positions2[24].y)
+            .OrderBy(d => d.Rect.x).Select(d => d.Text.Split('\n')).ToList();
+        Assert.Equal(n.finanzen.getKredit(0).m_Zinssatz + "%", zeilen[1][0]);
+        Assert.Equal("Zinssatz", zeilen[0][0]);
+    }
 }
