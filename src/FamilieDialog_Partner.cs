@@ -457,7 +457,7 @@ public class FamilieDialog_Partner : PopDialog
 			if (!UnterhaltSeite)
 			{
 				int Warnung = 0;
-				frauGlueckValue.m_Text = Nutzer_H.GetGlueckslevel(pNutzer, ref Warnung);
+				frauGlueckValue.m_Text = Nutzer_H.GetGlueckslevel(pNutzer, ref Warnung, fuerPartner: true);
 				Label label = frauGlueckValue;
 				label.m_Text = label.m_Text + "\n" + Warnung;
 				GBalken.PaintNBalken(FamilieDialog.Positions[88], Warnung, 5);

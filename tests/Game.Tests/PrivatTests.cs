@@ -136,6 +136,22 @@ public class PrivatTests
         Assert.Equal(konto - Urlaub_H.s_Kosten[n.getGebuchterUrlaub(0) - 1], n.m_Konto);
     }
 
+    [Fact]
+    public void DerPartnerreiterZeigtDasGlueckDerPartnerin()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        n.privatLeben.LP_Nummer = 1;                        // a girlfriend, happier than the player
+        n.privatLeben.LP_verheiratet = 1;
+        n.privatLeben.setLPGlueck(90);
+        Menue(1, Sprache.Text(202));                        // the family
+        Sitzung.Befehl("clickat 1000 125");                 // her tab
+        Sitzung.Befehl("frames 5");
+        int prozent = 0;
+        Assert.Contains(Nutzer_H.GetGlueckslevel(n, ref prozent, true) + "\\n90\n", Sitzung.Bildschirm());
+        Assert.Contains(Sprache.Text(1685), Sitzung.Bildschirm());   // so happy, she is offered the next step
+    }
+
     /// <summary>Opens the side menu (the HUD's menu label), picks its group (0 sport, 1 private) and
     /// clicks the entry.</summary>
     internal static void Menue(int gruppe, string eintrag)
