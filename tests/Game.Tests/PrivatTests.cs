@@ -152,6 +152,25 @@ public class PrivatTests
         Assert.Contains(Sprache.Text(1685), Sitzung.Bildschirm());   // so happy, she is offered the next step
     }
 
+    [Fact]
+    public void DerKinderwunschWirdAnJederStelleSeinesKnopfsGeaeussert()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        n.privatLeben.LP_Nummer = 1;                        // married to a happy wife: her tab offers the wish for children
+        n.privatLeben.LP_verheiratet = 3;
+        n.privatLeben.setLPGlueck(90);
+        Menue(1, Sprache.Text(202));                        // the family
+        Sitzung.Befehl("clickat 1000 125");                 // her tab
+        Sitzung.Befehl("frames 5");
+        Assert.Contains(Sprache.Text(1689), Sitzung.Bildschirm());
+        Rect knopf = FamilieDialog_Partner.GetInstance().BeziehungsButton.m_Pos;
+        Sitzung.Befehl("clickat " + (knopf.xMin + 20) + " " + knopf.center.y);   // near its left edge
+        Sitzung.Befehl("frames 5");
+        Assert.Equal(Enums.Familietopmenu.Partner, FamilieDialog.GetInstance().ButtonSelektiert);
+        Assert.Equal(1, n.privatLeben.LP_Kinderwunsch);
+    }
+
     /// <summary>Opens the side menu (the HUD's menu label), picks its group (0 sport, 1 private) and
     /// clicks the entry.</summary>
     internal static void Menue(int gruppe, string eintrag)
