@@ -533,8 +533,11 @@ public class UrlaubsDialog : PopDialog
 
             case 28:
                 selectedSaison = 1;
-                // Switching season jumps to the destination the player has stored for that season.
+                // Switching season jumps to the destination the player has stored for that season,
+                // and to its comfort level when one is booked.
                 selectedTarget = Game.getcurrentPlayer().winterurlaubsZiel;
+                if (Game.getcurrentPlayer().getGebuchterUrlaub(1) != 0)
+                    selectedQuality = Game.getcurrentPlayer().getGebuchterUrlaubQuali(1);
                 UpdateButtons();
                 SetTexte();
                 break;
@@ -542,6 +545,8 @@ public class UrlaubsDialog : PopDialog
             case 29:
                 selectedSaison = 0;
                 selectedTarget = Game.getcurrentPlayer().sommerurlaubsZiel;
+                if (Game.getcurrentPlayer().getGebuchterUrlaub(0) != 0)
+                    selectedQuality = Game.getcurrentPlayer().getGebuchterUrlaubQuali(0);
                 UpdateButtons();
                 SetTexte();
                 break;

@@ -104,30 +104,10 @@ public class PrivatTests
     {
         Sitzung.NeueKarriere();
         Nutzer n = Game.getcurrentPlayer();
-        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
-        int erster = kalender.m_aktTag;
         Menue(1, Sprache.Text(221));                        // holidays, in the summer holiday: none to book
         Assert.Contains(Sprache.Text(222), Sitzung.Bildschirm());
         Knopf(Sprache.Text(175));
-        Sitzung.Warten(() => { if (Main_Grafik.MenueOpen) Sitzung.Befehl("click " + Sprache.Text(24)); return !Main_Grafik.MenueOpen; }, 100);
-        // the first week (the summer holiday ends on 7 July) to the next Monday, then back to the office
-        Sitzung.Klick(Sprache.Text(31));                    // Weiter: the dressing room
-        Sitzung.Befehl("frames 60");
-        Sitzung.Klick(Sprache.Text(31));                    // Weiter: the training pitch
-        Sitzung.Befehl("frames 60");
-        Sitzung.Klick(Sprache.Text(288));                   // the week starts
-        Sitzung.Warten(() =>
-        {
-            Sitzung.Befehl("frames 20");
-            string schirm = Sitzung.Bildschirm();
-            if (schirm.Contains(Sprache.Text(175))) Sitzung.Klick(Sprache.Text(175));           // the notices: OK
-            else if (kalender.m_aktTag > erster && !kalender.weekStateMachine.isRunning() && schirm.Contains(Sprache.Text(55))) return true;
-            else if (kalender.m_aktTag > erster && !kalender.weekStateMachine.isRunning() && schirm.Contains(Sprache.Text(288))) Sitzung.Klick(Sprache.Text(288));
-            return false;
-        }, 500);
-        Sitzung.Klick(Sprache.Text(55));                    // to the office
-        Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Buero && !LoadClass.isLoading);
-        Assert.Equal(erster + 7, kalender.m_aktTag);
+        NachDenSommerferien();
 
         long konto = n.m_Konto;
         Menue(1, Sprache.Text(221));                        // holidays: next summer's, as offered
@@ -169,6 +149,52 @@ public class PrivatTests
         Sitzung.Befehl("frames 5");
         Assert.Equal(Enums.Familietopmenu.Partner, FamilieDialog.GetInstance().ButtonSelektiert);
         Assert.Equal(1, n.privatLeben.LP_Kinderwunsch);
+    }
+
+    [Fact]
+    public void EinGebuchterUrlaubWirdZuSeinerKomfortstufeStorniert()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        NachDenSommerferien();
+        long konto = n.m_Konto;
+        Menue(1, Sprache.Text(221));                        // holidays: next summer's, as offered
+        Knopf(Sprache.Text(227));                           // the lowest comfort
+        Knopf(Sprache.Text(225));                           // book
+        int preis = Urlaub_H.s_Kosten[n.getGebuchterUrlaub(0) - 1];
+        Assert.Equal(konto - (long)(preis * 0.75f), n.m_Konto);
+        Knopf(Sprache.Text(220));                           // winter: the highest comfort picked, then back to summer
+        Knopf(Sprache.Text(230));
+        Knopf(Sprache.Text(219));
+        Knopf(Sprache.Text(226));                           // cancel: half the price paid comes back
+        Assert.Equal(0, n.getGebuchterUrlaub(0));
+        Assert.Equal(konto - (long)(preis * 0.75f) + (long)(preis * 0.75f * 0.5f), n.m_Konto);
+    }
+
+    /// <summary>From the office in the summer holiday (a new career's start) through the first week,
+    /// which ends it on 7 July, to the next Monday and back to the office.</summary>
+    static void NachDenSommerferien()
+    {
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        int erster = kalender.m_aktTag;
+        Sitzung.Warten(() => { if (Main_Grafik.MenueOpen) Sitzung.Befehl("click " + Sprache.Text(24)); return !Main_Grafik.MenueOpen; }, 100);
+        Sitzung.Klick(Sprache.Text(31));                    // Weiter: the dressing room
+        Sitzung.Befehl("frames 60");
+        Sitzung.Klick(Sprache.Text(31));                    // Weiter: the training pitch
+        Sitzung.Befehl("frames 60");
+        Sitzung.Klick(Sprache.Text(288));                   // the week starts
+        Sitzung.Warten(() =>
+        {
+            Sitzung.Befehl("frames 20");
+            string schirm = Sitzung.Bildschirm();
+            if (schirm.Contains(Sprache.Text(175))) Sitzung.Klick(Sprache.Text(175));           // the notices: OK
+            else if (kalender.m_aktTag > erster && !kalender.weekStateMachine.isRunning() && schirm.Contains(Sprache.Text(55))) return true;
+            else if (kalender.m_aktTag > erster && !kalender.weekStateMachine.isRunning() && schirm.Contains(Sprache.Text(288))) Sitzung.Klick(Sprache.Text(288));
+            return false;
+        }, 500);
+        Sitzung.Klick(Sprache.Text(55));                    // to the office
+        Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Buero && !LoadClass.isLoading);
+        Assert.Equal(erster + 7, kalender.m_aktTag);
     }
 
     /// <summary>Opens the side menu (the HUD's menu label), picks its group (0 sport, 1 private) and
