@@ -302,7 +302,6 @@ public class Spielerwertetabelle
 					// goalkeepers, because Paint draws only the first ten rows.
 					werteBalken[5 + i].m_Prozent = 0;
 					break;
-				case 10:
 				case 11:
 				case 12:
 				case 13:
@@ -344,7 +343,6 @@ public class Spielerwertetabelle
 				case 9:
 					werteBalken[5 + i].m_Prozent = 0;
 					break;
-				case 10:
 				case 11:
 				case 12:
 				case 13:
@@ -406,7 +404,6 @@ public class Spielerwertetabelle
 				case 9:
 					werteBalken[5 + i].m_Prozent = 0;
 					break;
-				case 10:
 				case 11:
 				case 12:
 				case 13:
@@ -470,7 +467,6 @@ public class Spielerwertetabelle
 				case 9:
 					werteBalken[5 + i].m_Prozent = 0;
 					break;
-				case 10:
 				case 11:
 				case 12:
 				case 13:
@@ -546,7 +542,6 @@ public class Spielerwertetabelle
 				case 9:
 					werteBalken[5 + i].m_Prozent = 0;
 					break;
-				case 10:
 				case 11:
 				case 12:
 				case 13:
@@ -677,8 +672,8 @@ public class Spielerwertetabelle
 		mannschaftsNamensLabel.Paint();
 		int num = 0;
 		int num2 = 15;
-		// Goalkeepers use only rows 0 to 9. The values from types 10 to 14 were already moved into
-		// rows 5 to 9.
+		// Goalkeepers use only rows 0 to 9. The values from types 11 to 14 were already moved into
+		// rows 6 to 9.
 		if (m_spielerInfoArt == SpielerinfoDialog.SpielerInfoArt.torwart)
 		{
 			num2 = 10;

@@ -22,6 +22,28 @@ public class BildschirmTests
     }
 
     [Fact]
+    public void DieSpielerinfoEinesTorwartsZeigtJedenWertInSeinerZeile()
+    {
+        Buero.Oeffnen(0, 125);                              // Sport: Verein
+        Sitzung.Klick(Sprache.Text(574));                   // the squad, its goalkeeper first
+        Spieler torwart = VereinDialog_Eigene_Kader.GetInstance().tab.m_Spieler[0];
+        Assert.Equal(Enums.Spielfeldposition.Torwart, torwart.GetPosEnum());
+        Assert.NotEqual(torwart.m_Skill[5], torwart.m_Skill[10]);
+        UnityEngine.Rect tabelle = PositionHolder.VereinDialogPos[12];
+        Sitzung.Befehl($"rclickat {tabelle.x + 300} {tabelle.y + 70}");   // his player info
+        Sitzung.Befehl("frames 5");
+
+        // The penalty row (type 5) shows his penalty value, the strength row (type 11) his strength.
+        var bild = UnityEngine.StandIn.Console.LastFrame;
+        foreach (int typ in new[] { 5, 11 })
+        {
+            UnityEngine.Rect zeile = bild.First(d => d.Text == Training_Text.getTrainingswertTypTWAsString((TrainingsWert.TrainingsWertTyp)typ)).Rect;
+            Assert.Contains(bild, d => d.Text == torwart.m_Skill[typ].ToString() && d.Rect.x == zeile.xMax && d.Rect.y < zeile.yMax && d.Rect.yMax > zeile.y);
+        }
+        Assert.Equal(0, Buero.NeueFehler);
+    }
+
+    [Fact]
     public void DasErgebnisEinerRatsaktionZeigtSeinenKnopfImDialogbereich()
     {
         Buero.Oeffnen(0, 465);                              // Sport: Mannschaftsrat
