@@ -78,7 +78,7 @@ public class Verhandlungen
 			m_Nutzer.Wechsel(m_Nutzer.m_SpielVerein, vereinsvertrag.m_Verein);
 			// setVertrag sets m_BereitsGewechselt to true, so it is reset right afterwards; the
 			// new season starts with the transfer flag cleared.
-			setVertrag(Vertrag.VertragsTyp.vereinsvertrag, vereinsvertrag);
+			setVertrag(Vertrag.VertragsTyp.vereinsvertrag, vereinsvertrag, true);
 			Debug.Log("<color=orange>Vorgemerkter Wechsel zu " + m_Nutzer.m_SpielVerein.m_Name + " wurde durchgefuehrt</color>");
 			m_Nutzer.m_BereitsGewechselt = false;
 			clearNextVereinsVertrag();
@@ -94,7 +94,7 @@ public class Verhandlungen
 						Beratervertrag beratervertrag = (Beratervertrag)getVertrag(Vertrag.VertragsTyp.beratervertrag);
 						if (beratervertrag != null)
 						{
-							int intWertVonFeld = beratervertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.anteilGarantiesumme);
+							int intWertVonFeld = beratervertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.anteilHandgeld);
 							if (intWertVonFeld > 0)
 							{
 								// The agent's cut is a percentage of the signing fee. For example,

@@ -324,6 +324,32 @@ public class VerhandlungTests
     }
 
     [Fact]
+    public void ZumSaisonstartKommtDasHandgeldEinmalUndDerBeraterNimmtSeinenAnteil()
+    {
+        PrivatmenueImBuero();
+        Sitzung.Klick(Sprache.Text(468));                   // Personal
+        KlickeKnopf(Sprache.Text(346));                     // the agents' page
+        KlickAuf(Buero_BeraterAngebote.GetInstance().Positions[1]);   // the first card: its negotiation
+        Sitzung.Klick(Sprache.Text(1775));                  // OK: accept
+        Beratervertrag berater = (Beratervertrag)Nutzer.m_Verhandlungen.getVertrag(Vertrag.VertragsTyp.beratervertrag);
+        int anteil = berater.getIntWertVonFeld(VertragsWert.VertragsWertTyp.anteilHandgeld);
+        Assert.NotEqual(anteil, berater.getIntWertVonFeld(VertragsWert.VertragsWertTyp.anteilGarantiesumme));
+        // A contract with another club of the league for the next season, 100000 as signing fee.
+        Vereinsvertrag naechster = new Vereinsvertrag();
+        naechster.m_Verein = Nutzer.m_Spielliga.m_Mannschaften.Find(v => v != Nutzer.m_SpielVerein);
+        naechster.setWert(VertragsWert.VertragsWertTyp.handgeld, 100000);
+        typeof(Verhandlungen).GetField("m_NextSeasonVereinsvertrag", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(Nutzer.m_Verhandlungen, naechster);
+        uint vorher = Nutzer.kalkulation.m_Ausgaben[(int)Kalkulation.Ausgaben.Beraterkosten];
+        long konto = Nutzer.m_Konto;
+
+        Nutzer.m_Verhandlungen.Saisonstart();               // on 1 July, in the first transfer window
+
+        Assert.Same(naechster, Nutzer.m_Verhandlungen.getVertrag(Vertrag.VertragsTyp.vereinsvertrag));
+        Assert.Equal(vorher + 100000 * anteil / 100, Nutzer.kalkulation.m_Ausgaben[(int)Kalkulation.Ausgaben.Beraterkosten]);
+        Assert.Equal(konto + 100000 - 100000 * anteil / 100, Nutzer.m_Konto);   // the fee booked once
+    }
+
+    [Fact]
     public void EinVereinsangebotNachDerErstenWocheWirdImBueroZumNeuenVereinsvertrag()
     {
         Sitzung.NeueKarriere();
