@@ -1464,10 +1464,10 @@ public class Welt
                         if (t > 5000 || (t / (tempSpieler.stats.m_LaenderspieleGes + 1)) > 34)
                         {
                             // Each such player retires from the national team with a one in three
-                            // chance; bit 64 in m_Nationalspieler marks this.
+                            // chance; m_eNationalspieler marks this, so the call-ups skip him.
                             if (RandN.Int(3) == 0)
                             {
-                                tempSpieler.m_Nationalspieler |= 64;
+                                tempSpieler.m_eNationalspieler = 1;
                                 tempNation.m_Nationalteam.m_mannschaft.SpielerEntfernen(tempSpieler);
                                 v2 = v2 - 1;
                                 continue;

@@ -39,4 +39,25 @@ public class NationalTests
         Assert.Equal(new[] { 80, 70, 63 }, kader.Where(s => s.m_HauptPosition == 4).Select(s => s == erfahren ? 63 : (int)s.m_Staerke));
         Assert.All(kader.Where(s => s.m_HauptPosition != 4), s => Assert.True(s.m_Staerke >= 60));
     }
+
+    [Fact]
+    public void WerZumSaisonstartAusDerNationalmannschaftZuruecktrittWirdNichtWiederBerufen()
+    {
+        Sitzung.NeueKarriere();
+        Welt welt = Main.instance.GetSpielewelt();
+        Verein nationalteam = Game.getcurrentPlayer().m_Nationalteam;
+        // Thirty with 200 caps and the strongest of all: each retires with a one in three chance.
+        var alte = nationalteam.m_mannschaft.m_Kader.Take(9).ToList();
+        foreach (Spieler s in alte)
+        {
+            s.m_Geburtsdatum = (uint)(1993 << 16 | 1 << 8 | 1);
+            s.stats.m_LaenderspieleGes = 200;
+            s.SetAlleSkills(99);
+        }
+
+        // The season start retires some of them and then calls up the national squads anew.
+        welt.Saisonstart(false);
+
+        Assert.Contains(alte, s => !nationalteam.m_mannschaft.m_Kader.Contains(s));
+    }
 }
