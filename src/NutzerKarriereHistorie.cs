@@ -229,7 +229,8 @@ public class NutzerKarriereHistorie
 	}
 
 	/// <summary>
-	/// Walks only the seasons before the current one, numbered from 1. Index 12 always yields an
+	/// Walks only the seasons before the current one, numbered from 1 (each season's history takes
+	/// its number from 0, as its year counts from the world's start year). Index 12 always yields an
 	/// empty string, and a headline request in the first season yields the fixed text instead of
 	/// the list.
 	/// </summary>
@@ -244,11 +245,11 @@ public class NutzerKarriereHistorie
 			{
 				if (!NochNichtGewonnen)
 				{
-					text += nutzerSaisonHistorie.getTitelInfo(welcher, num, NameOrJahrOderWoertlich);
+					text += nutzerSaisonHistorie.getTitelInfo(welcher, num - 1, NameOrJahrOderWoertlich);
 				}
 				else
 				{
-					text += nutzerSaisonHistorie.getPlatzInfoString(welcher, num, NameOrJahrOderWoertlich);
+					text += nutzerSaisonHistorie.getPlatzInfoString(welcher, num - 1, NameOrJahrOderWoertlich);
 				}
 			}
 			num++;

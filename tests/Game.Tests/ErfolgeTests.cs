@@ -13,6 +13,22 @@ public class ErfolgeTests
     }
 
     [Fact]
+    public void ErfolgeNennenDieSaisonDesTitels()
+    {
+        Sitzung.NeueKarriere();
+        TutorialDialog.SchirmBlocked = 0;
+        Nutzer nutzer = Game.getcurrentPlayer();
+        Welt welt = Main.instance.GetSpielewelt();
+        // A championship in the first season, read in the second.
+        nutzer.m_NutzerKarriereHistorie.m_AktSaisonHistorie.m_AuszeichnungenSaisonHistorie.pokal(3);
+        welt.aktSaison = 2;
+
+        Buero.Menue(2, 441);                                // Statistik: Erfolge, the championships first
+
+        Assert.Contains(Sprache.Text(755) + " " + welt.m_Startjahr + "/" + (welt.m_Startjahr + 1), Sitzung.Bildschirm());
+    }
+
+    [Fact]
     public void VereinsdialogZeigtDenEigenenVerein()
     {
         Nutzer nutzer = Buero.Oeffnen(0, 125);              // Sport: Verein
