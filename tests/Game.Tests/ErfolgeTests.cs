@@ -29,6 +29,24 @@ public class ErfolgeTests
     }
 
     [Fact]
+    public void LebenslaufZeigtDieSaisonImDialog()
+    {
+        Sitzung.NeueKarriere();
+        TutorialDialog.SchirmBlocked = 0;
+        // The first season done with a championship.
+        Game.getcurrentPlayer().m_NutzerKarriereHistorie.m_AktSaisonHistorie.m_AuszeichnungenSaisonHistorie.pokal(3);
+        Main.instance.GetSpielewelt().aktSaison = 2;
+        Buero.Menue(2, 441);                                // Statistik: Erfolge
+        Sitzung.Klick(Sprache.Text(1718));                  // the CV, its first season
+
+        // The season's heading and its blocks (awards, private, national team, club, injuries, illnesses) in the dialog's right part.
+        var bloecke = UnityEngine.StandIn.Console.LastFrame.Where(d => d.Text.StartsWith(Sprache.Text(755) + " ") || d.Text.StartsWith("[Text 805]")
+            || d.Text.StartsWith(Sprache.Text(125) + "\n") || d.Text.StartsWith("[Text 2069]")).Select(d => d.Rect).ToList();
+        Assert.Equal(4, bloecke.Count);
+        Assert.All(bloecke, r => Assert.True(r.xMin >= 900 && r.yMin >= 200 && r.xMax <= 1910 && r.yMax <= 1070 && r.height >= 28, r.ToString()));
+    }
+
+    [Fact]
     public void VereinsdialogZeigtDenEigenenVerein()
     {
         Nutzer nutzer = Buero.Oeffnen(0, 125);              // Sport: Verein
