@@ -266,7 +266,7 @@ public class iPadDialog_SocialMedia : PopDialog
         this.Texte[2].m_Text = Sprache.Text(748); //"Haterate"
         this.Texte[3].m_Text = Sprache.Text(420); //"Privatsphare"
         this.Texte[4].m_Text = Sprache.Text2(57); //"Angebote:"
-        this.Texte[7].m_Text = Sprache.Text(186); //"Follower"
+        this.Texte[7].m_Text = Sprache.Text(186); //"Glück"
         this.Texte[7].m_Alligment = TextAnchor.MiddleLeft;
         this.Texte[8].m_Text = Sprache.Text(203); //"Privatleben";
         this.Texte[8].m_Alligment = TextAnchor.MiddleLeft;

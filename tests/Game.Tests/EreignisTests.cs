@@ -91,6 +91,28 @@ public class EreignisTests
         Assert.Equal(0, Buero.NeueFehler);
     }
 
+    /// <summary>The y of the first label on screen that reads exactly text.</summary>
+    static string ZeileVon(string schirm, string text)
+    {
+        foreach (string zeile in schirm.Split('\n'))
+        {
+            string[] t = zeile.Split(' ', 6, System.StringSplitOptions.RemoveEmptyEntries);
+            if (t.Length == 6 && t[0] == "label" && t[5].Trim() == text)
+                return t[2];
+        }
+        return null;
+    }
+
+    [Fact]
+    public void AufDemTabletStehenDieFollowerNebenIhremNamenUndDasGlueckNebenSeinem()
+    {
+        Buero.Oeffnen(1, 459);                              // Tablet
+        Sitzung.Klick(Sprache.Text(183));                   // social media
+        string schirm = Sitzung.Bildschirm();
+        Assert.Equal(ZeileVon(schirm, Sprache.Text(184)), ZeileVon(schirm, "100.000"));   // Follower
+        Assert.Equal(ZeileVon(schirm, Sprache.Text(186)), ZeileVon(schirm, "50"));        // happiness
+    }
+
     static void Klicken(UnityEngine.Rect r)
     {
         Sitzung.Befehl("clickat " + (int)r.center.x + " " + (int)r.center.y);
