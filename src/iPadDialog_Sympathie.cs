@@ -954,7 +954,7 @@ public class iPadDialog_Sympathie : PopDialog
         // Fame is shown as a percentage of 10000. For example, 2500 gives 2500*100/10000 = 25.
         // Multiplying before dividing keeps integer precision.
         int tempFame = (Game.nutzer[Game.currentPlayer - 1].m_Fame * 100) / 10000;
-        GBalken.PaintNBalkenmitText(tempRect, tempFame, 0, 0, "%");
+        GBalken.PaintNBalkenmitText(tempRect, tempFame, 0, 0, tempFame + "%");
 
 
     }

@@ -113,6 +113,15 @@ public class EreignisTests
         Assert.Equal(ZeileVon(schirm, Sprache.Text(186)), ZeileVon(schirm, "50"));        // happiness
     }
 
+    [Fact]
+    public void DieMedienseiteDesTabletsZeigtDenBekanntheitsgradInProzent()
+    {
+        Nutzer n = Buero.Oeffnen(1, 459);                   // Tablet
+        n.m_Fame = 4500;
+        Sitzung.Klick(Sprache.Text(683));                   // the sympathy tab's media page
+        Assert.Equal(ZeileVon(Sitzung.Bildschirm(), Sprache.Text(204)), ZeileVon(Sitzung.Bildschirm(), "45%"));   // Sympathie Fans
+    }
+
     static void Klicken(UnityEngine.Rect r)
     {
         Sitzung.Befehl("clickat " + (int)r.center.x + " " + (int)r.center.y);
