@@ -1615,7 +1615,7 @@ public class Verhandlungen
 
 	/// <summary>
 	/// Called monthly. It books each valid sponsor's salary first, then shortens the term, so the
-	/// final month is still paid before the slot is cleared and the expiry mail is sent. It books
+	/// final month is still paid before the contract leaves its slot and the expiry mail is sent. It books
 	/// on Game.nutzer[currentPlayer - 1], not on m_Nutzer.
 	/// </summary>
 	public void SponsorlaufzeitVerkuerzen()
@@ -1632,7 +1632,11 @@ public class Verhandlungen
 					anyInformationArray[1] = "";
 					anyInformationArray[2] = "";
 					Game.nutzer[Game.currentPlayer - 1].m_Mailbox.receiveMail(4u, anyInformationArray);
-					m_Sponsorvertraege[i] = null;
+					// The later contracts move up a slot, so the valid ones stay in slots 0 to count - 1,
+					// where the folder and the tablet read them.
+					Array.Copy(m_Sponsorvertraege, i + 1, m_Sponsorvertraege, i, 4 - i);
+					m_Sponsorvertraege[4] = null;
+					i--;
 				}
 			}
 		}

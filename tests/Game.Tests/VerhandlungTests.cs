@@ -306,6 +306,23 @@ public class VerhandlungTests
     }
 
     [Fact]
+    public void NachDemEndeDesErstenSponsorvertragsZeigtDieMappeDenZweiten()
+    {
+        Nutzer n = Buero.Oeffnen(1, 445);                   // Sponsorenangebote
+        Verhandlungen v = n.m_Verhandlungen;
+        v.setSponsorVertrag(v.getSponsorverhandlung(0).getSponsorvertrag());
+        Sponsorvertrag zweiter = v.getSponsorverhandlung(1).getSponsorvertrag();
+        v.setSponsorVertrag(zweiter);
+        ((Sponsorvertrag)v.getSponsorvertrag(0)).m_RestLaufzeitMonate = 1;
+        v.SponsorlaufzeitVerkuerzen();                      // the month's end: the first contract runs out
+
+        Buero.Menue(2, 442);                                // the sponsor folder
+
+        Assert.Equal(0, Buero.NeueFehler);
+        Assert.Contains(Sprache.Text(1984) + "\\n" + zweiter.m_Sponsor.m_Name, Sitzung.Bildschirm());
+    }
+
+    [Fact]
     public void EinAngenommenerBeraterWirdEingestellt()
     {
         PrivatmenueImBuero();
