@@ -663,7 +663,7 @@ public class SC_Chance_SM :  MonoBehaviour
                 {
                     currentPlayer.m_NutzerSpieler.spielStats.AddAssist();
                     aktivespieler.SymphatieBonus(aktnummer - 1, 1);
-                    Spieler_H.AssistinSpielerEintragen(aktivespieler, Grafik_Spiel.SpielistPokal, istnationalspiel, pokaltyp, currentChance.Art);               
+                    Spieler_H.AssistinSpielerEintragen(currentPlayer.m_NutzerSpieler, Grafik_Spiel.SpielistPokal, istnationalspiel, pokaltyp, currentChance.Art);               
                 }
                 else if (RandN.GetZufall(100) < SC_SimulationSetting.AssistsbeiTorschuss && (currentChance.Art != MatchEvent.SpielEventArt.ElfmeterSO &&
                     currentChance.Art != MatchEvent.SpielEventArt.Elfmeter && currentChance.Art != MatchEvent.SpielEventArt.Freistoss))

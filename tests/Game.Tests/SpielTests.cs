@@ -58,6 +58,26 @@ public class SpielTests
     }
 
     [Fact]
+    public void EinTorNachAbgebenGibtDemNutzerDieVorlage()
+    {
+        GameStarter starter = GezeigtesSpielStarten(out int fehler);
+        SC_Chance_SM chance = starter.sc_Chance_SM;
+        Spieler ich = Game.getcurrentPlayer().m_NutzerSpieler;
+        // The first chance, a corner on the user's head, left to a teammate, who scores (the roll seeded so).
+        Sitzung.Warten(() => Time.timeScale == 0f);
+        int kopfball = ich.getTrainingswert(TrainingsWert.TrainingsWertTyp.Kopfball);
+        Random.InitState(8);
+        Sitzung.Befehl("click Abgeben");
+        Sitzung.Warten(() => chance.currentState == SC_Chance_SM.ChanceState.Ende || chance.currentState == SC_Chance_SM.ChanceState.EndePause, 5000);
+        Assert.Equal(MatchEvent.SpielEventResult.Tor, chance.currentChance.Result);
+        Assert.NotSame(ich, chance.currentChance.GetChancenSpieler());
+        // The assist is the user's: the match's count and its effect on his values (a header's: Kopfball).
+        Assert.Equal(1, ich.spielStats.m_Assists);
+        Assert.Equal(kopfball + 1, ich.getTrainingswert(TrainingsWert.TrainingsWertTyp.Kopfball));
+        Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
+    }
+
+    [Fact]
     public void DieUeberschriftenDesVorspielsLiegenImDialogbereich()
     {
         BisZumErstenVorspiel();
