@@ -1323,10 +1323,8 @@ public class MannschaftsAufstellung
         
         if (Assist==true)
         {
-            // The scorer is always passed as index 10 whatever slot he came from, so
-            // FillAssistSpieler only excludes slot 10 and can credit the scorer himself with the
-            // assist.
-            FillAssistSpieler(10, Pokal, Laenderspiel, PTyp, WelcheChance.Art);
+            // The scorer's own slot is excluded, so he is not credited with the assist.
+            FillAssistSpieler(m_aufstellungsSlots.FindIndex(s => s.m_spieler == pSpieler), Pokal, Laenderspiel, PTyp, WelcheChance.Art);
         }
     }
 

@@ -109,6 +109,26 @@ public class SpielTests
         Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
     }
 
+    [Fact]
+    public void InDenSimuliertenLigaspielenBereitetKeinTorschuetzeSeinTorSelbstVor()
+    {
+        Sitzung.NeueKarriere();
+        Sitzung.ZumTrainingsplatz();
+        Sitzung.BisZumLigaspiel();
+        Sitzung.TickerSpieltag();                               // the league's other matches of the day simulated
+        // A side's only goal with an assist: the assist is another player's.
+        int einTorMitVorlage = 0;
+        foreach (Nation nation in Main.instance.GetSpielewelt().GetAlleNationen().Where(n => n.m_Ligen != null))
+            foreach (Verein verein in nation.m_Ligen.SelectMany(l => l.m_Mannschaften))
+            {
+                var elf = verein.m_mannschaft.m_mannschaftsAufstellung.m_aufstellungsSlots.Select(s => s.m_spieler).Where(s => s != null).ToList();
+                if (elf.Sum(s => s.spielStats.m_Toranzahl) != 1 || elf.Sum(s => s.spielStats.m_Assists) != 1) continue;
+                einTorMitVorlage++;
+                Assert.DoesNotContain(elf, s => s.spielStats.m_Toranzahl == 1 && s.spielStats.m_Assists == 1);
+            }
+        Assert.True(einTorMitVorlage > 0);
+    }
+
     /// <summary>A new career to its first match day: the pre-match popup closed and the shown match started
     /// (fehler: the exceptions logged before the match day).</summary>
     static GameStarter GezeigtesSpielStarten(out int fehler)
