@@ -58,6 +58,26 @@ public class SpielTests
     }
 
     [Fact]
+    public void EinTorNachAbgebenGibtDemNutzerDieVorlage()
+    {
+        GameStarter starter = GezeigtesSpielStarten(out int fehler);
+        SC_Chance_SM chance = starter.sc_Chance_SM;
+        Spieler ich = Game.getcurrentPlayer().m_NutzerSpieler;
+        // The first chance, a corner on the user's head, left to a teammate, who scores (the roll seeded so).
+        Sitzung.Warten(() => Time.timeScale == 0f);
+        int kopfball = ich.getTrainingswert(TrainingsWert.TrainingsWertTyp.Kopfball);
+        Random.InitState(8);
+        Sitzung.Befehl("click Abgeben");
+        Sitzung.Warten(() => chance.currentState == SC_Chance_SM.ChanceState.Ende || chance.currentState == SC_Chance_SM.ChanceState.EndePause, 5000);
+        Assert.Equal(MatchEvent.SpielEventResult.Tor, chance.currentChance.Result);
+        Assert.NotSame(ich, chance.currentChance.GetChancenSpieler());
+        // The assist is the user's: the match's count and its effect on his values (a header's: Kopfball).
+        Assert.Equal(1, ich.spielStats.m_Assists);
+        Assert.Equal(kopfball + 1, ich.getTrainingswert(TrainingsWert.TrainingsWertTyp.Kopfball));
+        Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
+    }
+
+    [Fact]
     public void DieUeberschriftenDesVorspielsLiegenImDialogbereich()
     {
         BisZumErstenVorspiel();
@@ -87,6 +107,26 @@ public class SpielTests
         Assert.Same(GameStarter.instance.SpieltagTicker.GetComponent<SC_LiveSpiel_SM>(), GameStarter.instance.szenenManager.sc_live);
         Sitzung.TickerSpieltag();
         Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
+    }
+
+    [Fact]
+    public void InDenSimuliertenLigaspielenBereitetKeinTorschuetzeSeinTorSelbstVor()
+    {
+        Sitzung.NeueKarriere();
+        Sitzung.ZumTrainingsplatz();
+        Sitzung.BisZumLigaspiel();
+        Sitzung.TickerSpieltag();                               // the league's other matches of the day simulated
+        // A side's only goal with an assist: the assist is another player's.
+        int einTorMitVorlage = 0;
+        foreach (Nation nation in Main.instance.GetSpielewelt().GetAlleNationen().Where(n => n.m_Ligen != null))
+            foreach (Verein verein in nation.m_Ligen.SelectMany(l => l.m_Mannschaften))
+            {
+                var elf = verein.m_mannschaft.m_mannschaftsAufstellung.m_aufstellungsSlots.Select(s => s.m_spieler).Where(s => s != null).ToList();
+                if (elf.Sum(s => s.spielStats.m_Toranzahl) != 1 || elf.Sum(s => s.spielStats.m_Assists) != 1) continue;
+                einTorMitVorlage++;
+                Assert.DoesNotContain(elf, s => s.spielStats.m_Toranzahl == 1 && s.spielStats.m_Assists == 1);
+            }
+        Assert.True(einTorMitVorlage > 0);
     }
 
     /// <summary>A new career to its first match day: the pre-match popup closed and the shown match started
