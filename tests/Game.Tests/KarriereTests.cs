@@ -72,6 +72,22 @@ public class KarriereTests
         Assert.Equal(Training_H.Einsatz.normal, nutzer.m_TrainingsSpieler.getTrainingsTagEinsatz(3));
     }
 
+    [Fact]
+    public void DasTagebuchDesTrainingstagsStehtInSeinerBoxNebenDenTagen()
+    {
+        ZweiteWocheGeplant();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        Sitzung.WocheSpielen(() => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.trainingswirkung);
+        Sitzung.Befehl("frames 5");
+        // Monday's result: its heading and its lines (the units and what each raised) in one tall box
+        // in the dialog area, over no button and off the extra shifts' list (x 964-1272).
+        var bild = UnityEngine.StandIn.Console.LastFrame;
+        UnityEngine.Rect tagebuch = bild.First(d => d.Text == Sprache.Text(251)).Rect;
+        Assert.Contains(bild, d => d.Rect == tagebuch && d.Text.StartsWith("\n\n\n"));
+        Assert.True(tagebuch.height >= 300 && tagebuch.xMin >= 1272 && tagebuch.yMin >= 300 && tagebuch.xMax <= 1910 && tagebuch.yMax <= 960, tagebuch.ToString());
+        Assert.DoesNotContain(bild, d => d.Kind == "button" && d.Rect.xMin < tagebuch.xMax && tagebuch.xMin < d.Rect.xMax && d.Rect.yMin < tagebuch.yMax && tagebuch.yMin < d.Rect.yMax);
+    }
+
     /// <summary>A new career on the training pitch at its second week's start, the week's plan set (normal effort).</summary>
     static Nutzer ZweiteWocheGeplant()
     {
