@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 public class StartTests
@@ -10,5 +11,23 @@ public class StartTests
         Assert.Contains(Sprache.Text(8), schirm);
         Assert.Contains(Sprache.Text(5), schirm);
         Assert.Equal(0, UnityEngine.StandIn.Player.ExceptionCount);
+    }
+
+    [Fact]
+    public void DieFaehigkeitenDerNeuenKarriereLiegenMitIhrenGrenzenImBild()
+    {
+        Sitzung.Starten();
+        Sitzung.Klick(Sprache.Text(8));                     // Neues Trainerleben
+        Sitzung.Klick(Sprache.Text(20));                    // Weiter: the player's names
+        Sitzung.Warten(() => !LoadClass.isLoading);
+        Sitzung.Befehl("type Max");
+        Sitzung.Befehl("clickat 930 243");
+        Sitzung.Befehl("type Muster");
+        Sitzung.Klick(Sprache.Text(20));                    // Weiter: the skills
+        // Each skill slider's bounds, "0" left and "100" right of its bar, lie on the screen.
+        var grenzen = Sitzung.Bildschirm().Split('\n').Select(z => z.Split((char[])null, 6, System.StringSplitOptions.RemoveEmptyEntries))
+            .Where(t => t.Length == 6 && t[0] == "label" && (t[5] == "0" || t[5] == "100")).ToList();
+        Assert.Equal(30, grenzen.Count);
+        Assert.All(grenzen, t => Assert.InRange(int.Parse(t[1]), 0, 1920 - int.Parse(t[3])));
     }
 }
