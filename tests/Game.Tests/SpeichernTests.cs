@@ -68,4 +68,38 @@ public class SpeichernTests
             if (datei != null) File.Delete(datei);
         }
     }
+
+    [Fact]
+    public void NachDemLadenZeigtDerTrainingsplatzDasErgebnisDesTagesNichtDenUrlaub()
+    {
+        Sitzung.NeueKarriere();
+        Einstellungen.instance.TTutorial = 99;
+        TutorialDialog.SchirmBlocked = 0;
+        Sitzung.ZumTrainingsplatz();
+        Sitzung.WocheSpielen();                             // to Monday, 10 July: no holiday any more
+        Sitzung.TrainingsplanSetzen(260);
+        Sitzung.Klick(Sprache.Text(55));                    // back to the office, where the menu saves
+        Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Buero && !LoadClass.isLoading);
+        string name = "Test" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        string datei = Speichern(name);
+        try
+        {
+            Laden(name);
+            Einstellungen.instance.TTutorial = 99;
+            TutorialDialog.SchirmBlocked = 0;
+            Sitzung.ZumTrainingsplatz();
+            WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+            Sitzung.Klick(Sprache.Text(288));
+            Sitzung.Warten(() => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.trainingswirkung);
+            Sitzung.Befehl("frames 5");
+            // The day's diary: its training result (Text 251), not a holiday's (Text 253).
+            string schirm = Sitzung.Bildschirm();
+            Assert.Contains(Sprache.Text(251), schirm);
+            Assert.DoesNotContain(Sprache.Text(253), schirm);
+        }
+        finally
+        {
+            File.Delete(datei);
+        }
+    }
 }
