@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -128,5 +129,18 @@ public class EinstellungenTests
         Sitzung.Befehl("frames 2");
         Sitzung.Befehl("click " + Sprache.Text(175));
         Assert.True(UnityEngine.StandIn.Player.QuitRequested);
+    }
+
+    [Fact]
+    public void DieSchiebereglerDerSpielseiteLiegenMitIhrenGrenzenImDialog()
+    {
+        Starten();
+        EinstellungenOeffnen();
+        // The day tempo's and the ticker's bounds ("0" left, "100" and "10" right of each bar)
+        // lie inside the dialog (x 960-1910).
+        var grenzen = Sitzung.Bildschirm().Split('\n').Select(z => z.Split((char[])null, 6, System.StringSplitOptions.RemoveEmptyEntries))
+            .Where(t => t.Length == 6 && t[0] == "label" && (t[5] == "0" || t[5] == "10" || t[5] == "100")).ToList();
+        Assert.Equal(4, grenzen.Count);
+        Assert.All(grenzen, t => Assert.InRange(int.Parse(t[1]), 960, 1910 - int.Parse(t[3])));
     }
 }
