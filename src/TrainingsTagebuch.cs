@@ -120,7 +120,7 @@ public class TrainingsTagebuch
 
     /// <summary>
     /// Only the counter, the results and the feedback are saved. The world-day numbers are not;
-    /// Load takes them again from the calendar's current week.
+    /// Load prepares them again from the calendar's current week.
     /// </summary>
     public void Save(bool ob_alles, int vers = 0)
     {
@@ -134,10 +134,8 @@ public class TrainingsTagebuch
 
     public void Load(bool ob_alles, int vers = 0)
     {
+        prepareWochentagebuch(Main.instance.GetSpielewelt().weltKalender.AktWocheGetWelttagNummer(0));
         this.meldungenAnzahl = LoadClass.LadeByte("meldungenAnzahl");
-        var montag = Main.instance.GetSpielewelt().weltKalender.AktWocheGetWelttagNummer(0);
-        for (var index = 0; index < 7; ++index)
-            this.weltTagNummer[index] = montag + index;
         for (var index = 0; index < 7; ++index)
         {
             this.m_trainingsResult[index].Load(ob_alles, vers);
