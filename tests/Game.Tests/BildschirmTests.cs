@@ -56,8 +56,7 @@ public class BildschirmTests
         // Big enough, inside the dialog area (off the side menu, the top bar and the HUD), over no other button.
         Assert.True(exit.width >= 28 && exit.height >= 28 && exit.xMin >= 330 && exit.yMin >= 160 && exit.xMax <= 1910 && exit.yMax <= 1070, exit.ToString());
         Assert.DoesNotContain(knoepfe, k => k != exit && k.xMin < exit.xMax && exit.xMin < k.xMax && k.yMin < exit.yMax && exit.yMin < k.yMax);
-        Sitzung.Befehl("clickat " + exit.center.x + " " + exit.center.y);   // closes the result: the actions again
-        Sitzung.Befehl("frames 5");
+        Sitzung.KlickMitte(exit);                               // closes the result: the actions again
         Assert.False(MannschaftsratSchirm.PopUpSichtbar);
         Assert.Equal(0, Buero.NeueFehler);
     }

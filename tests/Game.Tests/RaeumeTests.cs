@@ -36,8 +36,7 @@ public class RaeumeTests
         Punkt(1);                                           // the first car: the laptop's car shop
         Assert.Equal(Main_Grafik.PopSchirme.LaptopDialog, Main_Grafik.instance.currentPopSchirm);
         UnityEngine.Rect exit = LaptopDialog.GetInstance().ExitButton.m_Pos;
-        Sitzung.Befehl("clickat " + exit.center.x + " " + exit.center.y);
-        Sitzung.Befehl("frames 5");
+        Sitzung.KlickMitte(exit);
         Raum(0, Enums.LevelScenes.Buero);
     }
 

@@ -7,13 +7,11 @@ using Xunit;
 /// <summary>Saves deleted from the save dialog; a whole season played through the start: promotion, the contract's end and the new season's league.</summary>
 public class SaisonTests
 {
-    static void KlickMitte(Rect r) { Sitzung.Befehl("clickat " + r.center.x + " " + r.center.y); Sitzung.Befehl("frames 5"); }
-
     /// <summary>Menu, the statistics group, "save": the save dialog's save page.</summary>
     static void Speicherseite()
     {
-        if (!Main_Grafik.MenueOpen) KlickMitte(Main_Grafik.instance.KLMenue.m_Pos);
-        KlickMitte(Main_Grafik.instance.sideMenue.TopNavi.button[2].m_Pos);
+        if (!Main_Grafik.MenueOpen) Sitzung.KlickMitte(Main_Grafik.instance.KLMenue.m_Pos);
+        Sitzung.KlickMitte(Main_Grafik.instance.sideMenue.TopNavi.button[2].m_Pos);
         Sitzung.Klick(Sprache.Text(454));
         Sitzung.Klick(Sprache.Text(505));
     }
@@ -29,7 +27,7 @@ public class SaisonTests
             foreach (string name in new[] { a, b })
             {
                 Speicherseite();
-                KlickMitte(SpeicherDialog.GetInstance().Positions[14]);            // the name field, filled with the first save: emptied
+                Sitzung.KlickMitte(SpeicherDialog.GetInstance().Positions[14]);            // the name field, filled with the first save: emptied
                 for (int i = 0; i < 40; i++) Sitzung.Befehl("key Backspace");
                 Sitzung.Befehl("type " + name);
                 Sitzung.Klick(Sprache.Text(502));
@@ -62,7 +60,7 @@ public class SaisonTests
         Sitzung.Befehl("frames 100");
         Sitzung.Klick(Sprache.Text(20));
         Sitzung.Befehl("frames 50");
-        KlickMitte(VorspielDialog.instance.ExitButton.m_Pos);
+        Sitzung.KlickMitte(VorspielDialog.instance.ExitButton.m_Pos);
         if (Sitzung.Bildschirm().Contains(Sprache.Text(272))) Sitzung.Klick(Sprache.Text(272));
         Sitzung.Klick(Sprache.Text(1037));
         Sitzung.Warten(() => Grafik_Spiel.instance.Spiel_ist_gespielt, 5000);
@@ -70,7 +68,7 @@ public class SaisonTests
         Sitzung.Warten(() => Main_Grafik.instance.currentPopSchirm == Main_Grafik.PopSchirme.Torschau || Sitzung.Bildschirm().Contains(Sprache.Text(272)));
         if (Main_Grafik.instance.currentPopSchirm != Main_Grafik.PopSchirme.Torschau) Sitzung.Klick(Sprache.Text(272));
         Sitzung.Warten(() => Main_Grafik.instance.currentPopSchirm == Main_Grafik.PopSchirme.Torschau);
-        KlickMitte(TorschauDialog.instance.ExitButton.m_Pos);
+        Sitzung.KlickMitte(TorschauDialog.instance.ExitButton.m_Pos);
     }
 
     /// <summary>Plays on as the user does until bis holds: the weeks by Sitzung.WocheSpielen with the plan
@@ -93,8 +91,8 @@ public class SaisonTests
             else if (vorspiel()) Spieltag();
             else if (LevelControll.instance.CurrentScene == Enums.LevelScenes.Preisverleihung) Sitzung.Befehl("clickat 960 540");
             // The season's end and then its start share the popup (the paper's exit buttons differ).
-            else if (pop == Main_Grafik.PopSchirme.SaisonZeitung) KlickMitte(kalender.weekStateMachine.SaisonendeVorbei ? ZeitungDialog.instance.ExitButton.m_Pos : ZeitungDialog.instance.exitButtonSpielzeitung.m_Pos);
-            else if (pop == Main_Grafik.PopSchirme.TransferDialog) KlickMitte(TransferDialog.GetMainInstance().ExitButton.m_Pos);
+            else if (pop == Main_Grafik.PopSchirme.SaisonZeitung) Sitzung.KlickMitte(kalender.weekStateMachine.SaisonendeVorbei ? ZeitungDialog.instance.ExitButton.m_Pos : ZeitungDialog.instance.exitButtonSpielzeitung.m_Pos);
+            else if (pop == Main_Grafik.PopSchirme.TransferDialog) Sitzung.KlickMitte(TransferDialog.GetMainInstance().ExitButton.m_Pos);
             else if (nutzer.vereinslos) Sitzung.Klick(Sprache.Text(271));     // the club's last chance at the contract's end: taken
             else
             {

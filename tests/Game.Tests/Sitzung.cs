@@ -137,7 +137,8 @@ public static class Sitzung
         throw new TimeoutException("no league match in 20 weeks");
     }
 
-    static void KlickMitte(UnityEngine.Rect r)
+    /// <summary>Clicks the centre of a rectangle, then runs a few frames.</summary>
+    public static void KlickMitte(UnityEngine.Rect r)
     {
         Befehl("clickat " + (r.x + r.width / 2) + " " + (r.y + r.height / 2));
         Befehl("frames 5");

@@ -89,9 +89,7 @@ public class SpielTests
         {
             Rect r = UnityEngine.StandIn.Console.LastFrame.Single(d => d.Kind == "label" && d.Text == Sprache.Text(text).ToUpper()).Rect;
             Assert.True(r.height >= 28 && r.xMin >= 330 && r.yMin >= 160 && r.xMax <= 1910 && r.yMax <= 1070, r.ToString());
-            Rect vor = VorspielDialog.instance.vorButton.m_Pos;
-            Sitzung.Befehl("clickat " + vor.center.x + " " + vor.center.y);
-            Sitzung.Befehl("frames 5");
+            Sitzung.KlickMitte(VorspielDialog.instance.vorButton.m_Pos);
         }
     }
 
@@ -138,9 +136,7 @@ public class SpielTests
         Sitzung.Befehl("frames 100");
         Sitzung.Klick(Sprache.Text(20));
         Sitzung.Befehl("frames 50");
-        Rect zu = VorspielDialog.instance.ExitButton.m_Pos;
-        Sitzung.Befehl("clickat " + zu.center.x + " " + zu.center.y);
-        Sitzung.Befehl("frames 5");
+        Sitzung.KlickMitte(VorspielDialog.instance.ExitButton.m_Pos);
         Sitzung.Befehl("click WeiterButton");                  // the ticker's play button: the shown match
         return GameStarter.instance;
     }
