@@ -29,6 +29,19 @@ public class BlackJack : MonoBehaviour
     private BlackJackUI blackJackUI;
 
     private bool gameRunning = false;
+    /// <summary>
+    /// The round's running coroutine (the dealer's play or RestartGame). Switching the table off stops
+    /// it; OnEnable goes on with it, as nothing else ends the round or deals again.
+    /// </summary>
+    private IEnumerator roundCoroutine;
+
+    private void OnEnable()
+    {
+        if (roundCoroutine != null)
+        {
+            StartCoroutine(roundCoroutine);
+        }
+    }
 
     private void Start()
     {
@@ -123,7 +136,7 @@ public class BlackJack : MonoBehaviour
             else if (!playerHand.IsBust() || (!splitHand.IsBust() && splitHand.IsSplit()))
             {
                 currentHand = dealerHand;
-                StartCoroutine(DealerCoroutine());
+                StartCoroutine(roundCoroutine = DealerCoroutine());
             }
             else 
             {
@@ -172,7 +185,7 @@ public class BlackJack : MonoBehaviour
         // Every finished round costs one unit of the player's time budget.
         blackJackBets.RemoveZeit(1);
         blackJackUI.Show(result, blackjack, bust);
-        StartCoroutine(RestartGame());
+        StartCoroutine(roundCoroutine = RestartGame());
     }
 
     /// <summary>

@@ -20,13 +20,10 @@ public class KnoepfeTests
 
     static string Ergebnis(string schirm) => new[] { "YOU WIN", "A DRAW", "DEALER WINS" }.FirstOrDefault(schirm.Contains);
 
-    [Fact]
-    public void BlackJackWirdMitHitUndStandGespieltUndVerrechnet()
+    /// <summary>At the open black jack table: a stake, Hit and Stand; the round is settled on the
+    /// account and costs one unit of the time budget.</summary>
+    static void RundeSpielen(Nutzer n)
     {
-        Nutzer n = InsCasino();
-        int fehler = UnityEngine.StandIn.Player.ExceptionCount;
-        Sitzung.Klick("Black Jack");
-        Sitzung.Befehl("frames 200");                        // the camera moves, the table opens, the cards are dealt
         long konto = n.m_Konto;
         uint zeit = n.m_Zeitbudget;
         Sitzung.Klick("Einsatz +");
@@ -38,6 +35,16 @@ public class KnoepfeTests
         Sitzung.Warten(() => (ergebnis = Ergebnis(Sitzung.Bildschirm())) != null);
         Assert.Equal(konto + (ergebnis == "YOU WIN" ? einsatz : ergebnis == "A DRAW" ? 0 : -einsatz), n.m_Konto);
         Assert.Equal(zeit - 1, n.m_Zeitbudget);
+    }
+
+    [Fact]
+    public void BlackJackWirdMitHitUndStandGespieltUndVerrechnet()
+    {
+        Nutzer n = InsCasino();
+        int fehler = UnityEngine.StandIn.Player.ExceptionCount;
+        Sitzung.Klick("Black Jack");
+        Sitzung.Befehl("frames 200");                        // the camera moves, the table opens, the cards are dealt
+        RundeSpielen(n);
         Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
     }
 
@@ -56,6 +63,31 @@ public class KnoepfeTests
         Sitzung.Klick("Hit");
         Assert.Equal(zeit - 1, n.m_Zeitbudget);
         Assert.Equal(konto, n.m_Konto);
+    }
+
+    [Fact]
+    public void EinBlackJackImErstenGebenBeiVerstecktemCasinoLaesstDenTischWeiterspielen()
+    {
+        // The career start loads the casino ahead, whose table deals at once and is hidden then;
+        // seeded as the scene has loaded, that deal is a blackjack, which ends the round.
+        CardHand spielerHand = null;
+        System.Action geladen = () =>
+        {
+            if (spielerHand != null || Object.FindObjectOfType<BlackJack>() == null) return;
+            spielerHand = GameObject.Find("playerHand").GetComponent<CardHand>();
+            Random.InitState(25);
+        };
+        UnityEngine.StandIn.Player.AfterFrame += geladen;
+        try { Sitzung.NeueKarriere(); }
+        finally { UnityEngine.StandIn.Player.AfterFrame -= geladen; }
+        Assert.True(spielerHand.IsBlackJack());
+        Assert.False(spielerHand.gameObject.activeInHierarchy);   // the casino hidden
+        Nutzer n = Game.getcurrentPlayer();
+        BueroMenue.Waehlen(1, 462);
+        Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Casino);
+        Sitzung.Klick("Black Jack");
+        Sitzung.Befehl("frames 200");
+        RundeSpielen(n);
     }
 
     [Fact]
