@@ -157,6 +157,11 @@ public class GeldTests
         Assert.Equal(aktie.sponsor_uid, Assert.Single(n.aktien.Depot).sponsor_uid);
         Assert.Equal(1u, n.aktien.m_Stueck[0]);
         Assert.Equal(konto - (long)aktie.m_Kurs, n.m_Konto);
+        n.SetKontostand(0);
+        PrivatTests.Knopf(Sprache.Text(1456));              // one more the cash can't pay: the notice, its OK inside it below the text
+        HinweisDialog hinweis = Main_Grafik.instance.HinweisDialog;
+        UnityEngine.Rect ok = UnityEngine.StandIn.Console.LastFrame.First(d => d.Kind == "button" && d.Text == Sprache.Text(175)).Rect;
+        Assert.True(ok.xMin >= hinweis.SRect.xMin && ok.xMax <= hinweis.SRect.xMax && ok.yMin >= hinweis.m_Text.m_Pos.yMax && ok.yMax <= hinweis.SRect.yMax, ok.ToString());
     }
 
     [Fact]
@@ -179,6 +184,7 @@ public class GeldTests
     public void DieBilanzZeigtEinnahmenUndAusgabenNebeneinander()
     {
         Sitzung.NeueKarriere();
+        for (int i = 1; i <= 15; i++) Game.getcurrentPlayer().EinnahmenVerrechnen(i, Kalkulation.Kontobewegung.Vereinsgehalt);   // more bookings than the statement shows
         PrivatTests.Menue(0, Sprache.Text(455));            // PC
         PrivatTests.Knopf(Sprache.Text(201));               // finances
         PrivatTests.Knopf(Sprache.Text(1444));              // balance sheet: names, income, expenses, the statement beside
@@ -193,6 +199,15 @@ public class GeldTests
             Assert.DoesNotContain(texte, u => u != t && Ueber(u.Rect, t.Rect));
             Assert.False(Ueber(auszug, t.Rect), t.Rect.ToString());
         }
+        // the statement's scroll arrows on the screen, in its box, beside its rows
+        UnityEngine.Rect box = PCDialog.GetInstance().Positions[74];
+        var pfeile = UnityEngine.StandIn.Console.LastFrame.Where(d => d.Kind == "repeatbutton").ToList();
+        Assert.Equal(2, pfeile.Count);
+        Assert.All(pfeile, p => Assert.True(p.Rect.xMin >= auszug.xMax && p.Rect.xMax <= box.xMax && box.xMax <= UnityEngine.Screen.width, p.Rect.ToString()));
+        string Zeilen() => string.Join("|", UnityEngine.StandIn.Console.LastFrame.Where(d => d.Rect.yMin >= auszug.yMin && d.Rect.xMin >= auszug.xMin && d.Rect.xMax <= auszug.xMax).Select(d => d.Text));
+        string vorher = Zeilen();
+        Sitzung.KlickMitte(pfeile[1].Rect);                // the down arrow scrolls
+        Assert.NotEqual(vorher, Zeilen());
     }
 
     [Fact]
