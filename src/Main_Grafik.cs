@@ -686,6 +686,7 @@ public class Main_Grafik : MonoBehaviour
 			return;
 		case Main_Grafik.PopSchirme.Gesundheit:
 			this.gesundheitDialog = GesundheitDialog.GetInstance();
+			this.gesundheitDialog.dLaufband.Aufruf();
 			this.currentPopSchirm = Main_Grafik.PopSchirme.Gesundheit;
 			return;
 		case Main_Grafik.PopSchirme.Spielerinfo:

@@ -40,6 +40,41 @@ public class GesundheitTests
         }
     }
 
+    [Fact]
+    public void GesundheitsdialogZeigtNachDemLadenDieGeladeneErnaehrungUndUeberschreibtSieNicht()
+    {
+        Nutzer nutzer = Buero.Oeffnen(1, 467);              // Privat: Gesundheit
+        string name = "Test" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+        UnityEngine.Rect r = GesundheitDialog.Positions[3];  // the diet slider, to its left end (0)
+        Sitzung.Befehl("clickat " + (int)(r.xMin + 2) + " " + (int)(r.yMax - 5));
+        Sitzung.Befehl("frames 5");
+        Assert.Equal(0, nutzer.privatLeben.Ernaehrung);
+        Sitzung.KlickMitte(GesundheitDialog.GetInstance().ExitButton.m_Pos);
+        nutzer.privatLeben.Ernaehrung = 2;
+        string datei = SpeichernTests.Speichern(name);
+        try
+        {
+            // The saved career loaded from the save dialog's load page, in the same program.
+            if (!Main_Grafik.MenueOpen) Sitzung.KlickMitte(Main_Grafik.instance.KLMenue.m_Pos);
+            Sitzung.KlickMitte(Main_Grafik.instance.sideMenue.TopNavi.button[2].m_Pos);
+            Sitzung.Klick(Sprache.Text(454));
+            Sitzung.Klick(Sprache.Text(503));
+            Sitzung.Klick(name);
+            Sitzung.Klick(Sprache.Text(503));
+            Sitzung.Befehl("frames 30");
+            Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Buero && !LoadClass.isLoading && !LoadClass.imFuellen);
+            Assert.Equal(2, Game.getcurrentPlayer().privatLeben.Ernaehrung);
+            Einstellungen.instance.TTutorial = 99;
+            TutorialDialog.SchirmBlocked = 0;
+            Buero.Menue(1, 467);
+            Assert.Equal(2, Game.getcurrentPlayer().privatLeben.Ernaehrung);
+        }
+        finally
+        {
+            System.IO.File.Delete(datei);
+        }
+    }
+
     /// <summary>One day less a day: the player is out until the last day has passed.</summary>
     static void Heilen(Spieler s)
     {
