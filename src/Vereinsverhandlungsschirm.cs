@@ -238,6 +238,7 @@ public class VereinsVerhandlungsSchirm : VerhandlungSchirm
         Vertrag vertrag = m_Verhandlung.getVertragspartnerAngebotsVertrag();
 
         m_Nutzer.m_Verhandlungen.setVertrag(Vertrag.VertragsTyp.vereinsvertrag, (Vereinsvertrag)vertrag, realeKarriere);
+        ((Vereinsvertrag)vertrag).m_RestLaufzeitSaisons = (byte)vertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.laufzeit);
         base.VertragAkzeptieren();
     }
 

@@ -396,6 +396,27 @@ public class VerhandlungTests
         Assert.DoesNotContain(Nutzer.m_NutzerSpieler, alterVerein.m_mannschaft.m_Kader);
     }
 
+    [Fact]
+    public void EinAngenommenesVereinsangebotLaeuftSeineGanzeLaufzeit()
+    {
+        Sitzung.NeueKarriere();
+        Sitzung.ZumTrainingsplatz();
+        Sitzung.WocheSpielen();                             // the week's end brings a club's offer
+        Sitzung.Klick(Sprache.Text(55));                    // to the dressing room
+        Sitzung.Befehl("frames 60");
+        MenueZuruecksetzen();
+        Sitzung.Klick(Sprache.Text(24));                    // Menü
+        Sitzung.Befehl("clickat 1100 25");                  // its private page
+        Sitzung.Befehl("frames 5");
+        Sitzung.Klick(Sprache.Text(446));                   // Vereinsangebote
+        Sitzung.Klick(Sprache.Text(1835));                  // negotiate
+        Sitzung.Klick(Sprache.Text(1775));                  // OK: accept
+
+        Vereinsvertrag vertrag = (Vereinsvertrag)Nutzer.m_Verhandlungen.getVertrag(Vertrag.VertragsTyp.vereinsvertrag);
+        Assert.Same(Nutzer.m_SpielVerein, vertrag.m_Verein);
+        Assert.Equal(vertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.laufzeit), vertrag.m_RestLaufzeitSaisons);
+    }
+
     [Theory]
     [InlineData(347)]   // fitness trainer
     [InlineData(348)]   // personal coach
