@@ -561,15 +561,14 @@ public class Verhandlungen
 	}
 
 	/// <summary>
-	/// The index is an order key from the counter, not a list position. Removals leave gaps, so
-	/// index 0 can return null while other offers exist.
+	/// The index is a list position: the offers in the order of their counter keys, which leave
+	/// gaps after removals and grow past the list's ten slots over a season.
 	/// </summary>
 	public Vereinsverhandlung getVereinsverhandlung(int welche)
 	{
-		string value = "";
-		if (m_VereinsverhandlungsReihenfolge.TryGetValue(welche, out value))
+		if (welche >= 0 && welche < m_VereinsverhandlungsReihenfolge.Count)
 		{
-			return getVereinsverhandlung(value);
+			return getVereinsverhandlung(m_VereinsverhandlungsReihenfolge.OrderBy((KeyValuePair<int, string> kvp) => kvp.Key).ElementAt(welche).Value);
 		}
 		return null;
 	}

@@ -417,6 +417,27 @@ public class VerhandlungTests
         Assert.Equal(vertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.laufzeit), vertrag.m_RestLaufzeitSaisons);
     }
 
+    [Fact]
+    public void DieAngebotsuebersichtZeigtAuchDasElfteAngebotDerSaison()
+    {
+        Sitzung.NeueKarriere();
+        Verhandlungen v = Nutzer.m_Verhandlungen;
+        // Offers come and go over a season: ten offers, each withdrawn again, then an eleventh.
+        for (int i = 0; i < 11; i++)
+        {
+            Sitzung.Befehl("key LeftShift+LeftControl+V");  // the game's key for a club's offer
+            Sitzung.Befehl("frames 2");
+            Vereinsverhandlung angebot = v.getLatestVereinsverhandlung();
+            angebot.m_bereitsGesehen = true;
+            if (i < 10) v.entferneVereinsverhandlung(angebot.getVertragsname());
+        }
+        string verein = v.getLatestVereinsverhandlung().getVertragsname();
+
+        Buero.Menue(2, 452);                                // Statistik: the offers' overview
+
+        Assert.Contains(UnityEngine.StandIn.Console.LastFrame, d => d.Kind == "button" && d.Text == verein);
+    }
+
     [Theory]
     [InlineData(347)]   // fitness trainer
     [InlineData(348)]   // personal coach
