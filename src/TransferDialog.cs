@@ -226,6 +226,7 @@ public class TransferDialog : Schirm
 	{
         GUI.DrawTexture(Positions[0], guiToken.Popup[12]);
         m_Text.Paint();
+        scrollLabel.Paint();
         Headline.Paint();
         if (WappenLiga != null)
         {

@@ -133,4 +133,18 @@ public class SaisonTests
         Assert.NotSame(vertrag, nutzer.m_Verhandlungen.getVertrag(Vertrag.VertragsTyp.vereinsvertrag));
         Assert.Same(neu, nutzer.m_Spielliga);
     }
+
+    [Fact]
+    public void DerTransferdialogZeigtDieWechselDesEigenenVereins()
+    {
+        Sitzung.NeueKarriere();
+        Verein verein = Game.getcurrentPlayer().m_SpielVerein;
+
+        Main.Transfers();                                   // as the season-start paper's close runs it
+        Sitzung.Befehl("frames 5");
+
+        // The own club's changes in the left column (the league's clubs to pick from on the right).
+        Rect links = TransferDialog.Positions[2];
+        Assert.Contains(UnityEngine.StandIn.Console.LastFrame, d => d.Text.StartsWith(Sprache.Text(2102) + " " + verein.GetNamenKurz(30)) && d.Rect.x >= links.x && d.Rect.xMax <= links.xMax);
+    }
 }
