@@ -396,6 +396,48 @@ public class VerhandlungTests
         Assert.DoesNotContain(Nutzer.m_NutzerSpieler, alterVerein.m_mannschaft.m_Kader);
     }
 
+    [Fact]
+    public void EinAngenommenesVereinsangebotLaeuftSeineGanzeLaufzeit()
+    {
+        Sitzung.NeueKarriere();
+        Sitzung.ZumTrainingsplatz();
+        Sitzung.WocheSpielen();                             // the week's end brings a club's offer
+        Sitzung.Klick(Sprache.Text(55));                    // to the dressing room
+        Sitzung.Befehl("frames 60");
+        MenueZuruecksetzen();
+        Sitzung.Klick(Sprache.Text(24));                    // Menü
+        Sitzung.Befehl("clickat 1100 25");                  // its private page
+        Sitzung.Befehl("frames 5");
+        Sitzung.Klick(Sprache.Text(446));                   // Vereinsangebote
+        Sitzung.Klick(Sprache.Text(1835));                  // negotiate
+        Sitzung.Klick(Sprache.Text(1775));                  // OK: accept
+
+        Vereinsvertrag vertrag = (Vereinsvertrag)Nutzer.m_Verhandlungen.getVertrag(Vertrag.VertragsTyp.vereinsvertrag);
+        Assert.Same(Nutzer.m_SpielVerein, vertrag.m_Verein);
+        Assert.Equal(vertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.laufzeit), vertrag.m_RestLaufzeitSaisons);
+    }
+
+    [Fact]
+    public void DieAngebotsuebersichtZeigtAuchDasElfteAngebotDerSaison()
+    {
+        Sitzung.NeueKarriere();
+        Verhandlungen v = Nutzer.m_Verhandlungen;
+        // Offers come and go over a season: ten offers, each withdrawn again, then an eleventh.
+        for (int i = 0; i < 11; i++)
+        {
+            Sitzung.Befehl("key LeftShift+LeftControl+V");  // the game's key for a club's offer
+            Sitzung.Befehl("frames 2");
+            Vereinsverhandlung angebot = v.getLatestVereinsverhandlung();
+            angebot.m_bereitsGesehen = true;
+            if (i < 10) v.entferneVereinsverhandlung(angebot.getVertragsname());
+        }
+        string verein = v.getLatestVereinsverhandlung().getVertragsname();
+
+        Buero.Menue(2, 452);                                // Statistik: the offers' overview
+
+        Assert.Contains(UnityEngine.StandIn.Console.LastFrame, d => d.Kind == "button" && d.Text == verein);
+    }
+
     [Theory]
     [InlineData(347)]   // fitness trainer
     [InlineData(348)]   // personal coach
