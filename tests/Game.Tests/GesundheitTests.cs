@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 public class GesundheitTests
@@ -12,6 +13,22 @@ public class GesundheitTests
         Assert.Contains(zustand, Sitzung.Bildschirm());
         Assert.Contains(prozent.ToString(), zustand);
         Assert.Equal(0, Buero.NeueFehler);
+    }
+
+    [Fact]
+    public void DieUeberschriftenDerReglerLiegenNichtUebereinanderUndDerZustandStehtHinterSeinerBeschriftung()
+    {
+        Buero.Oeffnen(1, 467);                              // Privat: Gesundheit, the treadmill tab
+        var bild = UnityEngine.StandIn.Console.LastFrame;
+        var ueber = new[] { "Laufband27", "Laufband17", "Laufband22", "Laufband23" }.Select(t => bild.First(d => d.Text == Sprache.Text(t)).Rect).ToList();
+        foreach (UnityEngine.Rect a in ueber)
+            Assert.DoesNotContain(ueber, b => b != a && b.xMin < a.xMax && a.xMin < b.xMax && b.yMin < a.yMax && a.yMin < b.yMax);
+        // The first info row: the health caption, then its state on the same line.
+        UnityEngine.Rect was = bild.First(d => d.Text == Sprache.Text("Empathie1")).Rect;
+        int prozent = 0;
+        string zustand = Spieler_H.GetGesunheitStatus(Game.getcurrentPlayer().m_NutzerSpieler, ref prozent);
+        UnityEngine.Rect wert = bild.First(d => d.Text == zustand).Rect;
+        Assert.True(wert.xMin >= was.xMax && wert.yMin < was.yMax && was.yMin < wert.yMax, was + " " + wert);
     }
 
     [Fact]
