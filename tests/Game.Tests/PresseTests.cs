@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -13,6 +14,31 @@ public class PresseTests
         // The page's list starts at the nation's first league (a new career plays in the lowest).
         foreach (Verein verein in nutzer.m_Spielnation.m_Ligen[0].m_Mannschaften) Assert.Contains(verein.m_Name, schirm);
         Assert.Equal(0, Buero.NeueFehler);
+    }
+
+    [Fact]
+    public void PcStatistikPokalZeigtHeimUndGastNichtAufDenUeberschriftenDerPokale()
+    {
+        PokalSeiteOeffnen();
+        var bild = UnityEngine.StandIn.Console.LastFrame;
+        System.Func<UnityEngine.Rect, UnityEngine.Rect, bool> ueber = (a, b) => a.xMin < b.xMax && b.xMin < a.xMax && a.yMin < b.yMax && b.yMin < a.yMax;
+        // Neither lies on a heading of the cup lists (national cups, international cups, relegations) nor on the fixtures.
+        foreach (var kopf in bild.Where(d => d.Text == Sprache.Text(592) || d.Text == Sprache.Text(593)).ToList())
+        {
+            Assert.DoesNotContain(bild, d => d.Kind == "label" && d != kopf && ueber(d.Rect, kopf.Rect));
+            Assert.False(ueber(kopf.Rect, PCDialog.GetInstance().Positions[89]), kopf.Rect.ToString());
+            Assert.True(kopf.Rect.yMax <= 1070, kopf.Rect.ToString());
+        }
+        Assert.Equal(0, Buero.NeueFehler);
+    }
+
+    /// <summary>A new career's PC, its Statistik page (the button above its caption), the cup tab.</summary>
+    static void PokalSeiteOeffnen()
+    {
+        Buero.Oeffnen(0, 455);                              // Sport: PC
+        Sitzung.Befehl("clickat 470 130");
+        Sitzung.Befehl("frames 5");
+        Sitzung.Klick(Sprache.Text(1370));
     }
 
     [Fact]
