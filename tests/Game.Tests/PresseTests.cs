@@ -32,6 +32,23 @@ public class PresseTests
         Assert.Equal(0, Buero.NeueFehler);
     }
 
+    [Fact]
+    public void PcStatistikPokalBlaettertDieSpielelisteMitIhremPfeilAufDemSchirm()
+    {
+        PokalSeiteOeffnen();                                // the first round: more games than the list's nine rows
+        SpieltagPlan plan = PCDialog_Statistik_Pokal.GetInstance().plan;
+        string letztes = plan.m_Spalten1[plan.m_Spalten1.Count - 1];
+        Assert.DoesNotContain(letztes, Sitzung.Bildschirm());
+        // The list's down arrow: the lower of the two arrows right of the list, on screen.
+        UnityEngine.Rect liste = PCDialog.GetInstance().Positions[41];
+        var pfeile = UnityEngine.StandIn.Console.LastFrame.Where(d => d.Kind == "repeatbutton" && d.Rect.xMin >= liste.xMax).Select(d => d.Rect).ToList();
+        Assert.Equal(2, pfeile.Count);
+        Assert.All(pfeile, p => Assert.True(p.xMax <= 1910 && p.yMin >= 110 && p.yMax <= 1070, p.ToString()));
+        Sitzung.KlickMitte(pfeile.OrderBy(p => p.y).Last());
+        Assert.Contains(letztes, Sitzung.Bildschirm());
+        Assert.Equal(0, Buero.NeueFehler);
+    }
+
     /// <summary>A new career's PC, its Statistik page (the button above its caption), the cup tab.</summary>
     static void PokalSeiteOeffnen()
     {
