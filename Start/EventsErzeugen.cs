@@ -7,7 +7,8 @@ using UnityEngine.SceneManagement;
 /// scene sets it), run as "dotnet run --project Start -- --editor". With "--neu" it first writes
 /// welt/Config/Events/Aktionen.gge, Events.gge and Interview.gge anew: the entries below, made with
 /// the game's classes into the editor's catalogues and saved with their own save code. One entry for
-/// each category the game asks for, each result with one effect; the German texts are the keys of
+/// each category the game asks for (an interview question with the three answers its page offers),
+/// each result with one effect; the German texts are the keys of
 /// the rows in welt/Language/Aktionen_*, Events_*, EventsResult_* and Interview_*.
 /// </summary>
 public static class EventsErzeugen
@@ -43,10 +44,10 @@ public static class EventsErzeugen
         e.letzteNr = 102;
         NutzerInterviews i = editor.AlleInterviewFragen;
         i.m_Interviews.Clear();
-        Neu(i.m_Interviews, 201, Enums.Aktionskategorien.sportInterview, "Wie siehst du deine Form?", ("Ich bin gut in Form.", Wirk_H.WirkungsArt.Mediensympathie, 3), ("Es läuft nicht gut.", Wirk_H.WirkungsArt.Fansympahtie, -2));
-        Neu(i.m_Interviews, 202, Enums.Aktionskategorien.privatInterview, "Was machst du in deiner Freizeit?", ("Ich bin gern bei der Familie.", Wirk_H.WirkungsArt.Fansympahtie, 2), ("Das ist privat.", Wirk_H.WirkungsArt.Mediensympathie, -2));
-        Neu(i.m_Interviews, 203, Enums.Aktionskategorien.vorSpielInterview, "Was erwartest du vom Spiel?", ("Wir wollen gewinnen.", Wirk_H.WirkungsArt.Fansympahtie, 2), ("Der Gegner ist stark.", Wirk_H.WirkungsArt.Mediensympathie, 1));
-        Neu(i.m_Interviews, 204, Enums.Aktionskategorien.nachSpielInterview, "Wie war das Spiel für dich?", ("Die Mannschaft hat gekämpft.", Wirk_H.WirkungsArt.Mannschaftssympathie, 2), ("Ich bin unzufrieden.", Wirk_H.WirkungsArt.Mediensympathie, 2));
+        Neu(i.m_Interviews, 201, Enums.Aktionskategorien.sportInterview, "Wie siehst du deine Form?", ("Ich bin gut in Form.", Wirk_H.WirkungsArt.Mediensympathie, 3), ("Es läuft nicht gut.", Wirk_H.WirkungsArt.Fansympahtie, -2), ("Ich arbeite jeden Tag daran.", Wirk_H.WirkungsArt.Trainersympathie, 2));
+        Neu(i.m_Interviews, 202, Enums.Aktionskategorien.privatInterview, "Was machst du in deiner Freizeit?", ("Ich bin gern bei der Familie.", Wirk_H.WirkungsArt.Fansympahtie, 2), ("Das ist privat.", Wirk_H.WirkungsArt.Mediensympathie, -2), ("Ich lese gern.", Wirk_H.WirkungsArt.Glueck, 1));
+        Neu(i.m_Interviews, 203, Enums.Aktionskategorien.vorSpielInterview, "Was erwartest du vom Spiel?", ("Wir wollen gewinnen.", Wirk_H.WirkungsArt.Fansympahtie, 2), ("Der Gegner ist stark.", Wirk_H.WirkungsArt.Mediensympathie, 1), ("Schauen wir mal.", Wirk_H.WirkungsArt.Mediensympathie, -1));
+        Neu(i.m_Interviews, 204, Enums.Aktionskategorien.nachSpielInterview, "Wie war das Spiel für dich?", ("Die Mannschaft hat gekämpft.", Wirk_H.WirkungsArt.Mannschaftssympathie, 2), ("Ich bin unzufrieden.", Wirk_H.WirkungsArt.Mediensympathie, 2), ("Kein Kommentar.", Wirk_H.WirkungsArt.Mediensympathie, -2));
         i.letzteNr = 204;
         // One after the other: the three saves share LoadClass's save buffer.
         a.StarteSaveAktionen(0);

@@ -49,6 +49,21 @@ public class PresseTests
         Assert.Equal(0, Buero.NeueFehler);
     }
 
+    [Fact]
+    public void PcPresseEinInterviewMitDerDrittenAntwortAufJedeFrageEndetMitSeinemErgebnis()
+    {
+        Nutzer nutzer = Buero.Oeffnen(0, 455);              // Sport: PC
+        nutzer.m_Interviewbox.receiveInterview(Enums.interviewArt.gemischt);   // a request, as a match's press brings it
+        Sitzung.Befehl("clickat 470 304");                  // the PC's press page (the button above its caption)
+        Sitzung.Befehl("frames 5");
+        Sitzung.Befehl("clickat 710 170");                  // the request: its offer
+        Sitzung.Befehl("frames 5");
+        Sitzung.Klick(Sprache.Text(271));                   // accepted: the first question and its three answers
+        for (int frage = 0; frage < 3; frage++) Sitzung.Klick("3. " + Sprache.Text(990));
+        Assert.Contains(Sprache.Text(1035), Sitzung.Bildschirm());   // the result
+        Assert.Equal(0, Buero.NeueFehler);
+    }
+
     /// <summary>A new career's PC, its Statistik page (the button above its caption), the cup tab.</summary>
     static void PokalSeiteOeffnen()
     {
