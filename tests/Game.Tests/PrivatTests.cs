@@ -100,6 +100,17 @@ public class PrivatTests
     }
 
     [Fact]
+    public void DieFahrseiteDesLaptopsNenntDenFuehrerschein()
+    {
+        Sitzung.NeueKarriere();
+        Menue(1, Sprache.Text(476));                        // Laptop
+        KlickIn(LaptopDialog.GetInstance().TopNavi.button[4].m_Pos);   // its driving page: no licence yet, its lessons
+        string schirm = Sitzung.Bildschirm();
+        Assert.Contains("Führerschein", schirm);
+        Assert.DoesNotContain("Seminar", schirm);
+    }
+
+    [Fact]
     public void EinUrlaubWirdNachDenSommerferienGebucht()
     {
         Sitzung.NeueKarriere();
