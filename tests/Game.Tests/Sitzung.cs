@@ -96,8 +96,8 @@ public static class Sitzung
     /// <summary>On a match day's pre-match (the match scene loaded): Weiter to the match, the pre-match
     /// popup closed with its exit button, the ticker match started ([Text 1037]) and run to the final
     /// whistle; Weiter after it (an interview asked for declined) to the goal show, whose popup on the training pitch is closed with its
-    /// exit button, so the day goes on.</summary>
-    public static void TickerSpieltag()
+    /// exit button, so the day goes on (offen: the goal show is left open).</summary>
+    public static void TickerSpieltag(bool offen = false)
     {
         Befehl("frames 100");
         Klick(Sprache.Text(20));
@@ -108,7 +108,7 @@ public static class Sitzung
         Klick(Sprache.Text(20));
         if (Bildschirm().Contains(Sprache.Text(272))) Klick(Sprache.Text(272));   // an interview after the match declined
         Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Trainigsplatz && Main_Grafik.instance.currentPopSchirm == Main_Grafik.PopSchirme.Torschau);
-        KlickMitte(TorschauDialog.instance.ExitButton.m_Pos);
+        if (!offen) KlickMitte(TorschauDialog.instance.ExitButton.m_Pos);
     }
 
     /// <summary>On the training pitch on a Monday: plays the weeks, each with the plan set as the user

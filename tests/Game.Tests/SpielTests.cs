@@ -108,6 +108,25 @@ public class SpielTests
     }
 
     [Fact]
+    public void DieWerteDesSpielersInDerTorschauLiegenAufDemSchirmNebenSeinerSpielstatistik()
+    {
+        Sitzung.NeueKarriere();
+        Sitzung.ZumTrainingsplatz();
+        Sitzung.BisZumLigaspiel();
+        Sitzung.TickerSpieltag(true);                           // the goal show after the match
+        for (int seite = 0; seite < 2; seite++) Sitzung.KlickMitte(TorschauDialog.instance.vorButton.m_Pos);   // the player's performance page
+        var bild = UnityEngine.StandIn.Console.LastFrame;
+        System.Func<UnityEngine.Rect, UnityEngine.Rect, bool> ueber = (a, b) => a.xMin < b.xMax && b.xMin < a.xMax && a.yMin < b.yMax && b.yMin < a.yMax;
+        for (int typ = 0; typ < 15; typ++)
+        {
+            var kopf = bild.First(d => d.Kind == "label" && d.Rect.x >= 330 && d.Text == Training_Text.getTrainingswertTypAsString((TrainingsWert.TrainingsWertTyp)typ));
+            // Its value beside it, on screen; over no other row (the match statistics' column; the table's range label is one pixel high).
+            Assert.Contains(bild, d => d.Kind == "label" && d.Rect.x == kopf.Rect.xMax && d.Rect.y == kopf.Rect.y && d.Rect.xMax <= 1910);
+            Assert.DoesNotContain(bild, d => d.Kind == "label" && d != kopf && d.Rect.height > 1 && ueber(d.Rect, kopf.Rect));
+        }
+    }
+
+    [Fact]
     public void InDenSimuliertenLigaspielenBereitetKeinTorschuetzeSeinTorSelbstVor()
     {
         Sitzung.NeueKarriere();
