@@ -127,6 +127,22 @@ public class SpielTests
     }
 
     [Fact]
+    public void DieTrainerAufDerNotenseiteDerTorschauLiegenAufKeinerAnderenAngabe()
+    {
+        Sitzung.NeueKarriere();
+        Sitzung.ZumTrainingsplatz();
+        Sitzung.BisZumLigaspiel();
+        Sitzung.TickerSpieltag(true);                           // the goal show after the match
+        Sitzung.KlickMitte(TorschauDialog.instance.vorButton.m_Pos);   // its grades page: line-ups, coaches, substitutions
+        // What the goal show draws over its background (the training pitch's page lies under it).
+        var bild = UnityEngine.StandIn.Console.LastFrame.SkipWhile(d => d.Image != "BackgroundsTorschau0").ToList();
+        System.Func<UnityEngine.Rect, UnityEngine.Rect, bool> ueber = (a, b) => a.xMin < b.xMax && b.xMin < a.xMax && a.yMin < b.yMax && b.yMin < a.yMax;
+        var trainer = bild.Where(d => d.Kind == "label" && d.Text.StartsWith(Sprache.Text(133) + ": ")).ToList();
+        Assert.Equal(2, trainer.Count);
+        foreach (var t in trainer) Assert.DoesNotContain(bild, d => d.Kind == "label" && d != t && ueber(d.Rect, t.Rect));
+    }
+
+    [Fact]
     public void InDenSimuliertenLigaspielenBereitetKeinTorschuetzeSeinTorSelbstVor()
     {
         Sitzung.NeueKarriere();
