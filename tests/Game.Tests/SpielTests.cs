@@ -127,6 +127,18 @@ public class SpielTests
     }
 
     [Fact]
+    public void AufDerErstenSeiteDerTorschauLiegtKeineAngabeAufEinerAnderen()
+    {
+        Sitzung.NeueKarriere();
+        Sitzung.ZumTrainingsplatz();
+        Sitzung.BisZumLigaspiel();
+        Sitzung.TickerSpieltag(true);                           // the goal show after the match: its match statistics
+        var bild = UnityEngine.StandIn.Console.LastFrame.SkipWhile(d => d.Image != "BackgroundsTorschau0").Where(d => d.Kind == "label").ToList();
+        System.Func<UnityEngine.Rect, UnityEngine.Rect, bool> ueber = (a, b) => a.xMin < b.xMax && b.xMin < a.xMax && a.yMin < b.yMax && b.yMin < a.yMax;
+        foreach (var l in bild) Assert.DoesNotContain(bild, d => d != l && ueber(d.Visible, l.Visible));
+    }
+
+    [Fact]
     public void DieTrainerAufDerNotenseiteDerTorschauLiegenAufKeinerAnderenAngabe()
     {
         Sitzung.NeueKarriere();
