@@ -882,8 +882,9 @@ public class PCDialog_Presse : PopDialog
                 SetTexte();
                 break;
             case 2:
-                // Breaking off during questions adds a fixed effect of kind 4 worth -5 on top of
-                // what the answers so far earned. So resultate is never empty on this path.
+                // Breaking off during questions adds a fixed effect of kind 4 (media sympathy) worth
+                // -5 on top of what the answers so far earned, and applies it as the answers' effects
+                // are applied. So resultate is never empty on this path.
                 if (interviewPhase == 2)
                 {
 
@@ -891,6 +892,7 @@ public class PCDialog_Presse : PopDialog
                     dankeString = (Sprache.Text(1036));
                     resultate.Add(new Vector2(4, -5));
                     werte += -5;
+                    Wirk_H.WirkungAusfuehren(Wirk_H.WirkungsArt.Mediensympathie, -5);
 
                     InterviewDankeLabel.m_Text = dankeString;
 

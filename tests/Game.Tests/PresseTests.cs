@@ -52,16 +52,35 @@ public class PresseTests
     [Fact]
     public void PcPresseEinInterviewMitDerDrittenAntwortAufJedeFrageEndetMitSeinemErgebnis()
     {
+        InterviewAngenommen();
+        for (int frage = 0; frage < 3; frage++) Sitzung.Klick("3. " + Sprache.Text(990));
+        Assert.Contains(Sprache.Text(1035), Sitzung.Bildschirm());   // the result
+        Assert.Equal(0, Buero.NeueFehler);
+    }
+
+    [Fact]
+    public void PcPresseEinAbgebrochenesInterviewKostetDieGezeigteMediensympathie()
+    {
+        Nutzer nutzer = InterviewAngenommen();
+        int medien = nutzer.m_Sympathie.GetMedienSympahtie();
+        Sitzung.KlickMitte(PCDialog.GetInstance().Positions2[49]);   // the first question: broken off with the close button
+        Assert.Contains(Sprache.Text(1036), Sitzung.Bildschirm());   // the result names the effect: media sympathy -5
+        Assert.Contains("\\n-5 ", Sitzung.Bildschirm());
+        Assert.Equal(medien - 5, nutzer.m_Sympathie.GetMedienSympahtie());
+    }
+
+    /// <summary>A new career's PC with an interview request, as a match's press brings it: the press page,
+    /// the request's offer, accepted (the first question and its three answers).</summary>
+    static Nutzer InterviewAngenommen()
+    {
         Nutzer nutzer = Buero.Oeffnen(0, 455);              // Sport: PC
-        nutzer.m_Interviewbox.receiveInterview(Enums.interviewArt.gemischt);   // a request, as a match's press brings it
+        nutzer.m_Interviewbox.receiveInterview(Enums.interviewArt.gemischt);
         Sitzung.Befehl("clickat 470 304");                  // the PC's press page (the button above its caption)
         Sitzung.Befehl("frames 5");
         Sitzung.Befehl("clickat 710 170");                  // the request: its offer
         Sitzung.Befehl("frames 5");
-        Sitzung.Klick(Sprache.Text(271));                   // accepted: the first question and its three answers
-        for (int frage = 0; frage < 3; frage++) Sitzung.Klick("3. " + Sprache.Text(990));
-        Assert.Contains(Sprache.Text(1035), Sitzung.Bildschirm());   // the result
-        Assert.Equal(0, Buero.NeueFehler);
+        Sitzung.Klick(Sprache.Text(271));
+        return nutzer;
     }
 
     /// <summary>A new career's PC, its Statistik page (the button above its caption), the cup tab.</summary>
