@@ -363,9 +363,9 @@ public class PCDialog_Statistik_Spieltage : PopDialog
             return;
         }
 
-        Ueber[0].m_Text = Sprache.Text(592);	// "Heim";
-        Ueber[1].m_Text = Sprache.Text(593);	// "Gast";
-        Ueber[2].m_Text = Sprache.Text(1526);	// "Erg.";
+        Ueber[0].m_Text = Sprache.Text(592);	// continents
+        Ueber[1].m_Text = Sprache.Text(593);	// nations
+        Ueber[2].m_Text = Sprache.Text(1526);	// leagues
         // The five columns are: home name, home crest, result, away crest, away name. Columns 1
         // and 3 are filled with crest numbers as text, and m_SpaltenInhalt makes them render as
         // crests.

@@ -17,17 +17,20 @@ public class PresseTests
     }
 
     [Fact]
-    public void PcStatistikPokalZeigtHeimUndGastNichtAufDenUeberschriftenDerPokale()
+    public void PcStatistikPokalZeigtDieUeberschriftenDerKontinenteUndNationenUeberIhrenListen()
     {
         PokalSeiteOeffnen();
-        var bild = UnityEngine.StandIn.Console.LastFrame;
+        // What the PC draws over its background (the HUD lies under it).
+        var bild = UnityEngine.StandIn.Console.LastFrame.SkipWhile(d => d.Rect != PCDialog.GetInstance().Positions[0]).ToList();
         System.Func<UnityEngine.Rect, UnityEngine.Rect, bool> ueber = (a, b) => a.xMin < b.xMax && b.xMin < a.xMax && a.yMin < b.yMax && b.yMin < a.yMax;
-        // Neither lies on a heading of the cup lists (national cups, international cups, relegations) nor on the fixtures.
-        foreach (var kopf in bild.Where(d => d.Text == Sprache.Text(592) || d.Text == Sprache.Text(593)).ToList())
+        // Each heading (texts 592 and 593, as the national team's overview heads its continent and nation lists)
+        // right above its list's first button, over no other label (the cup lists' headings, the fixtures).
+        foreach (var (text, erster) in new[] { (Sprache.Text(592), "Europa"), (Sprache.Text(593), "Deutschland") })
         {
+            var kopf = bild.Single(d => d.Text == text);
+            UnityEngine.Rect knopf = bild.First(d => d.Kind == "button" && d.Text == erster).Rect;
+            Assert.True(kopf.Rect.xMin == knopf.xMin && kopf.Rect.yMax <= knopf.yMin && knopf.yMin - kopf.Rect.yMax < 10, kopf.Rect + " " + knopf);
             Assert.DoesNotContain(bild, d => d.Kind == "label" && d != kopf && ueber(d.Rect, kopf.Rect));
-            Assert.False(ueber(kopf.Rect, PCDialog.GetInstance().Positions[89]), kopf.Rect.ToString());
-            Assert.True(kopf.Rect.yMax <= 1070, kopf.Rect.ToString());
         }
         Assert.Equal(0, Buero.NeueFehler);
     }
