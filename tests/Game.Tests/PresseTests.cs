@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -13,6 +14,85 @@ public class PresseTests
         // The page's list starts at the nation's first league (a new career plays in the lowest).
         foreach (Verein verein in nutzer.m_Spielnation.m_Ligen[0].m_Mannschaften) Assert.Contains(verein.m_Name, schirm);
         Assert.Equal(0, Buero.NeueFehler);
+    }
+
+    [Fact]
+    public void PcStatistikPokalZeigtDieUeberschriftenDerKontinenteUndNationenUeberIhrenListen()
+    {
+        PokalSeiteOeffnen();
+        // What the PC draws over its background (the HUD lies under it).
+        var bild = UnityEngine.StandIn.Console.LastFrame.SkipWhile(d => d.Rect != PCDialog.GetInstance().Positions[0]).ToList();
+        System.Func<UnityEngine.Rect, UnityEngine.Rect, bool> ueber = (a, b) => a.xMin < b.xMax && b.xMin < a.xMax && a.yMin < b.yMax && b.yMin < a.yMax;
+        // Each heading (texts 592 and 593, as the national team's overview heads its continent and nation lists)
+        // right above its list's first button, over no other label (the cup lists' headings, the fixtures).
+        foreach (var (text, erster) in new[] { (Sprache.Text(592), "Europa"), (Sprache.Text(593), "Deutschland") })
+        {
+            var kopf = bild.Single(d => d.Text == text);
+            UnityEngine.Rect knopf = bild.First(d => d.Kind == "button" && d.Text == erster).Rect;
+            Assert.True(kopf.Rect.xMin == knopf.xMin && kopf.Rect.yMax <= knopf.yMin && knopf.yMin - kopf.Rect.yMax < 10, kopf.Rect + " " + knopf);
+            Assert.DoesNotContain(bild, d => d.Kind == "label" && d != kopf && ueber(d.Rect, kopf.Rect));
+        }
+        Assert.Equal(0, Buero.NeueFehler);
+    }
+
+    [Fact]
+    public void PcStatistikPokalBlaettertDieSpielelisteMitIhremPfeilAufDemSchirm()
+    {
+        PokalSeiteOeffnen();                                // the first round: more games than the list's nine rows
+        SpieltagPlan plan = PCDialog_Statistik_Pokal.GetInstance().plan;
+        string letztes = plan.m_Spalten1[plan.m_Spalten1.Count - 1];
+        Assert.DoesNotContain(letztes, Sitzung.Bildschirm());
+        // The list's down arrow: the lower of the two arrows right of the list, on screen.
+        UnityEngine.Rect liste = PCDialog.GetInstance().Positions[41];
+        var pfeile = UnityEngine.StandIn.Console.LastFrame.Where(d => d.Kind == "repeatbutton" && d.Rect.xMin >= liste.xMax).Select(d => d.Rect).ToList();
+        Assert.Equal(2, pfeile.Count);
+        Assert.All(pfeile, p => Assert.True(p.xMax <= 1910 && p.yMin >= 110 && p.yMax <= 1070, p.ToString()));
+        Sitzung.KlickMitte(pfeile.OrderBy(p => p.y).Last());
+        Assert.Contains(letztes, Sitzung.Bildschirm());
+        Assert.Equal(0, Buero.NeueFehler);
+    }
+
+    [Fact]
+    public void PcPresseEinInterviewMitDerDrittenAntwortAufJedeFrageEndetMitSeinemErgebnis()
+    {
+        InterviewAngenommen();
+        for (int frage = 0; frage < 3; frage++) Sitzung.Klick("3. " + Sprache.Text(990));
+        Assert.Contains(Sprache.Text(1035), Sitzung.Bildschirm());   // the result
+        Assert.Equal(0, Buero.NeueFehler);
+    }
+
+    [Fact]
+    public void PcPresseEinAbgebrochenesInterviewKostetDieGezeigteMediensympathie()
+    {
+        Nutzer nutzer = InterviewAngenommen();
+        int medien = nutzer.m_Sympathie.GetMedienSympahtie();
+        Sitzung.KlickMitte(PCDialog.GetInstance().Positions2[49]);   // the first question: broken off with the close button
+        Assert.Contains(Sprache.Text(1036), Sitzung.Bildschirm());   // the result names the effect: media sympathy -5
+        Assert.Contains("\\n-5 ", Sitzung.Bildschirm());
+        Assert.Equal(medien - 5, nutzer.m_Sympathie.GetMedienSympahtie());
+    }
+
+    /// <summary>A new career's PC with an interview request, as a match's press brings it: the press page,
+    /// the request's offer, accepted (the first question and its three answers).</summary>
+    static Nutzer InterviewAngenommen()
+    {
+        Nutzer nutzer = Buero.Oeffnen(0, 455);              // Sport: PC
+        nutzer.m_Interviewbox.receiveInterview(Enums.interviewArt.gemischt);
+        Sitzung.Befehl("clickat 470 304");                  // the PC's press page (the button above its caption)
+        Sitzung.Befehl("frames 5");
+        Sitzung.Befehl("clickat 710 170");                  // the request: its offer
+        Sitzung.Befehl("frames 5");
+        Sitzung.Klick(Sprache.Text(271));
+        return nutzer;
+    }
+
+    /// <summary>A new career's PC, its Statistik page (the button above its caption), the cup tab.</summary>
+    static void PokalSeiteOeffnen()
+    {
+        Buero.Oeffnen(0, 455);                              // Sport: PC
+        Sitzung.Befehl("clickat 470 130");
+        Sitzung.Befehl("frames 5");
+        Sitzung.Klick(Sprache.Text(1370));
     }
 
     [Fact]
