@@ -599,12 +599,12 @@ public class Interview
 
     public void Load(int vers = 0)
     {
-        // Only the stored fields are read back. The caller rebuilds the rest through the
-        // constructor.
+        // Only the stored fields are read back. RestoreInterview rebuilds the rest from the type.
         InterviewType = LoadClass.LadeUInt("InterviewType");
         InterviewJahr = LoadClass.LadeUInt("InterviewJahr");
         InterviewTag = LoadClass.LadeInt("InterviewTag");
         themenTyp = LoadClass.LadeInt("themenTyp");
         isNew = Convert.ToBoolean(LoadClass.LadeByte("isNew"));
+        RestoreInterview();
     }
 }

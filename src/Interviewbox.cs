@@ -297,8 +297,7 @@ public class Interviewbox
     }
 
     /// <summary>
-    /// Always marks the offer as new, whatever isNew says. Loaded interviews therefore come back
-    /// flagged as new.
+    /// Always marks the offer as new, whatever isNew says.
     /// </summary>
     public void receiveInterview(Enums.interviewArt InterviewTyp, int newInterviewTag = -99, uint newInterviewJahr = 999, bool isNew = true)
     {
@@ -431,16 +430,14 @@ public class Interviewbox
         m_Interviews.Clear();
         int intervieCount = LoadClass.LadeByte("m_Interviews.Count");
 
-        // One reader object is reused. Each entry is copied into a new interview through
-        // receiveInterview, which rebuilds texts from the saved type by casting that type back to
-        // an art.
-        Interview nInterview = new Interview();
         for (int index = 0; index < intervieCount; index++)
         {
+            Interview nInterview = new Interview();
             nInterview.Load(vers);
-            // The saved type is cast to an interview art and the constructor rolls again, so the
-            // reloaded type can differ from the one saved.
-            receiveInterview((Enums.interviewArt)nInterview.m_InterviewType, nInterview.m_InterviewTag, nInterview.m_InterviewJahr, nInterview.isNew);
+            // Like receiveInterview, loading marks every offer as new.
+            nInterview.isNew = true;
+            m_Interviews.Add(nInterview);
+            newInterviews = true;
         }
 
         gestelltePrivatFragen.Clear();

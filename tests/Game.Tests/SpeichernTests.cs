@@ -102,4 +102,29 @@ public class SpeichernTests
             File.Delete(datei);
         }
     }
+
+    [Fact]
+    public void EineGespeicherteInterviewanfrageKommtBeimLadenAlsDieselbeZurueck()
+    {
+        Sitzung.NeueKarriere();
+        Einstellungen.instance.TTutorial = 99;
+        TutorialDialog.SchirmBlocked = 0;
+        Interviewbox box = Game.getcurrentPlayer().m_Interviewbox;
+        box.receiveInterview(Enums.interviewArt.nachDemSpiel);   // the press's request after a match
+        Interview vorher = box.getInterviewAt(box.getInterviewCount() - 1);
+        string name = "Test" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        string datei = Speichern(name);
+        try
+        {
+            Laden(name);
+            box = Game.getcurrentPlayer().m_Interviewbox;
+            Interview nachher = box.getInterviewAt(box.getInterviewCount() - 1);
+            Assert.Equal(new object[] { vorher.m_InterviewType, vorher.zeitungsname, vorher.thema, vorher.fragenAnzahl },
+                new object[] { nachher.m_InterviewType, nachher.zeitungsname, nachher.thema, nachher.fragenAnzahl });
+        }
+        finally
+        {
+            File.Delete(datei);
+        }
+    }
 }
