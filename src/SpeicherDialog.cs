@@ -403,10 +403,10 @@ public class SpeicherDialog : PopDialog
 		case 1:
 			Main_Grafik.instance.currentPopSchirm = Main_Grafik.PopSchirme.Keiner;
 			break;
-		// Quick save always writes under "Auto", while the popup shows "Autosave".
+		// Quick save always writes under "Auto", apart from the weekly autosaves.
 		case 3:
 			Game.SpeichereSpielstand("Auto");
-			SpeicherAnzeigeDialog.FileName = "Autosave";
+			SpeicherAnzeigeDialog.FileName = "Auto";
 			Main_Grafik.instance.ShowPopUp(Main_Grafik.PopSchirme.SpeicherAnzeige);
 			break;
 		// Modes 4 and 5 rescan the folder so the list reflects saves made since opening.

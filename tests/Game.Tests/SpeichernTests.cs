@@ -15,17 +15,31 @@ public class SpeichernTests
     /// Returns the file written.</summary>
     public static string Speichern(string name)
     {
+        SpeicherdialogOeffnen();
+        Sitzung.Klick(Sprache.Text(505));
+        Sitzung.Befehl("type " + name);
+        Sitzung.Klick(Sprache.Text(502));
+        Sitzung.Warten(() => !LoadClass.isLoading);
+        return Application.dataPath + "/../save/" + SpeicherAnzeigeDialog.FileName + ".sav";
+    }
+
+    /// <summary>Menu, the statistics group, "save": the save dialog.</summary>
+    static void SpeicherdialogOeffnen()
+    {
         if (!Main_Grafik.MenueOpen)
             Klicken(Main_Grafik.instance.KLMenue.m_Pos);
         Sitzung.Befehl("frames 3");
         Klicken(Main_Grafik.instance.sideMenue.TopNavi.button[2].m_Pos);
         Sitzung.Befehl("frames 3");
         Sitzung.Klick(Sprache.Text(454));
-        Sitzung.Klick(Sprache.Text(505));
-        Sitzung.Befehl("type " + name);
-        Sitzung.Klick(Sprache.Text(502));
-        Sitzung.Warten(() => !LoadClass.isLoading);
-        return Application.dataPath + "/../save/" + SpeicherAnzeigeDialog.FileName + ".sav";
+    }
+
+    /// <summary>A new career, the tutorial switched off as in the settings.</summary>
+    static void NeueKarriereOhneTutorial()
+    {
+        Sitzung.NeueKarriere();
+        Einstellungen.instance.TTutorial = 99;
+        TutorialDialog.SchirmBlocked = 0;
     }
 
     /// <summary>A new start: "load file", the saved career, load; on to the office.</summary>
@@ -106,9 +120,7 @@ public class SpeichernTests
     [Fact]
     public void EineGespeicherteInterviewanfrageKommtBeimLadenAlsDieselbeZurueck()
     {
-        Sitzung.NeueKarriere();
-        Einstellungen.instance.TTutorial = 99;
-        TutorialDialog.SchirmBlocked = 0;
+        NeueKarriereOhneTutorial();
         Interviewbox box = Game.getcurrentPlayer().m_Interviewbox;
         box.receiveInterview(Enums.interviewArt.nachDemSpiel);   // the press's request after a match
         Interview vorher = box.getInterviewAt(box.getInterviewCount() - 1);
@@ -125,6 +137,26 @@ public class SpeichernTests
         finally
         {
             File.Delete(datei);
+        }
+    }
+
+    [Fact]
+    public void DieSchnellspeicherungNenntDieDateiDieSieSchreibt()
+    {
+        NeueKarriereOhneTutorial();
+        DateTime start = DateTime.Now.AddSeconds(-1);
+        SpeicherdialogOeffnen();
+        Sitzung.Klick(Sprache.Text(504));                   // quick save
+        Sitzung.Warten(() => !LoadClass.isLoading);
+        string datei = Application.dataPath + "/../save/" + SpeicherAnzeigeDialog.FileName + ".sav";
+        try
+        {
+            Assert.Contains(Sprache.Text(1800) + " " + SpeicherAnzeigeDialog.FileName + " ", Sitzung.Bildschirm());
+            Assert.True(File.Exists(datei) && File.GetLastWriteTime(datei) >= start, datei);
+        }
+        finally
+        {
+            File.Delete(Application.dataPath + "/../save/Auto.sav");
         }
     }
 }
