@@ -1526,9 +1526,9 @@ public class Nutzer
 		if (ueberschriften)
 		{
 			text += Sprache.Text(178);
-			text = text + "\n" + Sprache.Text(609) + "   " + m_Spielnation.m_Nationalteam.m_mannschaft.m_coTrainer.m_TrnVorname + " " + m_Spielnation.m_Nationalteam.m_mannschaft.m_coTrainer.m_TrnName;
-			text = text + "\n" + Sprache.Text(610) + " " + m_Spielnation.m_NationalteamU21.m_mannschaft.m_coTrainer.m_TrnVorname + " " + m_Spielnation.m_NationalteamU21.m_mannschaft.m_coTrainer.m_TrnName;
-			text = text + "\n" + Sprache.Text(611) + " " + m_Spielnation.m_NationalteamU19.m_mannschaft.m_coTrainer.m_TrnVorname + " " + m_Spielnation.m_NationalteamU19.m_mannschaft.m_coTrainer.m_TrnName;
+			text = text + "\n" + Sprache.Text(609) + "   " + m_Nationalteam.t_Nation.m_Nationalteam.m_mannschaft.m_coTrainer.m_TrnVorname + " " + m_Nationalteam.t_Nation.m_Nationalteam.m_mannschaft.m_coTrainer.m_TrnName;
+			text = text + "\n" + Sprache.Text(610) + " " + m_Nationalteam.t_Nation.m_NationalteamU21.m_mannschaft.m_coTrainer.m_TrnVorname + " " + m_Nationalteam.t_Nation.m_NationalteamU21.m_mannschaft.m_coTrainer.m_TrnName;
+			text = text + "\n" + Sprache.Text(611) + " " + m_Nationalteam.t_Nation.m_NationalteamU19.m_mannschaft.m_coTrainer.m_TrnVorname + " " + m_Nationalteam.t_Nation.m_NationalteamU19.m_mannschaft.m_coTrainer.m_TrnName;
 		}
 		else
 		{

@@ -60,4 +60,37 @@ public class NationalTests
 
         Assert.Contains(alte, s => !nationalteam.m_mannschaft.m_Kader.Contains(s));
     }
+
+    [Fact]
+    public void DieNationaltrainerDerMannschaftsseiteSindDieDerEigenenNation()
+    {
+        // A French player whose first club plays in Germany.
+        Sitzung.Starten();
+        Einstellungen.instance.TTutorial = 99;
+        Sitzung.Klick(Sprache.Text(8));                     // Neues Trainerleben
+        Sitzung.Klick(Sprache.Text(20));                    // Weiter: the world file loads
+        Sitzung.Warten(() => !LoadClass.isLoading);
+        Sitzung.Befehl("frames 5");
+        Sitzung.Klick("Deutschland");                       // the nationality's list
+        Sitzung.Klick("Frankreich");
+        Sitzung.Befehl("clickat 480 243");                  // first name and surname
+        Sitzung.Befehl("type Max");
+        Sitzung.Befehl("clickat 800 243");
+        Sitzung.Befehl("type Muster");
+        for (int i = 0; i < 3; i++) Sitzung.Klick(Sprache.Text(20));   // skills, properties, the clubs' offers
+        UnityEngine.Rect verein = RealeKarriereStartSchirm.GetInstance().Positions[0];
+        Sitzung.Befehl("clickat " + (verein.x + 5) + " " + (verein.y + 5));
+        Sitzung.Befehl("frames 5");
+        Sitzung.Klick(Sprache.Text(1775));
+        Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Buero && !LoadClass.isLoading);
+        Sitzung.Befehl("frames 5");
+        Nutzer nutzer = Game.getcurrentPlayer();
+        Assert.NotSame(nutzer.m_Spielnation.m_Nationalteam, nutzer.m_Nationalteam);
+
+        PrivatTests.Menue(1, Sprache.Text(202));            // the family
+        Sitzung.KlickMitte(FamilieDialog.GetInstance().TopNavi.button[2].m_Pos);   // its team tab
+        string schirm = Sitzung.Bildschirm();
+        Assert.Contains(Sprache.Text(609) + "   " + nutzer.m_Nationalteam.m_mannschaft.m_coTrainer.getTrainername() + "\\n", schirm);
+        Assert.DoesNotContain(nutzer.m_Spielnation.m_Nationalteam.m_mannschaft.m_coTrainer.getTrainername(), schirm);
+    }
 }
