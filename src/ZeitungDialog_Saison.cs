@@ -1017,7 +1017,7 @@ public class ZeitungDialog_Saison : PopDialog
 			}
 			ZeitungDialog_Saison.NationRanking.m_Spalten2.Add(m_Spielwelt.s_RankingNation[i].m_LandID.ToString());
 			ZeitungDialog_Saison.NationRanking.m_Spalten3.Add(m_Spielwelt.s_RankingNation[i].GetName());
-			if (m_Spielwelt.s_RankingNation[i] == Game.getNutzer().m_Spielnation)
+			if (m_Spielwelt.s_RankingNation[i] == Game.getNutzer().m_Nationalteam.t_Nation)
 			{
 				ZeitungDialog_Saison.NationRanking.m_marked.Add(i);
 			}

@@ -61,10 +61,10 @@ public class NationalTests
         Assert.Contains(alte, s => !nationalteam.m_mannschaft.m_Kader.Contains(s));
     }
 
-    [Fact]
-    public void DieNationaltrainerDerMannschaftsseiteSindDieDerEigenenNation()
+    /// <summary>A new career of a French player, whose first club (the first offer) plays in Germany;
+    /// on to the office.</summary>
+    static Nutzer FranzoseBeiDeutschemVerein()
     {
-        // A French player whose first club plays in Germany.
         Sitzung.Starten();
         Einstellungen.instance.TTutorial = 99;
         Sitzung.Klick(Sprache.Text(8));                     // Neues Trainerleben
@@ -86,11 +86,31 @@ public class NationalTests
         Sitzung.Befehl("frames 5");
         Nutzer nutzer = Game.getcurrentPlayer();
         Assert.NotSame(nutzer.m_Spielnation.m_Nationalteam, nutzer.m_Nationalteam);
+        return nutzer;
+    }
 
+    [Fact]
+    public void DieNationaltrainerDerMannschaftsseiteSindDieDerEigenenNation()
+    {
+        Nutzer nutzer = FranzoseBeiDeutschemVerein();
         PrivatTests.Menue(1, Sprache.Text(202));            // the family
         Sitzung.KlickMitte(FamilieDialog.GetInstance().TopNavi.button[2].m_Pos);   // its team tab
         string schirm = Sitzung.Bildschirm();
         Assert.Contains(Sprache.Text(609) + "   " + nutzer.m_Nationalteam.m_mannschaft.m_coTrainer.getTrainername() + "\\n", schirm);
         Assert.DoesNotContain(nutzer.m_Spielnation.m_Nationalteam.m_mannschaft.m_coTrainer.getTrainername(), schirm);
+    }
+
+    [Fact]
+    public void DieWeltranglisteDerSaisonzeitungMarkiertDieEigeneNation()
+    {
+        Nutzer nutzer = FranzoseBeiDeutschemVerein();
+        Sitzung.Befehl("clickat 480 350");                  // the office's door to the living room
+        Sitzung.Befehl("frames 30");
+        Sitzung.Befehl("clickat 480 550");                  // the newspapers: the season's paper
+        Sitzung.Befehl("frames 30");
+        for (int i = 0; i < 2; i++) Sitzung.KlickMitte(ZeitungDialog.instance.vorButton.m_Pos);   // to the international page
+        Assert.Contains(Sprache.Text(1233), Sitzung.Bildschirm());
+        var rangliste = Main.instance.GetSpielewelt().s_RankingNation;
+        Assert.Equal(new[] { rangliste.IndexOf(nutzer.m_Nationalteam.t_Nation) }, ZeitungDialog_Saison.NationRanking.m_marked);
     }
 }
