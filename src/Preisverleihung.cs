@@ -112,7 +112,7 @@ public class Preisverleihung : MonoBehaviour {
                 {
                     Kontinent SpielKonti;
                     bool Vertreten;
-                    SpielKonti = Game.nutzer[m].m_NationKontinent;
+                    SpielKonti = Game.nutzer[m].m_Spielkontinent;
                     Vertreten = false;
                     for (int i = 0; i < RelevanteKonti.Count; i++)
                     { if (RelevanteKonti[i] == SpielKonti) Vertreten = true;  }

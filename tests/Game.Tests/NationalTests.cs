@@ -61,9 +61,9 @@ public class NationalTests
         Assert.Contains(alte, s => !nationalteam.m_mannschaft.m_Kader.Contains(s));
     }
 
-    /// <summary>A new career of a French player, whose first club (the first offer) plays in Germany;
-    /// on to the office.</summary>
-    static Nutzer FranzoseBeiDeutschemVerein()
+    /// <summary>A new career of a player of the nation land, whose first club (the first offer) plays
+    /// in Germany; on to the office.</summary>
+    static Nutzer AuslaenderBeiDeutschemVerein(string land = "Frankreich")
     {
         Sitzung.Starten();
         Einstellungen.instance.TTutorial = 99;
@@ -72,7 +72,7 @@ public class NationalTests
         Sitzung.Warten(() => !LoadClass.isLoading);
         Sitzung.Befehl("frames 5");
         Sitzung.Klick("Deutschland");                       // the nationality's list
-        Sitzung.Klick("Frankreich");
+        Sitzung.Klick(land);
         Sitzung.Befehl("clickat 480 243");                  // first name and surname
         Sitzung.Befehl("type Max");
         Sitzung.Befehl("clickat 800 243");
@@ -92,7 +92,7 @@ public class NationalTests
     [Fact]
     public void DieNationaltrainerDerMannschaftsseiteSindDieDerEigenenNation()
     {
-        Nutzer nutzer = FranzoseBeiDeutschemVerein();
+        Nutzer nutzer = AuslaenderBeiDeutschemVerein();
         PrivatTests.Menue(1, Sprache.Text(202));            // the family
         Sitzung.KlickMitte(FamilieDialog.GetInstance().TopNavi.button[2].m_Pos);   // its team tab
         string schirm = Sitzung.Bildschirm();
@@ -103,7 +103,7 @@ public class NationalTests
     [Fact]
     public void DieWeltranglisteDerSaisonzeitungMarkiertDieEigeneNation()
     {
-        Nutzer nutzer = FranzoseBeiDeutschemVerein();
+        Nutzer nutzer = AuslaenderBeiDeutschemVerein();
         Sitzung.Befehl("clickat 480 350");                  // the office's door to the living room
         Sitzung.Befehl("frames 30");
         Sitzung.Befehl("clickat 480 550");                  // the newspapers: the season's paper
@@ -112,5 +112,36 @@ public class NationalTests
         Assert.Contains(Sprache.Text(1233), Sitzung.Bildschirm());
         var rangliste = Main.instance.GetSpielewelt().s_RankingNation;
         Assert.Equal(new[] { rangliste.IndexOf(nutzer.m_Nationalteam.t_Nation) }, ZeitungDialog_Saison.NationRanking.m_marked);
+    }
+
+    [Fact]
+    public void DieAuszeichnungDesKontinentsIstDieDesKontinentsSeinesVereins()
+    {
+        Nutzer nutzer = AuslaenderBeiDeutschemVerein("Brasilien");
+        Assert.NotSame(nutzer.m_Spielkontinent, nutzer.m_NationKontinent);
+        Sitzung.ZumTrainingsplatz();
+        // The weeks up to December's award show (the continent's player of the year first).
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        System.Func<bool> vorspiel = () => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.vorspiel;
+        System.Func<bool> preis = () => LevelControll.instance.CurrentScene == Enums.LevelScenes.Preisverleihung;
+        System.Func<bool> halt = () => vorspiel() || preis();
+        for (int woche = 0; woche < 30 && !preis(); woche++)
+        {
+            Sitzung.Warten(() => !LoadClass.isLoading);
+            Sitzung.Befehl("frames 5");
+            if (Sitzung.Bildschirm().Contains(Sprache.Text(175))) Sitzung.Klick(Sprache.Text(175));
+            // (the winter holiday's week has no plan)
+            if (nutzer.m_TrainingsSpieler.checkKeinEinsatzEingestellt() && Sitzung.Bildschirm().Contains(Sprache.Text(264))) Sitzung.TrainingsplanSetzen();
+            Sitzung.WocheSpielen(halt);
+            while (vorspiel())
+            {
+                Sitzung.TickerSpieltag();
+                Sitzung.WocheSpielen(halt, true);
+            }
+        }
+        Preisverleihung show = UnityEngine.Object.FindObjectOfType<Preisverleihung>();
+        Sitzung.Warten(() => show.sm.currentState == Preisverleihung_SM.AwardState.Platz5);
+        Assert.Equal(Enums.SpielerPokale.EuropFussballer, show.currentPokal);
+        Assert.StartsWith("1. " + nutzer.m_Spielkontinent.m_TopSpieler[0].GetNameGekuerzt(25, false) + " - ", show.Platz[0].text);
     }
 }
