@@ -151,9 +151,9 @@ public class Zeiteintrag
             case 1009: result = Sprache.Text(1869); break; // [Sportsgeilen Heini mit Muckis lynchen]
             case 1010: result = Sprache.Text(1395); break; // [Social Media Datenschutz-Seminar]
             case 1011: result = Sprache.Text(1394); break; // [Sportpsychologisches Coaching]
-            case 1012: result = Sprache.Text(1868); break; // [Typisch weiblich]
+            case 1012: result = Sprache.Text(1868); break; // [Kinderzeit]
             case 1013: result = Sprache.Text(1870); break; // [Typisch männlich]
-            case 1014: result = Sprache.Text(1682); break; // [Twitter Promotion]
+            case 1014: result = Sprache.Text(1682); break; // [Partnerzeit]
             case 1015: result = Sprache.Text(2050); break; // [Familientreffen]
             case 1016: result = Sprache.Text(679) + "  "; break; //[Betreuung]
 

@@ -144,6 +144,21 @@ public class PrivatTests
     }
 
     [Fact]
+    public void DerPartnerreiterNenntDiePartnerzeit()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        n.privatLeben.LP_Nummer = 1;                        // a girlfriend: her tab shows the partner time's slider
+        n.privatLeben.LP_verheiratet = 1;
+        Menue(1, Sprache.Text(202));                        // the family
+        Sitzung.Befehl("clickat 1000 125");                 // her tab
+        Sitzung.Befehl("frames 5");
+        string schirm = Sitzung.Bildschirm();
+        Assert.Contains("Partnerzeit", schirm);
+        Assert.DoesNotContain("Twitter", schirm);
+    }
+
+    [Fact]
     public void DerKinderwunschWirdAnJederStelleSeinesKnopfsGeaeussert()
     {
         Sitzung.NeueKarriere();
