@@ -133,7 +133,8 @@ public class NutzerHandy
 
         SMSNachricht temp2 = HandyManager.instance.sms[Event_moeglich[Zufall]];
 
-        Game.getcurrentPlayer().m_NutzerHandy.currentSMS = Event_moeglich[Zufall];
+        // The pool holds the calls' ids (SMSResultat's cases); a call's place in the sms list is its id - 1.
+        Game.getcurrentPlayer().m_NutzerHandy.currentSMS = (ushort)(Event_moeglich[Zufall] - 1);
         Game.getcurrentPlayer().m_NutzerHandy.SMSAnzahl = 1;
 
         // This loop only finds index Zufall, so it acts the same as one RemoveAt(Zufall). The

@@ -159,6 +159,25 @@ public class KnoepfeTests
     }
 
     [Fact]
+    public void DieZehnAnrufeDerPartnerinBringenKeinenTrennungsanruf()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        n.privatLeben.LP_Nummer = 1;                         // a happy girlfriend
+        n.privatLeben.LP_verheiratet = 1;
+        n.privatLeben.setLPGlueck(90);
+        for (int i = 0; i < 10; i++)
+        {
+            n.m_NutzerHandy.GetFreundinNachricht();          // what the 10th of January, April and August brings
+            Assert.NotEqual(19, n.m_NutzerHandy.currentSMS); // not the breakup call (the leaving message's)
+            PrivatTests.Menue(1, Sprache.Text(460));
+            Sitzung.Klick(HandyManager.instance.sms[n.m_NutzerHandy.currentSMS].m_Antw1);   // the first answer
+            Sitzung.Klick("Schließen");
+        }
+        Assert.Equal(1, n.privatLeben.LP_Nummer);
+    }
+
+    [Fact]
     public void DiePreisverleihungZeigtIhreTexte()
     {
         Sitzung.NeueKarriere();
