@@ -58,13 +58,13 @@ public class NutzerHandy
 
     /// <summary>
     /// Refills the pool with ids 13-19 and 21-23, so 10 events in all. Id 20 is left out. When the
-    /// player is not married (LP_verheiratet != 1), the pool stays empty.
+    /// player is single (LP_verheiratet 0), the pool stays empty.
     /// </summary>
     public void EventFuellen()
     {
         Event_moeglich.Clear();
 
-        if (m_Nutzer.privatLeben.LP_verheiratet ==1)
+        if (m_Nutzer.privatLeben.LP_verheiratet > 0)
         {
             for (int i = 13; i < 20; i++)
                 Event_moeglich.Add( (ushort) i);
@@ -126,9 +126,9 @@ public class NutzerHandy
         }
       
 
-        // When the pool is still empty after EventFuellen (player not married), Count is 0.
-        // Indexing with the result then throws, so callers must only request this for a married
-        // player.
+        // When the pool is still empty after EventFuellen (player single), Count is 0.
+        // Indexing with the result then throws, so callers must only request this for a player
+        // with a partner.
         Zufall = RandN.GetZufall(Event_moeglich.Count);
 
         SMSNachricht temp2 = HandyManager.instance.sms[Event_moeglich[Zufall]];
@@ -714,8 +714,8 @@ public class NutzerHandy
                     Game.getcurrentPlayer().m_NutzerHandy.SMSAnzahl = 0; // die Nachricht wird in 10 Sekunden geholt
                     break;
                 }
-            // Event for married players only: ids 21-23 are added to the pool only when
-            // LP_verheiratet == 1.
+            // Event for players with a partner only: ids 21-23 are added to the pool only when
+            // LP_verheiratet > 0.
             case 21: // besuch bei den Eltern (verheiratet ==1)
                 {
                     if (Antwort == 0) // auf den Besuch verzichten

@@ -178,6 +178,20 @@ public class KnoepfeTests
     }
 
     [Fact]
+    public void DieEhefrauRuftAuchAn()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        n.privatLeben.LP_Nummer = 1;                         // married (the family's last step), no call had yet
+        n.privatLeben.LP_verheiratet = 3;
+        n.m_NutzerHandy.GetFreundinNachricht();              // what the 10th of January, April and August brings
+        PrivatTests.Menue(1, Sprache.Text(460));
+        Sitzung.Klick(HandyManager.instance.sms[n.m_NutzerHandy.currentSMS].m_Antw1);
+        Sitzung.Klick("Schließen");
+        Assert.Equal(1, n.privatLeben.LP_Nummer);
+    }
+
+    [Fact]
     public void DiePreisverleihungZeigtIhreTexte()
     {
         Sitzung.NeueKarriere();
