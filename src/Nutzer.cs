@@ -3299,7 +3299,7 @@ public class Nutzer
 						m_NutzerHandy.VerlassenNachricht();
 					}
 				}
-				else if (privatLeben.LP_verheiratet == 3)
+				else if (privatLeben.LP_verheiratet == 3 && privatLeben.m_LPGlueckslevel <= 0)
 				{
 					m_NutzerHandy.VerlassenNachricht();
 				}

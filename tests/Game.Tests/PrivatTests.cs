@@ -159,6 +159,45 @@ public class PrivatTests
     }
 
     [Fact]
+    public void EineGluecklicheEheHaeltUeberDenZweitenDesMonats()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        n.privatLeben.LP_Nummer = 1;                        // a happy fiancée: her tab offers the wedding
+        n.privatLeben.LP_verheiratet = 2;
+        n.privatLeben.setLPGlueck(90);
+        Menue(1, Sprache.Text(202));                        // the family
+        Sitzung.Befehl("clickat 1000 125");                 // her tab
+        Sitzung.Befehl("frames 5");
+        KlickIn(FamilieDialog_Partner.GetInstance().BeziehungsButton.m_Pos);   // the wedding
+        Knopf(Sprache.Text(1700));                          // without a marriage contract's talks
+        Assert.Equal(3, n.privatLeben.LP_verheiratet);
+        n.privatLeben.setLPGlueck(90);
+        KlickIn(FamilieDialog.GetInstance().ExitButton.m_Pos);
+
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        Func<bool> vorspiel = () => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.vorspiel;
+        Func<bool> august = () => kalender.getAktJahrestag().Monat == 8 && kalender.getAktJahrestag().Tag > 2;
+        Sitzung.ZumTrainingsplatz();
+        for (int woche = 0; woche < 8 && !august(); woche++)
+        {
+            Sitzung.Warten(() => !LoadClass.isLoading);
+            Sitzung.Befehl("frames 5");
+            if (Sitzung.Bildschirm().Contains(Sprache.Text(175))) Sitzung.Klick(Sprache.Text(175));
+            if (n.m_TrainingsSpieler.checkKeinEinsatzEingestellt()) Sitzung.TrainingsplanSetzen(260);
+            Sitzung.WocheSpielen(() => vorspiel() || august());
+            while (vorspiel() && !august())
+            {
+                Sitzung.TickerSpieltag();
+                Sitzung.WocheSpielen(() => vorspiel() || august(), true);
+            }
+        }
+        Assert.True(august());
+        Assert.NotEqual(19, n.m_NutzerHandy.currentSMS);    // no leaving call
+        Assert.Equal(3, n.privatLeben.LP_verheiratet);
+    }
+
+    [Fact]
     public void DerKinderwunschWirdAnJederStelleSeinesKnopfsGeaeussert()
     {
         Sitzung.NeueKarriere();
