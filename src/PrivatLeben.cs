@@ -1352,6 +1352,7 @@ public class PrivatLeben
         if (LP_verheiratet >= 3)
         {
             Scheidung(pNutzer);
+            return;
         }
         ExFreundin_Nummer.Add(LP_Nummer);
         LP_verheiratet = 0;

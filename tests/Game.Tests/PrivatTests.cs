@@ -198,6 +198,29 @@ public class PrivatTests
     }
 
     [Fact]
+    public void DieEhefrauDieAnruftUmZuGehenZaehltEinmalUnterDenExfreundinnen()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        n.privatLeben.LP_Nummer = 1;                        // a fiancée: her tab offers the wedding
+        n.privatLeben.LP_verheiratet = 2;
+        n.privatLeben.setLPGlueck(90);
+        Menue(1, Sprache.Text(202));                        // the family
+        Sitzung.Befehl("clickat 1000 125");                 // her tab
+        Sitzung.Befehl("frames 5");
+        KlickIn(FamilieDialog_Partner.GetInstance().BeziehungsButton.m_Pos);   // the wedding
+        Knopf(Sprache.Text(1700));                          // without a marriage contract's talks
+        KlickIn(FamilieDialog.GetInstance().ExitButton.m_Pos);
+        n.m_NutzerHandy.VerlassenNachricht();               // what the 2nd of a month brings to an unhappy wife
+        Menue(1, Sprache.Text(460));
+        Sitzung.Klick(HandyManager.instance.sms[n.m_NutzerHandy.currentSMS].m_Antw1);
+        Sitzung.Klick("Schließen");
+        Assert.Equal(0, n.privatLeben.LP_Nummer);
+        Assert.Equal(1, n.privatLeben.getExfrauCount());
+        Assert.Equal(new byte[] { 1 }, n.privatLeben.ExFreundin_Nummer);
+    }
+
+    [Fact]
     public void DerKinderwunschWirdAnJederStelleSeinesKnopfsGeaeussert()
     {
         Sitzung.NeueKarriere();
