@@ -3385,9 +3385,9 @@ public class Nutzer
 					{
 						if (privatLeben.Exfrau_Nummer[m9] != 0 && privatLeben.Exfrau_Unterhalt[m9] != 0)
 						{
-							// Maintenance is monthly income × 100 / the stored divisor. For
-							// example, 10,000 × 100 / 400 gives 2,500.
-							int unterhalt2 = m_Verhandlungen.getMonatlicheEinnahmen() * 100 / privatLeben.Exfrau_Unterhalt[m9];
+							// Maintenance is the marriage contract's percentage of the monthly
+							// income. For example, 10,000 × 25 / 100 gives 2,500.
+							int unterhalt2 = m_Verhandlungen.getMonatlicheEinnahmen() * privatLeben.Exfrau_Unterhalt[m9] / 100;
 							AusgabenVerrechnen(unterhalt2, Kalkulation.Kontobewegung.unterhalt, privatLeben.getExfrauName(m9));
 						}
 					}

@@ -163,6 +163,39 @@ public class PrivatTests
     {
         Sitzung.NeueKarriere();
         Nutzer n = Game.getcurrentPlayer();
+        Heiraten(n);
+        n.privatLeben.setLPGlueck(90);                      // a happy wife
+        KlickIn(FamilieDialog.GetInstance().ExitButton.m_Pos);
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        SpielenBis(() => kalender.getAktJahrestag().Monat == 8 && kalender.getAktJahrestag().Tag > 2);
+        Assert.NotEqual(19, n.m_NutzerHandy.currentSMS);    // no leaving call
+        Assert.Equal(3, n.privatLeben.LP_verheiratet);
+    }
+
+    [Fact]
+    public void DieExfrauBekommtIhrenProzentsatzDesEinkommensAlsUnterhalt()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        Heiraten(n);                                        // the standard contract: 22 % of the income as alimony
+        KlickIn(FamilieDialog_Partner.GetInstance().TrennungsButton.m_Pos);   // the divorce
+        Knopf(Sprache.Text(1691));
+        Assert.Equal(1, n.privatLeben.getExfrauCount());
+        KlickIn(FamilieDialog.GetInstance().ExitButton.m_Pos);
+        long unterhalt = n.m_Verhandlungen.getMonatlicheEinnahmen() * 22 / 100;
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        SpielenBis(() => kalender.getAktJahrestag().Monat == 7 && kalender.getAktJahrestag().Tag > 11);
+        int zeile = -1;
+        for (int i = 0; i < n.kalkulation.getKontoauszugEintragAnzahl(); i++)
+            if (n.kalkulation.getKontoauszugString(i, 2).StartsWith(Sprache.Text(1683))) zeile = i;
+        Assert.True(zeile >= 0);                            // the 11th's alimony on the statement
+        Assert.StartsWith(HF.FormatGTZ(-unterhalt, 0, false) + " ", n.kalkulation.getKontoauszugString(zeile, 1));
+    }
+
+    /// <summary>From the office: a fiancée married in the family dialog (her tab's wedding, without a
+    /// marriage contract's talks, so the standard contract); the dialog stays on her tab.</summary>
+    static void Heiraten(Nutzer n)
+    {
         n.privatLeben.LP_Nummer = 1;                        // a happy fiancée: her tab offers the wedding
         n.privatLeben.LP_verheiratet = 2;
         n.privatLeben.setLPGlueck(90);
@@ -172,29 +205,30 @@ public class PrivatTests
         KlickIn(FamilieDialog_Partner.GetInstance().BeziehungsButton.m_Pos);   // the wedding
         Knopf(Sprache.Text(1700));                          // without a marriage contract's talks
         Assert.Equal(3, n.privatLeben.LP_verheiratet);
-        n.privatLeben.setLPGlueck(90);
-        KlickIn(FamilieDialog.GetInstance().ExitButton.m_Pos);
+    }
 
+    /// <summary>From the office through the weeks (the plan set, the club's match days played by the
+    /// ticker) until bis holds.</summary>
+    static void SpielenBis(Func<bool> bis)
+    {
+        Nutzer n = Game.getcurrentPlayer();
         WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
         Func<bool> vorspiel = () => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.vorspiel;
-        Func<bool> august = () => kalender.getAktJahrestag().Monat == 8 && kalender.getAktJahrestag().Tag > 2;
         Sitzung.ZumTrainingsplatz();
-        for (int woche = 0; woche < 8 && !august(); woche++)
+        for (int woche = 0; woche < 8 && !bis(); woche++)
         {
             Sitzung.Warten(() => !LoadClass.isLoading);
             Sitzung.Befehl("frames 5");
             if (Sitzung.Bildschirm().Contains(Sprache.Text(175))) Sitzung.Klick(Sprache.Text(175));
             if (n.m_TrainingsSpieler.checkKeinEinsatzEingestellt()) Sitzung.TrainingsplanSetzen(260);
-            Sitzung.WocheSpielen(() => vorspiel() || august());
-            while (vorspiel() && !august())
+            Sitzung.WocheSpielen(() => vorspiel() || bis());
+            while (vorspiel() && !bis())
             {
                 Sitzung.TickerSpieltag();
-                Sitzung.WocheSpielen(() => vorspiel() || august(), true);
+                Sitzung.WocheSpielen(() => vorspiel() || bis(), true);
             }
         }
-        Assert.True(august());
-        Assert.NotEqual(19, n.m_NutzerHandy.currentSMS);    // no leaving call
-        Assert.Equal(3, n.privatLeben.LP_verheiratet);
+        Assert.True(bis());
     }
 
     [Fact]
