@@ -3388,7 +3388,7 @@ public class Nutzer
 							// Maintenance is the marriage contract's percentage of the monthly
 							// income. For example, 10,000 × 25 / 100 gives 2,500.
 							int unterhalt2 = m_Verhandlungen.getMonatlicheEinnahmen() * privatLeben.Exfrau_Unterhalt[m9] / 100;
-							AusgabenVerrechnen(unterhalt2, Kalkulation.Kontobewegung.unterhalt, privatLeben.getExfrauName(m9));
+							AusgabenVerrechnen(unterhalt2, Kalkulation.Kontobewegung.unterhalt, privatLeben.getExfrauName(privatLeben.Exfrau_Nummer[m9]));
 						}
 					}
 					break;

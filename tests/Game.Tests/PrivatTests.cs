@@ -192,6 +192,22 @@ public class PrivatTests
         Assert.StartsWith(HF.FormatGTZ(-unterhalt, 0, false) + " ", n.kalkulation.getKontoauszugString(zeile, 1));
     }
 
+    [Fact]
+    public void DieUnterhaltszeileNenntDieExfrau()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        Heiraten(n);
+        KlickIn(FamilieDialog_Partner.GetInstance().TrennungsButton.m_Pos);   // the divorce
+        Knopf(Sprache.Text(1691));
+        KlickIn(FamilieDialog.GetInstance().ExitButton.m_Pos);
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        SpielenBis(() => kalender.getAktJahrestag().Monat == 7 && kalender.getAktJahrestag().Tag > 11);
+        string auszug = "";
+        for (int i = 0; i < n.kalkulation.getKontoauszugEintragAnzahl(); i++) auszug += n.kalkulation.getKontoauszugString(i, 2) + "\n";
+        Assert.Contains(Sprache.Text(1683) + " Tanja Thalberg\n", auszug);   // the 11th's alimony, to her
+    }
+
     /// <summary>From the office: a fiancée married in the family dialog (her tab's wedding, without a
     /// marriage contract's talks, so the standard contract); the dialog stays on her tab.</summary>
     static void Heiraten(Nutzer n)
