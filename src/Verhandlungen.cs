@@ -154,6 +154,7 @@ public class Verhandlungen
 			m_Ehevertrag = new Ehevertrag();
 		}
 		m_Ehevertrag.SetStandardEhevertrag();
+		m_Ehevertrag.abschliessen();
 	}
 
 	/// <summary>

@@ -208,6 +208,32 @@ public class PrivatTests
         Assert.Contains(Sprache.Text(1683) + " Tanja Thalberg\n", auszug);   // the 11th's alimony, to her
     }
 
+    [Fact]
+    public void DerStandardEhevertragBleibtNachDemLaden()
+    {
+        Sitzung.NeueKarriere();
+        TutorialDialog.SchirmBlocked = 0;
+        Heiraten(Game.getcurrentPlayer());                  // the standard contract: 22 % alimony, 35 % settlement
+        KlickIn(FamilieDialog.GetInstance().ExitButton.m_Pos);
+        string name = "Ehe" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        string datei = SpeichernTests.Speichern(name);
+        try
+        {
+            SpeichernTests.Laden(name);
+            Einstellungen.instance.TTutorial = 99;
+            TutorialDialog.SchirmBlocked = 0;
+            Menue(1, Sprache.Text(202));                    // the family
+            Sitzung.Befehl("clickat 1000 125");             // her tab: the wedding day and the contract
+            Sitzung.Befehl("frames 5");
+            string schirm = Sitzung.Bildschirm();
+            Assert.Contains(Sprache.Text(2048) + ": 22 %", schirm);
+        }
+        finally
+        {
+            System.IO.File.Delete(datei);
+        }
+    }
+
     /// <summary>From the office: a fiancée married in the family dialog (her tab's wedding, without a
     /// marriage contract's talks, so the standard contract); the dialog stays on her tab.</summary>
     static void Heiraten(Nutzer n)
