@@ -147,12 +147,7 @@ public class PrivatTests
     public void DerPartnerreiterNenntDiePartnerzeit()
     {
         Sitzung.NeueKarriere();
-        Nutzer n = Game.getcurrentPlayer();
-        n.privatLeben.LP_Nummer = 1;                        // a girlfriend: her tab shows the partner time's slider
-        n.privatLeben.LP_verheiratet = 1;
-        Menue(1, Sprache.Text(202));                        // the family
-        Sitzung.Befehl("clickat 1000 125");                 // her tab
-        Sitzung.Befehl("frames 5");
+        IhrReiter(Game.getcurrentPlayer(), 1, 50);          // a girlfriend: her tab shows the partner time's slider
         string schirm = Sitzung.Bildschirm();
         Assert.Contains("Partnerzeit", schirm);
         Assert.DoesNotContain("Twitter", schirm);
@@ -238,15 +233,21 @@ public class PrivatTests
     /// marriage contract's talks, so the standard contract); the dialog stays on her tab.</summary>
     static void Heiraten(Nutzer n)
     {
-        n.privatLeben.LP_Nummer = 1;                        // a happy fiancée: her tab offers the wedding
-        n.privatLeben.LP_verheiratet = 2;
-        n.privatLeben.setLPGlueck(90);
-        Menue(1, Sprache.Text(202));                        // the family
-        Sitzung.Befehl("clickat 1000 125");                 // her tab
-        Sitzung.Befehl("frames 5");
+        IhrReiter(n, 2, 90);                                // a happy fiancée: her tab offers the wedding
         KlickIn(FamilieDialog_Partner.GetInstance().BeziehungsButton.m_Pos);   // the wedding
         Knopf(Sprache.Text(1700));                          // without a marriage contract's talks
         Assert.Equal(3, n.privatLeben.LP_verheiratet);
+    }
+
+    /// <summary>From the office: girlfriend 1 at the given step and happiness, the family dialog on her tab.</summary>
+    static void IhrReiter(Nutzer n, byte schritt, int glueck)
+    {
+        n.privatLeben.LP_Nummer = 1;
+        n.privatLeben.LP_verheiratet = schritt;
+        n.privatLeben.setLPGlueck(glueck);
+        Menue(1, Sprache.Text(202));                        // the family
+        Sitzung.Befehl("clickat 1000 125");                 // her tab
+        Sitzung.Befehl("frames 5");
     }
 
     /// <summary>From the office through the weeks (the plan set, the club's match days played by the
@@ -278,14 +279,7 @@ public class PrivatTests
     {
         Sitzung.NeueKarriere();
         Nutzer n = Game.getcurrentPlayer();
-        n.privatLeben.LP_Nummer = 1;                        // a fiancée: her tab offers the wedding
-        n.privatLeben.LP_verheiratet = 2;
-        n.privatLeben.setLPGlueck(90);
-        Menue(1, Sprache.Text(202));                        // the family
-        Sitzung.Befehl("clickat 1000 125");                 // her tab
-        Sitzung.Befehl("frames 5");
-        KlickIn(FamilieDialog_Partner.GetInstance().BeziehungsButton.m_Pos);   // the wedding
-        Knopf(Sprache.Text(1700));                          // without a marriage contract's talks
+        Heiraten(n);
         KlickIn(FamilieDialog.GetInstance().ExitButton.m_Pos);
         n.m_NutzerHandy.VerlassenNachricht();               // what the 2nd of a month brings to an unhappy wife
         Menue(1, Sprache.Text(460));
