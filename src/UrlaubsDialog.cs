@@ -455,9 +455,14 @@ public class UrlaubsDialog : PopDialog
         GUI.DrawTexture(Positions[0], BG);
     }
 
+    /// <summary>
+    /// On opening, a booked holiday of the shown season is shown with its destination and comfort
+    /// level, as switching to the season shows it (after a load the dialog still held other ones).
+    /// </summary>
     public void PrepareKarte()
     {
-
+        if (Game.getcurrentPlayer().getGebuchterUrlaub(selectedSaison) != 0)
+            KlickEvent(29 - selectedSaison);
     }
 
     public override void PaintScreen()

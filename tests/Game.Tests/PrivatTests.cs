@@ -329,6 +329,39 @@ public class PrivatTests
         Assert.Equal(konto - (long)(preis * 0.75f) + (long)(preis * 0.75f * 0.5f), n.m_Konto);
     }
 
+    [Fact]
+    public void EinGebuchterUrlaubWirdNachDemLadenZuSeinerKomfortstufeStorniert()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        NachDenSommerferien();
+        TutorialDialog.SchirmBlocked = 0;
+        Menue(1, Sprache.Text(221));                        // holidays: next summer's, as offered
+        Knopf(Sprache.Text(227));                           // the lowest comfort
+        Knopf(Sprache.Text(225));                           // book
+        Sitzung.Befehl("clickat 723 125");                  // its exit button (layout row 1)
+        Sitzung.Befehl("frames 5");
+        int preis = Urlaub_H.s_Kosten[n.getGebuchterUrlaub(0) - 1];
+        string name = "Urlaub" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        string datei = SpeichernTests.Speichern(name);
+        try
+        {
+            SpeichernTests.Laden(name);
+            Einstellungen.instance.TTutorial = 99;
+            TutorialDialog.SchirmBlocked = 0;
+            n = Game.getcurrentPlayer();
+            long konto = n.m_Konto;
+            Menue(1, Sprache.Text(221));                    // holidays: the booked one
+            Knopf(Sprache.Text(226));                       // cancel: half the price paid comes back
+            Assert.Equal(0, n.getGebuchterUrlaub(0));
+            Assert.Equal(konto + (long)(preis * 0.75f * 0.5f), n.m_Konto);
+        }
+        finally
+        {
+            System.IO.File.Delete(datei);
+        }
+    }
+
     /// <summary>From the office in the summer holiday (a new career's start) through the first week,
     /// which ends it on 7 July, to the next Monday and back to the office.</summary>
     static void NachDenSommerferien()
