@@ -283,6 +283,8 @@ public class iPadDialog : PopDialog
                 // Button 1 means social media normally but communication in a tournament, so the
                 // same index triggers different setup.
                 if (!Game.IstTurnier()) {
+                    // Its texts anew: balance and posts may have changed on another tab.
+                    iPadDialog_SocialMedia.GetInstance();
                     dSocialMedia.UpdateNaviAkt();
                 } else {
                     dKomm.InitSkills();

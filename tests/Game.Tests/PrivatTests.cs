@@ -79,6 +79,20 @@ public class PrivatTests
     }
 
     [Fact]
+    public void DieSocialMediaSeiteZeigtDasGuthabenNachDemImmobilienkauf()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        n.EinnahmenVerrechnen(Immobilien_H.AlleImmobilien[0].s_Kaufpreis, Kalkulation.Kontobewegung.Vereinsgehalt);
+        Menue(1, Sprache.Text(459));                        // Tablet
+        Knopf(Sprache.Text(680));                           // its property page
+        Knopf(Sprache.Text2(35));                           // the properties on offer, the first shown
+        KlickIn(iPadDialog.Positions[35]);                  // buy
+        Knopf(Sprache.Text(183));                           // the social media page
+        Assert.Contains(Sprache.Text2(1) + ": " + HF.FormatGTZ((int)n.m_Konto, 0, false) + " €", Sitzung.Bildschirm());
+    }
+
+    [Fact]
     public void EinAutoWirdAmLaptopGekauftUndVerkauft()
     {
         Sitzung.NeueKarriere();
