@@ -79,6 +79,20 @@ public class PrivatTests
     }
 
     [Fact]
+    public void DieSocialMediaSeiteZeigtDasGuthabenNachDemImmobilienkauf()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        n.EinnahmenVerrechnen(Immobilien_H.AlleImmobilien[0].s_Kaufpreis, Kalkulation.Kontobewegung.Vereinsgehalt);
+        Menue(1, Sprache.Text(459));                        // Tablet
+        Knopf(Sprache.Text(680));                           // its property page
+        Knopf(Sprache.Text2(35));                           // the properties on offer, the first shown
+        KlickIn(iPadDialog.Positions[35]);                  // buy
+        Knopf(Sprache.Text(183));                           // the social media page
+        Assert.Contains(Sprache.Text2(1) + ": " + HF.FormatGTZ((int)n.m_Konto, 0, false) + " €", Sitzung.Bildschirm());
+    }
+
+    [Fact]
     public void EinAutoWirdAmLaptopGekauftUndVerkauft()
     {
         Sitzung.NeueKarriere();
@@ -144,6 +158,153 @@ public class PrivatTests
     }
 
     [Fact]
+    public void DerPartnerreiterNenntDiePartnerzeit()
+    {
+        Sitzung.NeueKarriere();
+        IhrReiter(Game.getcurrentPlayer(), 1, 50);          // a girlfriend: her tab shows the partner time's slider
+        string schirm = Sitzung.Bildschirm();
+        Assert.Contains("Partnerzeit", schirm);
+        Assert.DoesNotContain("Twitter", schirm);
+    }
+
+    [Fact]
+    public void EineGluecklicheEheHaeltUeberDenZweitenDesMonats()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        Heiraten(n);
+        n.privatLeben.setLPGlueck(90);                      // a happy wife
+        KlickIn(FamilieDialog.GetInstance().ExitButton.m_Pos);
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        SpielenBis(() => kalender.getAktJahrestag().Monat == 8 && kalender.getAktJahrestag().Tag > 2);
+        Assert.NotEqual(19, n.m_NutzerHandy.currentSMS);    // no leaving call
+        Assert.Equal(3, n.privatLeben.LP_verheiratet);
+    }
+
+    [Fact]
+    public void DieExfrauBekommtIhrenProzentsatzDesEinkommensAlsUnterhalt()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        Heiraten(n);                                        // the standard contract: 22 % of the income as alimony
+        KlickIn(FamilieDialog_Partner.GetInstance().TrennungsButton.m_Pos);   // the divorce
+        Knopf(Sprache.Text(1691));
+        Assert.Equal(1, n.privatLeben.getExfrauCount());
+        KlickIn(FamilieDialog.GetInstance().ExitButton.m_Pos);
+        long unterhalt = n.m_Verhandlungen.getMonatlicheEinnahmen() * 22 / 100;
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        SpielenBis(() => kalender.getAktJahrestag().Monat == 7 && kalender.getAktJahrestag().Tag > 11);
+        int zeile = -1;
+        for (int i = 0; i < n.kalkulation.getKontoauszugEintragAnzahl(); i++)
+            if (n.kalkulation.getKontoauszugString(i, 2).StartsWith(Sprache.Text(1683))) zeile = i;
+        Assert.True(zeile >= 0);                            // the 11th's alimony on the statement
+        Assert.StartsWith(HF.FormatGTZ(-unterhalt, 0, false) + " ", n.kalkulation.getKontoauszugString(zeile, 1));
+    }
+
+    [Fact]
+    public void DieUnterhaltszeileNenntDieExfrau()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        Heiraten(n);
+        KlickIn(FamilieDialog_Partner.GetInstance().TrennungsButton.m_Pos);   // the divorce
+        Knopf(Sprache.Text(1691));
+        KlickIn(FamilieDialog.GetInstance().ExitButton.m_Pos);
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        SpielenBis(() => kalender.getAktJahrestag().Monat == 7 && kalender.getAktJahrestag().Tag > 11);
+        string auszug = "";
+        for (int i = 0; i < n.kalkulation.getKontoauszugEintragAnzahl(); i++) auszug += n.kalkulation.getKontoauszugString(i, 2) + "\n";
+        Assert.Contains(Sprache.Text(1683) + " Tanja Thalberg\n", auszug);   // the 11th's alimony, to her
+    }
+
+    [Fact]
+    public void DerStandardEhevertragBleibtNachDemLaden()
+    {
+        Sitzung.NeueKarriere();
+        TutorialDialog.SchirmBlocked = 0;
+        Heiraten(Game.getcurrentPlayer());                  // the standard contract: 22 % alimony, 35 % settlement
+        KlickIn(FamilieDialog.GetInstance().ExitButton.m_Pos);
+        string name = "Ehe" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        string datei = SpeichernTests.Speichern(name);
+        try
+        {
+            SpeichernTests.Laden(name);
+            Einstellungen.instance.TTutorial = 99;
+            TutorialDialog.SchirmBlocked = 0;
+            Menue(1, Sprache.Text(202));                    // the family
+            Sitzung.Befehl("clickat 1000 125");             // her tab: the wedding day and the contract
+            Sitzung.Befehl("frames 5");
+            string schirm = Sitzung.Bildschirm();
+            Assert.Contains(Sprache.Text(2048) + ": 22 %", schirm);
+        }
+        finally
+        {
+            System.IO.File.Delete(datei);
+        }
+    }
+
+    /// <summary>From the office: a fiancée married in the family dialog (her tab's wedding, without a
+    /// marriage contract's talks, so the standard contract); the dialog stays on her tab.</summary>
+    static void Heiraten(Nutzer n)
+    {
+        IhrReiter(n, 2, 90);                                // a happy fiancée: her tab offers the wedding
+        KlickIn(FamilieDialog_Partner.GetInstance().BeziehungsButton.m_Pos);   // the wedding
+        Knopf(Sprache.Text(1700));                          // without a marriage contract's talks
+        Assert.Equal(3, n.privatLeben.LP_verheiratet);
+    }
+
+    /// <summary>From the office: girlfriend 1 at the given step and happiness, the family dialog on her tab.</summary>
+    static void IhrReiter(Nutzer n, byte schritt, int glueck)
+    {
+        n.privatLeben.LP_Nummer = 1;
+        n.privatLeben.LP_verheiratet = schritt;
+        n.privatLeben.setLPGlueck(glueck);
+        Menue(1, Sprache.Text(202));                        // the family
+        Sitzung.Befehl("clickat 1000 125");                 // her tab
+        Sitzung.Befehl("frames 5");
+    }
+
+    /// <summary>From the office through the weeks (the plan set, the club's match days played by the
+    /// ticker) until bis holds.</summary>
+    static void SpielenBis(Func<bool> bis)
+    {
+        Nutzer n = Game.getcurrentPlayer();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        Func<bool> vorspiel = () => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.vorspiel;
+        Sitzung.ZumTrainingsplatz();
+        for (int woche = 0; woche < 8 && !bis(); woche++)
+        {
+            Sitzung.Warten(() => !LoadClass.isLoading);
+            Sitzung.Befehl("frames 5");
+            if (Sitzung.Bildschirm().Contains(Sprache.Text(175))) Sitzung.Klick(Sprache.Text(175));
+            if (n.m_TrainingsSpieler.checkKeinEinsatzEingestellt()) Sitzung.TrainingsplanSetzen(260);
+            Sitzung.WocheSpielen(() => vorspiel() || bis());
+            while (vorspiel() && !bis())
+            {
+                Sitzung.TickerSpieltag();
+                Sitzung.WocheSpielen(() => vorspiel() || bis(), true);
+            }
+        }
+        Assert.True(bis());
+    }
+
+    [Fact]
+    public void DieEhefrauDieAnruftUmZuGehenZaehltEinmalUnterDenExfreundinnen()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        Heiraten(n);
+        KlickIn(FamilieDialog.GetInstance().ExitButton.m_Pos);
+        n.m_NutzerHandy.VerlassenNachricht();               // what the 2nd of a month brings to an unhappy wife
+        Menue(1, Sprache.Text(460));
+        Sitzung.Klick(HandyManager.instance.sms[n.m_NutzerHandy.currentSMS].m_Antw1);
+        Sitzung.Klick("Schließen");
+        Assert.Equal(0, n.privatLeben.LP_Nummer);
+        Assert.Equal(1, n.privatLeben.getExfrauCount());
+        Assert.Equal(new byte[] { 1 }, n.privatLeben.ExFreundin_Nummer);
+    }
+
+    [Fact]
     public void DerKinderwunschWirdAnJederStelleSeinesKnopfsGeaeussert()
     {
         Sitzung.NeueKarriere();
@@ -180,6 +341,39 @@ public class PrivatTests
         Knopf(Sprache.Text(226));                           // cancel: half the price paid comes back
         Assert.Equal(0, n.getGebuchterUrlaub(0));
         Assert.Equal(konto - (long)(preis * 0.75f) + (long)(preis * 0.75f * 0.5f), n.m_Konto);
+    }
+
+    [Fact]
+    public void EinGebuchterUrlaubWirdNachDemLadenZuSeinerKomfortstufeStorniert()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        NachDenSommerferien();
+        TutorialDialog.SchirmBlocked = 0;
+        Menue(1, Sprache.Text(221));                        // holidays: next summer's, as offered
+        Knopf(Sprache.Text(227));                           // the lowest comfort
+        Knopf(Sprache.Text(225));                           // book
+        Sitzung.Befehl("clickat 723 125");                  // its exit button (layout row 1)
+        Sitzung.Befehl("frames 5");
+        int preis = Urlaub_H.s_Kosten[n.getGebuchterUrlaub(0) - 1];
+        string name = "Urlaub" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        string datei = SpeichernTests.Speichern(name);
+        try
+        {
+            SpeichernTests.Laden(name);
+            Einstellungen.instance.TTutorial = 99;
+            TutorialDialog.SchirmBlocked = 0;
+            n = Game.getcurrentPlayer();
+            long konto = n.m_Konto;
+            Menue(1, Sprache.Text(221));                    // holidays: the booked one
+            Knopf(Sprache.Text(226));                       // cancel: half the price paid comes back
+            Assert.Equal(0, n.getGebuchterUrlaub(0));
+            Assert.Equal(konto + (long)(preis * 0.75f * 0.5f), n.m_Konto);
+        }
+        finally
+        {
+            System.IO.File.Delete(datei);
+        }
     }
 
     /// <summary>From the office in the summer holiday (a new career's start) through the first week,
