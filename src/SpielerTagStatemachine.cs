@@ -636,7 +636,7 @@ public class SpielerTagStatemachine
 
                     //Hier durchgeht der Spieler die einzeln Einheiten seines Trainingstags
                     nspieler.addToTrainingswert(TrainingsWert.TrainingsWertTyp.Fitness, fitnessAbzug);
-                    tempSpieler.CalculateSonderschichtAuswirkung(aktWochentag);
+                    if (sschichtErfolgreich) tempSpieler.CalculateSonderschichtAuswirkung(aktWochentag);
                     sbyte sschichtErgebnis = tempSpieler.getSonderschichtResult(aktWochentag);
 
                     trt.CalculateTrainingsAuswirkung(einsatzWert, tempSpieler.getTrainingsplanTreue(), vorgemerkterGefallen, false);

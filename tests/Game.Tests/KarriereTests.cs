@@ -88,6 +88,23 @@ public class KarriereTests
         Assert.DoesNotContain(bild, d => d.Kind == "button" && d.Rect.xMin < tagebuch.xMax && tagebuch.xMin < d.Rect.xMax && d.Rect.yMin < tagebuch.yMax && tagebuch.yMin < d.Rect.yMax);
     }
 
+    [Fact]
+    public void EineSonderschichtOhneZeitTrainiertKeinenWert()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer nutzer = Game.getcurrentPlayer();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        Sitzung.ZumTrainingsplatz();
+        // The first week's training day gets a heading shift (as its drop slot sets it), but no time is left for it.
+        int tag = Enumerable.Range(0, 7).First(t => nutzer.m_TrainingsSpieler.istTrainingsTag(kalender.AktWocheGetWelttagNummer(t)));
+        nutzer.m_TrainingsSpieler.setSonderschicht(tag, Trainingseinheit.TrainingsEinheitTyp.Kopfballtraining);
+        nutzer.m_Zeitbudget = 0;
+        int kopfball = nutzer.m_NutzerSpieler.getTrainingswert(TrainingsWert.TrainingsWertTyp.Kopfball);
+        Sitzung.WocheSpielen(() => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.trainingswirkung);
+        // The shift did not take place (the day's units train no heading): the value has not risen.
+        Assert.True(nutzer.m_NutzerSpieler.getTrainingswert(TrainingsWert.TrainingsWertTyp.Kopfball) <= kopfball);
+    }
+
     /// <summary>A new career on the training pitch at its second week's start, the week's plan set (normal effort).</summary>
     static Nutzer ZweiteWocheGeplant()
     {
