@@ -595,9 +595,8 @@ public class SpielerTagStatemachine
                                 ushort taganfangsWert = (ushort)Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Tag;
                                 ushort monatsanfangsWert = (ushort)Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Monat;
                                 ushort jahresanfangsWert = (ushort)Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Jahr;
-                                // The time entry is built here but is not stored anywhere in this
-                                // method.
                                 zte.initZeiteintrag(1018, SC_SettingTraining.zeitkostenSonderschicht, 0, taganfangsWert, monatsanfangsWert, jahresanfangsWert);
+                                zt.m_nutzerZeitplanung.AddEintrag(zte);
                                 fitnessAbzug = (sbyte)(fitnessAbzug + SC_SettingTraining.sonderschichtFitnessKosten);
                                 sschichtErfolgreich = true;
                             }

@@ -105,6 +105,21 @@ public class KarriereTests
         Assert.True(nutzer.m_NutzerSpieler.getTrainingswert(TrainingsWert.TrainingsWertTyp.Kopfball) <= kopfball);
     }
 
+    [Fact]
+    public void EineSonderschichtStehtMitIhrerStundeImZeitauszug()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer nutzer = Game.getcurrentPlayer();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        Sitzung.ZumTrainingsplatz();
+        int tag = Enumerable.Range(0, 7).First(t => nutzer.m_TrainingsSpieler.istTrainingsTag(kalender.AktWocheGetWelttagNummer(t)));
+        nutzer.m_TrainingsSpieler.setSonderschicht(tag, Trainingseinheit.TrainingsEinheitTyp.Kopfballtraining);
+        Sitzung.WocheSpielen(() => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.trainingswirkung);
+        // The shift took place (its hour is paid); the time statement (the PC's time page) lists it with its hour.
+        Assert.Equal(Sprache.Text(252), nutzer.m_nutzerZeitplanung.zeiteintraegeKontoauszug[1].getTypString());
+        Assert.Equal(SC_SettingTraining.zeitkostenSonderschicht, nutzer.m_nutzerZeitplanung.zeiteintraegeKontoauszug[1].m_dauer);
+    }
+
     /// <summary>A new career on the training pitch at its second week's start, the week's plan set (normal effort).</summary>
     static Nutzer ZweiteWocheGeplant()
     {
