@@ -91,16 +91,11 @@ public class KarriereTests
     [Fact]
     public void EineSonderschichtOhneZeitTrainiertKeinenWert()
     {
-        Sitzung.NeueKarriere();
-        Nutzer nutzer = Game.getcurrentPlayer();
-        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
-        Sitzung.ZumTrainingsplatz();
-        // The first week's training day gets a heading shift (as its drop slot sets it), but no time is left for it.
-        int tag = Enumerable.Range(0, 7).First(t => nutzer.m_TrainingsSpieler.istTrainingsTag(kalender.AktWocheGetWelttagNummer(t)));
-        nutzer.m_TrainingsSpieler.setSonderschicht(tag, Trainingseinheit.TrainingsEinheitTyp.Kopfballtraining);
+        // No time is left for the shift.
+        Nutzer nutzer = KopfballSonderschichtGeplant();
         nutzer.m_Zeitbudget = 0;
         int kopfball = nutzer.m_NutzerSpieler.getTrainingswert(TrainingsWert.TrainingsWertTyp.Kopfball);
-        Sitzung.WocheSpielen(() => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.trainingswirkung);
+        BisZumErstenTrainingstag();
         // The shift did not take place (the day's units train no heading): the value has not risen.
         Assert.True(nutzer.m_NutzerSpieler.getTrainingswert(TrainingsWert.TrainingsWertTyp.Kopfball) <= kopfball);
     }
@@ -108,17 +103,28 @@ public class KarriereTests
     [Fact]
     public void EineSonderschichtStehtMitIhrerStundeImZeitauszug()
     {
-        Sitzung.NeueKarriere();
-        Nutzer nutzer = Game.getcurrentPlayer();
-        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
-        Sitzung.ZumTrainingsplatz();
-        int tag = Enumerable.Range(0, 7).First(t => nutzer.m_TrainingsSpieler.istTrainingsTag(kalender.AktWocheGetWelttagNummer(t)));
-        nutzer.m_TrainingsSpieler.setSonderschicht(tag, Trainingseinheit.TrainingsEinheitTyp.Kopfballtraining);
-        Sitzung.WocheSpielen(() => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.trainingswirkung);
+        Nutzer nutzer = KopfballSonderschichtGeplant();
+        BisZumErstenTrainingstag();
         // The shift took place (its hour is paid); the time statement (the PC's time page) lists it with its hour.
         Assert.Equal(Sprache.Text(252), nutzer.m_nutzerZeitplanung.zeiteintraegeKontoauszug[1].getTypString());
         Assert.Equal(SC_SettingTraining.zeitkostenSonderschicht, nutzer.m_nutzerZeitplanung.zeiteintraegeKontoauszug[1].m_dauer);
     }
+
+    /// <summary>A new career on the training pitch, its first week's training day with a heading shift (as its drop slot sets it).</summary>
+    static Nutzer KopfballSonderschichtGeplant()
+    {
+        Sitzung.NeueKarriere();
+        Sitzung.ZumTrainingsplatz();
+        Nutzer nutzer = Game.getcurrentPlayer();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        int tag = Enumerable.Range(0, 7).First(t => nutzer.m_TrainingsSpieler.istTrainingsTag(kalender.AktWocheGetWelttagNummer(t)));
+        nutzer.m_TrainingsSpieler.setSonderschicht(tag, Trainingseinheit.TrainingsEinheitTyp.Kopfballtraining);
+        return nutzer;
+    }
+
+    /// <summary>Plays the week to the first training day's result.</summary>
+    static void BisZumErstenTrainingstag() =>
+        Sitzung.WocheSpielen(() => Main.instance.GetSpielewelt().weltKalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.trainingswirkung);
 
     /// <summary>A new career on the training pitch at its second week's start, the week's plan set (normal effort).</summary>
     static Nutzer ZweiteWocheGeplant()
