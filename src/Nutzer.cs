@@ -1747,6 +1747,7 @@ public class Nutzer
 		wetten.Saisonstart();
 		m_NutzerKarriereHistorie.Spielbeginn(this);
 		m_TrainingsSpieler.Saisonstart(this);
+		m_TrainingsSpieler.getTrainingstagebuch().prepareWochentagebuch(Main.instance.GetSpielewelt().weltKalender.AktWocheGetWelttagNummer(0));
 		SkillwahlPruefen(false);
 	}
 

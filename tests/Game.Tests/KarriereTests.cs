@@ -126,6 +126,19 @@ public class KarriereTests
     static void BisZumErstenTrainingstag() =>
         Sitzung.WocheSpielen(() => Main.instance.GetSpielewelt().weltKalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.trainingswirkung);
 
+    [Fact]
+    public void ImErstenWochenTagebuchStehtDasErgebnisDesTrainingstagsNichtDerUrlaub()
+    {
+        Sitzung.NeueKarriere();
+        Sitzung.ZumTrainingsplatz();
+        BisZumErstenTrainingstag();
+        Sitzung.Befehl("frames 5");
+        // The first week's training day (after the summer holiday's days): the diary shows the training's result, not the holiday.
+        var bild = UnityEngine.StandIn.Console.LastFrame;
+        Assert.Contains(bild, d => d.Text == Sprache.Text(251));
+        Assert.DoesNotContain(bild, d => d.Text == Sprache.Text(253));
+    }
+
     /// <summary>A new career on the training pitch at its second week's start, the week's plan set (normal effort).</summary>
     static Nutzer ZweiteWocheGeplant()
     {
