@@ -752,6 +752,10 @@ public class SpielerTagStatemachine
                     Debug.Log("<color=red>Kein passendes Wochenevent gefunden</color>");
                 }
                 break;
+            case SpielerTagState.krankheitswirkung:
+                tempSpieler.getTrainingstagebuch().setKrankheitsResult();
+                tempSpieler.getTrainingstagebuch().setSonderschichtFeedback(Verletzung_H.getAusfallgrundName(nspieler.m_Verletzung));
+                break;
             case SpielerTagState.einsatzErinnerung:
                 TrainingsErinnerungsDialog.spielerName = Game.getcurrentPlayer().GetNamen();
                 break;

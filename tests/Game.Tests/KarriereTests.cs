@@ -139,6 +139,26 @@ public class KarriereTests
         Assert.DoesNotContain(bild, d => d.Text == Sprache.Text(253));
     }
 
+    [Fact]
+    public void DerTagDerVerletzungImTrainingStehtAufSeinemPlatzImTagebuch()
+    {
+        Nutzer nutzer = ZweiteWocheGeplant();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        Sitzung.WocheSpielen(() => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.vorspiel);
+        Sitzung.TickerSpieltag();                            // Tuesday's cup match
+        // Wednesday's training: an injury (every roll injures), its notice answered.
+        SettingSpielerTag.verletzungsWahrscheinlichkeitsGrenze = -1;
+        Sitzung.Warten(() => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.krankheitsevent);
+        SettingSpielerTag.verletzungsWahrscheinlichkeitsGrenze = 992;
+        int mittwoch = kalender.getAktWochentag(true);
+        Sitzung.Befehl("frames 5");
+        Sitzung.Klick(Sprache.Text(175));
+        Sitzung.Warten(() => kalender.getAktWochentag(true) > mittwoch);
+        // Wednesday's diary entry tells of the injury, so Thursday's comes on Thursday's place.
+        Assert.Equal(2, mittwoch);
+        Assert.Contains(Verletzung_H.getAusfallgrundName(nutzer.m_NutzerSpieler.m_Verletzung), nutzer.m_TrainingsSpieler.getTrainingstagebuch().getSonderschichtFeedback(mittwoch));
+    }
+
     /// <summary>A new career on the training pitch at its second week's start, the week's plan set (normal effort).</summary>
     static Nutzer ZweiteWocheGeplant()
     {
