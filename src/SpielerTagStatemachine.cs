@@ -319,6 +319,7 @@ public class SpielerTagStatemachine
                             break;
                         default:
                             {
+                                tempSpieler.getTrainingstagebuch().setSonderschichtFeedback("");
                                 int trainingsEreigisProzent = RandN.Randomizer.Next(0, 100);
                                 // This value is always zero, so the week event branch is
                                 // unreachable during a holiday and the day goes straight to
@@ -847,6 +848,7 @@ public class SpielerTagStatemachine
                 enterState(SpielerTagState.vorspiel);
                 break;
             default:
+                tempSpieler.getTrainingstagebuch().setSonderschichtFeedback("");
                 enterState(SpielerTagState.finanzen);
                 break;
         }

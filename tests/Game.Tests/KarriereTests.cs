@@ -159,6 +159,20 @@ public class KarriereTests
         Assert.Contains(Verletzung_H.getAusfallgrundName(nutzer.m_NutzerSpieler.m_Verletzung), nutzer.m_TrainingsSpieler.getTrainingstagebuch().getSonderschichtFeedback(mittwoch));
     }
 
+    [Fact]
+    public void NachDenUrlaubstagenStehtDasErgebnisDesTrainingstagsAufSeinemPlatz()
+    {
+        Sitzung.NeueKarriere();
+        Sitzung.ZumTrainingsplatz();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        BisZumErstenTrainingstag();
+        Sitzung.Befehl("frames 5");
+        // The first week's Saturday, after five holiday days: the diary shows Saturday's units.
+        TrainingsTag tag = Game.getcurrentPlayer().m_TrainingsSpieler.m_mannschaftsKalender.getTrainingsTag(kalender.m_aktTag);
+        string einheit = Training_Text.getTrainingsEinheitTypAsString(tag.getTrainingseinheit(0).getTyp());
+        Assert.Contains(UnityEngine.StandIn.Console.LastFrame, d => d.Text.StartsWith("\n\n\n" + einheit));
+    }
+
     /// <summary>A new career on the training pitch at its second week's start, the week's plan set (normal effort).</summary>
     static Nutzer ZweiteWocheGeplant()
     {
