@@ -433,6 +433,7 @@ public class SpielerTagStatemachine
                         {
                             //Spiel von KI zu Ende simulieren
                             Grafik_Spiel.GetInstance(true).SimuliertesSpielDurchfuehren();
+                            GeheNachSpiel();
                             spielAbschliessen();
                             Game.getcurrentPlayer().ZeitungGesehen = true;
                             Game.getcurrentPlayer().m_SkipNextZeitung = true;
@@ -462,6 +463,7 @@ public class SpielerTagStatemachine
                             //Spiel von KI zu Ende simulieren
                             Grafik_Spiel.GetInstance(false).SimuliertesSpielDurchfuehren();
 
+                            GeheNachSpiel();
                             spielAbschliessen();
                             Game.getcurrentPlayer().ZeitungGesehen = true;
                             Game.getcurrentPlayer().m_SkipNextZeitung = true;

@@ -173,6 +173,22 @@ public class KarriereTests
         Assert.Contains(UnityEngine.StandIn.Console.LastFrame, d => d.Text.StartsWith("\n\n\n" + einheit));
     }
 
+    [Fact]
+    public void NachDemSpielOhneDenSpielerStehtDasErgebnisDesTrainingstagsAufSeinemPlatz()
+    {
+        Nutzer nutzer = ZweiteWocheGeplant();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        // Tuesday's cup match without the user (simulated, as a national match he is not called up for), then Wednesday's training.
+        TestBott.AlleSpieleSimulieren = true;
+        Sitzung.WocheSpielen(() => kalender.getAktWochentag(true) == 2 && kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.trainingswirkung);
+        TestBott.AlleSpieleSimulieren = false;
+        Sitzung.Befehl("frames 5");
+        // The diary shows Wednesday's units.
+        TrainingsTag tag = nutzer.m_TrainingsSpieler.m_mannschaftsKalender.getTrainingsTag(kalender.m_aktTag);
+        string einheit = Training_Text.getTrainingsEinheitTypAsString(tag.getTrainingseinheit(0).getTyp());
+        Assert.Contains(UnityEngine.StandIn.Console.LastFrame, d => d.Text.StartsWith("\n\n\n" + einheit));
+    }
+
     /// <summary>A new career on the training pitch at its second week's start, the week's plan set (normal effort).</summary>
     static Nutzer ZweiteWocheGeplant()
     {
