@@ -174,7 +174,7 @@ public class Zeiteintrag
                 result = Sprache.Text2(126);//[Meeting]
                 break;
             case 1018:
-                result = Sprache.Text(252);//[Promotiontraining]
+                result = Sprache.Text(252);//[Sonderschicht]
                 break;
         }
 

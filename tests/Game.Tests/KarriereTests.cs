@@ -110,6 +110,16 @@ public class KarriereTests
         Assert.Equal(SC_SettingTraining.zeitkostenSonderschicht, nutzer.m_nutzerZeitplanung.zeiteintraegeKontoauszug[1].m_dauer);
     }
 
+    [Fact]
+    public void DasErgebnisDerSonderschichtStehtUnterIhremNamen()
+    {
+        KopfballSonderschichtGeplant();
+        BisZumErstenTrainingstag();
+        Sitzung.Befehl("frames 5");
+        // The day's diary names the shift's part, then the shift with what it raised.
+        Assert.Contains(UnityEngine.StandIn.Console.LastFrame, d => d.Text.Contains("Sonderschicht:\n" + Training_Text.getTrainingsEinheitTypAsString(Trainingseinheit.TrainingsEinheitTyp.Kopfballtraining)));
+    }
+
     /// <summary>A new career on the training pitch, its first week's training day with a heading shift (as its drop slot sets it).</summary>
     static Nutzer KopfballSonderschichtGeplant()
     {
