@@ -319,6 +319,7 @@ public class SpielerTagStatemachine
                             break;
                         default:
                             {
+                                tempSpieler.getTrainingstagebuch().setSonderschichtFeedback("");
                                 int trainingsEreigisProzent = RandN.Randomizer.Next(0, 100);
                                 // This value is always zero, so the week event branch is
                                 // unreachable during a holiday and the day goes straight to
@@ -432,6 +433,7 @@ public class SpielerTagStatemachine
                         {
                             //Spiel von KI zu Ende simulieren
                             Grafik_Spiel.GetInstance(true).SimuliertesSpielDurchfuehren();
+                            GeheNachSpiel();
                             spielAbschliessen();
                             Game.getcurrentPlayer().ZeitungGesehen = true;
                             Game.getcurrentPlayer().m_SkipNextZeitung = true;
@@ -461,6 +463,7 @@ public class SpielerTagStatemachine
                             //Spiel von KI zu Ende simulieren
                             Grafik_Spiel.GetInstance(false).SimuliertesSpielDurchfuehren();
 
+                            GeheNachSpiel();
                             spielAbschliessen();
                             Game.getcurrentPlayer().ZeitungGesehen = true;
                             Game.getcurrentPlayer().m_SkipNextZeitung = true;
@@ -595,9 +598,8 @@ public class SpielerTagStatemachine
                                 ushort taganfangsWert = (ushort)Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Tag;
                                 ushort monatsanfangsWert = (ushort)Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Monat;
                                 ushort jahresanfangsWert = (ushort)Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Jahr;
-                                // The time entry is built here but is not stored anywhere in this
-                                // method.
                                 zte.initZeiteintrag(1018, SC_SettingTraining.zeitkostenSonderschicht, 0, taganfangsWert, monatsanfangsWert, jahresanfangsWert);
+                                zt.m_nutzerZeitplanung.AddEintrag(zte);
                                 fitnessAbzug = (sbyte)(fitnessAbzug + SC_SettingTraining.sonderschichtFitnessKosten);
                                 sschichtErfolgreich = true;
                             }
@@ -636,7 +638,7 @@ public class SpielerTagStatemachine
 
                     //Hier durchgeht der Spieler die einzeln Einheiten seines Trainingstags
                     nspieler.addToTrainingswert(TrainingsWert.TrainingsWertTyp.Fitness, fitnessAbzug);
-                    tempSpieler.CalculateSonderschichtAuswirkung(aktWochentag);
+                    if (sschichtErfolgreich) tempSpieler.CalculateSonderschichtAuswirkung(aktWochentag);
                     sbyte sschichtErgebnis = tempSpieler.getSonderschichtResult(aktWochentag);
 
                     trt.CalculateTrainingsAuswirkung(einsatzWert, tempSpieler.getTrainingsplanTreue(), vorgemerkterGefallen, false);
@@ -753,6 +755,10 @@ public class SpielerTagStatemachine
                     Debug.Log("<color=red>Kein passendes Wochenevent gefunden</color>");
                 }
                 break;
+            case SpielerTagState.krankheitswirkung:
+                tempSpieler.getTrainingstagebuch().setKrankheitsResult();
+                tempSpieler.getTrainingstagebuch().setSonderschichtFeedback(Verletzung_H.getAusfallgrundName(nspieler.m_Verletzung));
+                break;
             case SpielerTagState.einsatzErinnerung:
                 TrainingsErinnerungsDialog.spielerName = Game.getcurrentPlayer().GetNamen();
                 break;
@@ -844,6 +850,7 @@ public class SpielerTagStatemachine
                 enterState(SpielerTagState.vorspiel);
                 break;
             default:
+                tempSpieler.getTrainingstagebuch().setSonderschichtFeedback("");
                 enterState(SpielerTagState.finanzen);
                 break;
         }

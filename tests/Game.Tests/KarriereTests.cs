@@ -88,6 +88,117 @@ public class KarriereTests
         Assert.DoesNotContain(bild, d => d.Kind == "button" && d.Rect.xMin < tagebuch.xMax && tagebuch.xMin < d.Rect.xMax && d.Rect.yMin < tagebuch.yMax && tagebuch.yMin < d.Rect.yMax);
     }
 
+    [Fact]
+    public void EineSonderschichtOhneZeitTrainiertKeinenWert()
+    {
+        // No time is left for the shift.
+        Nutzer nutzer = KopfballSonderschichtGeplant();
+        nutzer.m_Zeitbudget = 0;
+        int kopfball = nutzer.m_NutzerSpieler.getTrainingswert(TrainingsWert.TrainingsWertTyp.Kopfball);
+        BisZumErstenTrainingstag();
+        // The shift did not take place (the day's units train no heading): the value has not risen.
+        Assert.True(nutzer.m_NutzerSpieler.getTrainingswert(TrainingsWert.TrainingsWertTyp.Kopfball) <= kopfball);
+    }
+
+    [Fact]
+    public void EineSonderschichtStehtMitIhrerStundeImZeitauszug()
+    {
+        Nutzer nutzer = KopfballSonderschichtGeplant();
+        BisZumErstenTrainingstag();
+        // The shift took place (its hour is paid); the time statement (the PC's time page) lists it with its hour.
+        Assert.Equal(Sprache.Text(252), nutzer.m_nutzerZeitplanung.zeiteintraegeKontoauszug[1].getTypString());
+        Assert.Equal(SC_SettingTraining.zeitkostenSonderschicht, nutzer.m_nutzerZeitplanung.zeiteintraegeKontoauszug[1].m_dauer);
+    }
+
+    [Fact]
+    public void DasErgebnisDerSonderschichtStehtUnterIhremNamen()
+    {
+        KopfballSonderschichtGeplant();
+        BisZumErstenTrainingstag();
+        Sitzung.Befehl("frames 5");
+        // The day's diary names the shift's part, then the shift with what it raised.
+        Assert.Contains(UnityEngine.StandIn.Console.LastFrame, d => d.Text.Contains("Sonderschicht:\n" + Training_Text.getTrainingsEinheitTypAsString(Trainingseinheit.TrainingsEinheitTyp.Kopfballtraining)));
+    }
+
+    /// <summary>A new career on the training pitch, its first week's training day with a heading shift (as its drop slot sets it).</summary>
+    static Nutzer KopfballSonderschichtGeplant()
+    {
+        Sitzung.NeueKarriere();
+        Sitzung.ZumTrainingsplatz();
+        Nutzer nutzer = Game.getcurrentPlayer();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        int tag = Enumerable.Range(0, 7).First(t => nutzer.m_TrainingsSpieler.istTrainingsTag(kalender.AktWocheGetWelttagNummer(t)));
+        nutzer.m_TrainingsSpieler.setSonderschicht(tag, Trainingseinheit.TrainingsEinheitTyp.Kopfballtraining);
+        return nutzer;
+    }
+
+    /// <summary>Plays the week to the first training day's result.</summary>
+    static void BisZumErstenTrainingstag() =>
+        Sitzung.WocheSpielen(() => Main.instance.GetSpielewelt().weltKalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.trainingswirkung);
+
+    [Fact]
+    public void ImErstenWochenTagebuchStehtDasErgebnisDesTrainingstagsNichtDerUrlaub()
+    {
+        Sitzung.NeueKarriere();
+        Sitzung.ZumTrainingsplatz();
+        BisZumErstenTrainingstag();
+        Sitzung.Befehl("frames 5");
+        // The first week's training day (after the summer holiday's days): the diary shows the training's result, not the holiday.
+        var bild = UnityEngine.StandIn.Console.LastFrame;
+        Assert.Contains(bild, d => d.Text == Sprache.Text(251));
+        Assert.DoesNotContain(bild, d => d.Text == Sprache.Text(253));
+    }
+
+    [Fact]
+    public void DerTagDerVerletzungImTrainingStehtAufSeinemPlatzImTagebuch()
+    {
+        Nutzer nutzer = ZweiteWocheGeplant();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        Sitzung.WocheSpielen(() => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.vorspiel);
+        Sitzung.TickerSpieltag();                            // Tuesday's cup match
+        // Wednesday's training: an injury (every roll injures), its notice answered.
+        SettingSpielerTag.verletzungsWahrscheinlichkeitsGrenze = -1;
+        Sitzung.Warten(() => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.krankheitsevent);
+        SettingSpielerTag.verletzungsWahrscheinlichkeitsGrenze = 992;
+        int mittwoch = kalender.getAktWochentag(true);
+        Sitzung.Befehl("frames 5");
+        Sitzung.Klick(Sprache.Text(175));
+        Sitzung.Warten(() => kalender.getAktWochentag(true) > mittwoch);
+        // Wednesday's diary entry tells of the injury, so Thursday's comes on Thursday's place.
+        Assert.Equal(2, mittwoch);
+        Assert.Contains(Verletzung_H.getAusfallgrundName(nutzer.m_NutzerSpieler.m_Verletzung), nutzer.m_TrainingsSpieler.getTrainingstagebuch().getSonderschichtFeedback(mittwoch));
+    }
+
+    [Fact]
+    public void NachDenUrlaubstagenStehtDasErgebnisDesTrainingstagsAufSeinemPlatz()
+    {
+        Sitzung.NeueKarriere();
+        Sitzung.ZumTrainingsplatz();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        BisZumErstenTrainingstag();
+        Sitzung.Befehl("frames 5");
+        // The first week's Saturday, after five holiday days: the diary shows Saturday's units.
+        TrainingsTag tag = Game.getcurrentPlayer().m_TrainingsSpieler.m_mannschaftsKalender.getTrainingsTag(kalender.m_aktTag);
+        string einheit = Training_Text.getTrainingsEinheitTypAsString(tag.getTrainingseinheit(0).getTyp());
+        Assert.Contains(UnityEngine.StandIn.Console.LastFrame, d => d.Text.StartsWith("\n\n\n" + einheit));
+    }
+
+    [Fact]
+    public void NachDemSpielOhneDenSpielerStehtDasErgebnisDesTrainingstagsAufSeinemPlatz()
+    {
+        Nutzer nutzer = ZweiteWocheGeplant();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        // Tuesday's cup match without the user (simulated, as a national match he is not called up for), then Wednesday's training.
+        TestBott.AlleSpieleSimulieren = true;
+        Sitzung.WocheSpielen(() => kalender.getAktWochentag(true) == 2 && kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.trainingswirkung);
+        TestBott.AlleSpieleSimulieren = false;
+        Sitzung.Befehl("frames 5");
+        // The diary shows Wednesday's units.
+        TrainingsTag tag = nutzer.m_TrainingsSpieler.m_mannschaftsKalender.getTrainingsTag(kalender.m_aktTag);
+        string einheit = Training_Text.getTrainingsEinheitTypAsString(tag.getTrainingseinheit(0).getTyp());
+        Assert.Contains(UnityEngine.StandIn.Console.LastFrame, d => d.Text.StartsWith("\n\n\n" + einheit));
+    }
+
     /// <summary>A new career on the training pitch at its second week's start, the week's plan set (normal effort).</summary>
     static Nutzer ZweiteWocheGeplant()
     {
