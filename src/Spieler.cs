@@ -2688,7 +2688,7 @@ public class Spieler
     {
         if(this.m_Verletzung != 0)
         {
-            this.m_Ausfalldauer--;
+            this.m_Ausfalldauer = (ushort)Mathf.Max(this.m_Ausfalldauer - 1, 0);
             if(this.m_Ausfalldauer <= 0)
             {
                 this.m_Verletzung = 0;

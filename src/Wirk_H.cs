@@ -136,13 +136,9 @@ public class Wirk_H
 		case WirkungsArt.Verletzungszeit:
 			if (getNutzer.m_NutzerSpieler.m_Ausfalldauer > 0)
 			{
-				// Only the size of Wert counts, so a negative value also shortens the absence. The
-				// ushort cast wraps when the result would be negative, so 3 - 5 gives 65534.
-				getNutzer.m_NutzerSpieler.m_Ausfalldauer = (ushort)((int)getNutzer.m_NutzerSpieler.m_Ausfalldauer - Mathf.Abs(Wert));
-			}
-			if (getNutzer.m_NutzerSpieler.m_Ausfalldauer < 0)
-			{
-				getNutzer.m_NutzerSpieler.m_Ausfalldauer = 0;
+				// Only the size of Wert counts, so a negative value also shortens the absence. A
+				// result below 0 ends it at 0, so 3 - 5 gives 0.
+				getNutzer.m_NutzerSpieler.m_Ausfalldauer = (ushort)Mathf.Max((int)getNutzer.m_NutzerSpieler.m_Ausfalldauer - Mathf.Abs(Wert), 0);
 			}
 			return;
 		case WirkungsArt.Verletzung:

@@ -92,6 +92,23 @@ public class GesundheitTests
         }
     }
 
+    [Fact]
+    public void EinRatDerDieAusfallzeitUeberIhrEndeKuerztBeendetDenAusfall()
+    {
+        Sitzung.NeueKarriere();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        Nutzer nutzer = Game.getcurrentPlayer();
+        nutzer.m_NutzerSpieler.Krankheit();                 // ill for a few days, as a training day makes him
+        Assert.InRange(nutzer.m_NutzerSpieler.m_Ausfalldauer, 1, 13);
+        nutzer.m_AiltonRat[23].ResultatAnwenden();          // Ailton's advice: days out - 14
+        Assert.Equal(0, nutzer.m_NutzerSpieler.m_Ausfalldauer);
+        int erster = kalender.m_aktTag;
+        Sitzung.ZumTrainingsplatz();
+        Sitzung.WocheSpielen(() => kalender.m_aktTag > erster);
+        Assert.Equal(0, nutzer.m_NutzerSpieler.m_Ausfalldauer);
+        Assert.Equal(0, nutzer.m_NutzerSpieler.m_Verletzung);
+    }
+
     /// <summary>One day less a day: the player is out until the last day has passed.</summary>
     static void Heilen(Spieler s)
     {
