@@ -345,14 +345,17 @@ public class Buero_LeihAngebote : Schirm
                             currentNutzer.m_Verhandlungen.entferneLeihAngebot(leihangebot.getLeihangebotsname());
                             LevelControll.instance.UpdateVisibility();
                             WorkSpaceVisibilityController.instance.UpdateMaterial();
+                            leihePopupAnzeigen = false;
                             return true;
                         //ABLEHNEN
                         case 2:
                             currentNutzer.m_Verhandlungen.entferneLeihAngebot(leihangebot.getLeihangebotsname());
+                            leihePopupAnzeigen = false;
                             return true;
 
                         //ABBRECHEN
                         case 3:
+                            leihePopupAnzeigen = false;
                             return true;
                         default:
                             // Any other result closes the popup without action.

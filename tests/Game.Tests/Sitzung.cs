@@ -28,14 +28,16 @@ public static class Sitzung
     /// <summary>Starts the program and clicks through a new career to the office, as a user would:
     /// "Neues Trainerleben", the game settings as they stand (one player, real career), the player's
     /// names, skills and properties as offered, the first of the clubs that offer a contract, and the
-    /// club's offer accepted; then the rooms load and the office shows.</summary>
-    public static void NeueKarriere()
+    /// club's offer accepted; then the rooms load and the office shows. mannschaftWaehlen: the game
+    /// mode "Mannschaft wählen" (Text 17), and the club it shows first (a Bundesliga club) taken.</summary>
+    public static void NeueKarriere(bool mannschaftWaehlen = false)
     {
         Starten();
         // The tutorial switched off, as the settings dialog stores it (its first steps wait for the
         // goal-wall training, a click in the 3D room).
         Einstellungen.instance.TTutorial = 99;
         Klick(Sprache.Text(8));                             // Neues Trainerleben
+        if (mannschaftWaehlen) Klick(Sprache.Text(17));
         Klick(Sprache.Text(20));                            // Weiter: the world file loads
         Warten(() => !LoadClass.isLoading);
         Befehl("type Max");                                 // first name (the first text field)
@@ -46,10 +48,14 @@ public static class Sitzung
         Klick(Sprache.Text(20));                            // Weiter: to the skills
         Klick(Sprache.Text(20));                            // Weiter: to the properties
         Klick(Sprache.Text(20));                            // Weiter: to the clubs' offers
-        UnityEngine.Rect verein = RealeKarriereStartSchirm.GetInstance().Positions[0];
-        Befehl("clickat " + (verein.x + 5) + " " + (verein.y + 5));   // the first club: its negotiation
-        Befehl("frames 5");
-        Klick(Sprache.Text(1775));                          // accept the club's offer
+        if (mannschaftWaehlen) Klick(Sprache.Text(20));     // Weiter: the club shown taken
+        else
+        {
+            UnityEngine.Rect verein = RealeKarriereStartSchirm.GetInstance().Positions[0];
+            Befehl("clickat " + (verein.x + 5) + " " + (verein.y + 5));   // the first club: its negotiation
+            Befehl("frames 5");
+            Klick(Sprache.Text(1775));                      // accept the club's offer
+        }
         Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Buero && !LoadClass.isLoading);
         Befehl("frames 5");
     }

@@ -438,6 +438,28 @@ public class VerhandlungTests
         Assert.Contains(UnityEngine.StandIn.Console.LastFrame, d => d.Kind == "button" && d.Text == verein);
     }
 
+    [Fact]
+    public void NachAbbrechenDerLeihfrageZeigtDerLeihbriefWiederDasAngebot()
+    {
+        // A Bundesliga club chosen, where the player is not good enough: after the first week a
+        // club offers a loan, its letter on the office's desk (hotspot 17).
+        Sitzung.NeueKarriere(true);
+        Sitzung.ZumTrainingsplatz();
+        Sitzung.WocheSpielen();
+        Sitzung.Klick(Sprache.Text(55));                    // to the office
+        Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Buero && !LoadClass.isLoading);
+        Sitzung.Befehl("clickat 1080 750");
+        Sitzung.Befehl("frames 30");
+        Sitzung.Klick(Sprache.Text(1835));                  // the loan's question
+        Sitzung.Klick("Abbrechen");
+
+        Sitzung.Befehl("clickat 1080 750");                 // the letter once more
+        Sitzung.Befehl("frames 30");
+
+        Assert.Contains(Sprache.Text(1835), Sitzung.Bildschirm());
+        Assert.DoesNotContain("Abbrechen", Sitzung.Bildschirm());
+    }
+
     [Theory]
     [InlineData(347)]   // fitness trainer
     [InlineData(348)]   // personal coach
