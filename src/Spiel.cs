@@ -485,8 +485,7 @@ public class Spiel
 		{
 			Game.getcurrentPlayer().m_letztesSpiel = this;
 			Game.getcurrentPlayer().nutzerMatchEvent.Nullstellen();
-			// In single player a home win scores 3 only if the current player's club is the home
-			// side. An away win leaves the note at 0.
+			// In single player a win scores 3 only for the side of the current player's club.
 			if (m_HeimTore > m_GastTore)
 			{
 				if (m_HeimTeam.m_MannschaftsID == Game.getcurrentPlayer().m_SpielVerein.m_MannschaftsID)
@@ -501,6 +500,10 @@ public class Spiel
 			else if (m_HeimTore == m_GastTore)
 			{
 				Ergebnisnote = 1;
+			}
+			else if (m_GastTeam.m_MannschaftsID == Game.getcurrentPlayer().m_SpielVerein.m_MannschaftsID)
+			{
+				Ergebnisnote = 3;
 			}
 			Spieler_H.SpielstatsInNutzer(Game.getcurrentPlayer().m_NutzerSpieler, Game.getcurrentPlayer(), istPokalspiel, obAusserhaus, Ergebnisnote);
 			m_HeimTeam.m_mannschaft.SpielBeenden(istPokalspiel, istLaenderspiel, derPokalTyp);

@@ -348,8 +348,7 @@ public class Spiel_H
             Game.pNutzerGast.UpdateSteamSpielStats();
             return;
         }
-        // In single player, 3 points go only to a home win by the user's own club. An away win by
-        // the user's club scores 0.
+        // In single player, 3 points go only to a win by the user's own club.
         if (dasSpiel.m_HeimTore > dasSpiel.m_GastTore)
         {
             if (dasSpiel.m_HeimTeam.m_MannschaftsID == Game.getcurrentPlayer().m_SpielVerein.m_MannschaftsID)
@@ -364,6 +363,10 @@ public class Spiel_H
         else if (dasSpiel.m_HeimTore == dasSpiel.m_GastTore)
         {
             punkte = 1;
+        }
+        else if (dasSpiel.m_GastTeam.m_MannschaftsID == Game.getcurrentPlayer().m_SpielVerein.m_MannschaftsID)
+        {
+            punkte = 3;
         }
         Spieler_H.SpielstatsInNutzer(Game.getcurrentPlayer().m_NutzerSpieler, Game.getcurrentPlayer(), istPokal, wertung, punkte);
         Game.getcurrentPlayer().m_letztesSpielStatsHeim.FillStatistik(dasSpiel.m_HeimTeam);

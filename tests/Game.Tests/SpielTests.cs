@@ -174,6 +174,34 @@ public class SpielTests
         Assert.True(einTorMitVorlage > 0);
     }
 
+    [Fact]
+    public void EinAuswaertssiegZahltDemNutzerDiePunktpraemie()
+    {
+        Sitzung.NeueKarriere();
+        Sitzung.ZumTrainingsplatz();
+        Nutzer nutzer = Game.getcurrentPlayer();
+        Vereinsvertrag vertrag = (Vereinsvertrag)nutzer.m_Verhandlungen.getVertrag(Vertrag.VertragsTyp.vereinsvertrag);
+        int Praemie(VertragsWert.VertragsWertTyp typ) => vertrag.getFeld(typ).getWert();
+        // The league's match days by the ticker to the club's first away win (the fifth, 1:5).
+        for (int spieltag = 0; spieltag < 8; spieltag++)
+        {
+            Sitzung.BisZumLigaspiel();
+            uint vorher = nutzer.kalkulation.getEinnahmen(Kalkulation.Einnahmen.Vereinspraemie);
+            Sitzung.TickerSpieltag();
+            Spiel spiel = nutzer.m_letztesSpiel;
+            if (spiel.m_GastTeam == nutzer.m_SpielVerein && spiel.m_GastTore > spiel.m_HeimTore)
+            {
+                // The match's bonus, the goals' and the three points'.
+                int tore = nutzer.m_NutzerSpieler.spielStats.m_Toranzahl;
+                long erwartet = Praemie(VertragsWert.VertragsWertTyp.spielPraemie) + tore * Praemie(VertragsWert.VertragsWertTyp.torPraemie) + 3 * Praemie(VertragsWert.VertragsWertTyp.punktPraemie);
+                Assert.Equal(erwartet, nutzer.kalkulation.getEinnahmen(Kalkulation.Einnahmen.Vereinspraemie) - vorher);
+                return;
+            }
+            Sitzung.WocheSpielen(null, true);
+        }
+        Assert.Fail("no away win");
+    }
+
     /// <summary>A new career to its first match day: the pre-match popup closed and the shown match started
     /// (fehler: the exceptions logged before the match day).</summary>
     static GameStarter GezeigtesSpielStarten(out int fehler)
