@@ -420,8 +420,8 @@ public class Stats  {
         Spieler spieler = this.dSpieler;
         _ = Game.getcurrentPlayer().m_NutzerSpieler;
         // Only applies the result when there is at least one match, so a division by zero never
-        // reaches the stored average.
-        if (num > 0f) {
+        // reaches the stored average, and not for a match without a rating (7: not played).
+        if (num > 0f && nNote != 7f) {
             this.m_Notenschnitt = num4;
         }
     }

@@ -202,6 +202,24 @@ public class SpielTests
         Assert.Fail("no away win");
     }
 
+    [Fact]
+    public void EinSpielAufDerBankAendertDenNotenschnittNicht()
+    {
+        Sitzung.NeueKarriere();
+        Sitzung.ZumTrainingsplatz();
+        Mannschaft mannschaft = Game.getcurrentPlayer().m_SpielVerein.m_mannschaft;
+        Sitzung.BisZumLigaspiel();
+        Sitzung.TickerSpieltag();
+        Sitzung.WocheSpielen(null, true);
+        // The second league match: a substitute of the first sits on the bench (no rating, 7).
+        Sitzung.BisZumLigaspiel();
+        var vorher = mannschaft.m_Kader.Where(s => s != null).ToDictionary(s => s, s => s.stats.m_Notenschnitt);
+        Sitzung.TickerSpieltag();
+        var bank = mannschaft.m_Kader.Where(s => s != null && s.spielStats.m_wechsel == Enums.SpielPlatz.nuraufderBank && s.stats.m_Einsaetze > 0).ToList();
+        Assert.NotEmpty(bank);
+        foreach (Spieler s in bank) Assert.Equal(vorher[s], s.stats.m_Notenschnitt);
+    }
+
     /// <summary>A new career to its first match day: the pre-match popup closed and the shown match started
     /// (fehler: the exceptions logged before the match day).</summary>
     static GameStarter GezeigtesSpielStarten(out int fehler)
