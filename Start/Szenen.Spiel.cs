@@ -96,6 +96,8 @@ public static partial class Szenen
         tickerGUI.PauseButtonMulti.GetComponent<UI.Button>().onClick.AddListener(TickerGUI.GameButtonPausieren);
         tickerGUI.mySonder1Button.onClick.AddListener(() => tickerGUI.SonderKampfKlick(0));
         tickerGUI.mySonder1ButtonMulitAusw.onClick.AddListener(() => tickerGUI.SonderKampfKlick(2));
+        tickerGUI.mySonder2Button.onClick.AddListener(() => tickerGUI.Auswechselwunsch(0));
+        tickerGUI.mySonder2ButtonMulitAusw.onClick.AddListener(() => tickerGUI.Auswechselwunsch(2));
         // The ticker prefab's continue and half-time buttons and its shot-type picture, pressed on the made ticker.
         SC_MouseHandler maus = szenen.gameStarter.PrefabpieltagTicker.GetComponent<SC_MouseHandler>();
         maus.WeiterButton.onClick.AddListener(() => SC_MouseHandler.instance.Klickbutton());

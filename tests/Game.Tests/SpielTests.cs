@@ -220,6 +220,21 @@ public class SpielTests
         foreach (Spieler s in bank) Assert.Equal(vorher[s], s.stats.m_Notenschnitt);
     }
 
+    [Fact]
+    public void DerAuswechselwunschImTickerWechseltDenNutzerAus()
+    {
+        BisZumErstenVorspiel();
+        Sitzung.Befehl("frames 100");
+        Sitzung.Klick(Sprache.Text(20));
+        Sitzung.Befehl("frames 50");
+        Sitzung.KlickMitte(VorspielDialog.instance.ExitButton.m_Pos);
+        Sitzung.Klick(Sprache.Text(1037));
+        // The ticker's substitution wish (its second special button) pressed at the kick-off: the user comes off.
+        Sitzung.Befehl("click TickerGUI.mySonder2Button");
+        Sitzung.Warten(() => Grafik_Spiel.instance.Spiel_ist_gespielt, 5000);
+        Assert.Equal(Enums.SpielPlatz.wurdausgewechselt, Game.getcurrentPlayer().m_NutzerSpieler.spielStats.m_wechsel);
+    }
+
     /// <summary>A new career to its first match day: the pre-match popup closed and the shown match started
     /// (fehler: the exceptions logged before the match day).</summary>
     static GameStarter GezeigtesSpielStarten(out int fehler)
