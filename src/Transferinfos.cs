@@ -22,8 +22,8 @@ public class Transferinfos
         pVerein = dVerein;
     }
     /// <summary>
-    /// Resets the counters and the transfer lists. Ruhestand and Jugendspieler are not cleared
-    /// here, so they keep entries across windows.
+    /// Resets the counters and the transfer lists. Ruhestand and Jugendspieler are kept for the
+    /// transfer dialog; Transferliste.Ruhestand clears them at the next season start.
     /// </summary>
     public void StartTransferPeriode()
     {

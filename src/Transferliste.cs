@@ -467,6 +467,8 @@ public class Transferliste
         for (int i = 0; i < WechselVereine.Count; i++)
         {
             pVerein = WechselVereine[i];
+            pVerein.transferinfos.Ruhestand.Clear();
+            pVerein.transferinfos.Jugendspieler.Clear();
             for (int i2 = 0; i2 < pVerein.m_mannschaft.m_Kader.Count; i2++)
             {
                 pSpieler = pVerein.m_mannschaft.m_Kader[i2];

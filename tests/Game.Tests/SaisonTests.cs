@@ -135,6 +135,24 @@ public class SaisonTests
     }
 
     [Fact]
+    public void ImZweitenSaisonstartGehtDerNeueRuhestaendler()
+    {
+        Sitzung.NeueKarriere();
+        Nation nation = Welt_Search.getNationFuerLiga(Game.getcurrentPlayer().m_Spielliga);
+        Verein verein = nation.m_Ligen[0].m_Mannschaften[0];   // a Bundesliga club, not the user's
+        // Two season starts as the season end begins them, each with one player of 53 in the squad.
+        foreach (int platz in new[] { 5, 6 })
+        {
+            Spieler alt = verein.m_mannschaft.m_Kader[platz];
+            alt.m_Geburtsdatum = (1970u << 16) | (1u << 8) | 1u;
+            Main.instance.Saisonstart(false);
+            Sitzung.Befehl("frames 20");
+            Assert.DoesNotContain(alt, verein.m_mannschaft.m_Kader);
+            Assert.Equal(new[] { alt }, verein.transferinfos.Ruhestand);
+        }
+    }
+
+    [Fact]
     public void DerTransferdialogZeigtDieWechselDesEigenenVereins()
     {
         Sitzung.NeueKarriere();
