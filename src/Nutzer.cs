@@ -1662,28 +1662,14 @@ public class Nutzer
 
 	/// <summary>
 	/// Returns 1 for retirement because of low happiness, 2 because of health at or below 100 (out
-	/// of 10000), and 0 otherwise. Every age above 40 is decided by the first branch with the
-	/// threshold of 60.
+	/// of 10000), and 0 otherwise. The older the player above 40, the happier he must be to go on
+	/// (60 above 40 up to 95 above 44).
 	/// </summary>
 	public int NutzerRuhestandNoetig()
 	{
-		if (m_NutzerSpieler.GetAlter() > 40)
+		if (m_NutzerSpieler.GetAlter() > 44)
 		{
-			if (privatLeben.m_Glueckslevel < 60)
-			{
-				return 1;
-			}
-		}
-		else if (m_NutzerSpieler.GetAlter() > 41)
-		{
-			if (privatLeben.m_Glueckslevel < 70)
-			{
-				return 1;
-			}
-		}
-		else if (m_NutzerSpieler.GetAlter() > 42)
-		{
-			if (privatLeben.m_Glueckslevel < 80)
+			if (privatLeben.m_Glueckslevel < 95)
 			{
 				return 1;
 			}
@@ -1695,7 +1681,21 @@ public class Nutzer
 				return 1;
 			}
 		}
-		else if (m_NutzerSpieler.GetAlter() > 44 && privatLeben.m_Glueckslevel < 95)
+		else if (m_NutzerSpieler.GetAlter() > 42)
+		{
+			if (privatLeben.m_Glueckslevel < 80)
+			{
+				return 1;
+			}
+		}
+		else if (m_NutzerSpieler.GetAlter() > 41)
+		{
+			if (privatLeben.m_Glueckslevel < 70)
+			{
+				return 1;
+			}
+		}
+		else if (m_NutzerSpieler.GetAlter() > 40 && privatLeben.m_Glueckslevel < 60)
 		{
 			return 1;
 		}

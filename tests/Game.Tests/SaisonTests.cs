@@ -153,6 +153,19 @@ public class SaisonTests
     }
 
     [Fact]
+    public void Mit43UndMaessigemGlueckEndetDieKarriereBeimSaisonstart()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer nutzer = Game.getcurrentPlayer();
+        nutzer.m_NutzerSpieler.m_Geburtsdatum = (1980u << 16) | (1u << 8) | 1u;    // 43 in 2023
+        nutzer.privatLeben.changeGlueck(65 - (int)nutzer.privatLeben.m_Glueckslevel);  // below 80, above 60
+        Main.Transfers();                                   // as the season-start paper's close runs it
+        Sitzung.Befehl("frames 5");
+        Sitzung.KlickMitte(TransferDialog.GetMainInstance().ExitButton.m_Pos);
+        Assert.Equal(1, nutzer.KarriereEnde);
+    }
+
+    [Fact]
     public void DerTransferdialogZeigtDieWechselDesEigenenVereins()
     {
         Sitzung.NeueKarriere();
