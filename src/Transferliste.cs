@@ -472,6 +472,11 @@ public class Transferliste
             for (int i2 = 0; i2 < pVerein.m_mannschaft.m_Kader.Count; i2++)
             {
                 pSpieler = pVerein.m_mannschaft.m_Kader[i2];
+                // A user's player retires by his own rule (Nutzer.NutzerRuhestandNoetig).
+                if (Game.istNutzerSpieler(pSpieler))
+                {
+                    continue;
+                }
                 // From 42 on, retirement is certain. From 33 on, it comes at age 41 - (0..2 + 10 -
                 // health / 10), or at once if health is 5 or less. For example, health 80 with a
                 // roll of 1 retires at 38.

@@ -166,6 +166,17 @@ public class SaisonTests
     }
 
     [Fact]
+    public void Mit42BleibtDerNutzerNachDemSaisonstartImKader()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer nutzer = Game.getcurrentPlayer();
+        nutzer.m_NutzerSpieler.m_Geburtsdatum = (1981u << 16) | (1u << 8) | 1u;    // 42 in 2023: the club's players retire
+        Main.instance.Saisonstart(false);
+        Sitzung.Befehl("frames 20");
+        Assert.Contains(nutzer.m_NutzerSpieler, nutzer.m_SpielVerein.m_mannschaft.m_Kader);
+    }
+
+    [Fact]
     public void DerTransferdialogZeigtDieWechselDesEigenenVereins()
     {
         Sitzung.NeueKarriere();
