@@ -66,8 +66,9 @@ public class Transferliste
             }
             Verein pVerein1 = Spieler1.GetVerein();
             Verein pVerein2 = Spieler2.GetVerein();
-            // Both players are moved immediately and also recorded as Zugaenge and Abgaenge.
-            if (pVerein1 != pVerein2)
+            // Both players are moved immediately and also recorded as Zugaenge and Abgaenge. A
+            // user's player is left out: he changes clubs by his own contracts.
+            if (pVerein1 != pVerein2 && !Game.istNutzerSpieler(Spieler1) && !Game.istNutzerSpieler(Spieler2))
             {
                 zaehler++;
                 pVerein1.m_mannschaft.SpielerAddieren(Spieler2);

@@ -177,6 +177,20 @@ public class SaisonTests
     }
 
     [Fact]
+    public void DerStaerksteBleibtBeiDenInternationalenWechselnImEigenenVerein()
+    {
+        Sitzung.NeueKarriere(true);                         // a Bundesliga club
+        Nutzer nutzer = Game.getcurrentPlayer();
+        nutzer.m_NutzerSpieler.SetAlleSkills(95);           // the world's strongest: in the first block of the international transfers
+        for (int saison = 0; saison < 8; saison++)
+        {
+            Main.instance.Saisonstart(false);
+            Sitzung.Befehl("frames 5");
+            Assert.Contains(nutzer.m_NutzerSpieler, nutzer.m_SpielVerein.m_mannschaft.m_Kader);
+        }
+    }
+
+    [Fact]
     public void DerTransferdialogZeigtDieWechselDesEigenenVereins()
     {
         Sitzung.NeueKarriere();
