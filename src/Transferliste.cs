@@ -66,8 +66,9 @@ public class Transferliste
             }
             Verein pVerein1 = Spieler1.GetVerein();
             Verein pVerein2 = Spieler2.GetVerein();
-            // Both players are moved immediately and also recorded as Zugaenge and Abgaenge.
-            if (pVerein1 != pVerein2)
+            // Both players are moved immediately and also recorded as Zugaenge and Abgaenge. A
+            // user's player is left out: he changes clubs by his own contracts.
+            if (pVerein1 != pVerein2 && !Game.istNutzerSpieler(Spieler1) && !Game.istNutzerSpieler(Spieler2))
             {
                 zaehler++;
                 pVerein1.m_mannschaft.SpielerAddieren(Spieler2);
@@ -467,9 +468,16 @@ public class Transferliste
         for (int i = 0; i < WechselVereine.Count; i++)
         {
             pVerein = WechselVereine[i];
+            pVerein.transferinfos.Ruhestand.Clear();
+            pVerein.transferinfos.Jugendspieler.Clear();
             for (int i2 = 0; i2 < pVerein.m_mannschaft.m_Kader.Count; i2++)
             {
                 pSpieler = pVerein.m_mannschaft.m_Kader[i2];
+                // A user's player retires by his own rule (Nutzer.NutzerRuhestandNoetig).
+                if (Game.istNutzerSpieler(pSpieler))
+                {
+                    continue;
+                }
                 // From 42 on, retirement is certain. From 33 on, it comes at age 41 - (0..2 + 10 -
                 // health / 10), or at once if health is 5 or less. For example, health 80 with a
                 // roll of 1 retires at 38.

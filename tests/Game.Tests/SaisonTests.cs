@@ -135,6 +135,62 @@ public class SaisonTests
     }
 
     [Fact]
+    public void ImZweitenSaisonstartGehtDerNeueRuhestaendler()
+    {
+        Sitzung.NeueKarriere();
+        Nation nation = Welt_Search.getNationFuerLiga(Game.getcurrentPlayer().m_Spielliga);
+        Verein verein = nation.m_Ligen[0].m_Mannschaften[0];   // a Bundesliga club, not the user's
+        // Two season starts as the season end begins them, each with one player of 53 in the squad.
+        foreach (int platz in new[] { 5, 6 })
+        {
+            Spieler alt = verein.m_mannschaft.m_Kader[platz];
+            alt.m_Geburtsdatum = (1970u << 16) | (1u << 8) | 1u;
+            Main.instance.Saisonstart(false);
+            Sitzung.Befehl("frames 20");
+            Assert.DoesNotContain(alt, verein.m_mannschaft.m_Kader);
+            Assert.Equal(new[] { alt }, verein.transferinfos.Ruhestand);
+        }
+    }
+
+    [Fact]
+    public void Mit43UndMaessigemGlueckEndetDieKarriereBeimSaisonstart()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer nutzer = Game.getcurrentPlayer();
+        nutzer.m_NutzerSpieler.m_Geburtsdatum = (1980u << 16) | (1u << 8) | 1u;    // 43 in 2023
+        nutzer.privatLeben.changeGlueck(65 - (int)nutzer.privatLeben.m_Glueckslevel);  // below 80, above 60
+        Main.Transfers();                                   // as the season-start paper's close runs it
+        Sitzung.Befehl("frames 5");
+        Sitzung.KlickMitte(TransferDialog.GetMainInstance().ExitButton.m_Pos);
+        Assert.Equal(1, nutzer.KarriereEnde);
+    }
+
+    [Fact]
+    public void Mit42BleibtDerNutzerNachDemSaisonstartImKader()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer nutzer = Game.getcurrentPlayer();
+        nutzer.m_NutzerSpieler.m_Geburtsdatum = (1981u << 16) | (1u << 8) | 1u;    // 42 in 2023: the club's players retire
+        Main.instance.Saisonstart(false);
+        Sitzung.Befehl("frames 20");
+        Assert.Contains(nutzer.m_NutzerSpieler, nutzer.m_SpielVerein.m_mannschaft.m_Kader);
+    }
+
+    [Fact]
+    public void DerStaerksteBleibtBeiDenInternationalenWechselnImEigenenVerein()
+    {
+        Sitzung.NeueKarriere(true);                         // a Bundesliga club
+        Nutzer nutzer = Game.getcurrentPlayer();
+        nutzer.m_NutzerSpieler.SetAlleSkills(95);           // the world's strongest: in the first block of the international transfers
+        for (int saison = 0; saison < 8; saison++)
+        {
+            Main.instance.Saisonstart(false);
+            Sitzung.Befehl("frames 5");
+            Assert.Contains(nutzer.m_NutzerSpieler, nutzer.m_SpielVerein.m_mannschaft.m_Kader);
+        }
+    }
+
+    [Fact]
     public void DerTransferdialogZeigtDieWechselDesEigenenVereins()
     {
         Sitzung.NeueKarriere();
