@@ -3263,6 +3263,9 @@ public class Nutzer
 		m_SpielVerein.m_mannschaft.SpielerEntfernen(m_NutzerSpieler);
 		m_LeihVerein = neuerLeihverein;
 		m_LeihVerein.m_mannschaft.SpielerAddieren(m_NutzerSpieler);
+		m_Spielliga = Welt_Search.getLigaFuerVereinMitUID(m_LeihVerein.m_MannschaftsID);
+		m_Spielnation = Welt_Search.getNationFuerLiga(m_Spielliga);
+		m_Spielkontinent = Welt_Search.GetKontinentfromNation(m_Spielnation);
 		m_TrainingsSpieler.Saisonstart(this);
 		m_NutzerKarriereHistorie.m_AktSaisonHistorie.Wechsel(this, true);
 		alteTrainerSympathie = m_NutzerSpieler.GetTrainerSymphatie(0);

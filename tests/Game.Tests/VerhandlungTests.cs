@@ -438,11 +438,10 @@ public class VerhandlungTests
         Assert.Contains(UnityEngine.StandIn.Console.LastFrame, d => d.Kind == "button" && d.Text == verein);
     }
 
-    [Fact]
-    public void NachAbbrechenDerLeihfrageZeigtDerLeihbriefWiederDasAngebot()
+    /// <summary>A Bundesliga club chosen, where the player is not good enough: after the first week a
+    /// club (of the 3. Liga) offers a loan; its letter on the office's desk (hotspot 17) opened.</summary>
+    static void LeihbriefOeffnen()
     {
-        // A Bundesliga club chosen, where the player is not good enough: after the first week a
-        // club offers a loan, its letter on the office's desk (hotspot 17).
         Sitzung.NeueKarriere(true);
         Sitzung.ZumTrainingsplatz();
         Sitzung.WocheSpielen();
@@ -450,6 +449,12 @@ public class VerhandlungTests
         Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Buero && !LoadClass.isLoading);
         Sitzung.Befehl("clickat 1080 750");
         Sitzung.Befehl("frames 30");
+    }
+
+    [Fact]
+    public void NachAbbrechenDerLeihfrageZeigtDerLeihbriefWiederDasAngebot()
+    {
+        LeihbriefOeffnen();
         Sitzung.Klick(Sprache.Text(1835));                  // the loan's question
         Sitzung.Klick("Abbrechen");
 
@@ -458,6 +463,19 @@ public class VerhandlungTests
 
         Assert.Contains(Sprache.Text(1835), Sitzung.Bildschirm());
         Assert.DoesNotContain("Abbrechen", Sitzung.Bildschirm());
+    }
+
+    [Fact]
+    public void NachZusageDerLeiheSpieltDerSpielerInDerLigaDesLeihvereins()
+    {
+        // The loan taken in the letter: the league (and its nation) are the loan club's, as a
+        // career loaded during the loan has them, so the match paper finds his match days.
+        LeihbriefOeffnen();
+        Sitzung.Klick(Sprache.Text(1835));
+        Sitzung.Klick("Zustimmen");
+
+        Assert.Same(Welt_Search.getLigaFuerVereinMitUID(Nutzer.m_LeihVerein.m_MannschaftsID), Nutzer.m_Spielliga);
+        Assert.Same(Welt_Search.getNationFuerLiga(Nutzer.m_Spielliga), Nutzer.m_Spielnation);
     }
 
     [Theory]
