@@ -399,6 +399,7 @@ public class MannschaftswahlSchirm : Schirm
 
         bool chosenVereinIsSet = false;
         vereinsWahlFeld.Nullstellen();
+        vereinsWahlFeld.m_Auswahl = 0;
 
         // The first club in the reordered list becomes the default selection and fills the info
         // panel. With an empty league, chosenVerein keeps its old value.

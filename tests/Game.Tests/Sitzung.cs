@@ -29,8 +29,9 @@ public static class Sitzung
     /// "Neues Trainerleben", the game settings as they stand (one player, real career), the player's
     /// names, skills and properties as offered, the first of the clubs that offer a contract, and the
     /// club's offer accepted; then the rooms load and the office shows. mannschaftWaehlen: the game
-    /// mode "Mannschaft wählen" (Text 17), and the club it shows first (a Bundesliga club) taken.</summary>
-    public static void NeueKarriere(bool mannschaftWaehlen = false)
+    /// mode "Mannschaft wählen" (Text 17), and the club it shows first (a Bundesliga club) taken, or the
+    /// one that vereinWaehlen picks on its screen.</summary>
+    public static void NeueKarriere(bool mannschaftWaehlen = false, Action vereinWaehlen = null)
     {
         Starten();
         // The tutorial switched off, as the settings dialog stores it (its first steps wait for the
@@ -48,7 +49,7 @@ public static class Sitzung
         Klick(Sprache.Text(20));                            // Weiter: to the skills
         Klick(Sprache.Text(20));                            // Weiter: to the properties
         Klick(Sprache.Text(20));                            // Weiter: to the clubs' offers
-        if (mannschaftWaehlen) Klick(Sprache.Text(20));     // Weiter: the club shown taken
+        if (mannschaftWaehlen) { vereinWaehlen?.Invoke(); Klick(Sprache.Text(20)); }   // Weiter: the club shown taken
         else
         {
             UnityEngine.Rect verein = RealeKarriereStartSchirm.GetInstance().Positions[0];

@@ -30,4 +30,22 @@ public class StartTests
         Assert.Equal(30, grenzen.Count);
         Assert.All(grenzen, t => Assert.InRange(int.Parse(t[1]), 0, 1920 - int.Parse(t[3])));
     }
+
+    [Fact]
+    public void BeiMannschaftWaehlenSpieltManBeiDemVereinDenDieAuswahlZeigt()
+    {
+        string gezeigt = null;
+        Sitzung.NeueKarriere(true, () =>
+        {
+            MannschaftswahlSchirm wahl = MannschaftswahlSchirm.GetInstance();
+            UnityEngine.Rect feld = wahl.Positions[15];     // the club picker: its right arrow twice
+            UnityEngine.Rect pfeil = new UnityEngine.Rect(feld.xMax - (int)(feld.height * 0.71f), feld.y, (int)(feld.height * 0.71f), feld.height);
+            Sitzung.KlickMitte(pfeil);
+            Sitzung.KlickMitte(pfeil);
+            Sitzung.KlickMitte(wahl.Positions[10]);         // another league, the 3. Liga
+            gezeigt = UnityEngine.StandIn.Console.LastFrame.Single(d => d.Rect == wahl.Positions[21]).Text;
+        });
+
+        Assert.Equal(gezeigt, Game.getcurrentPlayer().m_SpielVerein.m_Name);
+    }
 }
