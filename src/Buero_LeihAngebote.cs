@@ -350,6 +350,7 @@ public class Buero_LeihAngebote : Schirm
                         //ABLEHNEN
                         case 2:
                             currentNutzer.m_Verhandlungen.entferneLeihAngebot(leihangebot.getLeihangebotsname());
+                            LevelControll.instance.UpdateVisibility();
                             leihePopupAnzeigen = false;
                             return true;
 

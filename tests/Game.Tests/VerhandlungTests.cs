@@ -451,18 +451,31 @@ public class VerhandlungTests
         Sitzung.Befehl("frames 30");
     }
 
-    [Fact]
-    public void NachAbbrechenDerLeihfrageZeigtDerLeihbriefWiederDasAngebot()
+    /// <summary>The loan letter opened (LeihbriefOeffnen), its question answered (Zustimmen, Ablehnen or
+    /// Abbrechen) and the letter's place on the desk clicked once more: what shows then.</summary>
+    static string LeihfrageBeantworten(string antwort)
     {
         LeihbriefOeffnen();
         Sitzung.Klick(Sprache.Text(1835));                  // the loan's question
-        Sitzung.Klick("Abbrechen");
-
+        Sitzung.Klick(antwort);
         Sitzung.Befehl("clickat 1080 750");                 // the letter once more
         Sitzung.Befehl("frames 30");
+        return Sitzung.Bildschirm();
+    }
 
-        Assert.Contains(Sprache.Text(1835), Sitzung.Bildschirm());
-        Assert.DoesNotContain("Abbrechen", Sitzung.Bildschirm());
+    [Fact]
+    public void NachAbbrechenDerLeihfrageZeigtDerLeihbriefWiederDasAngebot()
+    {
+        string schirm = LeihfrageBeantworten("Abbrechen");
+
+        Assert.Contains(Sprache.Text(1835), schirm);
+        Assert.DoesNotContain("Abbrechen", schirm);
+    }
+
+    [Fact]
+    public void NachAblehnenDerLeiheLiegtKeinLeihbriefMehrAufDemSchreibtisch()
+    {
+        Assert.DoesNotContain(Sprache.Text(1835), LeihfrageBeantworten("Ablehnen"));
     }
 
     [Fact]
@@ -470,9 +483,7 @@ public class VerhandlungTests
     {
         // The loan taken in the letter: the league (and its nation) are the loan club's, as a
         // career loaded during the loan has them, so the match paper finds his match days.
-        LeihbriefOeffnen();
-        Sitzung.Klick(Sprache.Text(1835));
-        Sitzung.Klick("Zustimmen");
+        LeihfrageBeantworten("Zustimmen");
 
         Assert.Same(Welt_Search.getLigaFuerVereinMitUID(Nutzer.m_LeihVerein.m_MannschaftsID), Nutzer.m_Spielliga);
         Assert.Same(Welt_Search.getNationFuerLiga(Nutzer.m_Spielliga), Nutzer.m_Spielnation);
