@@ -48,4 +48,18 @@ public class StartTests
 
         Assert.Equal(gezeigt, Game.getcurrentPlayer().m_SpielVerein.m_Name);
     }
+
+    [Fact]
+    public void DieMannschaftswahlZeigtIhreTexteUndKnoepfeImBildOhneUeberlappung()
+    {
+        Sitzung.NeueKarriere(true, () =>
+        {
+            // Every text and button of the club choice on screen; a caption and its value share
+            // their row's rectangle (left and right aligned), no other two lie on each other.
+            var teile = UnityEngine.StandIn.Console.LastFrame.Where(d => (d.Kind == "label" || d.Kind == "button") && d.Rect.width > 0).ToList();
+            Assert.All(teile, d => Assert.True(d.Rect.xMin >= 0 && d.Rect.yMin >= 0 && d.Rect.xMax <= 1920 && d.Rect.yMax <= 1080, d.Text + " " + d.Rect));
+            foreach (var a in teile)
+                Assert.DoesNotContain(teile, b => b.Rect != a.Rect && a.Rect.xMin < b.Rect.xMax && b.Rect.xMin < a.Rect.xMax && a.Rect.yMin < b.Rect.yMax && b.Rect.yMin < a.Rect.yMax);
+        });
+    }
 }
