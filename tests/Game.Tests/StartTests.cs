@@ -62,4 +62,14 @@ public class StartTests
                 Assert.DoesNotContain(teile, b => b.Rect != a.Rect && a.Rect.xMin < b.Rect.xMax && b.Rect.xMin < a.Rect.xMax && a.Rect.yMin < b.Rect.yMax && b.Rect.yMin < a.Rect.yMax);
         });
     }
+
+    [Fact]
+    public void DieSpieleinstellungenDerNeuenKarriereZeigenIhreUeberschriftenImBild()
+    {
+        Sitzung.Starten();
+        Sitzung.Klick(Sprache.Text(8));                     // Neues Trainerleben: players, difficulty, mode
+        var teile = UnityEngine.StandIn.Console.LastFrame.Where(d => d.Kind == "label" || d.Kind == "button" || d.Kind == "repeatbutton").ToList();
+        Assert.Contains(teile, d => d.Text == Sprache.Text(14));
+        Assert.All(teile, d => Assert.True(d.Rect.xMin >= 0 && d.Rect.yMin >= 0 && d.Rect.xMax <= 1920 && d.Rect.yMax <= 1080, d.Text + " " + d.Rect));
+    }
 }
