@@ -13,8 +13,9 @@ public class StartTests
         Assert.Equal(0, UnityEngine.StandIn.Player.ExceptionCount);
     }
 
-    [Fact]
-    public void DieFaehigkeitenDerNeuenKarriereLiegenMitIhrenGrenzenImBild()
+    /// <summary>A new career's skills screen: Neues Trainerleben, the settings as they stand, the
+    /// player's names typed.</summary>
+    static void ZuDenFaehigkeiten()
     {
         Sitzung.Starten();
         Sitzung.Klick(Sprache.Text(8));                     // Neues Trainerleben
@@ -24,6 +25,22 @@ public class StartTests
         Sitzung.Befehl("clickat 930 243");
         Sitzung.Befehl("type Muster");
         Sitzung.Klick(Sprache.Text(20));                    // Weiter: the skills
+    }
+
+    /// <summary>Every text and button of the last frame on screen; texts that share a rectangle
+    /// (a caption and its value, left and right aligned) aside, none lies on another.</summary>
+    static void KeinTeilAufEinemAnderen()
+    {
+        var teile = UnityEngine.StandIn.Console.LastFrame.Where(d => (d.Kind == "label" || d.Kind == "button") && d.Rect.width > 0).ToList();
+        Assert.All(teile, d => Assert.True(d.Rect.xMin >= 0 && d.Rect.yMin >= 0 && d.Rect.xMax <= 1920 && d.Rect.yMax <= 1080, d.Text + " " + d.Rect));
+        foreach (var a in teile)
+            Assert.DoesNotContain(teile, b => b.Rect != a.Rect && a.Rect.xMin < b.Rect.xMax && b.Rect.xMin < a.Rect.xMax && a.Rect.yMin < b.Rect.yMax && b.Rect.yMin < a.Rect.yMax);
+    }
+
+    [Fact]
+    public void DieFaehigkeitenDerNeuenKarriereLiegenMitIhrenGrenzenImBild()
+    {
+        ZuDenFaehigkeiten();
         // Each skill slider's bounds, "0" left and "100" right of its bar, lie on the screen.
         var grenzen = Sitzung.Bildschirm().Split('\n').Select(z => z.Split((char[])null, 6, System.StringSplitOptions.RemoveEmptyEntries))
             .Where(t => t.Length == 6 && t[0] == "label" && (t[5] == "0" || t[5] == "100")).ToList();
@@ -52,15 +69,14 @@ public class StartTests
     [Fact]
     public void DieMannschaftswahlZeigtIhreTexteUndKnoepfeImBildOhneUeberlappung()
     {
-        Sitzung.NeueKarriere(true, () =>
-        {
-            // Every text and button of the club choice on screen; a caption and its value share
-            // their row's rectangle (left and right aligned), no other two lie on each other.
-            var teile = UnityEngine.StandIn.Console.LastFrame.Where(d => (d.Kind == "label" || d.Kind == "button") && d.Rect.width > 0).ToList();
-            Assert.All(teile, d => Assert.True(d.Rect.xMin >= 0 && d.Rect.yMin >= 0 && d.Rect.xMax <= 1920 && d.Rect.yMax <= 1080, d.Text + " " + d.Rect));
-            foreach (var a in teile)
-                Assert.DoesNotContain(teile, b => b.Rect != a.Rect && a.Rect.xMin < b.Rect.xMax && b.Rect.xMin < a.Rect.xMax && a.Rect.yMin < b.Rect.yMax && b.Rect.yMin < a.Rect.yMax);
-        });
+        Sitzung.NeueKarriere(true, KeinTeilAufEinemAnderen);
+    }
+
+    [Fact]
+    public void DieFaehigkeitenUndPositionenDerNeuenKarriereLiegenNichtAufEinander()
+    {
+        ZuDenFaehigkeiten();
+        KeinTeilAufEinemAnderen();                          // the positions' captions off the heading and the Zufall button
     }
 
     [Fact]
