@@ -18,8 +18,8 @@ public class OptionenDialog : PopDialog
     { }
     
     /// <summary>
-    /// SetSchirm runs only on first creation, so button positions and texts keep the language that
-    /// was active at that time. The display flags are reset on every call.
+    /// SetSchirm runs on every call, so the button texts follow a language switch. The display
+    /// flags are reset on every call.
     /// </summary>
     public static OptionenDialog GetInstance()
     {
@@ -27,8 +27,8 @@ public class OptionenDialog : PopDialog
         {
             instance = new OptionenDialog();
             instance.CheckInEvents();
-            instance.SetSchirm();
         }
+        instance.SetSchirm();
         instance.mit_Portrait = false;
         instance.mit_HUD = false;
         instance.mit_WeiterButton = false;

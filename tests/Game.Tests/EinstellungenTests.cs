@@ -143,4 +143,20 @@ public class EinstellungenTests
         Assert.Equal(4, grenzen.Count);
         Assert.All(grenzen, t => Assert.InRange(int.Parse(t[1]), 960, 1910 - int.Parse(t[3])));
     }
+
+    [Fact]
+    public void DasOptionsmenueFolgtDemSprachwechselInDerKarriere()
+    {
+        Sitzung.NeueKarriere();
+        PrivatTests.Menue(2, Sprache.Text(453));           // the options menu, once in German
+        Sitzung.Klick(Sprache.Text(5));                     // its settings
+        Sitzung.Klick(Sprache.Text(518).ToUpper());
+        Weiterblaettern(EinstellungenDialog.Positions[21]); // English
+        EinstellungenSchliessen();
+        PrivatTests.Menue(2, Sprache.Text(453));
+
+        string schirm = Sitzung.Bildschirm();
+        Assert.Contains("  Quit", schirm);
+        Assert.DoesNotContain("Beenden", schirm);
+    }
 }
