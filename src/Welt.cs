@@ -408,6 +408,9 @@ public class Welt
         Zeit.OnStartjahr(m_Startjahr);
         WeltKalender.OnStartjahr(m_Startjahr);
         ZeitungsTexte.FillZeitungsTexte();
+        // The season counter starts at 0 at game start (FillKalender skips the first season's
+        // preseason days by it); Saisonstart raises it each season.
+        aktSaison = 0;
         // The returned flag decides below whether each user also gets a season start.
         bool bWasEuropaImKrieg = weltKalender.FillKalender();
         if (Game.IstTurnier())
@@ -448,8 +451,6 @@ public class Welt
             Game.nutzer[u].MonatBeginn();
             u = u + 1;
         }
-        // The season counter starts at 0 at game start; Saisonstart raises it each season.
-        aktSaison = 0;
         Game.Spielstart();
     }
 

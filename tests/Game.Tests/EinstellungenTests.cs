@@ -159,4 +159,20 @@ public class EinstellungenTests
         Assert.Contains("  Quit", schirm);
         Assert.DoesNotContain("Beenden", schirm);
     }
+
+    [Fact]
+    public void EinNeustartBeginntDieNeueKarriereWieDieErste()
+    {
+        Sitzung.NeueKarriere();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        string ersteKarriere = kalender.getaktTagGetDatumString() + " " + kalender.aktWoche;
+        PrivatTests.Menue(2, Sprache.Text(453));
+        Sitzung.Klick(Sprache.Text(500));                   // restart
+        Sitzung.Klick(Sprache.Text(175));                   // its OK: the start screen
+        Sitzung.NeueKarriere(ohneStart: true);
+
+        // Monday, 3 July, in the season's first week, not Saturday, 1 July, in the preseason week.
+        kalender = Main.instance.GetSpielewelt().weltKalender;
+        Assert.Equal(ersteKarriere, kalender.getaktTagGetDatumString() + " " + kalender.aktWoche);
+    }
 }

@@ -30,10 +30,11 @@ public static class Sitzung
     /// names, skills and properties as offered, the first of the clubs that offer a contract, and the
     /// club's offer accepted; then the rooms load and the office shows. mannschaftWaehlen: the game
     /// mode "Mannschaft wählen" (Text 17), and the club it shows first (a Bundesliga club) taken, or the
-    /// one that vereinWaehlen picks on its screen.</summary>
-    public static void NeueKarriere(bool mannschaftWaehlen = false, Action vereinWaehlen = null)
+    /// one that vereinWaehlen picks on its screen. ohneStart: from the start screen already shown (after
+    /// a restart), the program not started anew.</summary>
+    public static void NeueKarriere(bool mannschaftWaehlen = false, Action vereinWaehlen = null, bool ohneStart = false)
     {
-        Starten();
+        if (!ohneStart) Starten();
         // The tutorial switched off, as the settings dialog stores it (its first steps wait for the
         // goal-wall training, a click in the 3D room).
         Einstellungen.instance.TTutorial = 99;
