@@ -608,8 +608,9 @@ public class Main_Grafik : MonoBehaviour
 			this.currentPopSchirm = Main_Grafik.PopSchirme.iPadDialog;
 			return;
 		case Main_Grafik.PopSchirme.PCDialog:
+			// Reset first, so the dialog shown is the one built anew (the reset clears the instance).
+			PCDialog.GetInstance().Nullstellen();
 			this.pcDialog = PCDialog.GetInstance();
-			this.pcDialog.Nullstellen();
 			this.currentPopSchirm = Main_Grafik.PopSchirme.PCDialog;
 			return;
 		case Main_Grafik.PopSchirme.LaptopDialog:

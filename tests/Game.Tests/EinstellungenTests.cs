@@ -175,4 +175,22 @@ public class EinstellungenTests
         kalender = Main.instance.GetSpielewelt().weltKalender;
         Assert.Equal(ersteKarriere, kalender.getaktTagGetDatumString() + " " + kalender.aktWoche);
     }
+
+    [Fact]
+    public void DerPCFolgtDemSprachwechselInDerKarriere()
+    {
+        Sitzung.NeueKarriere();
+        PrivatTests.Menue(0, Sprache.Text(455));            // the PC, once in German
+        Sitzung.KlickMitte(PCDialog.GetInstance().ExitButton.m_Pos);
+        PrivatTests.Menue(2, Sprache.Text(453));            // options, settings: English
+        Sitzung.Klick(Sprache.Text(5));
+        Sitzung.Klick(Sprache.Text(518).ToUpper());
+        Weiterblaettern(EinstellungenDialog.Positions[21]);
+        EinstellungenSchliessen();
+        PrivatTests.Menue(0, Sprache.Text(455));
+
+        string schirm = Sitzung.Bildschirm();
+        Assert.Contains("  Insurance", schirm);
+        Assert.DoesNotContain("Versicherungen", schirm);
+    }
 }
