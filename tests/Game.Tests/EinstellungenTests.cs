@@ -144,15 +144,21 @@ public class EinstellungenTests
         Assert.All(grenzen, t => Assert.InRange(int.Parse(t[1]), 960, 1910 - int.Parse(t[3])));
     }
 
+    /// <summary>In a career: the options menu, its settings, the gameplay page, English, OK.</summary>
+    static void EnglischInDerKarriere()
+    {
+        PrivatTests.Menue(2, Sprache.Text(453));
+        Sitzung.Klick(Sprache.Text(5));
+        Sitzung.Klick(Sprache.Text(518).ToUpper());
+        Weiterblaettern(EinstellungenDialog.Positions[21]);
+        EinstellungenSchliessen();
+    }
+
     [Fact]
     public void DasOptionsmenueFolgtDemSprachwechselInDerKarriere()
     {
         Sitzung.NeueKarriere();
-        PrivatTests.Menue(2, Sprache.Text(453));           // the options menu, once in German
-        Sitzung.Klick(Sprache.Text(5));                     // its settings
-        Sitzung.Klick(Sprache.Text(518).ToUpper());
-        Weiterblaettern(EinstellungenDialog.Positions[21]); // English
-        EinstellungenSchliessen();
+        EnglischInDerKarriere();                            // the options menu, once in German
         PrivatTests.Menue(2, Sprache.Text(453));
 
         string schirm = Sitzung.Bildschirm();
@@ -182,11 +188,7 @@ public class EinstellungenTests
         Sitzung.NeueKarriere();
         PrivatTests.Menue(0, Sprache.Text(455));            // the PC, once in German
         Sitzung.KlickMitte(PCDialog.GetInstance().ExitButton.m_Pos);
-        PrivatTests.Menue(2, Sprache.Text(453));            // options, settings: English
-        Sitzung.Klick(Sprache.Text(5));
-        Sitzung.Klick(Sprache.Text(518).ToUpper());
-        Weiterblaettern(EinstellungenDialog.Positions[21]);
-        EinstellungenSchliessen();
+        EnglischInDerKarriere();
         PrivatTests.Menue(0, Sprache.Text(455));
 
         string schirm = Sitzung.Bildschirm();
