@@ -223,4 +223,14 @@ public class GeldTests
         Assert.Equal(n.finanzen.getKredit(0).m_Zinssatz + "%", zeilen[1][0]);
         Assert.Equal("Zinssatz", zeilen[0][0]);
     }
+
+    [Fact]
+    public void DieAuswertungDerPRTermineNenntDenVormonat()
+    {
+        Sitzung.NeueKarriere();
+        PrivatTests.Menue(0, Sprache.Text(455));            // PC
+        PrivatTests.Knopf(Sprache.Text(1380));              // PR and time
+        PrivatTests.Knopf(Sprache.Text(1094));              // the evaluation, in July: June's
+        Assert.Contains(Sprache.Text(1094) + " Juni", Sitzung.Bildschirm());
+    }
 }
