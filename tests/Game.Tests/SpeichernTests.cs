@@ -55,10 +55,7 @@ public class SpeichernTests
     [Fact]
     public void EinGespeichertesTrainerlebenLaedtGleichZurueck()
     {
-        Sitzung.NeueKarriere();
-        // As with the tutorial switched off in the settings, so the side menu takes every click.
-        Einstellungen.instance.TTutorial = 99;
-        TutorialDialog.SchirmBlocked = 0;
+        NeueKarriereOhneTutorial();                         // so the side menu takes every click
         string name = "Test" + Guid.NewGuid().ToString("N").Substring(0, 8);
         string datei = null;
         try
@@ -86,9 +83,7 @@ public class SpeichernTests
     [Fact]
     public void NachDemLadenZeigtDerTrainingsplatzDasErgebnisDesTagesNichtDenUrlaub()
     {
-        Sitzung.NeueKarriere();
-        Einstellungen.instance.TTutorial = 99;
-        TutorialDialog.SchirmBlocked = 0;
+        NeueKarriereOhneTutorial();
         Sitzung.ZumTrainingsplatz();
         Sitzung.WocheSpielen();                             // to Monday, 10 July: no holiday any more
         Sitzung.TrainingsplanSetzen(260);
