@@ -89,11 +89,13 @@ public class AktionButton_Menue
 		if (this.AnzahlButtons>Anzahl)
 		{
 			this.m_Scroll.m_ScrollAnzeigeElemente = Anzahl;	
+			this.m_ScrollAnzeigeElemente = Anzahl;
 			this.m_Scrollan = true;
 		}
 		else
 		{
 			this.m_Scroll.m_ScrollAnzeigeElemente = this.AnzahlButtons;	
+			this.m_ScrollAnzeigeElemente = this.AnzahlButtons;
 			this.m_Scrollan = false;	
 		}
 	}
@@ -204,7 +206,7 @@ public class AktionButton_Menue
 					pos.xMin += this.m_Abstand;
 					pos.xMax += this.m_Abstand;
 				}
-				this.buttonBasis[i] = pos;
+				this.buttonBasis[i] = this.button[i].m_Pos;
 			break;
 			}
 		}
