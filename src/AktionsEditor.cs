@@ -129,6 +129,7 @@ public class AktionsEditor
                 }
                 break;
         }
+        SelAktion = laufendeNr;
     }
 
     /// <summary>
@@ -886,17 +887,19 @@ public class AktionsEditor
         {
             case 0:
                 // letzteNr is raised before the new entry is created, so its id is the new value.
-                // laufendeNr moves one past the current position so that SetCurrentAktion appends.
-                laufendeNr ++;
+                // laufendeNr moves one past the last position so that SetCurrentAktion appends.
                 switch (editorWahl)
                 {
                     case 0:
+                        laufendeNr = mainEdit.AlleAktionen.m_Aktionen.Count + 1;
                         mainEdit.AlleAktionen.letzteNr++;
                         break;
                     case 1:
+                        laufendeNr = mainEdit.AlleEvents.m_Events.Count + 1;
                         mainEdit.AlleEvents.letzteNr++;
                         break;
                     case 2:
+                        laufendeNr = mainEdit.AlleInterviewFragen.m_Interviews.Count + 1;
                         mainEdit.AlleInterviewFragen.letzteNr++;
                         break;
                 }
@@ -984,10 +987,11 @@ public class AktionsEditor
                 break;
             case 5: // letztes löschen
 
-                // Results are only removed from the end. Removing the selected one leaves
-                // SelektedResult out of range, which cases 6 and 7 check for.
+                // Results are only removed from the end. Removing the selected one clears
+                // the selection.
                 if(currentAktion.m_Results.Count> 0)
                 currentAktion.m_Results.RemoveAt(currentAktion.m_Results.Count-1);
+                if (SelektedResult > currentAktion.m_Results.Count - 1) ResetWirkungsSchirm();
 
                 SetResultsschirm();
 
