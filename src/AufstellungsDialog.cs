@@ -364,6 +364,17 @@ public class AufstellungsDialog : PopDialog
             gastVereinLabel.m_Text = "";
             gastVereinLabelWerteschirm.m_Text = "";
             gastWappen = null;
+            foreach (KaderAufstellungInfobox[] boxen in new[] { GastInfoBoxen, GastErsatzInfoBoxen })
+            foreach (KaderAufstellungInfobox box in boxen)
+            {
+                box.setSpielerName(Sprache.Text(627));
+                box.setStaerke("-");
+                box.setInfoText("-");
+                box.m_Spieler = null;
+                box.m_Portrait = null;
+            }
+            foreach (Prozentbalken balken in new Prozentbalken[] { gastTorinstinktBalken, gastBallerwartungshaltungBalken, gastPassspielBalken, gastErsterKontaktBalken, gastFreistoesseBalken, gastElfmeterBalken, gastSchusstaerkeBalken, gastSchusstechnikBalken, gastKopfballBalken, gastZweikampfDribblingBalken, gastSchnelligkeitBalken, gastPhysisKraftBalken, gastMentaleStaerkeBalken, gastClevernessBalken, gastFitnessBalken, gastStaerkeBalken })
+                balken.m_Prozent = 0;
         }
 
         // Distances for the rect shifts used by SetSchirm below. Any Modus outside 0 to 2 keeps
