@@ -160,7 +160,13 @@ public class BetragSchirm : PopDialog
 	/// </summary>
 	public static void RePaint()
 	{
+		Geldkurve alt = BetragSchirm.instance.geldkurve;
 		BetragSchirm.GetInstance();
+		BetragSchirm.instance.geldkurve.m_MaxWert = alt.m_MaxWert;
+		BetragSchirm.instance.geldkurve.m_MinWert = alt.m_MinWert;
+		BetragSchirm.instance.geldkurve.m_Wert = alt.m_Wert;
+		BetragSchirm.instance.geldkurve.Art = alt.Art;
+		BetragSchirm.instance.geldkurve.Runden = alt.Runden;
 	}
 
 	private static BetragSchirm instance;
