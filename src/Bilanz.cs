@@ -1008,7 +1008,7 @@ public class Bilanz
 		}
 		else
 		{
-			this.GetpassiverVereinSponsorNummer(NebensponsorNummer, mannschaft);
+			nummer = this.GetpassiverVereinSponsorNummer(NebensponsorNummer, mannschaft);
 		}
 		return nummer;
 	}
@@ -1084,7 +1084,7 @@ public class Bilanz
 		}
 		else
 		{
-			this.GetpassiverVereinSponsorNummer(0, pMannschaft);
+			nummer = this.GetpassiverVereinSponsorNummer(0, pMannschaft);
 		}
 		return nummer;
 	}
