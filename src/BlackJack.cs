@@ -181,6 +181,7 @@ public class BlackJack : MonoBehaviour
     {
         // The player's buttons rest until RestartGame deals again.
         currentHand = dealerHand;
+        gameRunning = true;
         Result result = GetResult();
         // Every finished round costs one unit of the player's time budget.
         blackJackBets.RemoveZeit(1);
