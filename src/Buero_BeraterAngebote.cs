@@ -27,6 +27,7 @@ public class Buero_BeraterAngebote : Schirm
 	private Label bewerbungUeberschriftLabel;
 	private bool kuendigungsModus = false;
 	private bool verlModus = false;
+	private bool einstellModus = false;
 	private Label beraterTagLabel;
 	private Label fitnessTagLabel;
 	private Label personalTagLabel;
@@ -657,6 +658,7 @@ public class Buero_BeraterAngebote : Schirm
 					// Dismissal mode is cleared so that RePaintEbene treats the confirm as a hire,
 					// not a dismissal.
 					this.kuendigungsModus = false;
+					this.einstellModus = true;
 					Main_Grafik.instance.ShowPopUp(Main_Grafik.PopSchirme.Allgemein);
 					FitnessTrainervertrag fitnessTrainerAngebot = Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.getFitnessTrainerAngebot(this.selectedBewerber);
 					// The slot index is used directly as the offer index, matching how SetTexte
@@ -671,6 +673,7 @@ public class Buero_BeraterAngebote : Schirm
 				case Buero_BeraterAngebote.Seite.PersonalCoach:
 				{
 					this.kuendigungsModus = false;
+					this.einstellModus = true;
 					Main_Grafik.instance.ShowPopUp(Main_Grafik.PopSchirme.Allgemein);
 					PersonalCoachvertrag personalCoachAngebot = Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.getPersonalCoachAngebot(this.selectedBewerber);
 					PersonalCoach personalCoach = personalCoachAngebot.m_PersonalCoach;
@@ -683,6 +686,7 @@ public class Buero_BeraterAngebote : Schirm
 				case Buero_BeraterAngebote.Seite.Physio:
 				{
 					this.kuendigungsModus = false;
+					this.einstellModus = true;
 					Main_Grafik.instance.ShowPopUp(Main_Grafik.PopSchirme.Allgemein);
 					Physiovertrag physioAngebot = Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.getPhysioAngebot(this.selectedBewerber);
 					Physio physio = physioAngebot.m_Physio;
@@ -780,7 +784,7 @@ public class Buero_BeraterAngebote : Schirm
 			{
 				Main_Grafik.instance.ShowPopUp(Main_Grafik.PopSchirme.Allgemein);
 				// The extension prompt sets both flags, so RePaintEbene takes the extension branch
-				// on its next event.
+				// once the popup is confirmed.
 				Debug.Log("<color=orange>Verlängerungsfunktion nur vorgesehen, noch nicht angebunden</color>");
 				Buero_BeraterAngebote.WahlTyp wahlTyp = this.beraterWahl;
 				switch (wahlTyp)
@@ -850,11 +854,18 @@ public class Buero_BeraterAngebote : Schirm
 		{
 			Nutzer nutzer = Game.nutzer[Game.currentPlayer - 1];
 			bool flag2 = Buero_BeraterAngebote.instance.verlModus;
-			// The extension branch does not look at m_KlickEvent. It calls LaufzeitVerl on the
-			// first repaint event while both flags are set, and clears them whether it succeeds or
-			// fails.
-			if (flag2)
+			bool bestaetigt = Main_Grafik.instance.AllgemeinPopSchirm.m_KlickEvent == 1;
+			// A prompt that was closed without a confirm ends both modes.
+			if (!bestaetigt && Main_Grafik.instance.currentPopSchirm != Main_Grafik.PopSchirme.Allgemein)
 			{
+				Buero_BeraterAngebote.instance.kuendigungsModus = false;
+				Buero_BeraterAngebote.instance.verlModus = false;
+			}
+			// The extension branch runs only on a confirm, which it consumes. It calls LaufzeitVerl
+			// and clears both flags whether it succeeds or fails.
+			if (flag2 && bestaetigt)
+			{
+				Main_Grafik.instance.AllgemeinPopSchirm.m_KlickEvent = 0;
 				bool flag3 = Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.LaufzeitVerl(Buero_BeraterAngebote.instance.beraterWahl);
 				if (flag3)
 				{
@@ -869,10 +880,10 @@ public class Buero_BeraterAngebote : Schirm
 					Buero_BeraterAngebote.instance.verlModus = false;
 				}
 			}
-			else
+			else if (!flag2)
 			{
 				// A value of 1 in m_KlickEvent means the popup was confirmed. Any other value
-				// leaves dismissal mode pending for a later event.
+				// leaves dismissal mode pending while the popup is still open.
 				bool flag4 = Main_Grafik.instance.AllgemeinPopSchirm.m_KlickEvent == 1;
 				if (flag4)
 				{
@@ -920,8 +931,17 @@ public class Buero_BeraterAngebote : Schirm
 				}
 			}
 		}
-		// The hire branches key on the active page, not on a mode flag. A pending confirm of 1 on
-		// these pages hires the applicant in the slot stored in selectedBewerber.
+		// The hire branches key on the active page and run only while hire mode is set. A confirm
+		// of 1 on these pages hires the applicant in the slot stored in selectedBewerber.
+		if (!Buero_BeraterAngebote.instance.einstellModus)
+		{
+			return;
+		}
+		bool einstellBestaetigt = Main_Grafik.instance.AllgemeinPopSchirm.m_KlickEvent == 1;
+		if (einstellBestaetigt || Main_Grafik.instance.currentPopSchirm != Main_Grafik.PopSchirme.Allgemein)
+		{
+			Buero_BeraterAngebote.instance.einstellModus = false;
+		}
 		switch (Buero_BeraterAngebote.instance.anzeigeSeite)
 		{
 		case Buero_BeraterAngebote.Seite.FitnessTrainer:
