@@ -205,7 +205,7 @@ public class Button_DualMenue
 					pos.xMin += m_Abstand;
 					pos.xMax += m_Abstand;
 				}
-				buttonBasis[i] = pos;
+				buttonBasis[i] = button[i].m_Pos;
 			break;
 			}
 		}

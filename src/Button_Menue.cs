@@ -194,9 +194,6 @@ public class Button_Menue
                                 temp.xMin += ((button[0].m_Pos.xMax - button[0].m_Pos.xMin)/2);
                                 temp.xMax += ((button[0].m_Pos.xMax - button[0].m_Pos.xMin) / 2);
                             }
-                            // Overwrites the rect stored above, which at this point is the one
-                            // before the shift.
-                            buttonBasis[anz] = temp;
                         }
                         else
                         {
