@@ -144,8 +144,9 @@ public class CameraManager : MonoBehaviour
             timeCount = timeCount + Time.deltaTime;
 
             to.Diff(from);
-            if (from == to)
+            if (from == to || timeCount * speed >= 1.0f)
             {
+                LiveCamera.transform.rotation = to;
                 RotateCamera = false;
             }
         }
