@@ -264,9 +264,8 @@ public class CoTrainer
 		Enums.TrainerStimmung trainerStimmung = Enums.TrainerStimmung.keine;
 		int num = m_TrnKomp_Einstellung & 0xF;
 		int num2 = 0;
-		// The nibble is multiplied by 10, so num3 is 0, 10, 20 ..., and only 0 meets the first
-		// check; every other nibble leaves num2 at 0.
-		int num3 = ((m_TrnKomp_Einstellung >> 4) & 0xF) * 10;
+		// num3 is the attitude nibble itself, 0 to 15; values above 7 leave num2 at 0.
+		int num3 = (m_TrnKomp_Einstellung >> 4) & 0xF;
 		if (num3 <= 1 || num3 == 7)
 		{
 			num2 = 0;
