@@ -2,15 +2,21 @@ using UnityEngine;
 
 public class ColorPick : MonoBehaviour
 {
+	private static Texture2D previewTexture;
+
 	/// <summary>
 	/// An IMGUI RGB picker that returns the edited colour. It must be called from OnGUI, and alpha
 	/// passes through unchanged.
 	/// </summary>
 	public static Color ColorPicker(Rect rect, Color color)
 	{
-		// A new 40x40 texture is made on every call. It is tinted through GUI.color to act as the
+		// A 40x40 texture is made once and reused. It is tinted through GUI.color to act as the
 		// colour preview.
-		Texture2D texture = new Texture2D(40, 40);
+		if (previewTexture == null)
+		{
+			previewTexture = new Texture2D(40, 40);
+		}
+		Texture2D texture = previewTexture;
 		GUILayout.BeginArea(rect);
 		GUILayout.BeginHorizontal();
 		GUILayout.BeginVertical();
