@@ -200,7 +200,7 @@ public class Credits_SM : MonoBehaviour {
         {
             if (PreisAblauf.CSeite >= 9)
             {
-                EnterState(CrediState.Feier2);
+                EnterState(CrediState.Feier);
             }
             else
             {
