@@ -42,13 +42,13 @@ public static class Deb
     }
     public static void LogFehler(string was)
     {
-        // Aktion stays 0 here, so LogAktionen writes to FehlerLog.txt exactly like LogFehler, not
+        // Aktion stays 0 here, so LogFehler writes to FehlerLog.txt, while LogAktionen writes
         // to Aktionen_DE.csv.
         LogFunktion(was,false,false,false,0,true);
     }
     public static void LogAktionen(string was)
     {
-        LogFunktion(was, false, false, false,0, true);
+        LogFunktion(was, false, false, false,1, false);
     }
     
 
