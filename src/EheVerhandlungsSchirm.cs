@@ -84,7 +84,8 @@ public class EheVerhandlungsSchirm : VerhandlungSchirm {
         ausgleichSelektfeld.waehrungsZusatz = "%";
         iniPos.y += y_versatz;
 
-        // The fields start out showing the partner's offer, not the player's own values.
+        // The fields start out showing the partner's settlement and maintenance texts and the
+        // player's own social media value.
         SynchroSelektfelder();
     }
 
@@ -366,12 +367,12 @@ public class EheVerhandlungsSchirm : VerhandlungSchirm {
     }
 
     /// <summary>
-    /// Shows the partner's values in the fields. Settlement and maintenance display a single text
-    /// entry, the number plus "%".
+    /// Shows the own social media value and the partner's settlement and maintenance values in the
+    /// fields. Settlement and maintenance display a single text entry, the number plus "%".
     /// </summary>
     public override void SynchroSelektfelder() {
         Ehevertrag AngebotVertrag = (Ehevertrag)m_Verhandlung.getVertragspartnerAngebotsVertrag();
-        socialMediaSelektfeld.m_Wert = AngebotVertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.socialMediaUnterstuetz);
+        socialMediaSelektfeld.m_Wert = ((Ehevertrag)m_Verhandlung.getEigenerAngebotsVertrag()).getIntWertVonFeld(VertragsWert.VertragsWertTyp.socialMediaUnterstuetz);
 
         ausgleichSelektfeld.m_TextAnzahl = 1;
         ausgleichSelektfeld.m_Text[0] = AngebotVertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.ausgleichRegelung) + ausgleichSelektfeld.waehrungsZusatz;
