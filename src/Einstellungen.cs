@@ -310,7 +310,7 @@ public class Einstellungen : MonoBehaviour
         if (TVollbild == false)
         {
            Resolution[] resolutions = Screen.resolutions;
-           if (resolutions[Aufloesung].width > Screen.width || resolutions[Aufloesung].height > Screen.height)
+           if (Aufloesung > 0 && (resolutions[Aufloesung].width > Screen.width || resolutions[Aufloesung].height > Screen.height))
            {
                Aufloesung--;
                if (Aufloesung > 0)
