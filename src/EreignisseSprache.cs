@@ -349,12 +349,12 @@ public class EreignisseSprache : MonoBehaviour
             dListe.Add("");
     }
     /// <summary>
-    /// This behaves the same as AddFeld, but is used for the answer files. Both must keep adding
-    /// one entry per row, or answers drift away from their texts.
+    /// This behaves the same as AddFeld, but is used for the answer files, and a row the file lacks
+    /// also becomes "". Both must keep adding one entry per row, or answers drift away from their texts.
     /// </summary>
     void AddAntwortFeld(int iNr, int FeldNr, List<string> dListe, string[][] temp)
     {
-        if (temp[iNr].Length > FeldNr)
+        if (iNr < temp.Length && temp[iNr].Length > FeldNr)
         {
             if (temp[iNr][FeldNr] != "")
                 dListe.Add(temp[iNr][FeldNr]);
@@ -374,8 +374,8 @@ public class EreignisseSprache : MonoBehaviour
         // next to the data folder, not inside it.
         string[][] tempe = CSVReader.readCSV(Application.dataPath + "/../welt/Language/Events_EN.csv");
         string[][] tempEn = CSVReader.readCSV(Application.dataPath + "/../welt/Language/EventsResult_EN.csv");
-        // A row count mismatch is only logged. Loading continues, and the shorter file then yields
-        // fewer entries. A lookup past its end is skipped for texts, but not for answers.
+        // A row count mismatch is only logged. Loading continues; rows missing from the answer
+        // file are stored as "", and a shorter event file yields fewer entries.
         if (tempe.GetLength(0) != tempEn.GetLength(0)) Debug.Log("<color=red>Eventtext und Antworttextdatei müssen die identische Struktur und identische Anzahl an Einträgen haben.</color>");
         for (int i = 0; i < tempe.GetLength(0); i++)
         {
