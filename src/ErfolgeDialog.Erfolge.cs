@@ -649,10 +649,14 @@ public class ErfolgeDialog_Erfolge : PopDialog
                     }
                     erfolgAnzahlLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelName(17) + "\n" + text;
                     break;
-                // This entry sets only the media index. Both labels keep whatever text the
-                // previous selection left in them.
+                // This entry sets only the media index. Both labels are cleared so no text from
+                // the previous selection stays visible.
                 case 7:
                     num = 8;
+                    text = "";
+                    erfolgAnzahlLabel.m_Text = text;
+                    erfolgInfoLabel.m_Text = "";
+                    erfolgInfoLabel.m_ZweitText = "";
                     break;
                 case 8:
                     num = 16;
