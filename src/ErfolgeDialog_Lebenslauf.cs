@@ -356,6 +356,7 @@ public class ErfolgeDialog_Lebenslauf : PopDialog{
         LeersaisonInfoLabel.m_Fontgr=36;
         LeersaisonInfoLabel.m_FontStyle=FontStyle.Bold;
         LeersaisonInfoLabel.m_Pos = ErfolgeDialog.Positions[55];
+        LeersaisonInfoLabel.m_Text = Sprache.Text(1727);
         //Verletzungen
         if (SaisonVerletzungsInfoLabel == null) SaisonVerletzungsInfoLabel = new ScrollLabel();
         SaisonVerletzungsInfoLabel.m_Fontgr = 18;
