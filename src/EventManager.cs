@@ -26,29 +26,29 @@ public class EventManager : MonoBehaviour
 
 
     /// <summary>
-    /// Each case invokes its event directly, so a number whose event has no subscribers throws a
-    /// NullReferenceException; a number outside 0 to 4 does nothing.
+    /// Each case invokes its event if it has subscribers; a number whose event has no subscribers,
+    /// or a number outside 0 to 4, does nothing.
     /// </summary>
     public static void CallEvent(int welches)
     {
         switch (welches) {
 
-            case 0: RePaint();
+            case 0: RePaint?.Invoke();
                 break;
 
-            case 1: Reset();
+            case 1: Reset?.Invoke();
                 break;
 
             case 2:
                     // Listeners to this event are presumably meant to read the static Value, which
                     // callers set before making this call.
-                    RePaintValue();
+                    RePaintValue?.Invoke();
                 break;
 
-            case 3: ReStart();
+            case 3: ReStart?.Invoke();
                 break;
 
-            case 4: RePaintEbene();     // Umschalten der SchweizModus / Österreich / ...
+            case 4: RePaintEbene?.Invoke();     // Umschalten der SchweizModus / Österreich / ...
                 break;
         }
         
