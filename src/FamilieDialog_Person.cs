@@ -508,7 +508,7 @@ public class FamilieDialog_Person : PopDialog
 			}
 		}
 		int eigentumGlueck = pNutzer.getEigentumGlueck();
-		if (eigentumGlueck < 0)
+		if (eigentumGlueck < 0 && num < 6)
 		{
 			WFeld[8 + num].Welche = Enums.Tendenz.schlechter;
 			WFeld[8 + num].visible = true;
@@ -517,7 +517,7 @@ public class FamilieDialog_Person : PopDialog
 			WFeld[8 + num].TLabel.m_Text = Sprache.Text(679) + " ";
 			num++;
 		}
-		else if (eigentumGlueck >= num3)
+		else if (eigentumGlueck >= num3 && num2 < 6)
 		{
 			if (eigentumGlueck < num4)
 			{
