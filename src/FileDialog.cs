@@ -57,9 +57,9 @@ public class FileDialog : MonoBehaviour
         // Copying must finish before the reload, or the new file would be missing from the
         // portrait list.
         yield return StartCoroutine(CopyFile(fileName, url));
-        // The old portrait is deleted only for slots above 15 that hold a real name; an empty or
-        // single-space name means the slot is empty.
-        if (Wahl > 15 && GUI_Token.instance.PotraitsNamen[Wahl] != "" && GUI_Token.instance.PotraitsNamen[Wahl] != " ")
+        // The old portrait is deleted only when the copy exists and only for slots above 15 that
+        // hold a real name; an empty or single-space name means the slot is empty.
+        if (File.Exists(url) && Wahl > 15 && GUI_Token.instance.PotraitsNamen[Wahl] != "" && GUI_Token.instance.PotraitsNamen[Wahl] != " ")
         {
             HF.DeleteFile(GUI_Token.instance.PotraitsNamen[Wahl]);
         }
@@ -90,7 +90,7 @@ public class FileDialog : MonoBehaviour
 
     public static void SaveGameDialog()
     {
-        // This uses the open-file dialog with the same flags as loading, including
+        // This uses the open-file dialog with the same flags as loading, except
         // file-must-exist.
         OpenFileName ofn = new OpenFileName();
         ofn.structSize = Marshal.SizeOf(ofn);
@@ -102,7 +102,7 @@ public class FileDialog : MonoBehaviour
         ofn.initialDir = Application.dataPath;
         ofn.title = Sprache.Text(504);
         ofn.defExt = "sav";
-        ofn.flags = 0x00080000 | 0x00001000 | 0x00000800 | 0x00000200 | 0x00000008; //OFN_EXPLORER|OFN_FILEMUSTEXIST|OFN_PATHMUSTEXIST| OFN_ALLOWMULTISELECT|OFN_NOCHANGEDIR
+        ofn.flags = 0x00080000 | 0x00000800 | 0x00000200 | 0x00000008; //OFN_EXPLORER|OFN_PATHMUSTEXIST| OFN_ALLOWMULTISELECT|OFN_NOCHANGEDIR
         if (DllTest.GetOpenFileName(ofn))
         {
             Debug.Log("Selected file with full path: {0}" + ofn.file);
@@ -112,12 +112,17 @@ public class FileDialog : MonoBehaviour
     IEnumerator CopyFile(string from, string to)
     {
         // First we load the file from its place on the computer as raw bytes using Unity3D's WWW class.
-        WWW www = new WWW(from);
-        // Polls once per frame until the read completes. A failed read still ends the loop and
-        // yields empty bytes, which are then written out.
+        WWW www = new WWW("file://" + from);
+        // Polls once per frame until the read completes. A failed read still ends the loop, and
+        // nothing is then written out.
         while (!www.isDone)
         {
             yield return null;
+        }
+        if (!string.IsNullOrEmpty(www.error))
+        {
+            Debug.Log("Copy failed: " + www.error);
+            yield break;
         }
         Debug.Log("Done downloading");
         // Get the raw bytes from the downloaded file.
