@@ -45,8 +45,8 @@ public class Finanzen
     public Finanzen(Nutzer dNutzer)
     {
         pNutzer = dNutzer;
-        // Reset only appends to the lists and never clears them, so each call adds another full
-        // set of loans, offers and insurances to the lists.
+        // Reset clears the lists and fills them with one full set of loans, offers and
+        // insurances.
         Reset();
     }
 
@@ -73,6 +73,9 @@ public class Finanzen
     /// </summary>
     public void Reset()
     {
+        kredite.Clear();
+        anlagenAngebote.Clear();
+        versicherungen.Clear();
         InitKredite();
         InitAnlagen();
         InitVersicherungen();
