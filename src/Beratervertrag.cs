@@ -12,6 +12,9 @@ public class Beratervertrag : Vertrag
 
     public Berater m_Berater;
 
+    private byte m_GeladenAussehen;
+    private bool m_GeladenWeiblich;
+
     public Beratervertrag()
     {
         m_Vertragstyp = Vertrag.VertragsTyp.beratervertrag;
@@ -60,9 +63,9 @@ public class Beratervertrag : Vertrag
         base.Save(ob_alles, vers);
 
         // Save order must mirror Load: base data, then appearance byte, then sex byte; a null
-        // advisor throws here.
-        LoadClass.SaveByte(m_Berater.getAussehen());
-        LoadClass.SaveByte(Convert.ToByte(m_Berater.getWeiblich()));
+        // advisor writes back the values last loaded.
+        LoadClass.SaveByte(m_Berater != null ? m_Berater.getAussehen() : m_GeladenAussehen);
+        LoadClass.SaveByte(Convert.ToByte(m_Berater != null ? m_Berater.getWeiblich() : m_GeladenWeiblich));
     }
 
     public override void Load(bool ob_alles, int vers = 0)
@@ -74,6 +77,8 @@ public class Beratervertrag : Vertrag
         byte aussehen = LoadClass.LadeByte("tempBeraterAussehen");
         bool weiblich = Convert.ToBoolean(LoadClass.LadeByte("tempBeraterGeschlecht"));
 
+        m_GeladenAussehen = aussehen;
+        m_GeladenWeiblich = weiblich;
         m_Berater = Main.instance.GetSpielewelt().m_weltPersonal.getBerater(aussehen, weiblich);
     }
 }

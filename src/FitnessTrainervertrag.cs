@@ -11,6 +11,9 @@ public class FitnessTrainervertrag : Vertrag
 
     public FitnessTrainer m_Trainer;
 
+    private byte m_GeladenAussehen;
+    private bool m_GeladenWeiblich;
+
     public FitnessTrainervertrag()
     {
         m_Vertragstyp = Vertrag.VertragsTyp.fitnesstrainervertrag;
@@ -45,9 +48,9 @@ public class FitnessTrainervertrag : Vertrag
     {
         base.Save(ob_alles, vers);
 
-        // Save order must mirror Load; a null trainer throws here.
-        LoadClass.SaveByte(m_Trainer.getAussehen());
-        LoadClass.SaveByte(Convert.ToByte(m_Trainer.getWeiblich()));
+        // Save order must mirror Load; a null trainer writes back the values last loaded.
+        LoadClass.SaveByte(m_Trainer != null ? m_Trainer.getAussehen() : m_GeladenAussehen);
+        LoadClass.SaveByte(Convert.ToByte(m_Trainer != null ? m_Trainer.getWeiblich() : m_GeladenWeiblich));
     }
 
     public override void Load(bool ob_alles, int vers = 0)
@@ -58,10 +61,12 @@ public class FitnessTrainervertrag : Vertrag
         // Reads the sex byte written second by Save; the key string is only a label for the read.
         bool weiblich = Convert.ToBoolean(LoadClass.LadeByte("tempBeraterGeschlecht"));
 
+        m_GeladenAussehen = aussehen;
+        m_GeladenWeiblich = weiblich;
         m_Trainer = Main.instance.GetSpielewelt().m_weltPersonal.getFitnessTrainer(aussehen, weiblich);
 
-        // A missing trainer is only logged, so m_Trainer can stay null and the next Save would
-        // throw.
+        // A missing trainer is only logged, so m_Trainer can stay null; the next Save writes the
+        // loaded values.
         if (m_Trainer == null)
         {
             Debug.Log("<color=green>Fitness Trainer nicht gefunden</color>");
