@@ -655,7 +655,7 @@ public class GUI_Token : MonoBehaviour {
             width_ratio = Screen.width / native_width;
         }
 
-        // The height ratio goes on x and the width ratio goes on y, the reverse of PMatrix.
-        GUI.matrix = Matrix4x4.TRS ( new Vector3 ( 0, 0, 0 ), Quaternion.identity, new Vector3 ( height_ratio, width_ratio, 1 ) );
+        // The width ratio goes on x and the height ratio goes on y, the same as PMatrix.
+        GUI.matrix = Matrix4x4.TRS ( new Vector3 ( 0, 0, 0 ), Quaternion.identity, new Vector3 ( width_ratio, height_ratio, 1 ) );
     }
 }
