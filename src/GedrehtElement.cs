@@ -236,7 +236,7 @@ public class GedrehtElement
 		// The tooltip is moved below the element by one fifth of its height; a 50-high element
 		// gives a gap of 10.
 		m_tooltip.m_Pos.yMin += m_Pos.height + m_Pos.height / 5f;
-		m_tooltip.m_Pos.yMax += m_tooltip.m_Pos.yMin + m_tooltip.m_Pos.height;
+		m_tooltip.m_Pos.yMax = m_tooltip.m_Pos.yMin + m_Pos.height;
 		m_tooltip.m_Text = m_Tooltip_Text;
 		if (HF.MausRect(m_Pos))
 		{

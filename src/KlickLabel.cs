@@ -213,7 +213,7 @@ public class KlickLabel
         this.m_tooltip.m_Typ = this.m_Tooltip_Typ;
         //unter Schild setzen 
         this.m_tooltip.m_Pos.yMin = this.m_tooltip.m_Pos.yMin + this.m_Pos.height + (this.m_Pos.height / 5);
-        this.m_tooltip.m_Pos.yMax = this.m_tooltip.m_Pos.yMax + this.m_tooltip.m_Pos.yMin + this.m_tooltip.m_Pos.height;
+        this.m_tooltip.m_Pos.yMax = this.m_tooltip.m_Pos.yMin + this.m_Pos.height;
         this.m_tooltip.m_Text = this.m_Tooltip_Text;
         if (HF.MausRect(this.m_Pos))
         {
