@@ -129,8 +129,8 @@ public class GesundheitLaufband : PopDialog
 
      /// <summary>
      /// On first use, the sliders are built before SetSchirm, and SetSchirm fills WFeld before
-     /// anything is painted. Paint indexes WFeld[0..14], so this order is needed. Later calls only
-     /// reload the texts.
+     /// anything is painted. Paint indexes WFeld[0..14], so this order is needed. Later calls
+     /// reload the slider values and the texts.
      /// </summary>
      public static GesundheitLaufband GetInstance()
     {
@@ -145,8 +145,9 @@ public class GesundheitLaufband : PopDialog
         }
         else
         {
-            // An existing instance keeps its layout and slider positions; only the localised
-            // strings are fetched again.
+            // An existing instance keeps its layout; the slider values are reloaded from the
+            // current player and the localised strings are fetched again.
+            GesundheitLaufband.instance.Aufruf();
             GesundheitLaufband.instance.SetTexte();
         }
 
