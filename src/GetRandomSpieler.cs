@@ -80,11 +80,10 @@ public class GetRandomSpieler
 			groesse += 10;
 		}
 		int streuung = RandN.Int(35);
-		// The spread term is cast to byte before it is added, so a negative value wraps instead of
-		// lowering the height.
-		int abweichung = streuung * RandN.Int(streuung);
+		// The spread term is added as a signed value, so a negative value lowers the height.
+		int abweichung = RandN.Int(streuung);
 		abweichung -= streuung >> 1;
-		groesse += (byte)abweichung;
+		groesse += abweichung;
 		spieler.m_Koerpergroesse = (byte)groesse;
 		int chance = 50;
 		if (RandN.Int(100) <= chance)
@@ -219,7 +218,7 @@ public class GetRandomSpieler
 		}
 		if (Position == 7 || Position == 8 || Position == 6 || Position == 5)
 		{
-			byte nebenPos = 0;
+			byte nebenPos = 12;
 			if (zufall < 200)
 			{
 				nebenPos = 7;
