@@ -55,6 +55,8 @@ public class GoalKeeperAI_Mixamo : MonoBehaviour
         hasReacted = false;
         BallInHand = 0;
         runTranslation = false;
+        CancelInvoke(nameof(TorwartReaktion));
+        animatorLive.speed = 1;
 
         if (reset_keeper_position)
         {
@@ -217,7 +219,7 @@ public class GoalKeeperAI_Mixamo : MonoBehaviour
             {
                 posWhenBallHitGoal += new Vector3(-distBallTorwart, 0, 0);
             }
-            else
+            else if (posWhenBallHitGoal != Vector3.zero)
             {
                 posWhenBallHitGoal += new Vector3(+distBallTorwart, 0, 0);
             }
