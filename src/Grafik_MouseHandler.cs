@@ -441,6 +441,8 @@ public class Grafik_MouseHandler : MonoBehaviour
             case MouseMenue.Mpunkte.Vertraege_Aus:
                 Grafik_Buero.currentBereich = Grafik_Buero.Schirme.Nichts;
                 Grafik_Buero.instance.RePaint ();
+                Main_Grafik.instance.currentPopSchirm = Main_Grafik.PopSchirme.Keiner;
+                Main_Grafik.BlockMainScreenInput = false;
                 break;
             case MouseMenue.Mpunkte.folgevertraegeAn:
                 if (Main_Grafik.instance.currentSpielSchirm != Main_Grafik.SpielSchirme.Grafik_Buero)
@@ -456,6 +458,8 @@ public class Grafik_MouseHandler : MonoBehaviour
             case MouseMenue.Mpunkte.folgevertraegeAus:
                 Grafik_Buero.currentBereich = Grafik_Buero.Schirme.Nichts;
                 Grafik_Buero.instance.RePaint();
+                Main_Grafik.instance.currentPopSchirm = Main_Grafik.PopSchirme.Keiner;
+                Main_Grafik.BlockMainScreenInput = false;
                 break;
             case MouseMenue.Mpunkte.beraterAngebote_An:
                 if (Main_Grafik.instance.currentSpielSchirm != Main_Grafik.SpielSchirme.Grafik_Buero)
