@@ -220,7 +220,7 @@ public static class HF
 	public static string GetGeldbetragText(uint Betrag)
 	{
 		string result = "";
-		result = ((Betrag < 1000000) ? FormatGTZ(Betrag, 2) : ((Betrag / 1000000).ToString() + "," + (Betrag / 100000 % 10).ToString() + (Betrag / 10000 % 10).ToString() + " " + Sprache.Text(1375) + " €"));
+		result = ((Betrag < 1000000) ? FormatGTZ(Betrag.ToString() + " €", 2) : ((Betrag / 1000000).ToString() + "," + (Betrag / 100000 % 10).ToString() + (Betrag / 10000 % 10).ToString() + " " + Sprache.Text(1375) + " €"));
 		return result;
 	}
 
