@@ -74,7 +74,7 @@ public class KaderAufstellungsSlot
     /// </summary>
     public bool einsatzbereit()
     {
-        if (belegt == false || Hinausstellung == true) { return false; } else { return true; }
+        if (belegt == false || spieler == null || Hinausstellung == true) { return false; } else { return true; }
     }
 
     public string getZeitungsSlotInfoString()
