@@ -894,7 +894,10 @@ public class Kontinent
 		}
 		else if (WM == 1)
 		{
-			this.m_KonTurnier.GetAktivStatus();
+			if (!this.m_KonTurnier.GetAktivStatus())
+			{
+				return;
+			}
 		}
 		Pokal pokal;
 		if (WM == 0)
