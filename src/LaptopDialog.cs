@@ -70,6 +70,7 @@ public class LaptopDialog : PopDialog
 
     public override void SetSchirm()
     {
+        LoadPositons();
         SetBG();
         InitButtons();
         SetTexte();
@@ -118,9 +119,6 @@ public class LaptopDialog : PopDialog
         }
         ExitButton.m_Pos = Positions[2];
         
-        // Layout is loaded after the buttons already took their rects, so the new values apply
-        // from the next SetSchirm, which tab clicks call.
-        LoadPositons();
     }
     void SetTexte()
     {
