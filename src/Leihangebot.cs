@@ -35,8 +35,9 @@ public partial class Leihangebot
 		}
 		set
 		{
-			gueltigkeitInWochen = value;
-			if (gueltigkeitInWochen < 0)
+			bool abgelaufen = gueltigkeitInWochen == 0 && value == ushort.MaxValue;
+			gueltigkeitInWochen = abgelaufen ? (ushort)0 : value;
+			if (abgelaufen)
 			{
 				UnityEngine.Debug.Log("<color=orange>Frist abgelaufen</color>");
 				VertragAblehnen();
