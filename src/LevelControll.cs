@@ -38,13 +38,16 @@ public class LevelControll : MonoBehaviour {
 	}
     
 	/// <summary>
-	/// This returns the instance set by Start. Before Start has run, it creates the component with
-	/// new, and that object is not attached to any GameObject.
+	/// This returns the instance set by Start. Before Start has run, it looks for an existing
+	/// component in the loaded scenes, and only if none exists adds one to a new GameObject.
 	/// </summary>
 	public static LevelControll GetInstance()
 	{
 		if (instance == null) {
-			instance = new LevelControll();
+			instance = FindObjectOfType<LevelControll>();
+			if (instance == null) {
+				instance = new GameObject("LevelControll").AddComponent<LevelControll>();
+			}
 		}
 		return instance;
 	}
