@@ -652,8 +652,8 @@ public class Liga
 
 	/// <summary>
 	/// With laufend set, the result comes from the current ranking; otherwise it comes from last
-	/// season's stored table. The three functions that follow rely on a ranking that is still
-	/// cached, and only recompute it when it is empty, so they can return another league's order.
+	/// season's stored table. Each of these functions recomputes the ranking for this league before
+	/// reading it.
 	/// </summary>
 	public Verein GetMeister(bool laufend = true)
 	{
@@ -671,6 +671,7 @@ public class Liga
 
 	public Verein GetVizeMeister(bool laufend = true)
 	{
+		Liga_H.CalcRangfolge(m_Mannschaften);
 		if (Liga_H.s_Rangfolge.Count == 0)
 		{
 			Liga_H.CalcRangfolge(m_Mannschaften);
@@ -684,6 +685,7 @@ public class Liga
 
 	public Verein GetDritter(bool laufend = true)
 	{
+		Liga_H.CalcRangfolge(m_Mannschaften);
 		if (Liga_H.s_Rangfolge.Count == 0)
 		{
 			Liga_H.CalcRangfolge(m_Mannschaften);
