@@ -67,8 +67,8 @@ public class LigaHolder : MonoBehaviour
         LigaName.Clear();
         yield return GetFileData();
 
-        // Files are loaded one after another; if a load fails, nothing is added to Liga, so Liga
-        // and LigaName get out of step.
+        // Files are loaded one after another; if a load fails, null is added to Liga, so Liga
+        // and LigaName stay in step.
         for (int i = 0; i < LigaName.Count; i++)
         {
             yield return GetLigaTexture(LigaName[i]);
@@ -121,7 +121,7 @@ public class LigaHolder : MonoBehaviour
 
     IEnumerator GetLigaTexture(string Name)
     {
-        string url = PathHolder.ligaPfad + Name;
+        string url = "file://" + PathHolder.ligaPfad + Name;
         // The size and format are placeholders; LoadImageIntoTexture replaces them with the size
         // of the PNG.
         Texture2D Ligatexture = new Texture2D(485, 85, TextureFormat.DXT1, false);
@@ -135,6 +135,11 @@ public class LigaHolder : MonoBehaviour
             {
                 www.LoadImageIntoTexture(Ligatexture);
                 Liga.Add(Ligatexture);
+            }
+            else
+            {
+                Destroy(Ligatexture);
+                Liga.Add(null);
             }
         }
         yield return null;
