@@ -738,6 +738,7 @@ public class Liga_H
 					s_TorVerhaeltnis.RemoveAt(j);
 					s_Rangfolge.RemoveAt(j);
 					s_Spiele.RemoveAt(j);
+					j--;
 				}
 			}
 		}
