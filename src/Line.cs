@@ -22,7 +22,7 @@ public class Line
         Configuration();
         if (m_horizontal == false)
         {
-            GUI.DrawTexture(new Rect(m_Pos.xMin, m_Pos.yMin, m_Dicke, m_Pos.yMax) ,gui_Token.m_Linie);
+            GUI.DrawTexture(new Rect(m_Pos.xMin, m_Pos.yMin, m_Dicke, m_Pos.height) ,gui_Token.m_Linie);
         }
         if(m_horizontal == true)
         {
