@@ -19,7 +19,7 @@ public static class LineDraw
         {
             _coloredLineColor = color;
 
-            _coloredLineTexture = new Texture2D(1, 1);
+            if (_coloredLineTexture == null) _coloredLineTexture = new Texture2D(1, 1);
             _coloredLineTexture.SetPixel(0, 0, _coloredLineColor);
             _coloredLineTexture.wrapMode = TextureWrapMode.Repeat;
             _coloredLineTexture.Apply();
@@ -54,7 +54,8 @@ public static class LineDraw
         GUIUtility.RotateAroundPivot(angle, scaledLineStart);
       
 
-        float nichtangle = angle;
+        float nichtangle = Mathf.Abs(angle) % 180F;
+        if (nichtangle > 90) nichtangle = 180 - nichtangle;
         float zeitwert1 = (float)Screen.width / (float)Screen.height;
         float zeitwert2 = (float)Screen.height / (float)Screen.width;
         float normalratio = (float)(1920F / 1080F);
