@@ -17,6 +17,8 @@ public class LoadClass : MonoBehaviour
 
     private int LadeArt;
 
+    private bool geladenOk = true;
+
     public static int ByteZeiger;
 
     public static int ByteLaenge;
@@ -152,6 +154,11 @@ public class LoadClass : MonoBehaviour
         // The file bytes must be in memory and the counters reset before ReInit and LadeWelt read
         // from the shared pointer.
         yield return Load(Laufwerk, obAlles, LadeArt);
+        if (!geladenOk)
+        {
+            LoadClass.isLoading = false;
+            yield break;
+        }
         yield return Main.instance.GetSpielewelt().ReInit();
         yield return LadeWelt(LadeArt, obAlles);
         LoadClass.isLoading = false;
@@ -195,6 +202,11 @@ public class LoadClass : MonoBehaviour
         {
             // Savegames give a full path in wunschpfad, so it is not combined with the data path.
             yield return Load(wunschpfad, ob_alles: true, LadeArt);
+        }
+        if (!geladenOk)
+        {
+            LoadClass.isLoading = false;
+            yield break;
         }
         yield return Main.instance.GetSpielewelt().ReInit();
         yield return LadeWelt(LadeArt, obAlles);
@@ -245,6 +257,7 @@ public class LoadClass : MonoBehaviour
         {
             geladen = false;
         }
+        geladenOk = geladen;
         yield return geladen;
     }
 
@@ -681,9 +694,9 @@ public class LoadClass : MonoBehaviour
 
     public static void SavePoint(Point was)
     {
-        savefileBytes[saveFileByteZeiger] = (byte)was.x;
+        Buffer.BlockCopy(BitConverter.GetBytes(was.x), 0, savefileBytes, saveFileByteZeiger, 4);
         saveFileByteZeiger += 4;
-        savefileBytes[saveFileByteZeiger] = (byte)was.y;
+        Buffer.BlockCopy(BitConverter.GetBytes(was.y), 0, savefileBytes, saveFileByteZeiger, 4);
         saveFileByteZeiger += 4;
         AnzahlPoint++;
     }
@@ -791,6 +804,12 @@ public class LoadClass : MonoBehaviour
         }
         // Only start 0, from the start screen, lets LoadGameWorld switch the scene.
         yield return LoadGameWorld(obAlles: true, 0, wunschPfad, vonWo == 0);
+        if (!geladenOk)
+        {
+            NachdemLaden(vonWo);
+            imFuellen = false;
+            yield break;
+        }
         // From here the filling phase sets its own progress, starting at 10.
         FuellLaden = true;
         LoadClass.isLoading = true;
