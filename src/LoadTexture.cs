@@ -268,6 +268,7 @@ public class LoadTexture : MonoBehaviour
                             }
                             using (WWW www = new WWW(loadString))
                             {
+                                yield return www;
                                 // The 1x1 size is only a start value; loading the image sets the
                                 // real size.
                                 Texture2D level = new Texture2D(1, 1, TextureFormat.DXT5, false);
@@ -367,6 +368,7 @@ public class LoadTexture : MonoBehaviour
                     }
                     using (WWW www = new WWW(loadString))
                     {
+                        yield return www;
 
                         Texture2D level = new Texture2D(1, 1, TextureFormat.DXT5, false);
                         level.mipMapBias = 0;
@@ -606,5 +608,6 @@ public class LoadTexture : MonoBehaviour
         // Reloads welt/Portraits, emptying the portrait list first.
         LoadingPortraits = true;
         yield return LoadExterntoArray(Application.dataPath + "/../welt/Portraits", LadeSorte.NutzerPortraits);
+        LoadingPortraits = false;
     }
 }

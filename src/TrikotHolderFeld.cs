@@ -281,8 +281,8 @@ public class TrikotHolderFeld : MonoBehaviour
 
         using (WWW www = new WWW(SpielerShirt))
         {
-            www.LoadImageIntoTexture(Shirtstexture);
             yield return www;
+            www.LoadImageIntoTexture(Shirtstexture);
 
             if (string.IsNullOrEmpty(www.error))
             {
@@ -324,8 +324,8 @@ public class TrikotHolderFeld : MonoBehaviour
 
         using (WWW www = new WWW(SpielerShirt))
         {
-            www.LoadImageIntoTexture(ShirtstextureBump);
             yield return www;
+            www.LoadImageIntoTexture(ShirtstextureBump);
 
             if (string.IsNullOrEmpty(www.error))
             {
@@ -364,8 +364,8 @@ public class TrikotHolderFeld : MonoBehaviour
 
         using (WWW www = new WWW(SpielerShirt))
         {
-            www.LoadImageIntoTexture(Shirtstexture);
             yield return www;
+            www.LoadImageIntoTexture(Shirtstexture);
 
             if (string.IsNullOrEmpty(www.error))
             {
@@ -387,8 +387,8 @@ public class TrikotHolderFeld : MonoBehaviour
 
         using (WWW www = new WWW(SpielerShirt))
         {
-            www.LoadImageIntoTexture(ShirtstextureBump);
             yield return www;
+            www.LoadImageIntoTexture(ShirtstextureBump);
 
             if (string.IsNullOrEmpty(www.error))
             {

@@ -235,8 +235,8 @@ public class TrikotHolderTW : MonoBehaviour
 		Texture2D Shirtstexture = new Texture2D(1024, 1024, TextureFormat.DXT1, mipChain: false);
 		using (WWW www = new WWW(TWShirt))
 		{
-			www.LoadImageIntoTexture(Shirtstexture);
 			yield return www;
+			www.LoadImageIntoTexture(Shirtstexture);
 			if (string.IsNullOrEmpty(www.error))
 			{
 				// The home flag goes to AbwehrTeam and the away flag to AngriffTeam.
@@ -317,8 +317,8 @@ public class TrikotHolderTW : MonoBehaviour
 		Texture2D ShirtstextureBump = new Texture2D(1024, 1024, TextureFormat.DXT1, mipChain: false);
 		using (WWW www = new WWW(TWShirt))
 		{
-			www.LoadImageIntoTexture(ShirtstextureBump);
 			yield return www;
+			www.LoadImageIntoTexture(ShirtstextureBump);
 			if (string.IsNullOrEmpty(www.error))
 			{
 				if (HeimTeam)
@@ -354,8 +354,8 @@ public class TrikotHolderTW : MonoBehaviour
 		Texture2D Shirtstexture = new Texture2D(1024, 1024, TextureFormat.DXT1, mipChain: false);
 		using (WWW www = new WWW(TWShirt))
 		{
-			www.LoadImageIntoTexture(Shirtstexture);
 			yield return www;
+			www.LoadImageIntoTexture(Shirtstexture);
 			if (string.IsNullOrEmpty(www.error))
 			{
 				Shirts.Add(Shirtstexture);
@@ -374,8 +374,8 @@ public class TrikotHolderTW : MonoBehaviour
 		Texture2D ShirtstextureBump = new Texture2D(1024, 1024, TextureFormat.DXT1, mipChain: false);
 		using (WWW www = new WWW(TWShirt))
 		{
-			www.LoadImageIntoTexture(ShirtstextureBump);
 			yield return www;
+			www.LoadImageIntoTexture(ShirtstextureBump);
 			if (string.IsNullOrEmpty(www.error))
 			{
 				ShirtsBump.Add(ShirtstextureBump);

@@ -112,8 +112,8 @@ public class WappenHolder : MonoBehaviour
 		Texture2D Sponsortexture = new Texture2D(485, 85, TextureFormat.DXT1, mipChain: false);
 		using (WWW www = new WWW(Sponsor))
 		{
-			www.LoadImageIntoTexture(Sponsortexture);
 			yield return www;
+			www.LoadImageIntoTexture(Sponsortexture);
 			if (string.IsNullOrEmpty(www.error))
 			{
 				Wappen.Add(Sponsortexture);
