@@ -744,9 +744,9 @@ public class Mannschaft {
         Wert = WSpieler.GetMarktWert();
         DiffZaehler = Differenz;
 
-        for (int i = 0; i < this.m_Kader.Count; i++)
+        for (int i = 0; i < TSpieler.Count; i++)
         {
-            S1 = m_Kader[i];
+            S1 = TSpieler[i];
             DiffZaehler = Mathf.Abs(Wert - S1.GetMarktWert());
 
             if (DiffZaehler < Differenz)
@@ -1331,7 +1331,7 @@ public class Mannschaft {
             {
                 if (n < (Spieler.cGrundPositionen + 5))
                 {
-                    erg += (ushort)(gesamtwerte[i - Spieler.cGrundPositionen] >> 1);
+                    erg += (ushort)(gesamtwerte[zusatz[i - Spieler.cGrundPositionen]] >> 1);
                     n++;
                 }
                 else
@@ -1340,7 +1340,7 @@ public class Mannschaft {
                         break;
                     else
                     {
-                        erg += (ushort)(gesamtwerte[i - Spieler.cGrundPositionen] >> 2);
+                        erg += (ushort)(gesamtwerte[zusatz[i - Spieler.cGrundPositionen]] >> 2);
                         n++;
                     }
                 }
@@ -1916,14 +1916,15 @@ public class Mannschaft {
                     case 3:
                     case 4:
                         return Sprache.Text(600); //Mannschaftsrat
+                    case 5:
                     case 6:
                     case 7:
                     case 8:
                     case 9:
                     case 10:
+                        return Sprache.Text(601); //Routinier
                     case 11:
                     case 12:
-                        return Sprache.Text(601); //Routinier
                     case 13:
                     case 14:
                     case 15:
@@ -1932,8 +1933,6 @@ public class Mannschaft {
                     case 18:
                     case 19:
                     case 20:
-                    case 21:
-                    case 22:
                         return Sprache.Text(602);   //Stammspieler
                     default:
                         break;
