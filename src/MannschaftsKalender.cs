@@ -558,13 +558,17 @@ public class MannschaftsKalender
     }
 
     /// <summary>
-    /// Searches from today on, today included. Unlike the cup version there is no guard for a
-    /// current day past the end of the year.
+    /// Searches from today on, today included. As in the cup version, a current day past the end
+    /// of the year returns null.
     /// </summary>
     public LigaSpiel GetNextLigaSpieltag()
     {
         int aktTag = Main.instance.GetSpielewelt().weltKalender.m_aktTag;
         LigaSpiel resultSpiel = null;
+        if (m_MannschaftsTermine.Length <= aktTag)
+        {
+            return null;
+        }
         MannschaftsTermin welcherTermin = m_MannschaftsTermine[aktTag];
         for (int i = aktTag; i < 365; i++)
         {
