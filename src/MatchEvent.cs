@@ -190,10 +190,10 @@ public class MatchEvent
             Spieler NutzerSpieler = GastTeam.VereinNutzer().m_NutzerSpieler;
             TW = HeimTeam.m_mannschaft.GetTorwart();
             AbwehrSp = HeimTeam.m_mannschaft.GetAktionsSpieler(false, 2, this, true);
-            // Both attacker and defender calls pass true for the home-team flag here, unlike the
-            // home-possession branch and FuelleSpielerAktionZufall, where the guest side passes
-            // false.
-            AngriffSp = GastTeam.m_mannschaft.GetAktionsSpieler(true, 2, this, true);
+            // The defender call passes true for the home-team flag and the attacker call false,
+            // as in the home-possession branch and FuelleSpielerAktionZufall, where the guest side
+            // passes false.
+            AngriffSp = GastTeam.m_mannschaft.GetAktionsSpieler(true, 2, this, false);
             // Spieler ist auf dem Platz
             if ((NutzerSpieler.spielStats.m_wechsel == Enums.SpielPlatz.aufdemFeld || NutzerSpieler.spielStats.m_wechsel == Enums.SpielPlatz.wurdeeingewechselt)&& NutzerSpieler.spielStats.m_Toranzahl < 3)
             {
@@ -242,8 +242,8 @@ public class MatchEvent
             Spieler NutzerSpieler = GastTeam.VereinNutzer().m_NutzerSpieler;
             TW = HeimTeam.m_mannschaft.GetTorwart();
             AbwehrSp = HeimTeam.m_mannschaft.GetAktionsSpieler(false, 2, this, true);
-            // The guest attackers get true as the last flag here, as in the time-wasting method.
-            AngriffSp = GastTeam.m_mannschaft.GetAktionsSpieler(true, 2, this, true);
+            // The guest attackers get false as the last flag here, as in the time-wasting method.
+            AngriffSp = GastTeam.m_mannschaft.GetAktionsSpieler(true, 2, this, false);
             // Spieler ist auf dem Platz
             if (NutzerSpieler.spielStats.m_wechsel == Enums.SpielPlatz.aufdemFeld || NutzerSpieler.spielStats.m_wechsel == Enums.SpielPlatz.wurdeeingewechselt)
             {
