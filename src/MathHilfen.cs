@@ -27,7 +27,7 @@ public class MathHilfen
         for (int i = 0; i < 9 / Grad; ++i)
             a *= 10;
         int b;
-        if (Zahl > a)
+        if (Zahl > a && Grad > 1)
         {
             b = Grad;
             for (; Zahl / b > a; b *= Grad) { }
@@ -57,6 +57,14 @@ public class MathHilfen
             x -= (e - Zahl) / d;
             if (a == x) break;
             a = x;
+        }
+        for (; ; )
+        {
+            e = 1;
+            for (int j = 0; j < Grad; ++j)
+                e *= x;
+            if (Zahl > 0 ? e <= Zahl : e >= Zahl) break;
+            x += Zahl > 0 ? -1 : 1;
         }
         return x;
     }
