@@ -237,7 +237,10 @@ public class MovementSimulator : MonoBehaviour
         }
 
         // get the posiTRefferTor on the goal from the timing
-        infoTrefferTor = GetStringTrefferTor(posWhenBallHitGoal);
+        if (timeWhenBallHitGoal > 0)
+        {
+            infoTrefferTor = GetStringTrefferTor(posWhenBallHitGoal);
+        }
 
         // destroy for simulation objects
         Destroy(duplicateObject);
