@@ -131,9 +131,10 @@ public class MultiScrollLabel : ScrollLabel
         // below.
         float targetHeight = style.CalcHeight(new GUIContent(m_Text), m_InnerGroesse.width);
         float targetHeight2 = style.CalcHeight(new GUIContent(m_Text), m_InnerGroesse.width);
+        int spalte = 0;
         foreach (string tmpI in m_Texte)
         {
-            targetHeight2 = style.CalcHeight(new GUIContent(tmpI), m_InnerGroesse.width);
+            targetHeight2 = style.CalcHeight(new GUIContent(tmpI), (int)m_InnerGroesse.width * m_Prozente[spalte++] / 100);
             if (targetHeight2 > targetHeight)
             {
                 targetHeight = targetHeight2;
