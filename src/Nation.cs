@@ -1891,7 +1891,7 @@ public class Nation
             if (startPoint < 0 || startPoint >= Liga_H.s_Rangfolge.Count) {
                 if (ExtensionMethods.GetSize(m_RestMannschaften) > 2) {
                     int randomPoint = ExtensionMethods.GetSize(m_RestMannschaften);
-                    randomPoint = RandN.GetZufallRange(0, randomPoint + 1);
+                    randomPoint = RandN.GetZufallRange(0, randomPoint);
                     pPokal.m_Teilnehmer.Add(ExtensionMethods.GetAt(m_RestMannschaften, randomPoint));
                     pPokal.m_TeilnehmerID.Add(ExtensionMethods.GetAt(m_RestMannschaften, randomPoint).m_MannschaftsID);
                     pPokal.m_Herkunft.Add((byte)(pLiga.m_Rang + 1));
@@ -1923,7 +1923,7 @@ public class Nation
                     if (ExtensionMethods.GetSize(m_RestMannschaften) > 2)
                     {
                         int randomPoint = ExtensionMethods.GetSize(m_RestMannschaften);
-                        randomPoint = RandN.GetZufallRange(0, randomPoint + 1);
+                        randomPoint = RandN.GetZufallRange(0, randomPoint);
                         pPokal.m_Teilnehmer.Add(ExtensionMethods.GetAt(m_RestMannschaften, randomPoint));
                         pPokal.m_TeilnehmerID.Add(ExtensionMethods.GetAt(m_RestMannschaften, randomPoint).m_MannschaftsID);
                         pPokal.m_Herkunft.Add(untenLiga.m_Rang);
