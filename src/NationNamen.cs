@@ -52,6 +52,7 @@ public class NationNamen
             }
             Kompetenzwert = Kompetenzwert | Kompetenzwert2 << 4;
         }
+        Kompetenz = (byte)Kompetenzwert;
         ///////Geburtstag
         Kompetenzwert = 25 + UnityEngine.Random.Range(0, 40);
         Kompetenzwert = Kompetenzwert - Zeit.Jahr;
@@ -200,7 +201,7 @@ public class NationNamen
             error_retry = false;
             // KName gets exactly one attempt. If that attempt fails, it stays empty and the method
             // continues.
-            if (RetryCounter >= 1)
+            if (RetryCounter >= 1 && win == false)
             {
                 KName = "";
                 win = true;
