@@ -210,11 +210,14 @@ public class NationalDialog_Eigene : PopDialog
 		case 0:
 			dPokal.SetSchirm();
 			break;
-		case 2:
+		case 1:
 			dFreundschaft.SetSchirm();
 			break;
-		case 3:
+		case 2:
 			dAufstellung.SetSchirm();
+			break;
+		case 3:
+			dKader.SetSchirm();
 			break;
 		case 4:
 			// The ranking calculation is started before the overview loads its table for the
