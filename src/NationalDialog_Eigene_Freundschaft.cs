@@ -66,7 +66,7 @@ public class NationalDialog_Eigene_Freundschaft : PopDialog
 	{
 		GetCurrentSpieltagFreundschaft();
 		GetSpieltagsAnzeige();
-		if(pPokal.m_Aktiviert)
+		if(pPokal != null && pPokal.m_Aktiviert)
 		{
 			int terminierterSpieltag = pPokal.GetRundevomSpieltag(SelSpieltag + 1);
 		}
@@ -129,7 +129,7 @@ public class NationalDialog_Eigene_Freundschaft : PopDialog
 		}
 		// The highest selectable index is the number of scheduled matchdays minus one; for
 		// example, 4 scheduled gives values 0..3.
-		spieltagSel.m_TextAnzahl = pPokal.GetSpieltageTerminiert(pPokal.m_Runden) - 1;
+		spieltagSel.m_TextAnzahl = pPokal != null ? pPokal.GetSpieltageTerminiert(pPokal.m_Runden) - 1 : 0;
 		
 		spieltagSel.m_MinWert = 0;
 		spieltagSel.m_MaxWert = spieltagSel.m_TextAnzahl ;
@@ -149,7 +149,7 @@ public class NationalDialog_Eigene_Freundschaft : PopDialog
 		spieltagSel.m_Wert = spieltagSel.m_MaxWert;
 		
 		// The group selector is configured only for series with a group phase.
-		if(pPokal.m_Gruppenphase > 0)
+		if(pPokal != null && pPokal.m_Gruppenphase > 0)
 		{
 			if(tabelleSel == null)
 			{
