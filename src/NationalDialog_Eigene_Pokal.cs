@@ -190,8 +190,8 @@ public class NationalDialog_Eigene_Pokal : PopDialog
 	{
 		pWelt = Main.instance.GetSpielewelt();
 		GetWeltPokale();
-		// The check uses > rather than >=, so a selection equal to the count survives this check.
-		if (ButtonSelektiert > dieWeltmeisterschaften.Count)
+		// A selection at or beyond the count falls back to the first entry.
+		if (ButtonSelektiert >= dieWeltmeisterschaften.Count)
 		{
 			ButtonSelektiert = 0;
 		}
