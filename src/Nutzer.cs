@@ -1393,13 +1393,13 @@ public class Nutzer
 
 	/// <summary>
 	/// Runs only while the balance is negative. For example, a balance of -120,000 with an ECB rate
-	/// of 1 gives |−120,000 × 102 / 100| = 122,400, and 122,400 / 12 = 10,200 is charged.
+	/// of 1 gives |−120,000 × 2 / 100| = 2,400, and 2,400 / 12 = 200 is charged.
 	/// </summary>
 	public void Zinsberechnung()
 	{
 		if (m_Konto < 0)
 		{
-			double jahreszins = Mathf.Abs(m_Konto * (100f + (Finanzen.ezbZins * 2f)) / 100f);
+			double jahreszins = Mathf.Abs(m_Konto * (Finanzen.ezbZins * 2f) / 100f);
 			int zinsen = (int)jahreszins;
 			zinsen /= 12;
 			AusgabenVerrechnen(zinsen, Kalkulation.Kontobewegung.Zinsaufwand, Sprache.Text(1858));
@@ -2022,7 +2022,7 @@ public class Nutzer
 	public string GetKontoText()
 	{
 		HF.FormatGTZ((uint)m_Konto);
-		return HF.FormatGTZ((uint)m_Konto) + " €";
+		return HF.FormatGTZ(m_Konto) + " €";
 	}
 
 	public string GetStaerkeText()
@@ -2642,8 +2642,9 @@ public class Nutzer
 				zeiteintrag.initZeiteintrag(1009, zeitVorAbzuegen, 0, tDay, tMonth, tYear);
 				m_nutzerZeitplanung.AddEintrag(zeiteintrag);
 			}
-			// These calls change m_Zeitbudget directly. The local zeitbudget written at the end
-			// overwrites those changes.
+			// These calls change m_Zeitbudget directly, so the local zeitbudget is stored first and
+			// read back before the final write.
+			m_Zeitbudget = (uint)Mathf.Max(zeitbudget, 0);
 			AutoZeitBudget(tDay, tMonth, tYear);
 			EigentumZeitBudget(tDay, tMonth, tYear);
 			int privatlebenzeit = privatLeben.ZeitBudget();
@@ -2690,6 +2691,7 @@ public class Nutzer
 					break;
 				}
 			}
+			zeitbudget = (int)m_Zeitbudget;
 			if (zeitbudget <= 0)
 			{
 				m_Zeitbudget = 0;
