@@ -36,8 +36,8 @@ public class NutzerAktionen : MonoBehaviour
     }
 
     /// <summary>
-    /// Fills the first category's list fresh and appends the second category to its own list
-    /// without clearing it. Returns the count for the first category only; 0 if the category has no
+    /// Fills the first category's list fresh and fills the second category's list fresh unless it
+    /// shares the first one's list. Returns the count for the first category only; 0 if the category has no
     /// case here.
     /// </summary>
     public int GetUserAktion(Nutzer tNutzer, Enums.Aktionskategorien Kategorie, Enums.Aktionskategorien zweiteKategorie)
@@ -45,7 +45,9 @@ public class NutzerAktionen : MonoBehaviour
         // If both categories share one list, such as SpielerSympathie and MannschaftsSympathie,
         // the second call adds to what the first found.
         GetUserAktion(tNutzer,Kategorie, true);
-        GetUserAktion(tNutzer, zweiteKategorie, false);
+        bool geteilteListe = (Kategorie == Enums.Aktionskategorien.SpielerSympathie || Kategorie == Enums.Aktionskategorien.MannschaftsSympathie)
+            && (zweiteKategorie == Enums.Aktionskategorien.SpielerSympathie || zweiteKategorie == Enums.Aktionskategorien.MannschaftsSympathie);
+        GetUserAktion(tNutzer, zweiteKategorie, !geteilteListe);
 
         int tAnzahl = 0;
         switch (Kategorie)
