@@ -348,7 +348,7 @@ public class NutzerEvents : MonoBehaviour
         {
             case Enums.Aktionskategorien.wochenEvents:
                 {
-                    max = m_Aktionen_currentWochenEvents.Count-1;
+                    max = m_Aktionen_currentWochenEvents.Count;
                     randNumber = RandN.Randomizer.Next(min, max);
                     // This keeps the index inside the list before reading.
                     if(randNumber < m_Aktionen_currentWochenEvents.Count)
@@ -358,7 +358,7 @@ public class NutzerEvents : MonoBehaviour
                 }break;
             case Enums.Aktionskategorien.trainingsEvents:
                 {
-                    max = m_Aktionen_currentTrainingsEvents.Count-1;
+                    max = m_Aktionen_currentTrainingsEvents.Count;
                     randNumber = RandN.Randomizer.Next(min, max);
                     if(randNumber < m_Aktionen_currentTrainingsEvents.Count)
                     {
