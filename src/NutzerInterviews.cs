@@ -106,7 +106,7 @@ public class NutzerInterviews : MonoBehaviour
         {
             case Enums.Aktionskategorien.sportInterview:
                 {
-                    max = m_Aktionen_currentsportInterview.Count-1;
+                    max = m_Aktionen_currentsportInterview.Count;
                     randNumber = RandN.Randomizer.Next(min, max);
                     // This keeps the index inside the list before reading.
                     if(randNumber < m_Aktionen_currentsportInterview.Count)
@@ -116,7 +116,7 @@ public class NutzerInterviews : MonoBehaviour
                 }break;
             case Enums.Aktionskategorien.privatInterview:
                 {
-                    max = m_Aktionen_currentprivatInterview.Count-1;
+                    max = m_Aktionen_currentprivatInterview.Count;
                     randNumber = RandN.Randomizer.Next(min, max);
                     if(randNumber < m_Aktionen_currentprivatInterview.Count)
                     {
@@ -125,7 +125,7 @@ public class NutzerInterviews : MonoBehaviour
                 }break;
             case Enums.Aktionskategorien.vorSpielInterview:
                 {
-                    max = m_Aktionen_currentVorSpielInterview.Count-1;
+                    max = m_Aktionen_currentVorSpielInterview.Count;
                     randNumber = RandN.Randomizer.Next(min, max);
                     if(randNumber < m_Aktionen_currentVorSpielInterview.Count)
                     {
@@ -134,7 +134,7 @@ public class NutzerInterviews : MonoBehaviour
                 }break;
             case Enums.Aktionskategorien.nachSpielInterview:
                 {
-                    max = m_Aktionen_currentNachSpielInterview.Count-1;
+                    max = m_Aktionen_currentNachSpielInterview.Count;
                     randNumber = RandN.Randomizer.Next(min, max);
                     if(randNumber < m_Aktionen_currentNachSpielInterview.Count)
                     {
