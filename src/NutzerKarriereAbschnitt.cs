@@ -179,13 +179,13 @@ public class NutzerKarriereAbschnitt
 				m_MaxStaerke = newSaison.m_PrivatSaisonHistorie.m_staerke;
 				// Season number of this entry, counted from the spell start: the third season of a
 				// spell starting in 2020 gives 2022.
-				m_MaxStaerkeSaison = startSaison + saisonCounter;
+				m_MaxStaerkeSaison = startSaison + saisonCounter - 1;
 			}
 			// A lower grade is better, so the minimum is kept.
 			if (newSaison.m_PrivatSaisonHistorie.m_Notenschnitt < m_BestNotenschnitt)
 			{
 				m_BestNotenschnitt = newSaison.m_PrivatSaisonHistorie.m_Notenschnitt;
-				m_BestNotenSaison = startSaison + saisonCounter;
+				m_BestNotenSaison = startSaison + saisonCounter - 1;
 			}
 			m_Notensumme += newSaison.m_PrivatSaisonHistorie.m_Notenschnitt;
 			// Example: grades 2.0 and 3.0 over two counted seasons give 5.0 / 2 = 2.5.
