@@ -146,9 +146,9 @@ public class NutzerSaisonHistorie
             {
                 if (m_VereinsHistorienEintraege[1] != null)
                 {
-                    // The loan marker on the entry is set from position alone: any second entry is
-                    // marked as 1 here, whether or not the move was a loan.
-                    m_VereinsHistorienEintraege[1].m_verliehen = 1;
+                    // The loan marker on the entry is taken from the season's loan flag set by
+                    // Wechsel.
+                    m_VereinsHistorienEintraege[1].m_verliehen = m_verliehen;
                     m_VereinsHistorienEintraege[1].Saisonende();
                 }
             }
