@@ -361,9 +361,8 @@ public class NutzerZeitung
         }
 
         artikelString = ZeitungsTexte.getArtikelString(vereinsFokus, heimVerein, gastVerein, heimTore, gastTore, Spiel_H.obDerby(heimVerein, gastVerein));
-        // The last argument is gastTore, not gegnerTore, so for an away team it holds the
-        // opponent's goals only when the user plays away.
-        spielerString = ZeitungsTexte.getSpielerString(zeitungsNutzer, spielerTore, resultat, mannschaftsName, gegnerName, spielerPosition, mannschaftsTore, gastTore);        
+        // The last argument is gegnerTore, the opponent's goals seen from the user's side.
+        spielerString = ZeitungsTexte.getSpielerString(zeitungsNutzer, spielerTore, resultat, mannschaftsName, gegnerName, spielerPosition, mannschaftsTore, gegnerTore);        
         torString = GenerateTorstring(m_spielerVerein, m_gegnerVerein);
         // The filled versions are only produced here; the raw strings above still contain
         // placeholders.
