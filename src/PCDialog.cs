@@ -88,6 +88,7 @@ public class PCDialog : PopDialog
     }
     public override void SetSchirm()
     {
+        LoadPositons();
         SetBG();
         InitButtons();
         SetTexte();
@@ -149,10 +150,6 @@ public class PCDialog : PopDialog
             ExitButton.m_Ebene = 1;
         }
         ExitButton.m_Pos = Positions[2];
-        // Positions are loaded only after TopNavi and ExitButton have read them. On the first
-        // SetSchirm those reads see the empty initial rects, and later SetSchirm calls see the
-        // loaded ones.
-        LoadPositons();
     }
     private void SetTexte()
     {
