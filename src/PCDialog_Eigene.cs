@@ -35,7 +35,7 @@ public class PCDialog_Eigene : PopDialog
         if (dWerte != null) { dWerte.Nullstellen(); }
     }
     /// <summary>
-    /// A new instance runs the full SetSchirm. An existing one only refreshes its texts, for
+    /// A new instance runs the full SetSchirm. An existing one runs SetSchirm again, for
     /// example after a language or mode change.
     /// </summary>
     public static PCDialog_Eigene GetInstance()
@@ -53,7 +53,7 @@ public class PCDialog_Eigene : PopDialog
         }
         else
         {
-            instance.SetTexte();
+            instance.SetSchirm();
         }
         instance.mit_Portrait = false;
         instance.mit_HUD = false;
@@ -206,20 +206,23 @@ public class PCDialog_Eigene : PopDialog
         if (back >= 0)
         {
             ButtonSelektiert = back;
-            // Tournament clicks are offset by 4, so index 0 goes to event 4 (top scorers setup)
-            // and index 1 to event 5, which does nothing. The values view is then not rebuilt on
-            // that path.
+            // Tournament clicks are offset by 3, so index 0 goes to event 3 (values setup)
+            // and index 1 to event 4 (top scorers setup).
             if (Game.IstTurnier())
             {
-                KlickEvent(back + 4);
+                KlickEvent(back + 3);
             }
             else
             {
                 KlickEvent(back);
             }
         }
-        // If switching modes leaves ButtonSelektiert above the current button count, this index
-        // goes out of range.
+        // If switching modes leaves ButtonSelektiert above the current button count, it falls
+        // back to the first button.
+        if (ButtonSelektiert >= UnterNaviHori.m_AnzahlButtons)
+        {
+            ButtonSelektiert = 0;
+        }
         Rect NaviTransRect = UnterNaviHori.button[ButtonSelektiert].m_Pos;
     }
     public override void KlickEvent(int welches)
