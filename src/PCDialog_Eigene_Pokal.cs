@@ -109,6 +109,10 @@ public class PCDialog_Eigene_Pokal : PopDialog
 		else if (this.ButtonSelektiert > 0)
 		{
 			this.GetCurrentSpieltagInt();
+			if (this.pPokal == null)
+			{
+				this.GetCurrentSpieltagNational();
+			}
 		}
 		this.GetSpieltagsAnzeige();
 		// Only an activated competition can resolve the matchday to a round.
@@ -168,28 +172,29 @@ public class PCDialog_Eigene_Pokal : PopDialog
 
 	private void GetCurrentSpieltagRelegation()
 	{
-		// Relegation slots start at 3, so ButtonSelektiert 4 reads m_Relegationen[1].
+		// Relegation slots start at 3, so ButtonSelektiert 4 reads the second activated relegation.
 		int index = this.ButtonSelektiert - 3;
 		this.pKontinent = Game.nutzer[Game.currentPlayer - 1].m_Spielkontinent;
 		this.pNation = Game.nutzer[Game.currentPlayer - 1].m_Spielnation;
+		this.GetAktiveRelegationen();
 		// A missing or deactivated relegation sends the selection back to the first national cup.
 		// pPokal then keeps whatever it held before.
-		if (this.pNation.m_Relegationen.Count <= index)
+		if (this.dieRelegationen.Count <= index)
 		{
 			this.ButtonSelektiert = 0;
 			return;
 		}
-		if (this.pNation.m_Relegationen[index] == null)
+		if (this.dieRelegationen[index] == null)
 		{
 			this.ButtonSelektiert = 0;
 			return;
 		}
-		if (!this.pNation.m_Relegationen[index].m_Aktiviert)
+		if (!this.dieRelegationen[index].m_Aktiviert)
 		{
 			this.ButtonSelektiert = 0;
 			return;
 		}
-		this.pPokal = this.pNation.m_Relegationen[index];
+		this.pPokal = this.dieRelegationen[index];
 	}
 
 	private void GetCurrentSpieltagInt()
@@ -202,6 +207,15 @@ public class PCDialog_Eigene_Pokal : PopDialog
 		// present, 6 is the club world cup and 7 the supercup. European cup k then sits at 8 + k,
 		// and the slot right after the last European cup is m_VTTests. Example: with 3 European
 		// cups, 11 selects m_VTTests.
+		// The index counts only the activated entries of m_Europapokale, as the menu does.
+		List<Pokal> aktiveEuropapokale = new List<Pokal>();
+		for (int i = 0; i < this.pKontinent.m_Europapokale.Count; i++)
+		{
+			if (this.pKontinent.m_Europapokale[i].m_Aktiviert)
+			{
+				aktiveEuropapokale.Add(this.pKontinent.m_Europapokale[i]);
+			}
+		}
 		if (this.mitClubWM && this.mitSupercup)
 		{
 			if (this.ButtonSelektiert == 6)
@@ -214,12 +228,10 @@ public class PCDialog_Eigene_Pokal : PopDialog
 				this.pPokal = this.pKontinent.m_Supercup;
 				return;
 			}
-			// The index counts every entry of m_Europapokale, activated or not. The menu lists
-			// only the activated ones.
-			int vtTestsIndex = 8 + this.pKontinent.m_Europapokale.Count;
-			if (this.pKontinent.m_Europapokale.Count > this.ButtonSelektiert - 8)
+			int vtTestsIndex = 8 + aktiveEuropapokale.Count;
+			if (aktiveEuropapokale.Count > this.ButtonSelektiert - 8)
 			{
-				this.pPokal = this.pKontinent.m_Europapokale[this.ButtonSelektiert - 8];
+				this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - 8];
 				return;
 			}
 			if (this.ButtonSelektiert == vtTestsIndex)
@@ -242,10 +254,10 @@ public class PCDialog_Eigene_Pokal : PopDialog
 					return;
 				}
 				// With only one optional cup in front, the European cups start at 7.
-				int vtTestsIndexClubWM = 7 + this.pKontinent.m_Europapokale.Count;
-				if (this.pKontinent.m_Europapokale.Count > this.ButtonSelektiert - 7)
+				int vtTestsIndexClubWM = 7 + aktiveEuropapokale.Count;
+				if (aktiveEuropapokale.Count > this.ButtonSelektiert - 7)
 				{
-					this.pPokal = this.pKontinent.m_Europapokale[this.ButtonSelektiert - 7];
+					this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - 7];
 					return;
 				}
 				if (this.ButtonSelektiert == vtTestsIndexClubWM)
@@ -264,10 +276,10 @@ public class PCDialog_Eigene_Pokal : PopDialog
 					this.pPokal = this.pKontinent.m_Supercup;
 					return;
 				}
-				int vtTestsIndexSupercup = 7 + this.pKontinent.m_Europapokale.Count;
-				if (this.pKontinent.m_Europapokale.Count > this.ButtonSelektiert - 7)
+				int vtTestsIndexSupercup = 7 + aktiveEuropapokale.Count;
+				if (aktiveEuropapokale.Count > this.ButtonSelektiert - 7)
 				{
-					this.pPokal = this.pKontinent.m_Europapokale[this.ButtonSelektiert - 7];
+					this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - 7];
 					return;
 				}
 				if (this.ButtonSelektiert == vtTestsIndexSupercup)
@@ -282,10 +294,10 @@ public class PCDialog_Eigene_Pokal : PopDialog
 			else if (this.ButtonSelektiert >= 6)
 			{
 				// With neither optional cup, the European cups start at 6.
-				int vtTestsIndexOhne = 6 + this.pKontinent.m_Europapokale.Count;
-				if (this.pKontinent.m_Europapokale.Count > this.ButtonSelektiert - 6)
+				int vtTestsIndexOhne = 6 + aktiveEuropapokale.Count;
+				if (aktiveEuropapokale.Count > this.ButtonSelektiert - 6)
 				{
-					this.pPokal = this.pKontinent.m_Europapokale[this.ButtonSelektiert - 6];
+					this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - 6];
 					return;
 				}
 				if (this.ButtonSelektiert == vtTestsIndexOhne)
@@ -305,8 +317,16 @@ public class PCDialog_Eigene_Pokal : PopDialog
 	{
 		this.pKontinent = Game.nutzer[Game.currentPlayer - 1].m_Spielkontinent;
 		this.pNation = Game.nutzer[Game.currentPlayer - 1].m_Spielnation;
-		// No range or activation check is made here. ButtonSelektiert must already lie in 0-2.
-		this.pPokal = this.pNation.m_natPokale[this.ButtonSelektiert];
+		// ButtonSelektiert must already lie in 0-2. It counts the activated cups, as the menu does.
+		this.GetAktiveNationalePokale();
+		if (this.dienationalenPokale.Count > this.ButtonSelektiert)
+		{
+			this.pPokal = this.dienationalenPokale[this.ButtonSelektiert];
+		}
+		else
+		{
+			this.pPokal = this.pNation.m_natPokale[this.ButtonSelektiert];
+		}
 	}
 
 	public void PaintSelektfelder()
@@ -846,9 +866,9 @@ public class PCDialog_Eigene_Pokal : PopDialog
 			}
 			if (this.pSpieltag.m_dSpiele[i].getHeimMannschaft() == null)
 			{
-				// A game without a home team ends the list at that point. No later games are
-				// added.
-				return;
+				// A game without a home team is skipped, and m_Anzahl no longer counts it.
+				this.plan.m_Anzahl--;
+				continue;
 			}
 			string heimName = this.pSpieltag.m_dSpiele[i].getHeimMannschaft().m_Verein.m_Name;
 			int spielrundenSieger = Spiel_H.GetSpielrundenSieger(this.pSpieltag.m_dSpiele[i]);
@@ -919,9 +939,9 @@ public class PCDialog_Eigene_Pokal : PopDialog
 		this.Ueber[0].m_Text = Sprache.Text(794);
 		this.Ueber[1].m_Text = Sprache.Text(1440);
 		this.Ueber[2].m_Text = Sprache.Text(587);
-		// The buttons are labelled only when a matchday is shown. The label lists and
+		// The buttons are labelled once the menus exist. The label lists and
 		// m_AnzahlButtons come from the same counts in SetSchirm.
-		if (this.pSpieltag != null)
+		if (this.NaviVerti != null && this.NaviEuro != null && this.NaviRel != null)
 		{
 			for (int i = 0; i < this.NaviVerti.m_AnzahlButtons; i++)
 			{
