@@ -61,7 +61,7 @@ public class PCDialog_Finanzen_Aktien : PopDialog
         }
         else
         {
-            instance.SetTexte();
+            instance.SetSchirm();
         }
         instance.mit_Portrait = false;
         instance.mit_HUD = false;
