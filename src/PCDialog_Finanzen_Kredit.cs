@@ -281,7 +281,7 @@ public class PCDialog_Finanzen_Kredit : PopDialog
         Nutzer n = Game.getcurrentPlayer();
         // The reverse of the term mapping: 12 to 60 months select buttons 0 to 4. Any other term
         // leaves the previous selection in place.
-        int zeit = n.finanzen.getUnbeliehenenKredit(gewaehltesKreditinstitut + 1).m_Laufzeit;
+        int zeit = n.finanzen.getUnbelieheneKreditAnzahl() > 0 ? n.finanzen.getUnbeliehenenKredit(gewaehltesKreditinstitut + 1).m_Laufzeit : -1;
         if (zeit >= 0)
         {
             switch (zeit)
@@ -715,7 +715,7 @@ public class PCDialog_Finanzen_Kredit : PopDialog
             }
             // Texts are rebuilt only when the term actually changed, so clicking the already
             // selected term does nothing.
-            if (k.m_Laufzeit != zeit)
+            if (k != null && k.m_Laufzeit != zeit)
             {
                 k.m_Laufzeit = zeit;
                 SetTexte();
@@ -795,6 +795,7 @@ public class PCDialog_Finanzen_Kredit : PopDialog
 
                     // The offer lists change after signing, so the selection goes back to the
                     // first entry before the menus are rebuilt.
+                    kreditgeberAuswahlMenue.m_Sel = 0;
                     gewaehltesKreditinstitut = 0;
                     UpdateButtons();
                     betragSlider.Leiste.m_Wert = 0;
@@ -812,6 +813,7 @@ public class PCDialog_Finanzen_Kredit : PopDialog
                     n.AusgabenVerrechnen(hilf.m_Betrag, Kalkulation.Kontobewegung.Kreditrueckzahlung ,hilf.m_Name);
                     hilf.m_Betrag = 0;
 
+                    kreditgeberAuswahlMenue.m_Sel = 0;
                     gewaehltesKreditinstitut = 0;
                     UpdateButtons();
                     SetTexte();
