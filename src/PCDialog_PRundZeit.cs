@@ -1019,6 +1019,7 @@ public class PCDialog_PRundZeit : PopDialog
       case 0:
         this.anzeigeSeite = 0;
         scrollBar.step = 0;
+        verschiebung = 0;
         UpdateButtons();
         SetTexte();
         PCDialog.GetInstance().LoadPositons();
@@ -1027,6 +1028,7 @@ public class PCDialog_PRundZeit : PopDialog
       case 1:
         this.anzeigeSeite = 1;
         scrollBar.step = 0;
+        verschiebung = 0;
         UpdateButtons();
         SetTexte();
         PCDialog.GetInstance().LoadPositons();
@@ -1035,6 +1037,7 @@ public class PCDialog_PRundZeit : PopDialog
       case 2:
         this.anzeigeSeite = 2;
         scrollBar.step = 0;
+        verschiebung = 0;
         UpdateButtons();
         SetTexte();
         PCDialog.GetInstance().LoadPositons();
@@ -1043,6 +1046,7 @@ public class PCDialog_PRundZeit : PopDialog
       case 3:
         this.anzeigeSeite = 3;
         scrollBar.step = 0;
+        verschiebung = 0;
         UpdateButtons();
         SetTexte();
         PCDialog.GetInstance().LoadPositons();
