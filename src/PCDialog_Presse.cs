@@ -388,6 +388,9 @@ public class PCDialog_Presse : PopDialog
     public void ResetSelection()
     {
         selectedInterview = -99;
+        dankeString = "";
+        werte = 0;
+        resultate.Clear();
         if (Game.nutzer[Game.currentPlayer - 1].m_Interviewbox.getInterviewCount() > 0)
         {
             selectedInterview = 0;
@@ -916,6 +919,7 @@ public class PCDialog_Presse : PopDialog
                     // good and the view returns to the list.
                     currentPlayer.m_Interviewbox.removeInterview(currentInterview);
                     currentInterview = null;
+                    selectedInterview = -99;
 
                     SetTexte();
                     UpdateInterviewButtons();
