@@ -147,16 +147,17 @@ public class PCDialog_Statistik_Pokal : PopDialog
       this.NaviVertiNation.m_Sel = 0;
       this.pNation = this.pKontinent.m_Nationen[this.ButtonSelektiertNation];
     }
-    // Unlike GetAktiveRelegationen, this indexes m_Relegationen directly. So button n matches list
-    // entry n only while no earlier relegation is inactive.
-    if (this.pNation.m_Relegationen.Count <= index)
+    // Like the buttons, this indexes the active relegations from GetAktiveRelegationen. So button n
+    // matches entry n of dieRelegationen.
+    this.GetAktiveRelegationen();
+    if (this.dieRelegationen.Count <= index)
       this.ButtonSelektiert = 0;
-    else if (this.pNation.m_Relegationen[index] == null)
+    else if (this.dieRelegationen[index] == null)
       this.ButtonSelektiert = 0;
-    else if (!this.pNation.m_Relegationen[index].m_Aktiviert)
+    else if (!this.dieRelegationen[index].m_Aktiviert)
       this.ButtonSelektiert = 0;
     else
-      this.pPokal = this.pNation.m_Relegationen[index];
+      this.pPokal = this.dieRelegationen[index];
   }
 
   private void GetCurrentSpieltagInt()
@@ -174,9 +175,12 @@ public class PCDialog_Statistik_Pokal : PopDialog
       this.NaviVertiNation.m_Sel = 0;
       this.pNation = this.pKontinent.m_Nationen[this.ButtonSelektiertNation];
     }
-    // The layout follows the order GetAktiveIntPokale fills dienIntPokale, so these flags must be
-    // set by it before this runs. Otherwise the offsets shift by one and a button opens the wrong
-    // cup.
+    // The layout follows the order GetAktiveIntPokale fills dienIntPokale, so it runs first to set
+    // these flags for this continent. Otherwise the offsets shift by one and a button opens the
+    // wrong cup.
+    this.GetAktiveIntPokale();
+    // The continental cups are counted as the menu lists them: the active ones only.
+    List<Pokal> aktiveEuropapokale = this.dienIntPokale.FindAll(p => this.pKontinent.m_Europapokale.Contains(p));
     if (this.mitClubWM && this.mitSupercup)
     {
       if (this.ButtonSelektiert == 6)
@@ -193,10 +197,10 @@ public class PCDialog_Statistik_Pokal : PopDialog
         // With both the club world cup and the supercup active, 6 is the club world cup, 7 the
         // supercup, 8 to 7+Count the continental cups, and 8+Count the VTTests. Example: with 3
         // continental cups, 8-10 are cups and 11 is VTTests.
-        int num1 = 8 + this.pKontinent.m_Europapokale.Count;
-        if (this.pKontinent.m_Europapokale.Count > this.ButtonSelektiert - 8)
+        int num1 = 8 + aktiveEuropapokale.Count;
+        if (aktiveEuropapokale.Count > this.ButtonSelektiert - 8)
         {
-          this.pPokal = this.pKontinent.m_Europapokale[this.ButtonSelektiert - 8];
+          this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - 8];
           return;
         }
         if (this.ButtonSelektiert == num1)
@@ -219,10 +223,10 @@ public class PCDialog_Statistik_Pokal : PopDialog
       else
       {
         // Without the supercup the continental cups start at 7 and VTTests sits at 7+Count.
-        int num2 = 7 + this.pKontinent.m_Europapokale.Count;
-        if (this.pKontinent.m_Europapokale.Count > this.ButtonSelektiert - 7)
+        int num2 = 7 + aktiveEuropapokale.Count;
+        if (aktiveEuropapokale.Count > this.ButtonSelektiert - 7)
         {
-          this.pPokal = this.pKontinent.m_Europapokale[this.ButtonSelektiert - 7];
+          this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - 7];
           return;
         }
         if (this.ButtonSelektiert == num2)
@@ -244,10 +248,10 @@ public class PCDialog_Statistik_Pokal : PopDialog
       {
         // Same shift as with only the club world cup, except slot 6 holds the continental
         // supercup.
-        int num3 = 7 + this.pKontinent.m_Europapokale.Count;
-        if (this.pKontinent.m_Europapokale.Count > this.ButtonSelektiert - 7)
+        int num3 = 7 + aktiveEuropapokale.Count;
+        if (aktiveEuropapokale.Count > this.ButtonSelektiert - 7)
         {
-          this.pPokal = this.pKontinent.m_Europapokale[this.ButtonSelektiert - 7];
+          this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - 7];
           return;
         }
         if (this.ButtonSelektiert == num3)
@@ -265,11 +269,9 @@ public class PCDialog_Statistik_Pokal : PopDialog
       // before.
       if (this.ButtonSelektiert < 6)
         return;
-      int num4 = 6 + this.pKontinent.m_Europapokale.Count;
-      // Continental cups are added by position, whether or not each is active. GetAktiveIntPokale
-      // skips inactive ones, so an inactive cup in the list makes the two numberings differ.
-      if (this.pKontinent.m_Europapokale.Count > this.ButtonSelektiert - 6)
-        this.pPokal = this.pKontinent.m_Europapokale[this.ButtonSelektiert - 6];
+      int num4 = 6 + aktiveEuropapokale.Count;
+      if (aktiveEuropapokale.Count > this.ButtonSelektiert - 6)
+        this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - 6];
       else if (this.ButtonSelektiert == num4)
       {
         this.pPokal = this.pKontinent.m_VTTests;
@@ -291,9 +293,9 @@ public class PCDialog_Statistik_Pokal : PopDialog
       this.NaviVertiNation.m_Sel = 0;
     }
     this.pNation = this.pKontinent.m_Nationen[this.ButtonSelektiertNation];
-    // ButtonSelektiert is used directly as the index into m_natPokale. The button list, though,
-    // only holds active cups, so the two agree only when every earlier cup is active.
-    this.pPokal = this.pNation.m_natPokale[this.ButtonSelektiert];
+    // ButtonSelektiert indexes the active cups, like the button list. Past that list it falls back
+    // to m_natPokale directly.
+    this.pPokal = this.GetAktiveNationalePokale() > this.ButtonSelektiert ? this.dienationalenPokale[this.ButtonSelektiert] : this.pNation.m_natPokale[this.ButtonSelektiert];
   }
 
   private void SetNavi()
@@ -815,10 +817,12 @@ public class PCDialog_Statistik_Pokal : PopDialog
         ++this.plan.m_Anzahl;
       }
       PokalSpiel dSpiel = this.pSpieltag.m_dSpiele[index];
-      // The first game without a home team ends the build. Rows added so far stay, while m_Anzahl
-      // still counts every game.
+      // A game without a home team is skipped, and m_Anzahl no longer counts it.
       if (dSpiel.getHeimMannschaft() == null)
-        return;
+      {
+        --this.plan.m_Anzahl;
+        continue;
+      }
       string str1 = dSpiel.getHeimMannschaft().m_Verein.m_Name;
       int spielrundenSieger = Spiel_H.GetSpielrundenSieger(dSpiel);
       // Only finished games show the winner of the tie in capitals: 1 is home, 2 is away.
