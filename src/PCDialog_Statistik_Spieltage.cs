@@ -441,8 +441,11 @@ public class PCDialog_Statistik_Spieltage : PopDialog
                 plan.m_Spalten3.Add(pSpieltag.m_dSpiele[sp].m_HeimTore + " : " + pSpieltag.m_dSpiele[sp].m_AuswTore);
             }
 
-            plan.m_Spalten4.Add(pSpieltag.m_dSpiele[sp].getAuswaertsMannschaft().m_Verein.m_WappenNr.ToString());
-            plan.m_Spalten5.Add(pSpieltag.m_dSpiele[sp].getAuswaertsMannschaft().m_Verein.m_Name);
+            if (pSpieltag.m_dSpiele[sp].m_ArtEnum != LigaSpiel.Spielart.spielfrei)
+            {
+                plan.m_Spalten4.Add(pSpieltag.m_dSpiele[sp].getAuswaertsMannschaft().m_Verein.m_WappenNr.ToString());
+                plan.m_Spalten5.Add(pSpieltag.m_dSpiele[sp].getAuswaertsMannschaft().m_Verein.m_Name);
+            }
 
             // A row is highlighted when either side is the user's club. One flag is added per
             // match row, plus one per date row, so the flags stay aligned with the rows.
