@@ -1342,10 +1342,11 @@ public class PRTermin
                     if (nutzer.m_Konto >= monatsKosten)
                     {
                         // kann der spieler die Zeit abkleisten
-                        if (nutzer.m_Zeitbudget >= m_zeit)
+                        byte tempZeit = (byte)calculateZeit();
+                        if (nutzer.m_Zeitbudget >= tempZeit)
                         {
                             // zeit abziehen                        
-                            nutzer.m_Zeitbudget -= m_zeit;
+                            nutzer.m_Zeitbudget -= tempZeit;
                             // Any budget above 1000 after the subtraction is treated as wrapped
                             // and set to 0.
                             if (nutzer.m_Zeitbudget > 1000)                     // unterlaufen
@@ -1402,7 +1403,7 @@ public class PRTermin
                             ushort tempMonat1 = Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Tag;
                             ushort tempMonat2 = (ushort)Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Monat;
                             ushort tempJahreszahl = (ushort)Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Jahr;
-                            tempZeiteintrag.initZeiteintrag((ushort)1005, (byte)m_zeit, (int)monatsKosten,
+                            tempZeiteintrag.initZeiteintrag((ushort)1005, tempZeit, (int)monatsKosten,
                                 tempMonat1, tempMonat2, tempJahreszahl);
 
                             // When no outcome was drawn, the index stays -1. The diary entry and
