@@ -11,6 +11,9 @@ public class PersonalCoachvertrag : Vertrag
 
     public PersonalCoach m_PersonalCoach;
 
+    private byte m_GeladenAussehen;
+    private bool m_GeladenWeiblich;
+
     public PersonalCoachvertrag()
     {
         m_Vertragstyp = Vertrag.VertragsTyp.personalcoachvertrag;
@@ -45,9 +48,9 @@ public class PersonalCoachvertrag : Vertrag
     {
         base.Save(ob_alles, vers);
 
-        // Save order must mirror Load; a null coach throws here.
-        LoadClass.SaveByte(m_PersonalCoach.getAussehen());
-        LoadClass.SaveByte(Convert.ToByte(m_PersonalCoach.getWeiblich()));
+        // Save order must mirror Load; a null coach writes the values read by Load.
+        LoadClass.SaveByte(m_PersonalCoach != null ? m_PersonalCoach.getAussehen() : m_GeladenAussehen);
+        LoadClass.SaveByte(Convert.ToByte(m_PersonalCoach != null ? m_PersonalCoach.getWeiblich() : m_GeladenWeiblich));
     }
 
     public override void Load(bool ob_alles, int vers = 0)
@@ -58,10 +61,12 @@ public class PersonalCoachvertrag : Vertrag
         // Reads the sex byte written second by Save; the key string is only a label for the read.
         bool weiblich = Convert.ToBoolean(LoadClass.LadeByte("tempBeraterGeschlecht"));
 
+        m_GeladenAussehen = aussehen;
+        m_GeladenWeiblich = weiblich;
         m_PersonalCoach = Main.instance.GetSpielewelt().m_weltPersonal.getPersonalCoach(aussehen, weiblich);
 
-        // A missing coach is only logged, so the field can stay null and the next Save would
-        // throw.
+        // A missing coach is only logged, so the field can stay null and the next Save
+        // writes the loaded values.
         if (m_PersonalCoach == null)
         {
             Debug.Log("<color=green>Personal Coach nicht gefunden</color>");
