@@ -11,6 +11,9 @@ public class Physiovertrag : Vertrag
 
     public Physio m_Physio;
 
+    private byte m_GeladenAussehen;
+    private bool m_GeladenWeiblich;
+
     public Physiovertrag()
     {
         m_Vertragstyp = Vertrag.VertragsTyp.physiovertrag;
@@ -45,9 +48,17 @@ public class Physiovertrag : Vertrag
     {
         base.Save(ob_alles, vers);
 
-        // Save order must mirror Load; a null physio throws here.
-        LoadClass.SaveByte(m_Physio.getAussehen());
-        LoadClass.SaveByte(Convert.ToByte(m_Physio.getWeiblich()));
+        // Save order must mirror Load; a null physio writes back the values last loaded.
+        if (m_Physio != null)
+        {
+            LoadClass.SaveByte(m_Physio.getAussehen());
+            LoadClass.SaveByte(Convert.ToByte(m_Physio.getWeiblich()));
+        }
+        else
+        {
+            LoadClass.SaveByte(m_GeladenAussehen);
+            LoadClass.SaveByte(Convert.ToByte(m_GeladenWeiblich));
+        }
     }
 
     public override void Load(bool ob_alles, int vers = 0)
@@ -57,11 +68,13 @@ public class Physiovertrag : Vertrag
         byte aussehen = LoadClass.LadeByte("tempPhysioAussehen");
         // Reads the sex byte written second by Save; the key string is only a label for the read.
         bool weiblich = Convert.ToBoolean(LoadClass.LadeByte("tempBeraterGeschlecht"));
+        m_GeladenAussehen = aussehen;
+        m_GeladenWeiblich = weiblich;
 
         m_Physio = Main.instance.GetSpielewelt().m_weltPersonal.getPhysio(aussehen, weiblich);
 
-        // A missing physio is only logged, so the field can stay null and the next Save would
-        // throw.
+        // A missing physio is only logged, so the field can stay null; Save then writes the
+        // loaded values.
         if (m_Physio == null)
         {
             Debug.Log("<color=green>Physio nicht gefunden</color>");
