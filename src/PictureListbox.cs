@@ -364,11 +364,11 @@ public class PictureListbox
         GUI.skin.button.active.textColor = Farbe;
         GUI.skin.button.active.background = guiToken.m_Button_bg;
         // With scrolling, only m_ScrollAnzeigeElemente rows starting at m_Scrollposition are
-        // drawn. The lists must hold entries up to that end.
+        // drawn. Rows past the end of the lists are not drawn.
         if (m_Scrollan)
         {
             iMin = m_Scrollposition;
-            iMax = iMin + m_ScrollAnzeigeElemente;
+            iMax = Math.Min(iMin + m_ScrollAnzeigeElemente, m_Elementtext.Count);
         }
         else
         {
