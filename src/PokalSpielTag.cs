@@ -222,11 +222,11 @@ public class PokalSpielTag
                     (pPokal.m_RundenTeilnehmer[aktRunde - 1].dVerein[TeamsIdLinks[AnzahlTeams - j - 1]] == Game.getcurrentPlayer().m_SpielVerein))
                 {
                     // Nochmal mischen
-                    if (TeamsIdLinks[j] == TeamsFreundschaft[0] || TeamsIdLinks[AnzahlTeams - j - 1] == TeamsFreundschaft[0])
+                    if (AnzahlTeams > 2 && (TeamsIdLinks[j] == TeamsFreundschaft[0] || TeamsIdLinks[AnzahlTeams - j - 1] == TeamsFreundschaft[0]))
                     {
                         // The redraw is recursive with no limit, so it only ends when a random
-                        // draw avoids that pairing; with only two teams no such draw exists and
-                        // the recursion never ends.
+                        // draw avoids that pairing; with only two teams no such draw exists, so
+                        // no redraw is made then.
                         GeneriereFreundschaftsspiele(AnzahlTeams, aktRunde, Spieltag, pPokal);
                         return;
                     }
@@ -1070,11 +1070,11 @@ public class PokalSpielTag
             {
                 int mirror_option = RandN.Int(4), xtemp;
                 //4 Topteams halbfinale + Pruefung falsch gemischte
-                if (pArray.TeamArrayID.GetAt(0) == templist.GetAt(0) && pArray.TeamArrayID.GetAt(1) == templist.GetAt(2)
-                    || pArray.TeamArrayID.GetAt(0) == templist.GetAt(2) && pArray.TeamArrayID.GetAt(1) == templist.GetAt(0) || pArray.TeamArrayID.GetAt(2) == templist.GetAt(0) && pArray.TeamArrayID.GetAt(3) == templist.GetAt(2)
-                    || pArray.TeamArrayID.GetAt(2) == templist.GetAt(2) && pArray.TeamArrayID.GetAt(3) == templist.GetAt(0) || pArray.TeamArrayID.GetAt(0) == templist.GetAt(1) && pArray.TeamArrayID.GetAt(1) == templist.GetAt(3)
-                    || pArray.TeamArrayID.GetAt(0) == templist.GetAt(3) && pArray.TeamArrayID.GetAt(1) == templist.GetAt(1) || pArray.TeamArrayID.GetAt(2) == templist.GetAt(1) && pArray.TeamArrayID.GetAt(3) == templist.GetAt(3)
-                    || pArray.TeamArrayID.GetAt(2) == templist.GetAt(3) && pArray.TeamArrayID.GetAt(3) == templist.GetAt(1))
+                if (pArray.TeamArrayID.GetAt(0) == templist.GetAt(0) && pArray.TeamArrayID.GetAt(3) == templist.GetAt(2)
+                    || pArray.TeamArrayID.GetAt(0) == templist.GetAt(2) && pArray.TeamArrayID.GetAt(3) == templist.GetAt(0) || pArray.TeamArrayID.GetAt(1) == templist.GetAt(0) && pArray.TeamArrayID.GetAt(2) == templist.GetAt(2)
+                    || pArray.TeamArrayID.GetAt(1) == templist.GetAt(2) && pArray.TeamArrayID.GetAt(2) == templist.GetAt(0) || pArray.TeamArrayID.GetAt(0) == templist.GetAt(1) && pArray.TeamArrayID.GetAt(3) == templist.GetAt(3)
+                    || pArray.TeamArrayID.GetAt(0) == templist.GetAt(3) && pArray.TeamArrayID.GetAt(3) == templist.GetAt(1) || pArray.TeamArrayID.GetAt(1) == templist.GetAt(1) && pArray.TeamArrayID.GetAt(2) == templist.GetAt(3)
+                    || pArray.TeamArrayID.GetAt(1) == templist.GetAt(3) && pArray.TeamArrayID.GetAt(2) == templist.GetAt(1))
                 {
                     switch (mirror_option)
                     {
@@ -1084,14 +1084,14 @@ public class PokalSpielTag
                             pArray.TeamArrayID.SetAt(2, (ushort)xtemp);
                             break;
                         case 1:
-                            xtemp = pArray.TeamArrayID.GetAt(1);
-                            pArray.TeamArrayID.SetAt(1, pArray.TeamArrayID.GetAt(2));
+                            xtemp = pArray.TeamArrayID.GetAt(3);
+                            pArray.TeamArrayID.SetAt(3, pArray.TeamArrayID.GetAt(2));
                             pArray.TeamArrayID.SetAt(2, (ushort)xtemp);
                             break;
                         case 2:
                             xtemp = pArray.TeamArrayID.GetAt(0);
-                            pArray.TeamArrayID.SetAt(0, pArray.TeamArrayID.GetAt(3));
-                            pArray.TeamArrayID.SetAt(3, (ushort)xtemp);
+                            pArray.TeamArrayID.SetAt(0, pArray.TeamArrayID.GetAt(1));
+                            pArray.TeamArrayID.SetAt(1, (ushort)xtemp);
                             break;
                         default:
                             xtemp = pArray.TeamArrayID.GetAt(1);
