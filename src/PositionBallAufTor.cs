@@ -11,6 +11,7 @@ public class PositionBallAufTor : MonoBehaviour
             RaycastHit[] hits = Physics.RaycastAll(Camera.main.ScreenPointToRay(Input.mousePosition), 100.0F);
             // Every hit moves the ball, so the last element decides. RaycastAll returns hits in no
             // guaranteed order.
+            System.Array.Sort(hits, (a, b) => b.distance.CompareTo(a.distance));
             foreach (RaycastHit hit in hits)
             {
                 Debug.Log(hit.collider.gameObject.name);
