@@ -863,9 +863,9 @@ public class Preisverleihung : MonoBehaviour {
                         return;
                     }
                     Liga Erste = RelevanteNationen[currentNation].m_Ligen[0];
-                    // SpieleristSieger is only set to true here, never reset. The value comes from
-                    // Nullstellen or the previous honour.
+                    // SpieleristSieger is set from the first entry of the league's top players.
                     if (Game.istNutzerSpieler(Erste.m_TopSpieler[0])) SpieleristSieger = true;
+                    else SpieleristSieger = false;
                     for (int i = 0; i < 5; i++)
                     {
                         Verein myV = Erste.m_TopSpieler[i].GetVerein();
