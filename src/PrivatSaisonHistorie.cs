@@ -336,6 +336,7 @@ public class PrivatSaisonHistorie
         {
             LP_verheiratet = vorsaisonHistorie.LP_verheiratet;
             LP_Nummer = vorsaisonHistorie.LP_Nummer;
+            LP_AnzahlKinder = vorsaisonHistorie.LP_AnzahlKinder;
 
             // Random.Range(int,int) leaves out the upper bound, so the drift is -200000 to 199999.
             random = UnityEngine.Random.Range(-200000, 200000);
