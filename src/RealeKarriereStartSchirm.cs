@@ -135,12 +135,13 @@ public class RealeKarriereStartSchirm : Schirm
 				}
 				// The loop draws clubs until three are accepted. A club is accepted only if it is
 				// not already a key for this player and Game.CheckVergebenStart does not reject
-				// it. The loop does not end until three pass, so the league must have at least
-				// three acceptable clubs.
-				while (num < 3)
+				// it. The loop ends when three pass or when every club of the league has been drawn.
+				HashSet<string> gezogen = new HashSet<string>();
+				while (num < 3 && gezogen.Count < lowestLiga.m_Mannschaften.Count)
 				{
 					verein = lowestLiga.GetRandomVerein();
 					namen = verein.GetNamen();
+					gezogen.Add(namen);
 					if (!vereine[welche].ContainsKey(namen) && !Game.CheckVergebenStart(verein))
 					{
 						vereine[welche].Add(namen, verein);
@@ -320,6 +321,7 @@ public class RealeKarriereStartSchirm : Schirm
 				{
 					Debug.Log("<color=red>Keine Verhandlungen uebrig, neu generieren</color>");
 					InitVerhandlungen(Game.currentPlayer - 1);
+					NationAenderung();
 					grafik.changeSchirm(Grafik_Start.SchirmeStart.RealKarriereSchirm);
 				}
 				break;
