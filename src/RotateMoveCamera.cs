@@ -33,7 +33,7 @@ public class RotateMoveCamera : MonoBehaviour {
         //start of rotation focus
         rotationX = Camera.transform.localEulerAngles.y;
         // Pitch is stored negated and negated again whenever the angles are written back.
-        rotationY = -Camera.transform.localEulerAngles.x;
+        rotationY = -Mathf.DeltaAngle(0.0f, Camera.transform.localEulerAngles.x);
         Zoom = false;
     }
 
