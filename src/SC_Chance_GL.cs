@@ -94,11 +94,11 @@ public class SC_Chance_GL
 		{
 			result = MatchEvent.SpielEventArt.Zweikampf;
 		}
-		else if (zufall <= SC_SettingSpiel.AnteilElfmeter + SC_SettingSpiel.AnteilFreistoss + SC_SettingSpiel.AnteilTorschuss + SC_SettingSpiel.AnteilEcken + SC_SettingSpiel.AnteilZweikampf)
+		else if (zufall <= SC_SettingSpiel.AnteilElfmeter + SC_SettingSpiel.AnteilFreistoss + SC_SettingSpiel.AnteilTorschuss + SC_SettingSpiel.AnteilEcken + SC_SettingSpiel.AnteilZweikampf + SC_SettingSpiel.AnteilSteilpass)
 		{
 			result = MatchEvent.SpielEventArt.Steilpass;
 		}
-		else if (zufall <= SC_SettingSpiel.AnteilElfmeter + SC_SettingSpiel.AnteilFreistoss + SC_SettingSpiel.AnteilTorschuss + SC_SettingSpiel.AnteilEcken + SC_SettingSpiel.AnteilZweikampf + SC_SettingSpiel.AnteilEckenKopf)
+		else if (zufall <= SC_SettingSpiel.AnteilElfmeter + SC_SettingSpiel.AnteilFreistoss + SC_SettingSpiel.AnteilTorschuss + SC_SettingSpiel.AnteilEcken + SC_SettingSpiel.AnteilZweikampf + SC_SettingSpiel.AnteilSteilpass + SC_SettingSpiel.AnteilEckenKopf)
 		{
 			result = MatchEvent.SpielEventArt.EckeKopf;
 		}

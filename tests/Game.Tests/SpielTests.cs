@@ -240,6 +240,8 @@ public class SpielTests
     static GameStarter GezeigtesSpielStarten(out int fehler)
     {
         BisZumErstenVorspiel();
+        // No through balls: the match's chances come as the seeded rolls give them (the first a corner on the user's head).
+        SC_SettingSpiel.AnteilSteilpass = 0;
         fehler = UnityEngine.StandIn.Player.ExceptionCount;
         Sitzung.Befehl("frames 100");
         Sitzung.Klick(Sprache.Text(20));
