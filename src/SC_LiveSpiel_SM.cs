@@ -800,9 +800,9 @@ public class SC_LiveSpiel_SM : MonoBehaviour
 			list = this.ablauf.dasSpiel.VerlDrehbuch;
 		}
 		// Fast-forward jumps 10 events ahead, but near the end of the script the pointer is
-		// clamped to Count - 2. For example, with 40 events and the pointer at 33, 33 + 5 >= 39,
+		// clamped to Count - 2. For example, with 40 events and the pointer at 33, 33 + 10 >= 39,
 		// so the pointer is set to 38 and the last entries stay in reach.
-		if (this.ablauf.Drehbuchzeiger + 5 >= list.Count - 1)
+		if (this.ablauf.Drehbuchzeiger + num >= list.Count - 1)
 		{
 			this.ablauf.Drehbuchzeiger = list.Count - 2;
 			return;
