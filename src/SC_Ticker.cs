@@ -180,8 +180,8 @@ public class SC_Ticker : MonoBehaviour
 
     /// <summary>
     /// Foul row. Team name, fouling defender and fouled attacker are appended to Text before it is
-    /// filled. AbwehrSp[0] and AngriffSp[0] must both be set, because they are dereferenced right
-    /// after the log line.
+    /// filled. AngriffSp[0] must be set. Without a defender in AbwehrSp[0] the foul sentence is
+    /// left out after the log line.
     /// </summary>
     public void AddTextFoulspiel(float Minute, string Text, MatchEvent Drehbuch, Spiel dSpiel, string Art)
     {
@@ -197,8 +197,9 @@ public class SC_Ticker : MonoBehaviour
                 Debug.Log("KEIN ABWEHRSPIELER GEFUNDEN");
             }
 
-            Text = Text + Sprache.Text(1137) + " " + Drehbuch.AbwehrSp[0].GetNameGekuerzt(20, false) + " " +
-             Sprache.Text(1138) + " " + Drehbuch.AngriffSp[0].GetNameGekuerzt(20, false) + ".";
+            if (Drehbuch.AbwehrSp[0] != null)
+                Text = Text + Sprache.Text(1137) + " " + Drehbuch.AbwehrSp[0].GetNameGekuerzt(20, false) + " " +
+                 Sprache.Text(1138) + " " + Drehbuch.AngriffSp[0].GetNameGekuerzt(20, false) + ".";
             // The opponent sprite is derived from the defender who committed the foul.
             currentZeile.FillFoulText(Minute, Text, dSpiel.m_HeimTeam, Drehbuch, WappHeim, Art, SpielerInfoWerte.SetGegnerSprite(Drehbuch.AbwehrSp[0]));
 
@@ -211,8 +212,9 @@ public class SC_Ticker : MonoBehaviour
             }
 
             Text = Text + " " + dSpiel.m_GastTeam.GetNamen() + ".\n";
-            Text = Text + Sprache.Text(1137) + " " + Drehbuch.AbwehrSp[0].GetNameGekuerzt(20, false) + " " +
-                        Sprache.Text(1138) + " " + Drehbuch.AngriffSp[0].GetNameGekuerzt(20, false) + ".";
+            if (Drehbuch.AbwehrSp[0] != null)
+                Text = Text + Sprache.Text(1137) + " " + Drehbuch.AbwehrSp[0].GetNameGekuerzt(20, false) + " " +
+                            Sprache.Text(1138) + " " + Drehbuch.AngriffSp[0].GetNameGekuerzt(20, false) + ".";
             currentZeile.FillFoulText(Minute, Text, dSpiel.m_GastTeam, Drehbuch, WappGast, Art, SpielerInfoWerte.SetGegnerSprite(Drehbuch.AbwehrSp[0]));
 
         }
