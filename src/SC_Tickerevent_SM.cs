@@ -1327,13 +1327,13 @@ public class SC_Tickerevent_SM : MonoBehaviour {
                             if (aktionsDialog.m_KlickEvent == 0)
                             {
                                 Ticker.AddTextEventPhase(3, ablauf.GameTime, ablauf.lSpiel.chance_SM.currentChance, ablauf.dasSpiel, Result, this.dasTickerEvent);
-                                this.SwitchState(TickereventState.Phase3);
+                                currentState = TickereventState.Phase3;
                             }
                             else
                             {
-                                // For a foul, a non-zero choice ends the event without writing the
+                                // For a foul, a non-zero choice goes to Phase5 without writing the
                                 // Phase3 card text.
-                                this.SwitchState(TickereventState.Ende);
+                                this.SwitchState(TickereventState.Phase5);
                             }
                             break;
                         case Tickerevent.NutzerWechselEin:
