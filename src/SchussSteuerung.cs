@@ -72,7 +72,7 @@ public class SchussSteuerung : MonoBehaviour
         // The *16/16 cancels out: force factor is 20 minus deviation, so frame 18 gives 20 and
         // frame 0 gives 2.
         float SchussRichtung = ((20 - ((SchussAbweichung * 16) / 16)));
-        rb.AddRelativeForce(Ziel.transform.position * SchussRichtung);
+        rb.AddForce((Ziel.transform.position - tempTrans.position) * SchussRichtung);
         TimelineTimeScale.SetSpeed(1);
     }
 
