@@ -62,7 +62,7 @@ public class ScrollLabel{
 		scrollPosition=GUI.BeginScrollView(wP,scrollPosition,scrollViewRect);
 		
 		if(m_Bild!=null)
-			GUI.DrawTexture(new Rect(m_Pos.width/2-m_Bildhohe/2,m_Pos.yMin,m_Bildhohe,m_Bildhohe),m_Bild);
+			GUI.DrawTexture(new Rect(m_Pos.width/2-m_Bildhohe/2,m_InnerGroesse.yMin,m_Bildhohe,m_Bildhohe),m_Bild);
 		
 		if(dLabel!=null)
 			dLabel.Paint();
