@@ -149,10 +149,10 @@ public class Selectfeld{
                 }
                 else
                 {
-                    // Wrap-around; with no upper limit, dropping below the minimum sets the value
-                    // to the negative m_MaxWert.
+                    // Wrap-around; with no upper limit, dropping below the minimum keeps the
+                    // value at m_MinWert.
                     if (m_Wert < m_MinWert)
-                        m_Wert = m_MaxWert;
+                        m_Wert = m_MaxWert >= 0 ? m_MaxWert : m_MinWert;
                     if (m_Wert > m_MaxWert && m_MaxWert >= 0)
                         m_Wert = m_MinWert;
                 }
@@ -333,7 +333,7 @@ public class Selectfeld{
 				if(m_Wert<m_MinWert)m_Wert=m_MinWert;
 				if(m_Wert>m_MaxWert && m_MaxWert>=0)m_Wert=m_MaxWert;
 			}else{
-				if(m_Wert<m_MinWert)m_Wert=m_MaxWert;
+				if(m_Wert<m_MinWert)m_Wert=m_MaxWert>=0?m_MaxWert:m_MinWert;
 				if(m_Wert>m_MaxWert && m_MaxWert>=0)m_Wert=m_MinWert;
 			}
 			break;
@@ -430,7 +430,7 @@ public class Selectfeld{
                     hochButton.m_Bild_h = guiToken.runterButtonTab_h;
                     runterButton.m_Bild = guiToken.hochButtonTab;
                     runterButton.m_Bild_h = guiToken.hochButtonTab_h;
-                    MitteButton = guiToken.boxTab;
+                    if (!m_selektiert) MitteButton = guiToken.boxTab;
                     break;
             }
         }
