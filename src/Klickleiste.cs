@@ -124,9 +124,9 @@ public class Klickleiste
     {
         float Posx = Input.mousePosition.x;
 
-        // Maps the screen mouse x into native GUI coordinates, then into a value: x at the bar's
-        // middle with max 100 gives about 50, minus m_MinWert.
-        float neuWert = (((GUI_Token.native_width * Posx / Screen.width) - this.m_Pos.xMin) / this.m_Pos.width * (m_MaxWert)) - this.m_MinWert;
+        // Maps the screen mouse x into native GUI coordinates, then into the range from m_MinWert
+        // to m_MaxWert: x at the bar's middle with range 0..100 gives about 50.
+        float neuWert = (((GUI_Token.native_width * Posx / Screen.width) - this.m_Pos.xMin) / this.m_Pos.width * (m_MaxWert - this.m_MinWert)) + this.m_MinWert;
 
         // Pixel rounding keeps the last pixel from reaching 100, so values above 99.3 snap to
         // full.

@@ -86,9 +86,9 @@ public class SlotKlickleiste
 	{
 		float x = (float)Input.mousePosition.x;
 		float skaliertX = GUI_Token.native_width * x / Screen.width;
-		// Maps the click x into the range, but scales by m_MaxWert alone, so it only gives the
-		// exact point when m_MinWert is 0; the result is clamped afterwards.
-		float wert = ((skaliertX - m_Pos.xMin) / m_Pos.width * m_MaxWert - m_MinWert);
+		// Maps the click x into the range from m_MinWert to m_MaxWert; the result is clamped
+		// afterwards.
+		float wert = ((skaliertX - m_Pos.xMin) / m_Pos.width * (m_MaxWert - m_MinWert) + m_MinWert);
 		m_Wert = Mathf.RoundToInt(wert);
 		if (m_Wert > m_MaxWert)
 		{
