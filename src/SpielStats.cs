@@ -280,14 +280,14 @@ public class SpielStats
                 case Enums.SpielPlatz.wurdeeingewechselt:
                 case Enums.SpielPlatz.aufdemFeld: 
                         // Shares a branch with wurdeeingewechselt; a player who came on and is
-                        // then taken off ends up as VerletztnachWechsel, not wurdausgewechselt.
+                        // then taken off also ends up as wurdausgewechselt.
                         if(m_wechsel==Enums.SpielPlatz.aufdemFeld)
                         {
                             m_wechsel = Enums.SpielPlatz.wurdausgewechselt;
                         }
                         else
                         {
-                            m_wechsel = Enums.SpielPlatz.VerletztnachWechsel;
+                            m_wechsel = Enums.SpielPlatz.wurdausgewechselt;
                         }
                         m_AuswechselZeit = (sbyte)Minute; 
                     m_AuswechselNr = (sbyte)Wechselnr; 

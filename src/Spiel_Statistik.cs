@@ -145,7 +145,8 @@ public class Spiel_Statistik
         {
             item = dKader[i];
             if (item.spielStats.m_wechsel == Enums.SpielPlatz.wurdeeingewechselt ||
-                item.spielStats.m_wechsel == Enums.SpielPlatz.VerletztnachWechsel)
+                item.spielStats.m_wechsel == Enums.SpielPlatz.VerletztnachWechsel ||
+                item.spielStats.m_wechsel == Enums.SpielPlatz.wurdausgewechselt && item.spielStats.m_EinwechselNr > 0)
             {
                 Wechsel += 1;
                 list.Add(item);

@@ -1333,7 +1333,7 @@ public class Spieler_H
 			Spieler_H.SetzteSpielzeit(pSpieler, SpielendeEnum);
 			return;
 		}
-		if (pSpieler.spielStats.m_wechsel == Enums.SpielPlatz.wurdausgewechselt || pSpieler.spielStats.m_wechsel == Enums.SpielPlatz.verletzt)
+		if (pSpieler.spielStats.m_wechsel == Enums.SpielPlatz.wurdausgewechselt && pSpieler.spielStats.m_EinwechselNr == 0 || pSpieler.spielStats.m_wechsel == Enums.SpielPlatz.verletzt)
 		{
 			if (pSpieler.spielStats.m_AuswechselZeit > 0)
 			{
@@ -1354,7 +1354,7 @@ public class Spieler_H
 					return;
 				}
 			}
-			else if (pSpieler.spielStats.m_wechsel == Enums.SpielPlatz.VerletztnachWechsel)
+			else if (pSpieler.spielStats.m_wechsel == Enums.SpielPlatz.VerletztnachWechsel || pSpieler.spielStats.m_wechsel == Enums.SpielPlatz.wurdausgewechselt)
 			{
 				Spieler_H.SetzteSpielzeitEinAus((ushort)pSpieler.spielStats.m_EinwechselZeit, (ushort)pSpieler.spielStats.m_AuswechselZeit, pSpieler, SpielendeEnum);
 				return;
