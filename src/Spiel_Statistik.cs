@@ -284,11 +284,11 @@ public class Spiel_Statistik
         // Goals arrive grouped by scorer; sorting puts them back in match order.
         SortTorStatistik();
 
-        // Unlike the loop above, there is no null check here, so a null squad entry fails on its
-        // UID.
+        // Like the loop above, a null squad entry is skipped.
         for (int i = 0; i < m_mannschaft.m_Kader.Count; i++)
         {
             item = m_mannschaft.m_Kader[i];
+            if (item == null) continue;
 
             SpielKader.Add(item);
             SpielKaderID.Add(item.m_spielerUID);
@@ -531,6 +531,7 @@ public class Spiel_Statistik
 
         float xG2 = XGoals / 1000f;
         XGoalString = string.Format("{0:F2}", xG2);
+        List<SpielStats> gefundenStats = new List<SpielStats>();
         for (int i = 0; i < SpielKaderID.Count; i++)
         {
             Spieler pSpieler = Welt_Search.getSpielermitUID(SpielKaderID[i]);
@@ -538,6 +539,7 @@ public class Spiel_Statistik
             if (pSpieler != null)
             {
                 SpielKader.Add(pSpieler);
+                gefundenStats.Add(SpielKaderStats[i]);
                 if (pSpieler.m_spielerUID == ManoftheMatchID)
                 {
                     ManoftheMatch = pSpieler;
@@ -547,10 +549,9 @@ public class Spiel_Statistik
 
         for (int i = 0; i < SpielKader.Count; i++)
         {
-            // Pairs by index, which holds only if every UID was found; a skipped player shifts
-            // every later stats entry onto the wrong player.
-            SpielKader[i].spielStats = SpielKaderStats[i];
-            SpielKaderStats[i].FilldSpieler(SpielKader[i]);
+            // Pairs each found player with the stats saved at the index of his UID.
+            SpielKader[i].spielStats = gefundenStats[i];
+            gefundenStats[i].FilldSpieler(SpielKader[i]);
         }
 
         FillWechsel(SpielKader);
