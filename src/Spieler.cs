@@ -439,7 +439,7 @@ public class Spieler
 			i = 100;
 		}else
 		{
-			i = (32-j)/32 * 100;
+			i = j * 100 / 32;
 		}
 		return i;
 
