@@ -89,6 +89,7 @@ public class SpielerAussehen : MonoBehaviour
             Wapen = new Texture2D(1, 1);
             Wapen.SetPixel(0, 0, Color.clear);
             Wapen.wrapMode = TextureWrapMode.Clamp;
+            Wapen.Apply();
         }
 
         if (Hosenwappen != null )
@@ -247,6 +248,11 @@ public class SpielerAussehen : MonoBehaviour
         if (myType == PlayerType.Torwart)
         {
             Texture2D texRueckenNr = null;
+            if (m_Spieler == null)
+            {
+                Debug.Log("Fehler Rueckenummer" + gameObject.name);
+                return;
+            }
             if (TrikotWeiss)
             {
                 texRueckenNr = NumberWeiss.texNumber[m_Spieler.m_Rueckennr];
