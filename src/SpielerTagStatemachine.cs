@@ -341,8 +341,8 @@ public class SpielerTagStatemachine
                 break;
             case SpielerTagState.finanzen: //nach finanzberechnung
                 // On day 21 of the month the day stays in finance until the salary popup flag is
-                // set. enterState(finanzen) sets that flag, so this only blocks when the flag was
-                // cleared from outside after entering.
+                // set. enterState(finanzen) clears that flag, so this blocks until the salary
+                // popup has been seen.
                 if ((Main.instance.GetSpielewelt().weltKalender.getMonatstag() == 21) && (!gehaltsPopupGesehen))
                 {
                     break;
@@ -763,9 +763,9 @@ public class SpielerTagStatemachine
                 TrainingsErinnerungsDialog.spielerName = Game.getcurrentPlayer().GetNamen();
                 break;
             case SpielerTagState.finanzen:
-                // The salary popup flag is set on entering finance, which releases the day 21 hold
-                // in checkTransition.
-                gehaltsPopupGesehen = true;
+                // The salary popup flag is cleared on entering finance, so the day 21 hold in
+                // checkTransition waits until the popup has been seen.
+                gehaltsPopupGesehen = false;
                 Game.getcurrentPlayer().finanzberechnung();
                 Game.getcurrentPlayer().privatberechnung();
                 break;
