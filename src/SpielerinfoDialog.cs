@@ -186,8 +186,8 @@ public class SpielerinfoDialog : PopDialog
     /// </summary>
     public override void SetSchirm()
     {
-        SetBG();
         InitButtons();
+        SetBG();
         ConfigLabels();
         SetTexte();
         InitSpielerinfo();
@@ -1625,7 +1625,7 @@ public class SpielerinfoDialog : PopDialog
 
                         titelnationalteamUeberschriftWerLabel.m_Text = Sprache.Text(606) + "\n";
                         if (Game.IstTurnier() == true)
-                            titelnationalteamUeberschriftWerLabel.m_Text += Sprache.Text(822);
+                            titelnationalteamUeberschriftWerLabel.m_Text += Sprache.Text(822) + "\n";
                         else
                         {
                             if (kont == Sprache.Text(49) || kont == "Europa" || kont == "Europe")
@@ -1636,7 +1636,7 @@ public class SpielerinfoDialog : PopDialog
                         titelnationalteamUeberschriftWerLabel.m_Text += Sprache.Text(604) + "\n\n\n";
                         titelnationalteamUeberschriftWerLabel.m_Text += Sprache.Text(819) + "\n";
                         if (Game.IstTurnier() == true)
-                            titelnationalteamUeberschriftWerLabel.m_Text += Sprache.Text(822);
+                            titelnationalteamUeberschriftWerLabel.m_Text += Sprache.Text(822) + "\n";
                         else
                         {
                             if (kont == Sprache.Text(49) || kont == "Europa" || kont == "Europe")
