@@ -35,13 +35,12 @@ public class SpielstandManager : MonoBehaviour
     {
         homeTrikot.color = _homeColorTrikot;
         homeTextVerein.text = _homeVerein;
-        // This only changes the field to point at the passed Image; the crest already shown on
-        // screen is not changed.
-        homeWappen = _homeWappen;
+        // Copy the sprite of the passed Image onto the crest shown on screen.
+        homeWappen.sprite = _homeWappen.sprite;
 
         awayTrikot.color = _awayColorTrikot;
         awayTextVerein.text = _awayVerein;
-        awayWappen = _awayWappen;
+        awayWappen.sprite = _awayWappen.sprite;
     }
 
     public void UpdateSpielstand(string _heim, string _gast)
