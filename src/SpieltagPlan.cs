@@ -372,6 +372,7 @@ public class SpieltagPlan
 		else
 		{
 			m_Scroll.m_ScrollAnzeigeElemente = Anzahl;
+			m_ScrollAnzeigeElemente = Anzahl;
 			m_Scrollan = true;
 		}
 	}
@@ -438,7 +439,7 @@ public class SpieltagPlan
 			position.yMax -= num;
 			// Centres a square of the inset height horizontally within the cell.
 			position.xMin += position.width / 2f - position.height / 2f;
-			position.xMax = tGroesse.xMin + position.height;
+			position.xMax = position.xMin + position.height;
 			int result = 33;
 			int.TryParse(tempString, out result);
 			if (guiToken.Fahnen.Length > result && guiToken.Fahnen[result] != null)
