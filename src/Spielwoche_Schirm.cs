@@ -714,6 +714,13 @@ public class SpieleWoche_Grund : Schirm
 
         Buttons[0] = new Button();
         Buttons[0].m_Pos = new Rect(GUI_Token.native_width - 330, 970, 300, 60);
+        for (int i = 0; i < lab.Length; i++)
+        {
+            if (lab[i] == null)
+            {
+                lab[i] = new Label();
+            }
+        }
 
     }
     #endregion
@@ -766,8 +773,7 @@ public class SpieleWoche_Grund : Schirm
 
         for (var i = 0; i < lab.Length; i++)
         {
-            // The label array is filled only with nulls here, so every entry must be assigned
-            // before this loop runs.
+            // Every label entry is created in SetSchirm, which runs before this loop.
             lab[i].Paint();
         }
 
