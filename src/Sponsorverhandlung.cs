@@ -55,14 +55,14 @@ public class Sponsorverhandlung : Verhandlung
 		int garantieSumme = ((Sponsorvertrag)vertragspartnerZielvertrag).getFeld(VertragsWert.VertragsWertTyp.monatlicheGSumme).getWert();
 		int garantieAuswirkung = SponsorvertragCSVReader.sponsorgarantieAuswirkungNegativ;
 		UnityEngine.Debug.Log((object)("<color=green>1. Grundbetrag: " + garantieSumme + "</color>"));
-		// The negative-effect value is flipped so that it can act as a positive divisor.
-		garantieAuswirkung *= -1;
+		// The negative-effect value acts as a positive divisor, whatever its sign in the file.
+		garantieAuswirkung = System.Math.Abs(garantieAuswirkung);
 		// The integer division runs before the multiplication. With a margin of 5, an effect of 20
 		// and a sum of 1000, the steps are 50/20=2, then 2*1000/100=20, giving 1020.
 		int neuerWert = VerhandlungsEinstellungenCSVReader.garantieSummeSpielraumSponsor * 10 / garantieAuswirkung * garantieSumme / 100 + garantieSumme;
-		// neuerWert already contains the base amount, so this line adds the base a second time.
-		// For the example above the sum becomes 2020.
-		garantieSumme += neuerWert;
+		// neuerWert already contains the base amount, so it replaces the sum.
+		// For the example above the sum becomes 1020.
+		garantieSumme = neuerWert;
 		UnityEngine.Debug.Log((object)("<color=green>2. Maximale Schmerzgrenze durch den Berater ausgehandelt: " + garantieSumme + "</color>"));
 		Beratervertrag beratervertrag = (Beratervertrag)Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.getVertrag(Vertrag.VertragsTyp.beratervertrag);
 		// The adviser's guaranteed share is raised by 5% and truncated to an int before it is
