@@ -14,6 +14,8 @@ public class Sponsorvertrag : Vertrag
 
     public byte m_RestLaufzeitMonate;
 
+    private uint m_GeladeneSponsorUID;
+
     public Sponsorvertrag()
     {
         m_Vertragstyp = Vertrag.VertragsTyp.sponsorvertrag;
@@ -133,9 +135,9 @@ public class Sponsorvertrag : Vertrag
     public override void Save(bool ob_alles, int vers = 0)
     {
         base.Save(ob_alles, vers);
-        // Save order must mirror Load: base data, sponsor UID, months left; a null sponsor throws
-        // here.
-        LoadClass.SaveUInt(m_Sponsor.sponsor_uid);
+        // Save order must mirror Load: base data, sponsor UID, months left; a null sponsor writes
+        // the UID read at load.
+        LoadClass.SaveUInt(m_Sponsor != null ? m_Sponsor.sponsor_uid : m_GeladeneSponsorUID);
         LoadClass.SaveByte(m_RestLaufzeitMonate);
     }
 
@@ -144,12 +146,13 @@ public class Sponsorvertrag : Vertrag
         base.Load(ob_alles, vers);
 
         uint suchID = LoadClass.LadeUInt("m_Sponsor.sponsor_uid");
+        m_GeladeneSponsorUID = suchID;
         m_RestLaufzeitMonate = LoadClass.LadeByte("m_RestLaufzeitMonate");
 
         m_Sponsor = Main.instance.GetSpielewelt().m_Firmen.getSponsorMitUID(suchID);
 
-        // A missing sponsor is only logged, so m_Sponsor can stay null and the next Save would
-        // throw.
+        // A missing sponsor is only logged, so m_Sponsor can stay null and the next Save writes
+        // the loaded UID back.
         if (m_Sponsor == null)
         {
             Debug.Log("<color=green>Sponsor nicht gefunden</color>");
