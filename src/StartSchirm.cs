@@ -122,10 +122,11 @@ public class StartSchirm : Schirm
             i++;
         }
 
-        // Falls back to the built-in database when the saved index is no longer in range, e.g.
+        // Falls back to the built-in database when the saved database is no longer listed, e.g.
         // after a user database was removed.
-        if (sFeld[0].m_TextAnzahl > Nutzer_H.currentDatabase)
-            sFeld[0].m_Wert = Nutzer_H.currentDatabase;
+        int index = UserDatabases.IndexOf(Nutzer_H.currentDatabase);
+        if (index >= 0 && sFeld[0].m_TextAnzahl > index)
+            sFeld[0].m_Wert = index;
         else
             sFeld[0].m_Wert = 0;
     }
