@@ -44,9 +44,11 @@ public class WeltStatistik
     {
         m_DWordDaten.SetSizeN(260);
         m_WordDaten.SetSizeN(260);
+        m_StrDaten[0] = "";
+        m_StrDaten[1] = "";
         for (int i = 0; i < 260; i++)
         {
-            // String concatenation treats the initial null entries as empty, so the first Clear
+            // Entries start empty here, so every Clear
             // leaves each entry as 260 spaces.
             m_StrDaten[0] += " ";
             m_StrDaten[1] += " ";
@@ -60,6 +62,7 @@ public class WeltStatistik
         m_Nationen.RemoveAll();
         m_Kontinente.RemoveAll();
         m_Ligen.RemoveAll();
+        m_KPokale.RemoveAll();
         m_Daten.RemoveAll();
         m_LigenNationen.RemoveAll();
         m_TorKoenigTore.RemoveAll();
