@@ -334,7 +334,6 @@ public class Stats  {
         this.m_LaenderspielAssists = 0;
         this.m_LigaPokalAssists = 0;
         this.m_AssistsEU = 0;
-        this.m_AssistsEUGes = 0;
         // Overrides the zero set a few lines above, so a new season starts with an average of 3
         // before any match is rated.
         this.m_Notenschnitt = 3;
