@@ -166,7 +166,7 @@ public class StepScrollElement
 			step++;
 			if (step + displayedElements > maxWert)
 			{
-				step = maxWert - displayedElements;
+				step = Mathf.Max(0, maxWert - displayedElements);
 			}
 		}
 		else if (scrollUpButton.Paint())
@@ -252,7 +252,7 @@ public class StepScrollElement
 					step++;
 					if (step + displayedElements > maxWert)
 					{
-						step = maxWert - displayedElements;
+						step = Mathf.Max(0, maxWert - displayedElements);
 					}
 				}
 			}
@@ -305,7 +305,7 @@ public class StepScrollElement
 				step++;
 				if (step + displayedElements > maxWert)
 				{
-					step = maxWert - displayedElements;
+					step = Mathf.Max(0, maxWert - displayedElements);
 				}
 			}
 			else if (num > 0f)
