@@ -470,6 +470,7 @@ public class Symphatie
 
         int tmpInt = 0;
 
+        gefallenTage.Clear();
         for (int i = 0; i < anzahlVorgemerkteGefallen; i++)
         {
             keyVorgemerkteGefallen = LoadClass.LadeUInt("tempSchuldner.Key");
