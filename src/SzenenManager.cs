@@ -95,7 +95,7 @@ public class SzenenManager : MonoBehaviour
         HideAllStandardScene();
         // An empty curSzene means no scene was ever set, so after the reset every child scene
         // stays hidden.
-        if (curSzene != "") ShowSzene(curSzene);
+        if (!string.IsNullOrEmpty(curSzene)) ShowSzene(curSzene);
     }
     private void Nullstellen()
 
@@ -978,7 +978,8 @@ public class SzenenManager : MonoBehaviour
             {
                 // Each idle animation starts at a random point so the players do not move in step.
                 anim.Play("idle", 0, Random.Range(0f, 1f));
-                float animTime = anim.GetCurrentAnimatorClipInfo(0)[0].clip.length;
+                AnimatorClipInfo[] clipInfo = anim.GetCurrentAnimatorClipInfo(0);
+                float animTime = clipInfo.Length > 0 ? clipInfo[0].clip.length : 0f;
 
             }
         }
