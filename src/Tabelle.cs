@@ -714,6 +714,7 @@ public class Tabelle
     /// </summary>
     public void SetScroll(int Anzahl)
     {
+        m_ScrollAnzeigeElemente = Anzahl;
         if (m_Anzahl > Anzahl)
         {
             m_Scroll.m_ScrollAnzeigeElemente = Anzahl;
