@@ -61,9 +61,9 @@ public class TeamRunde
             int num3 = -1000;
             for (int i = 0; i < this.t_Siege.Count; i++)
             {
-                // The best is kept only when the entry is not worse on all three keys, so the pick
-                // is not a strict order on wins then draws then t_TV.
-                if (this.t_Siege[i] >= num && this.t_Siege[i] >= num && this.t_Unentschieden[i] >= num3 && this.t_TV[i] >= num2)
+                // The best is replaced when the entry ranks higher in strict order on wins, then
+                // draws, then t_TV.
+                if (this.t_Siege[i] > num || (this.t_Siege[i] == num && (this.t_Unentschieden[i] > num3 || (this.t_Unentschieden[i] == num3 && this.t_TV[i] > num2))))
                 {
                     num = this.t_Siege[i];
                     num2 = this.t_TV[i];
