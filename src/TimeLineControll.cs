@@ -150,6 +150,8 @@ public class TimeLineControll : MonoBehaviour
             selectedTimeline = timelines[index];
         }
         currentPlayableDirector = playableDirectors[0];
+        if (currentPlayableDirector.playableAsset != selectedTimeline) currentPlayableDirector.Stop();
+        currentPlayableDirector.playableAsset = selectedTimeline;
         SwitchMainCamera();
         playableDirectors[0].Play(selectedTimeline);
         
