@@ -121,14 +121,14 @@ public class Torschau : MonoBehaviour
         VereinLabel.m_Fontgr = 30;
         VereinLabel.m_Pos = TorschauDialog.Positions[47];
         // Club name is shortened to at most 20 characters to fit the label position.
-        VereinLabel.m_Text = Game.getcurrentPlayer().m_SpielVerein.GetNamenKurz(20);
+        VereinLabel.m_Text = Game.getcurrentPlayer() != null ? Game.getcurrentPlayer().m_SpielVerein.GetNamenKurz(20) : "";
 
         NameLabel.m_Farbe = Enums.Farbe.gelb;
         NameLabel.mitSchatten = true;
         NameLabel.m_Alligment = TextAnchor.MiddleCenter;
         NameLabel.m_Fontgr = 30;
         NameLabel.m_Pos = TorschauDialog.Positions[48];
-        NameLabel.m_Text = Game.getcurrentPlayer().GetNamen();
+        NameLabel.m_Text = Game.getcurrentPlayer() != null ? Game.getcurrentPlayer().GetNamen() : "";
 
     }
 
