@@ -175,7 +175,7 @@ public class TrainingsDragElement
 							else
 							{
 								SetPos(m_Pos);
-								SetPosCopyDrag(m_Pos);
+								ResetSetPos();
 							}
 
 						}
@@ -229,7 +229,7 @@ public class TrainingsDragElement
 			}
 			else
 			{
-				GUI.DrawTexture(this.m_PosDrag, this.guiToken.DragObjektS[m_Farbe]);
+				GUI.DrawTexture(this.m_PosCopyDrag, this.guiToken.DragObjektS[m_Farbe]);
 			}
 			if(!nurRueckwegZulassen)PaintLabels();
 		}
