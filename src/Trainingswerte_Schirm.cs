@@ -854,7 +854,7 @@ public class Trainingswerte_Schirm : Schirm
                     Game.getcurrentPlayer().GetNamen() + " - " +
                     Verletzung_H.getAusfallgrundName(Game.getcurrentPlayer().m_NutzerSpieler.m_Verletzung));
                 if (infoPopup.Paint(false) == 1 || TestBott.entwicklerTurbo)
-                    KlickEvent(15);
+                    KlickEvent(16);
                 break;
             case SpielerTagStatemachine.SpielerTagState.nachricht:
                 PaintStandardLayout();
@@ -891,9 +891,14 @@ public class Trainingswerte_Schirm : Schirm
                     infoPopup.setUeberschrift(Sprache.Text(282) + " " + Game.getcurrentPlayer().GetNamen());
                     // KlickEvent(18) sets gehaltsPopupGesehen, which keeps this branch and the
                     // mail from repeating on later frames. If KlickEvent returns early because
-                    // input is blocked or a tutorial step is active, the branch runs again on the
-                    // next frame.
+                    // input is blocked or a tutorial step is active, the popup stays open and no
+                    // mail is sent yet.
+                    if (infoPopup.Paint(false) != 1 && !TestBott.entwicklerTurbo)
+                        break;
                     KlickEvent(18);
+                    if (!Main.instance.GetSpielewelt().weltKalender.weekStateMachine.getSpielerTagStatemachine()
+                            .gehaltsPopupGesehen)
+                        break;
                     var strArray3 = new[]
                     {
                         Sprache.Text(282),
@@ -2159,7 +2164,9 @@ public class Trainingswerte_Schirm : Schirm
                 // passes 0 and 0 to resultateVerrechnen.
                 int urlaubResultAnpassung = 0;
                 int urlaubResultQualiAnpassung = 0;
-                if (Urlaub_H.tagLiegtInSommerurlaubZeit(Main.instance.GetSpielewelt().weltKalender.getAktJahrestag()))
+                if (Urlaub_H.tagLiegtInSommerurlaubZeit(Main.instance.GetSpielewelt().weltKalender.getAktJahrestag()) ||
+                    Urlaub_H.tagLiegtInZweiterSommerurlaubZeit(Main.instance.GetSpielewelt().weltKalender
+                        .getAktJahrestag()))
                 {
                     urlaubResultAnpassung = Game.getcurrentPlayer().getGebuchterUrlaub(0);
                     urlaubResultQualiAnpassung = Game.getcurrentPlayer().getGebuchterUrlaubQuali(0);
