@@ -342,12 +342,18 @@ public class Transferliste
             pSpieler = pVerein.transferinfos.Abgaenge[pVerein.transferinfos.AnzahlTransfersZugaenge];
             refList = GetTransferSpieler(pSpieler, ref Transfernr);
             // If no partner is found at another club, the player is dropped from the pool and
-            // stays at his club.
+            // stays at his club, unless another club has already taken him from the pool.
             if (Transfernr < 0)
             {
-                pVerein.transferinfos.AnzahlTransfers--;
-                refList.Remove(pSpieler);
-                pVerein.transferinfos.Abgaenge.Remove(pSpieler);
+                if (refList.Remove(pSpieler))
+                {
+                    pVerein.transferinfos.AnzahlTransfers--;
+                    pVerein.transferinfos.Abgaenge.Remove(pSpieler);
+                }
+                else
+                {
+                    pVerein.transferinfos.AnzahlTransfersZugaenge++;
+                }
             }
             else
             {
@@ -374,6 +380,7 @@ public class Transferliste
 
             return true;
         }
+        WechselVereine.Remove(pVerein);
         if (WechselVereine.Count > 0)
         {
             return false;
