@@ -252,8 +252,9 @@ public class TutorialDialog
                 GUI.DrawTexture(Positions[2], Tutorial_Token.instance.Blasen[0]);
                 TextLabel.Paint();
                 // Escape is read through Input.GetKeyDown, which is true for a whole frame, so
-                // IMGUI can handle it in several OnGUI events within that frame; the chained ifs
-                // in Paint can then move on more than one step.
+                // IMGUI can handle it in several OnGUI events within that frame. Steps 11 to 17,
+                // which the chained ifs in Paint draw one after the other, read it through
+                // EscapeGedrueckt, so one press moves on only one step.
                 if (ExitButton.Paint() || Input.GetKeyDown(KeyCode.Escape)) { Einstellungen.instance.TTutorial = 1; Einstellungen.instance.SavePrefs(20, Einstellungen.instance.TTutorial); }
                 break;
 
@@ -312,7 +313,7 @@ public class TutorialDialog
                 TextLabel.Paint();
                 // The practice game is scored, then reset, then the scene is switched, in that
                 // order, and the tournament tips begin at step 12.
-                if (ExitButton.Paint() || Input.GetKeyDown(KeyCode.Escape)) { SchirmBlocked = 0; Einstellungen.instance.TTutorial = 12; Einstellungen.instance.SavePrefs(20, Einstellungen.instance.TTutorial); GameStarter.instance.Auswertung();  GameStarter.instance.ResetGame(); GameStarter.instance.SetScene(false); }
+                if (ExitButton.Paint() || EscapeGedrueckt()) { SchirmBlocked = 0; Einstellungen.instance.TTutorial = 12; Einstellungen.instance.SavePrefs(20, Einstellungen.instance.TTutorial); GameStarter.instance.Auswertung();  GameStarter.instance.ResetGame(); GameStarter.instance.SetScene(false); }
                 if (GameStarter.instance.curRound < 5) { //Zeit für Wiederholung
                     // Repeating returns to step 2 rather than 0, so the opening and tournament
                     // screens are not shown again.
@@ -324,35 +325,35 @@ public class TutorialDialog
                 GUI.DrawTexture(Positions[33], Tutorial_Token.instance.Goalinho[2]);
                 GUI.DrawTexture(Positions[35], Tutorial_Token.instance.Blasen[2]);
                 TextLabel.Paint();
-                if (ExitButton.Paint() || Input.GetKeyDown(KeyCode.Escape)) { SchirmBlocked = 3; Einstellungen.instance.TTutorial = 13; Einstellungen.instance.SavePrefs(20, Einstellungen.instance.TTutorial); }
+                if (ExitButton.Paint() || EscapeGedrueckt()) { SchirmBlocked = 3; Einstellungen.instance.TTutorial = 13; Einstellungen.instance.SavePrefs(20, Einstellungen.instance.TTutorial); }
                 break;
                 
             case 13: //komp  
                 GUI.DrawTexture(Positions[37], Tutorial_Token.instance.Goalinho[9]);
                 GUI.DrawTexture(Positions[39], Tutorial_Token.instance.Blasen[2]);
                 TextLabel.Paint();
-                if (ExitButton.Paint() || Input.GetKeyDown(KeyCode.Escape)) { SchirmBlocked = 3; Einstellungen.instance.TTutorial = 14; Einstellungen.instance.SavePrefs(20, Einstellungen.instance.TTutorial); }
+                if (ExitButton.Paint() || EscapeGedrueckt()) { SchirmBlocked = 3; Einstellungen.instance.TTutorial = 14; Einstellungen.instance.SavePrefs(20, Einstellungen.instance.TTutorial); }
                 break;
 
             case 14: //komp
                 GUI.DrawTexture(Positions[41], Tutorial_Token.instance.Goalinho[8]);
                 GUI.DrawTexture(Positions[43], Tutorial_Token.instance.Blasen[2]);
                 TextLabel.Paint();
-                if (ExitButton.Paint() || Input.GetKeyDown(KeyCode.Escape)) { SchirmBlocked = 3; Einstellungen.instance.TTutorial = 15; Einstellungen.instance.SavePrefs(20, Einstellungen.instance.TTutorial); }
+                if (ExitButton.Paint() || EscapeGedrueckt()) { SchirmBlocked = 3; Einstellungen.instance.TTutorial = 15; Einstellungen.instance.SavePrefs(20, Einstellungen.instance.TTutorial); }
                 break;
 
             case 15: //komp 
                 GUI.DrawTexture(Positions[45], Tutorial_Token.instance.Goalinho[8]);
                 GUI.DrawTexture(Positions[47], Tutorial_Token.instance.Blasen[3]);
                 TextLabel.Paint();
-                if (ExitButton.Paint() || Input.GetKeyDown(KeyCode.Escape)) { SchirmBlocked = 3; Einstellungen.instance.TTutorial = 16; Einstellungen.instance.SavePrefs(20, Einstellungen.instance.TTutorial); }
+                if (ExitButton.Paint() || EscapeGedrueckt()) { SchirmBlocked = 3; Einstellungen.instance.TTutorial = 16; Einstellungen.instance.SavePrefs(20, Einstellungen.instance.TTutorial); }
                 break;
 
             case 16: //komp
                 GUI.DrawTexture(Positions[49], Tutorial_Token.instance.Goalinho[8]);
                 GUI.DrawTexture(Positions[51], Tutorial_Token.instance.Blasen[3]);
                 TextLabel.Paint();
-                if (ExitButton.Paint() || Input.GetKeyDown(KeyCode.Escape)) { SchirmBlocked = 3; Einstellungen.instance.TTutorial = 17; Einstellungen.instance.SavePrefs(20, Einstellungen.instance.TTutorial); }
+                if (ExitButton.Paint() || EscapeGedrueckt()) { SchirmBlocked = 3; Einstellungen.instance.TTutorial = 17; Einstellungen.instance.SavePrefs(20, Einstellungen.instance.TTutorial); }
                 break;
 
             case 17: //TurnierAbschluß    
@@ -361,9 +362,18 @@ public class TutorialDialog
                 TextLabel.Paint();
                 // Step 99 marks the tutorial as finished; Paint draws nothing for it and leaves
                 // SchirmBlocked at 0.
-                if (ExitButton.Paint() || Input.GetKeyDown(KeyCode.Escape)) { SchirmBlocked = 0; Einstellungen.instance.TTutorial = 99; Einstellungen.instance.SavePrefs(20, Einstellungen.instance.TTutorial); }
+                if (ExitButton.Paint() || EscapeGedrueckt()) { SchirmBlocked = 0; Einstellungen.instance.TTutorial = 99; Einstellungen.instance.SavePrefs(20, Einstellungen.instance.TTutorial); }
                 break;
         }
+    }
+
+    private static int escapeFrame = -1;
+
+    private static bool EscapeGedrueckt()
+    {
+        if (!Input.GetKeyDown(KeyCode.Escape) || escapeFrame == Time.frameCount) return false;
+        escapeFrame = Time.frameCount;
+        return true;
     }
 
     public static void LoadPositons()
