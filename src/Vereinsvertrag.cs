@@ -449,8 +449,11 @@ public class Vereinsvertrag : Vertrag
     public override void Save(bool ob_alles, int vers = 0)
     {
         base.Save(ob_alles, vers);
-        // Save order must mirror Load: base data, club ID, seasons left; a null club throws here.
-        LoadClass.SaveUShort(m_Verein.m_MannschaftsID);
+        // Save order must mirror Load: base data, club ID, seasons left; a null club is written as ID 0.
+        if (m_Verein != null)
+            LoadClass.SaveUShort(m_Verein.m_MannschaftsID);
+        else
+            LoadClass.SaveUShort(0);
         LoadClass.SaveByte(m_RestLaufzeitSaisons);
     }
 
