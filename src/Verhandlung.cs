@@ -93,16 +93,30 @@ public class Verhandlung : InvokeReceiver
     }
 
     /// <summary>
-    /// Resumes a saved negotiation. The offer and the demand are set to the same object here, so
-    /// edits to one also change the other until VertraegeGleichsetzen runs. VertraegeGleichsetzen
-    /// copies values and does not split them apart. Patience is not reset here and keeps its
+    /// Resumes a saved negotiation. The demand starts as a typed copy of the loaded offer, so the
+    /// two are separate objects. Patience is not reset here and keeps its
     /// current value.
     /// </summary>
     public void VerhandlungFortsetzen(Vertrag ladevertragspartnerZielvertrag, Vertrag ladeVertrag, int grundstimmung, int restzeit)
     {
         vertragspartnerZielvertrag = ladevertragspartnerZielvertrag;
         vertragspartnerAngebotsVertrag = ladeVertrag;
-        eigenerForderungsVertrag = ladeVertrag;
+
+        switch (vertragspartnerZielvertrag.m_Vertragstyp)
+        {
+            case Vertrag.VertragsTyp.vereinsvertrag:
+                eigenerForderungsVertrag = new Vereinsvertrag(ladeVertrag);
+                break;
+            case Vertrag.VertragsTyp.beratervertrag:
+                eigenerForderungsVertrag = new Beratervertrag(ladeVertrag);
+                break;
+            case Vertrag.VertragsTyp.sponsorvertrag:
+                eigenerForderungsVertrag = new Sponsorvertrag(ladeVertrag);
+                break;
+            case Vertrag.VertragsTyp.ehevertrag:
+                eigenerForderungsVertrag = new Ehevertrag(ladeVertrag);
+                break;
+        }
 
         zufriedenheit = grundstimmung;
         countdown = restzeit;
@@ -1666,10 +1680,11 @@ public class Verhandlung : InvokeReceiver
     #endregion
 
     /// <summary>
-    /// The countdown is not stopped here, unlike the other ending paths.
+    /// The countdown is stopped here, like in the other ending paths.
     /// </summary>
     public void VertragAkzeptieren()
     {
+        StopCountdown();
         verhandlungsStatus = Verhandlungsstatus.akzteptiert;
         letzteReaktion = 1;
 
