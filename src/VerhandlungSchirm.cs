@@ -68,6 +68,10 @@ public class VerhandlungSchirm : Schirm
 
     public void SetSchirm()
     {
+        if (guiToken == null)
+        {
+            guiToken = GUI_Token.instance;
+        }
         statusBox = new Box();
         statusBox.m_Bild = guiToken.m_VerhandlungsPanels[0];
         statusBox.m_Pos = instance.Positions[0];
@@ -90,12 +94,6 @@ public class VerhandlungSchirm : Schirm
         gesicht.m_Status = 100;
         gesicht.m_Pos = instance.Positions[1];
 
-        // guiToken is already used above for the status, reaction and offer panels, so this null
-        // fallback only protects the background and later panels.
-        if (guiToken == null)
-        {
-            guiToken = GUI_Token.instance;
-        }
         BG = guiToken.BG[1];
 
         AngebotsBox = new Box();
