@@ -104,6 +104,7 @@ public class VideoControlScript : MonoBehaviour
     {
         blendAlpha = 0f;
         InitBlending();
+        blendingDirection = 0;
         VP.Stop();
     }
 
