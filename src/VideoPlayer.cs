@@ -177,13 +177,13 @@ public class UniversalVideoPlayer : MonoBehaviour{
         GUI.color = new Color (1f, 1f, 1f, 1f);
         rectFrame = m_Pos;
 
-        // videoTarget already points at the next player, so this draws the texture of the player
-        // not started last.
+        // videoTarget already points at the next player, so this draws the texture of the other
+        // player, the one started last.
         if(videoTarget == 1)
         {
-            GUI.DrawTexture(rectFrame, videoTexture1);
-        }else{
             GUI.DrawTexture(rectFrame, videoTexture2);
+        }else{
+            GUI.DrawTexture(rectFrame, videoTexture1);
         }
     }
 
