@@ -69,7 +69,7 @@ public class Visitenkarte : Bildbutton
 
     Rect pos3 = pos;
     pos3.x = pos.xMax + distance;
-    int widthLabel = (int)(this.m_Pos.width - (heightBild + distance));
+    int widthLabel = (int)(this.m_Pos.xMax - distance - pos3.x);
     pos3.xMax = pos3.x + widthLabel;
     pos3.yMax = this.m_Pos.yMax;
     this.m_infoLabel.m_Pos = pos3;
