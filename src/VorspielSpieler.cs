@@ -88,6 +88,14 @@ public class VorspielSpieler : PopDialog {
       }
     }
 
+    if (pNutzer == null)
+    {
+      SetNaviAkt();
+      SetSchirm();
+      PlayVideo();
+      return;
+    }
+
     bool fehlt = false;
 
     GefallenSchuldner = pNutzer.m_Sympathie.getGefallenSchuldnerSpieler();
@@ -345,7 +353,12 @@ public class VorspielSpieler : PopDialog {
       tab = new SpielerKlickTabelle();
     }
     tab.m_Pos = new Rect(VorspielDialog.Positions[60]);
+    int alteAuswahl = tab.m_selektiert;
     SetTabelle();
+    if ((alteAuswahl >= 0) && (alteAuswahl < tab.m_Anzahl))
+    {
+      tab.m_selektiert = alteAuswahl;
+    }
 
     if (Spielername == null)
     {
