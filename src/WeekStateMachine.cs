@@ -245,11 +245,11 @@ public class WeekStateMachine
             case WeekState.Preisverleihung:
                 if (PreisverleihungVorbei)
                 {
-                    // NextDay moves the calendar without the month, year, transfer window and
-                    // holiday checks that NaechsterTag makes for this step.
-                    NextDay();
-                    running = false;
-                    enterState(WeekState.bereit);
+                    // NaechsterTag moves the calendar with the month, year, transfer window,
+                    // holiday and week-end checks for this step. The planned stop halts the run
+                    // there, so the next day's turn is not started.
+                    durchlaufStopGeplant = true;
+                    NaechsterTag();
                 }
                 break;
 
