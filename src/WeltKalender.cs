@@ -501,8 +501,8 @@ public class WeltKalender    //Jahr=365 Tage
     {
         aktTag++;
 
-        // aktTag only wraps back to 0 once it goes above 365.
-        if (aktTag > 365)
+        // aktTag wraps back to 0 once it goes past the last day in the list.
+        if (aktTag >= Jahrestag.Count)
             aktTag = 0;
 
         if (getAktWochentag(true) == 0)
@@ -1437,27 +1437,15 @@ public class WeltKalender    //Jahr=365 Tage
             {
                 if (i < Mittwoche.Count) 
                 {
-                    // Year, month and day are each compared with the tournament start on their
-                    // own. A candidate is kept only when all three values are at least as large.
-                    if (Mittwoche[i].Jahr >= Turnier.m_Turnierstart.Year)
-                    {
-                        if (Mittwoche[i].Monat >= Turnier.m_Turnierstart.Month)
-                        {
-                            if (Mittwoche[i].Tag >= Turnier.m_Turnierstart.Day)
-                                Matchday.Add(Mittwoche[i]);
-                        }
-                    }
+                    // The full date is compared with the tournament start. A candidate is kept
+                    // only when it falls on or after that day.
+                    if (new DateTime((int)Mittwoche[i].Jahr, Mittwoche[i].Monat, Mittwoche[i].Tag) >= Turnier.m_Turnierstart.Date)
+                        Matchday.Add(Mittwoche[i]);
                 }
                 if (i < Samstage.Count)
                 {
-                    if (Samstage[i].Jahr >= Turnier.m_Turnierstart.Year)
-                    {
-                        if (Samstage[i].Monat >= Turnier.m_Turnierstart.Month)
-                        {
-                            if (Samstage[i].Tag >= Turnier.m_Turnierstart.Day)
-                                Matchday.Add(Samstage[i]);
-                        }
-                    }
+                    if (new DateTime((int)Samstage[i].Jahr, Samstage[i].Monat, Samstage[i].Tag) >= Turnier.m_Turnierstart.Date)
+                        Matchday.Add(Samstage[i]);
                 }
             }
         }
