@@ -167,8 +167,9 @@ public class WeltTag
                             SpieltagText = m_PokalSpielTage[i].pPokal.GetRundenName(m_PokalSpielTage[i].m_Runde);
 
                         }
+                        return true;
                     }
-                    return true;
+                    break;
 
                 case 13:  //champ league  
                     if (m_PokalSpielTage[i].pPokal.ObTeilnehmer(Game.getcurrentPlayer().m_SpielVerein, ref ID))
