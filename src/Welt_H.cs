@@ -243,9 +243,8 @@ public class Welt_H
                     {
                         nation.Hallen_nach_Groesse_Nationalteam_zuordnen(num2);
                     }
-                    // The Olympic case assigns stadiums but falls through to the empty team
-                    // instead of returning a national team.
-                    break;
+                    // The Olympic case assigns stadiums and returns the host's national team.
+                    return nation.m_Nationalteam;
                 }
         }
         // Unmatched event codes and the reset cases return the shared empty team, never null.
