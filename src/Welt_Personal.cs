@@ -190,8 +190,8 @@ public class Welt_Personal {
 					BeratervertragCSVReader.maxKompetenzFitnessTrainer);
 				int index = j + i * 4;
 
-				// Every generated fitness trainer gets look value 19.
-				int tempAussehen = 19;
+				// This is 30 to 62, since 63 is excluded.
+				int tempAussehen = Helpers.Randomizer.Next(30, 63);
 
 				Enums.FitnesTrainerCharakter tempCharakter = (Enums.FitnesTrainerCharakter)Helpers.Randomizer.Next(0, 2);
 
@@ -212,8 +212,8 @@ public class Welt_Personal {
 					BeratervertragCSVReader.maxKompetenzPhysio);
 				int index = j + i * 4;
 
-				// Every generated physio gets look value 19.
-				int tempAussehen = 19;
+				// This is 30 to 62, since 63 is excluded.
+				int tempAussehen = Helpers.Randomizer.Next(30, 63);
 
 				// This is 0 or 1 only.
 				Enums.PhysioSpezialisierung tempCharakter = (Enums.PhysioSpezialisierung)Helpers.Randomizer.Next(0, 2);
