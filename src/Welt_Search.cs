@@ -127,7 +127,7 @@ public class Welt_Search
             }
             // This line runs even when all nine passes found nothing, so tempVerein2 can be null
             // here. The same value is also returned to the caller.
-            UnityEngine.Debug.Log("Rettungsverein gefunden " + tempVerein2.m_Name);
+            UnityEngine.Debug.Log("Rettungsverein gefunden " + tempVerein2?.m_Name);
             return tempVerein2;
 
 
