@@ -12,7 +12,7 @@ public class ZeitungDialog_Saisoanfang : PopDialog
 {
     public ZeitungDialog_Saisoanfang()
     {
-        this.chosenNatint = 0;
+        this.chosenNatint = -1;
     }
 
 
@@ -75,9 +75,8 @@ public class ZeitungDialog_Saisoanfang : PopDialog
         info.Clear();
         welt.GetTopEvents(ref info, kontinent);
         if (info.Count  > 0){
-            // The null checks are needed because SetSchirm calls this before it creates the
-            // labels. On the very first build the texts are skipped, and the later SetSchirm calls
-            // fill them.
+            // The null checks guard against labels that have not been created yet. SetSchirm
+            // calls this after it creates the labels.
             if (Ueberschrift[5] != null){
                 Ueberschrift[5].m_Text =  Sprache.Text(1213) + " " + Zeit.SaisonJahr[0].ToString() + "/" + Zeit.SaisonJahr[1].ToString() + "\n";
                 for (int i = 0; i < info.Count;i++){
@@ -213,9 +212,6 @@ public class ZeitungDialog_Saisoanfang : PopDialog
         this.scrollLabel.m_Pos = new Rect(ZeitungDialog.Positions[2]);
         this.scrollLabel.m_Fontgr = 18;
 
-        // Texts are filled before the labels below get their positions. They are created only on
-        // the first pass, so the first pass is painted without entries.
-        this.SetSchirmSaisoanfang();
         this.scrollLabel.m_Typ = 1;
 
       
@@ -308,6 +304,8 @@ public class ZeitungDialog_Saisoanfang : PopDialog
             Confe[i].m_FontStyle = FontStyle.Normal;
             Confe[i].m_Fontgr = 18;
         }
+        // Texts are filled once the labels above exist.
+        this.SetSchirmSaisoanfang();
         SetTexte();
     }
 
@@ -416,9 +414,8 @@ public class ZeitungDialog_Saisoanfang : PopDialog
             }
             indexCounter++;
         }
-        // A selection of 0 or beyond the list falls back to the nation whose land ID is 33. So
-        // index 0 itself can never stay chosen.
-        if (natWF.m_Auswahl == 0 || natWF.m_Auswahl > nationen.Count)
+        // An unset selection or one beyond the list falls back to the nation whose land ID is 33.
+        if (natWF.m_Auswahl < 0 || natWF.m_Auswahl >= nationen.Count)
         {
             this.chosenNatint = indexGermany;
             this.natWF.m_Auswahl = indexGermany;
@@ -429,7 +426,7 @@ public class ZeitungDialog_Saisoanfang : PopDialog
     private void UpdateNation()
     {
         // The selection must be a valid index into nationen. The check in ConfigNationen rejects
-        // values above Count but lets Count itself through.
+        // values outside the list.
         this.chosenNation = this.nationen[this.natWF.m_Auswahl];
     }
 
