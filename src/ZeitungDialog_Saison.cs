@@ -11,7 +11,7 @@ public class ZeitungDialog_Saison : PopDialog
 {
 	public ZeitungDialog_Saison()
 	{
-		this.chosenNatint = 0;
+		this.chosenNatint = -1;
 	}
 
 	/// <summary>
@@ -1443,8 +1443,8 @@ public class ZeitungDialog_Saison : PopDialog
 	}
 
 	/// <summary>
-	/// Rebuilds the nation list. LandID 33 becomes the default when the picker is at index 0 or
-	/// beyond the list. An index equal to Count is not caught here and fails in UpdateNation.
+	/// Rebuilds the nation list. LandID 33 becomes the default when the picker is unset (negative) or
+	/// beyond the list.
 	/// </summary>
 	private void ConfigNationen()
 	{
@@ -1462,7 +1462,7 @@ public class ZeitungDialog_Saison : PopDialog
 			}
 			num++;
 		}
-		if (this.nationenWahlFeld.m_Auswahl == 0 || this.nationenWahlFeld.m_Auswahl > this.nationen.Count)
+		if (this.nationenWahlFeld.m_Auswahl < 0 || this.nationenWahlFeld.m_Auswahl >= this.nationen.Count)
 		{
 			this.chosenNatint = auswahl;
 			this.nationenWahlFeld.m_Auswahl = auswahl;
