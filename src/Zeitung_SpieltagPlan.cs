@@ -400,6 +400,7 @@ public class Zeitung_SpieltagPlan
 		else
 		{
 			m_Scroll.m_ScrollAnzeigeElemente = Anzahl;
+			m_ScrollAnzeigeElemente = Anzahl;
 			m_Scrollan = true;
 		}
 	}
