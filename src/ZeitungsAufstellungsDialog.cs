@@ -145,8 +145,12 @@ public class ZeitungsAufstellungsDialog
                 ElfDesTagesInfoBoxen[i].m_Spieler = tempSlot.m_spieler;
                 ElfDesTagesInfoBoxen[i].setInfoText(tempSlot.getZeitungsSlotInfoString());
             } else {
-                // Unfilled slots show only the placeholder text; earlier portrait, crest and
-                // player stay in the box.
+                // Unfilled slots show only the placeholder text; earlier portrait, crest,
+                // player and info are cleared from the box.
+                ElfDesTagesInfoBoxen[i].m_Portrait = null;
+                ElfDesTagesInfoBoxen[i].m_Wappen = null;
+                ElfDesTagesInfoBoxen[i].m_Spieler = null;
+                ElfDesTagesInfoBoxen[i].setInfoText("");
                 ElfDesTagesInfoBoxen[i].setSpielerName(Sprache.Text(627));
             }
         }
