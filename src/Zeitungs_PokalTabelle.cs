@@ -260,7 +260,7 @@ public class Zeitungs_PokalTabelle{
 		GUI.skin.button.active.background=guiToken.m_Zeile[tempTyp];
 		if(m_Scrollan){
 			istElement=m_Scrollposition;
-			obEle=istElement+m_ScrollAnzeigeElemente;
+			obEle=Mathf.Min(istElement+m_ScrollAnzeigeElemente,m_Anzahl);
 		}
 		else{
 			istElement=0;
@@ -332,8 +332,7 @@ public class Zeitungs_PokalTabelle{
 			tSpaltenpos.xMax=Spaltenpos[0].xMax;
 			// Every shown row must have an entry in m_Spalten1 (and in each further list up to
 			// m_AnzahlSpalten), otherwise indexing throws. With scrolling on, rows run to
-			// m_Scrollposition+m_ScrollAnzeigeElemente, so the lists must cover that range even
-			// when fewer real rows exist.
+			// m_Scrollposition+m_ScrollAnzeigeElemente, capped at m_Anzahl.
 			tempString=m_Spalten1[i];
 			TabellenZelle(tempString,tSpaltenpos,0,tempColor,CodeFarbpos,isMarked);
 			if(m_AnzahlSpalten>1){
