@@ -418,8 +418,15 @@ using UnityEngine;
                 m_TextVergleiche[2].Aufruf(Sprache.Text(615), Heim.m_mannschaft.GetTorwart().GetNameGekuerzt(29, false), Gast.m_mannschaft.GetTorwart().GetNameGekuerzt(29, false));
                 Spieler HeimKap = Heim.m_mannschaft.getKapitaen();
                 Spieler GastKap = Gast.m_mannschaft.getKapitaen();
-                // Unlike the club branch, a null captain is not checked here.
-                m_TextVergleiche[3].Aufruf(Sprache.Text(598), HeimKap.GetNameGekuerzt(29, false), GastKap.GetNameGekuerzt(29, false));
+                // As in the club branch, a missing captain on either side blanks both names.
+                if (HeimKap != null && GastKap != null)
+                {
+                    m_TextVergleiche[3].Aufruf(Sprache.Text(598), HeimKap.GetNameGekuerzt(29, false), GastKap.GetNameGekuerzt(29, false));
+                }
+                else
+                {
+                    m_TextVergleiche[3].Aufruf(Sprache.Text(598), "", "");
+                }
             }
 
             // The nations are looked up even in tournament mode, where only the ranking branch
