@@ -226,7 +226,7 @@ public class iPadDialog : PopDialog
             // Button index 8 stands for the exit button, which lies beyond any tab index.
             KlickEvent(8);
         }
-        int xOrt = 0;
+        int xOrt = Game.IstTurnier() ? (ButtonSelektiert == Enums.IPadmenu.Kommunikation ? 1 : 0) : (int)ButtonSelektiert;
         if (p >= 0)
         {
             // Outside a tournament the button index equals the enum value; in a tournament button
