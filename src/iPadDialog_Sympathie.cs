@@ -566,15 +566,19 @@ public class iPadDialog_Sympathie : PopDialog
         if (Game.IstTurnier())
             tempCount = 2;
 
-        // Cards are compared with the selected trainer and the selected player slot for the first
-        // two slots only. Both arrays have four entries.
+        // Trainer cards are compared with the selected trainer for the first two slots only;
+        // player cards are compared with the selected player slot for all four. Both arrays have
+        // four entries.
         for (i = 0; i < tempCount; i++)
         {
             if (i == Game.nutzer[Game.currentPlayer - 1].m_Sympathie.selectedTrainer)
                 trainerKarten[i].m_selektiert = true;
             else
                 trainerKarten[i].m_selektiert = false;
+        }
 
+        for (i = 0; i < 4; i++)
+        {
             if (i == selectedSpieler)
                 spielerKarten[i].m_selektiert = true;
             else
