@@ -1418,13 +1418,13 @@ public class Pokal
 				v = ln;
 				Ranking [i]+= (byte)TeilnAnzahlQuali;
 				// A team already playing in another European cup is swapped for the nation's next
-				// team. v-- checks the same slot again with the new team. Setting v to kCount on a
+				// team. v-- checks the same slot again with the new team. Setting v to proQuali on a
 				// failure ends the loop.
 				for (; v < proQuali; v++) {
 					if (pKontinent.ObEuropapokalTeilnehmer (m_Teilnehmer.GetAt (v), this)) {
 						if (!pNation.GetEPTeilnehmer ((byte)Ranking [i], 1, v, m_Teilnehmer, m_TeilnehmerID)) {
 							Fehler = true;
-							v = kCount;
+							v = proQuali;
 						}
 						Ranking [i]++;
 						v--;
@@ -1595,6 +1595,8 @@ public class Pokal
 										m_Teilnehmer.SetAt (proRest, pMannschaft);
 										m_TeilnehmerID.SetAt (proRest, pMannschaft.m_MannschaftsID);
 										m_Herkunft.SetAt (proRest, pLiga.m_Rang);
+										proCnt = proMax;
+										i = LigaCnt;
 									}
 								}
 							}
@@ -1911,11 +1913,11 @@ public class Pokal
 								did = world.GetMID (pMannschaft);
 								pNation = (Nation)world.GetFromMID (did, false, true, false);
 								m_Herkunft.SetAt (j, (byte)pNation.m_LandID);
+								j++;
 							} else {
 								cnt++;
 							}
 							i = i + 1;
-							j++;
 						}
 					}
 
@@ -3089,7 +3091,7 @@ public class Pokal
 	}
 
 	/// <summary>
-	/// Returns the first index at which the running sum of m_Teilnehmerzahlen is greater than
+	/// Returns the first index at which the running total in m_Teilnehmerzahlen is greater than
 	/// Mannschaftsnummer, or the list length if there is none.
 	/// </summary>
 	public int GetQuelle(int Mannschaftsnummer)
@@ -3098,7 +3100,7 @@ public class Pokal
 		int wieviel = 0;
 		cnt = m_Teilnehmerzahlen.GetSize ();
 		for (i = 0; i < cnt; i++) {
-			wieviel += m_Teilnehmerzahlen.GetAt (i);
+			wieviel = m_Teilnehmerzahlen.GetAt (i);
 			if (Mannschaftsnummer < wieviel)
 				return i;
 		}
@@ -3220,6 +3222,8 @@ public class Pokal
 			// After the groups the group matchdays are taken off. Example with the numbers above:
 			// matchday 9 gives 9 - 6 = 3, ceil(3/2) = 2, plus 1 = round 3.
 			int Abziehen = (m_Gruppenmannschaften - 1) * m_Gruppenspielegg;
+			if (m_Gruppenmannschaften % 2 != 0)
+				Abziehen = Abziehen + m_Gruppenspielegg;
 			Spieltag -= Abziehen;
 			rr = Math.Ceiling ((decimal)Spieltag / m_Spielegg);
 			rr += 1;
@@ -3748,11 +3752,12 @@ public class Pokal
 		}
 		TeamRunde pArray = m_RundenTeilnehmer.GetAt (Runde - 1);
 
-		// The list is sized to the round first, because the routines called below write into it by
-		// index.
+		// The list is sized to the round first, because the qualifier and group routines called
+		// below write into it by index.
 		Rangfolge.SetSizeN (pArray.TeamArrayID.GetSize ());
 
 		if (Runde == m_Runden && Runde != m_Gruppenphase) {
+			Rangfolge.RemoveAll ();
 			GetRundenSieger (aktrunde, ref Rangfolge);
 			return;
 		}
