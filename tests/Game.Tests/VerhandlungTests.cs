@@ -341,6 +341,24 @@ public class VerhandlungTests
     }
 
     [Fact]
+    public void DieVerlaengerungDesBeratersStelltDenAbgesagtenFitnesstrainerNichtEin()
+    {
+        PrivatmenueImBuero();
+        Nutzer.m_Verhandlungen.setVertrag(Vertrag.VertragsTyp.beratervertrag, Nutzer.m_Verhandlungen.getBeraterverhandlung(0).getBeratervertrag(), false);   // an agent hired
+        Sitzung.Klick(Sprache.Text(468));                   // Personal
+        KlickeKnopf(Sprache.Text(347));                     // the fitness trainers' page
+        KlickAuf(Buero_BeraterAngebote.GetInstance().Positions[1]);   // the first card: the offer's question
+        Sitzung.Klick(Sprache.Text(370));                   // no
+        int laufzeit = Nutzer.angestellte.m_Berater.m_RestLaufzeitMonate;
+        KlickAuf(Buero_BeraterAngebote.GetInstance().Positions[6]);   // the hired agent
+        KlickeKnopf(Sprache.Text(345));                     // extend his contract
+        Sitzung.Klick(Sprache.Text(175));                   // yes
+
+        Assert.True(Nutzer.angestellte.m_Berater.m_RestLaufzeitMonate > laufzeit);
+        Assert.Null(Nutzer.angestellte.m_FitnessTrainer);
+    }
+
+    [Fact]
     public void ZumSaisonstartKommtDasHandgeldEinmalUndDerBeraterNimmtSeinenAnteil()
     {
         PrivatmenueImBuero();
