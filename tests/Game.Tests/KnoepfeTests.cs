@@ -66,6 +66,26 @@ public class KnoepfeTests
     }
 
     [Fact]
+    public void EinEinsatzWaehrendEinBlackJackDesGebensAngezeigtWirdGehtNichtVerloren()
+    {
+        Nutzer n = InsCasino();
+        Sitzung.Klick("Black Jack");
+        Sitzung.Befehl("frames 200");
+        CardHand spielerHand = GameObject.Find("playerHand").GetComponent<CardHand>();
+        Card karte = spielerHand.GetCards()[0];
+        Sitzung.Klick("Stand");
+        Sitzung.Warten(() => Ergebnis(Sitzung.Bildschirm()) != null);
+        Random.InitState(24);                                // the next deal is a blackjack, which ends its round at once
+        Sitzung.Warten(() => spielerHand.GetCards()[0] != karte);
+        Assert.True(spielerHand.IsBlackJack());
+        long konto = n.m_Konto;
+        karte = spielerHand.GetCards()[0];
+        Sitzung.Klick("Einsatz +");                          // while its result shows
+        Sitzung.Warten(() => spielerHand.GetCards()[0] != karte);   // the deal after it
+        Assert.Equal(konto, n.m_Konto);
+    }
+
+    [Fact]
     public void EinBlackJackImErstenGebenBeiVerstecktemCasinoLaesstDenTischWeiterspielen()
     {
         // The career start loads the casino ahead, whose table deals at once and is hidden then;
