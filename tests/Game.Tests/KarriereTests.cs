@@ -289,6 +289,18 @@ public class KarriereTests
         Assert.Equal(6, liga.GetTabellenplatz(c));
     }
 
+    [Fact]
+    public void DreiVereineGleichAufPunktenUndTordifferenzBehaltenIhreReihenfolge()
+    {
+        Liga liga = new Liga(null);
+        Verein a = new Verein(null), b = new Verein(null), c = new Verein(null), d = new Verein(null), e = new Verein(null);
+        liga.m_Mannschaften.AddRange(new[] { a, b, c, d, e });
+        for (int i = 0; i < liga.m_Mannschaften.Count; i++) liga.m_Mannschaften[i].m_MannschaftsID = (ushort)(i + 1);
+        Ergebnis(liga, a, d, 2, 0);     // a: three points; b, c, e: no match yet
+        Liga_H.CalcRangfolge(liga.m_Mannschaften);
+        Assert.Equal(new[] { a, b, c, e, d }, Liga_H.s_Rangfolge);
+    }
+
     static void Ergebnis(Liga liga, Verein heim, Verein gast, byte heimTore, byte gastTore)
     {
         LigaSpiel spiel = new LigaSpiel(liga);
