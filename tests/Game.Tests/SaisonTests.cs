@@ -153,6 +153,20 @@ public class SaisonTests
     }
 
     [Fact]
+    public void DieJugendspielerFuerDieRuhestaendlerHabenMenschlicheKoerpergroessen()
+    {
+        Sitzung.NeueKarriere();
+        Nation nation = Welt_Search.getNationFuerLiga(Game.getcurrentPlayer().m_Spielliga);
+        Verein verein = nation.m_Ligen[0].m_Mannschaften[0];   // a Bundesliga club, not the user's
+        // Ten players of 53 retire at the season start, and as many young players replace them.
+        foreach (Spieler alt in verein.m_mannschaft.m_Kader.Skip(2).Take(10)) alt.m_Geburtsdatum = (1970u << 16) | (1u << 8) | 1u;
+        Main.instance.Saisonstart(false);
+        Sitzung.Befehl("frames 20");
+        Assert.Equal(10, verein.transferinfos.Jugendspieler.Count);
+        Assert.All(verein.transferinfos.Jugendspieler, s => Assert.InRange(s.m_Koerpergroesse, 150, 210));
+    }
+
+    [Fact]
     public void Mit43UndMaessigemGlueckEndetDieKarriereBeimSaisonstart()
     {
         Sitzung.NeueKarriere();
