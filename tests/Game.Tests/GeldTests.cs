@@ -33,6 +33,16 @@ public class GeldTests
     }
 
     [Fact]
+    public void EinMinusAufDemKontoKostetImMonatEinZwoelftelDerJahreszinsen()
+    {
+        Nutzer n = NeuerNutzer();
+        n.AusgabenVerrechnen(120000, Kalkulation.Kontobewegung.Geldanlage);
+        n.Zinsberechnung();
+        // the ECB rate 5 doubled: 10 % of 120000 a year, 1000 a month
+        Assert.Equal(-121000, n.m_Konto);
+    }
+
+    [Fact]
     public void DieVorfaelligkeitsgebuehrIstDerAnteilDerRestzinsen()
     {
         Kredit k = new Kredit("Bank", 1, 50, 0);
