@@ -125,6 +125,18 @@ public class PrivatTests
     }
 
     [Fact]
+    public void OhneFuehrerscheinKostenDieFahrtenDesMonatsZeit()
+    {
+        Nutzer n = NeuerNutzer();
+        n.calculateMonatsZeitbudget(false);
+        uint wenigFahren = n.m_Zeitbudget;
+        n.m_FuehrerscheinEinsatz = 3;                       // the driving page's slider at its top
+        n.calculateMonatsZeitbudget(false);
+        // without a licence the trips cost 1 hour a month at the least use, 5 at the most
+        Assert.Equal(wenigFahren - 4, n.m_Zeitbudget);
+    }
+
+    [Fact]
     public void EinUrlaubWirdNachDenSommerferienGebucht()
     {
         Sitzung.NeueKarriere();
