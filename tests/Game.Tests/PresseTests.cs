@@ -72,6 +72,25 @@ public class PresseTests
         Assert.Equal(medien - 5, nutzer.m_Sympathie.GetMedienSympahtie());
     }
 
+    [Fact]
+    public void PcPresseNachEinemAbgelehntenInterviewOeffnetDieNaechsteAnfrageInDerselbenZeile()
+    {
+        Nutzer nutzer = Buero.Oeffnen(0, 455);              // Sport: PC
+        nutzer.m_Interviewbox.receiveInterview(Enums.interviewArt.gemischt);
+        nutzer.m_Interviewbox.receiveInterview(Enums.interviewArt.gemischt);
+        Sitzung.Befehl("clickat 470 304");                  // the press page
+        Sitzung.Befehl("frames 5");
+        Sitzung.Befehl("clickat 710 170");                  // the first request: its offer
+        Sitzung.Befehl("frames 5");
+        Sitzung.Klick(Sprache.Text(272));                   // declined: it leaves the list
+        Assert.Equal(1, nutzer.m_Interviewbox.getInterviewCount());
+        Assert.DoesNotContain(Sprache.Text(271), Sitzung.Bildschirm());
+        Sitzung.Befehl("clickat 710 170");                  // the other request, now in the first row
+        Sitzung.Befehl("frames 5");
+        Assert.Contains(Sprache.Text(271), Sitzung.Bildschirm());   // its offer
+        Assert.Equal(0, Buero.NeueFehler);
+    }
+
     /// <summary>A new career's PC with an interview request, as a match's press brings it: the press page,
     /// the request's offer, accepted (the first question and its three answers).</summary>
     static Nutzer InterviewAngenommen()
