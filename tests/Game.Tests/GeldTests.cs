@@ -235,6 +235,43 @@ public class GeldTests
     }
 
     [Fact]
+    public void EinPRTerminMitBeraterBrauchtNurDieVerbliebeneZeit()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        n.angestellte.m_Berater = Main.instance.GetSpielewelt().m_weltPersonal.m_Berater[0];
+        PRTermin fanbesuch = n.m_nutzerZeitplanung.prTermine[6];   // the fans in the stadium: 12 hours, the adviser takes 9, on the 27th
+        foreach (PRTermin termin in n.m_nutzerZeitplanung.prTermine) termin.geplant = 0;
+        fanbesuch.geplant = 1;
+        Assert.Equal(3, fanbesuch.calculateZeit());
+        Sitzung.ZumTrainingsplatz();
+        // The days run week by week (the club's match days by the ticker) until halt holds.
+        System.Func<bool> vorspiel = () => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.vorspiel;
+        void Bis(System.Func<bool> halt)
+        {
+            for (int woche = 0; woche < 8 && !halt(); woche++)
+            {
+                bool weiter = kalender.weekStateMachine.isRunning();
+                Sitzung.Warten(() => !LoadClass.isLoading);
+                Sitzung.Befehl("frames 5");
+                if (Sitzung.Bildschirm().Contains(Sprache.Text(175))) Sitzung.Klick(Sprache.Text(175));
+                if (!weiter && n.m_TrainingsSpieler.checkKeinEinsatzEingestellt()) Sitzung.TrainingsplanSetzen();
+                Sitzung.WocheSpielen(() => vorspiel() || halt(), weiter);
+                while (vorspiel())
+                {
+                    Sitzung.TickerSpieltag();
+                    Sitzung.WocheSpielen(() => vorspiel() || halt(), true);
+                }
+            }
+        }
+        Bis(() => kalender.getMonatstag() >= 20);
+        n.m_Zeitbudget = 11;                                // short of the 12 hours; the 3 left fit beside a daily hour of skill training
+        Bis(() => kalender.getMonatstag() > 27);
+        Assert.Equal(1, fanbesuch.aktuellerMonatDurchgefuehrt);
+    }
+
+    [Fact]
     public void DieAuswertungDerPRTermineNenntDenVormonat()
     {
         Sitzung.NeueKarriere();
