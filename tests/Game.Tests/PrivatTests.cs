@@ -214,6 +214,20 @@ public class PrivatTests
     }
 
     [Fact]
+    public void AmEinundzwanzigstenKommtDieGehaltsabrechnungUndIhreMail()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
+        SpielenBis(() => kalender.getAktJahrestag().Monat == 7 && kalender.getAktJahrestag().Tag > 21);
+        // The 21st's salary popup, answered with OK, leaves its mail (the salary heading).
+        bool mail = false;
+        for (int i = 0; i < n.m_Mailbox.getMailCount(); i++)
+            mail |= n.m_Mailbox.getMailAt(i).m_MailType == 11 && n.m_Mailbox.getMailAt(i).getAdditionalInfo()[0] == Sprache.Text(282);
+        Assert.True(mail);
+    }
+
+    [Fact]
     public void DieUnterhaltszeileNenntDieExfrau()
     {
         Sitzung.NeueKarriere();
