@@ -194,6 +194,16 @@ public class VerhandlungTests
         throw new System.InvalidOperationException("no button " + text + "\n" + Sitzung.Bildschirm());
     }
 
+    /// <summary>A new career in the office, the side menu's private page: the first agent offered hired.</summary>
+    static void BeraterEinstellen()
+    {
+        PrivatmenueImBuero();
+        Sitzung.Klick(Sprache.Text(468));                   // Personal
+        KlickeKnopf(Sprache.Text(346));                     // the agents' page
+        KlickAuf(Buero_BeraterAngebote.GetInstance().Positions[1]);   // the first card: its negotiation
+        Sitzung.Klick(Sprache.Text(1775));                  // OK: accept
+    }
+
     static void KlickAuf(UnityEngine.Rect r)
     {
         Sitzung.Befehl("clickat " + (r.x + 5) + " " + (r.y + 5));
@@ -267,6 +277,23 @@ public class VerhandlungTests
         Sitzung.Klick(Sprache.Text(445));                   // Sponsorenangebote
         KlickAuf(Buero_SponsorAngebote.GetInstance().Positions[5]);   // the second card: its negotiation
         return Nutzer.m_Verhandlungen.getSponsorverhandlung(1);
+    }
+
+    [Fact]
+    public void DerBeraterHebtDieGarantiesummeDesSponsorsNurUmSeinenSpielraum()
+    {
+        BeraterEinstellen();
+        Sitzung.Klick(Sprache.Text(445));                   // Sponsorenangebote
+        KlickAuf(Buero_SponsorAngebote.GetInstance().Positions[5]);   // the second card: its negotiation
+        Sponsorverhandlung verhandlung = Nutzer.m_Verhandlungen.getSponsorverhandlung(1);
+        int ziel = Gehalt(verhandlung.getVertragspartnerZielvertrag());
+
+        Sitzung.Klick(Sprache.Text(1777));                  // the agent negotiates
+
+        // The sponsor's target sum, raised by the agent's margin (a quarter, as the settings give it), his share and bonus.
+        int angebot = Gehalt(verhandlung.getVertragspartnerAngebotsVertrag());
+        Assert.InRange(angebot, ziel, ziel * 3 / 2);
+        Assert.Contains(HF.FormatGTZ(angebot, 0, false) + " €", Sitzung.Bildschirm());
     }
 
     [Fact]
@@ -361,11 +388,7 @@ public class VerhandlungTests
     [Fact]
     public void ZumSaisonstartKommtDasHandgeldEinmalUndDerBeraterNimmtSeinenAnteil()
     {
-        PrivatmenueImBuero();
-        Sitzung.Klick(Sprache.Text(468));                   // Personal
-        KlickeKnopf(Sprache.Text(346));                     // the agents' page
-        KlickAuf(Buero_BeraterAngebote.GetInstance().Positions[1]);   // the first card: its negotiation
-        Sitzung.Klick(Sprache.Text(1775));                  // OK: accept
+        BeraterEinstellen();
         Beratervertrag berater = (Beratervertrag)Nutzer.m_Verhandlungen.getVertrag(Vertrag.VertragsTyp.beratervertrag);
         int anteil = berater.getIntWertVonFeld(VertragsWert.VertragsWertTyp.anteilHandgeld);
         Assert.NotEqual(anteil, berater.getIntWertVonFeld(VertragsWert.VertragsWertTyp.anteilGarantiesumme));
