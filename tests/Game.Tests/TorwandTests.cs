@@ -67,6 +67,20 @@ public class TorwandTests
         Assert.Equal(fehler, UnityEngine.StandIn.Player.ExceptionCount);
     }
 
+    /// <summary>The tutorial's tips after the practice game (step 12 on, on the training pitch): one Escape closes one tip.</summary>
+    [Fact]
+    public void EinEscapeSchliesstNurEinenTippDesTutorials()
+    {
+        Sitzung.NeueKarriere();
+        Sitzung.ZumTrainingsplatz();
+        Einstellungen.instance.TTutorial = 12;
+        Sitzung.Befehl("frames 5");
+        Assert.Contains(Sprache.TextTut(12), Sitzung.Bildschirm());
+        Sitzung.Befehl("key Escape");
+        Sitzung.Befehl("frames 5");
+        Assert.Equal(13, Einstellungen.instance.TTutorial);
+    }
+
     static GameStarter Spielengine()
     {
         Sitzung.Warten(() => LevelControll.instance.CurrentScene == Enums.LevelScenes.Spielengine && GameStarter.instance != null);
