@@ -252,6 +252,25 @@ public class SpielTests
     }
 
     /// <summary>A new career to its first match day (the cup's), on the pre-match before Weiter.</summary>
+    [Fact]
+    public void DerGefallenGehtAnDenInDerTabelleGewaehltenMitspieler()
+    {
+        BisZumErstenVorspiel();
+        Nutzer n = Game.getcurrentPlayer();
+        var aufDemFeld = n.m_SpielVerein.m_mannschaft.m_Kader.Where(s => s != n.m_NutzerSpieler && s.spielStats.m_wechsel == Enums.SpielPlatz.aufdemFeld).Take(2).ToList();
+        n.m_Sympathie.gefallenSchuldner.AddRange(aufDemFeld);   // two teammates owe the user a favour
+        Sitzung.Befehl("frames 100");
+        Sitzung.Klick(Sprache.Text(20));                        // the pre-match: its match page
+        Sitzung.Befehl("frames 50");
+        for (int i = 0; i < 2; i++) Sitzung.KlickMitte(VorspielDialog.instance.vorButton.m_Pos);   // to the player page
+        VorspielSpieler seite = VorspielDialog.instance.dSpieler;
+        Spieler zweiter = seite.tab.m_Spieler[1];
+        Sitzung.Klick(zweiter.GetNameGekuerzt(20, false));      // the table's second debtor
+        Sitzung.Befehl("frames 5");
+        Sitzung.KlickMitte(VorspielDialog.Positions[54]);       // ask him for the favour
+        Assert.Same(zweiter, n.nutzerMatchEvent.GefallenSpieler);
+    }
+
     static void BisZumErstenVorspiel()
     {
         Sitzung.NeueKarriere();
