@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -210,14 +211,18 @@ public class SpielTests
         Mannschaft mannschaft = Game.getcurrentPlayer().m_SpielVerein.m_mannschaft;
         Sitzung.BisZumLigaspiel();
         Sitzung.TickerSpieltag();
-        Sitzung.WocheSpielen(null, true);
-        // The second league match: a substitute of the first sits on the bench (no rating, 7).
-        Sitzung.BisZumLigaspiel();
-        var vorher = mannschaft.m_Kader.Where(s => s != null).ToDictionary(s => s, s => s.stats.m_Notenschnitt);
-        Sitzung.TickerSpieltag();
-        var bank = mannschaft.m_Kader.Where(s => s != null && s.spielStats.m_wechsel == Enums.SpielPlatz.nuraufderBank && s.stats.m_Einsaetze > 0).ToList();
+        // The next league matches, until a player who came on in an earlier one sits on the bench (no rating, 7).
+        List<Spieler> bank = new List<Spieler>();
+        for (int spiel = 0; spiel < 4 && bank.Count == 0; spiel++)
+        {
+            Sitzung.WocheSpielen(null, true);
+            Sitzung.BisZumLigaspiel();
+            var vorher = mannschaft.m_Kader.Where(s => s != null).ToDictionary(s => s, s => s.stats.m_Notenschnitt);
+            Sitzung.TickerSpieltag();
+            bank = mannschaft.m_Kader.Where(s => s != null && s.spielStats.m_wechsel == Enums.SpielPlatz.nuraufderBank && s.stats.m_Einsaetze > 0).ToList();
+            foreach (Spieler s in bank) Assert.Equal(vorher[s], s.stats.m_Notenschnitt);
+        }
         Assert.NotEmpty(bank);
-        foreach (Spieler s in bank) Assert.Equal(vorher[s], s.stats.m_Notenschnitt);
     }
 
     [Fact]
