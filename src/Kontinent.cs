@@ -225,7 +225,7 @@ public class Kontinent
 
 	public void Validate()
 	{
-		int num = 0;
+		int nationIndex = 0;
 		if (this.m_Nationen.Count == 0)
 		{
 			Nation nation = new Nation();
@@ -246,14 +246,14 @@ public class Kontinent
 		}
 		if (this.m_VerbandsPRName.Length < 2)
 		{
-			byte b = 0;
-			float num2 = 5f;
-			num = UnityEngine.Random.Range(0, this.m_Nationen.Count);
-			Nation nat = this.m_Nationen[num];
+			byte kompetenz = 0;
+			float dsStaerke = 5f;
+			nationIndex = UnityEngine.Random.Range(0, this.m_Nationen.Count);
+			Nation nat = this.m_Nationen[nationIndex];
 			string empty = string.Empty;
 			// The press officer's surname is written into m_VerbandsPRName and the first name into
 			// empty, then both are joined.
-			nat.namen.GetRandomFunktionaer(ref empty, ref this.m_VerbandsPRName, ref b, ref this.m_VerbandsPRGeb, ref num2, false);
+			nat.namen.GetRandomFunktionaer(ref empty, ref this.m_VerbandsPRName, ref kompetenz, ref this.m_VerbandsPRGeb, ref dsStaerke, false);
 			this.m_VerbandsPRName = this.m_VerbandsPRName + " " + empty;
 		}
 	}
@@ -264,9 +264,9 @@ public class Kontinent
 		Nation nation;
 		int i = 0;
 		int count = this.m_Nationen.Count;
-		int num = 0;
+		int aktivIndex = 0;
 		// Stable partition: active nations are moved to the front in their original order, passive
-		// ones follow. Removing at i and inserting at num with num <= i keeps the nation at index
+		// ones follow. Removing at i and inserting at aktivIndex with aktivIndex <= i keeps the nation at index
 		// i's following entries in place, so incrementing i still visits each nation once.
 		while (i < count)
 		{
@@ -274,8 +274,8 @@ public class Kontinent
 			if (!nation.GetObPassiv())
 			{
 				this.m_Nationen.RemoveAt(i);
-				this.m_Nationen.Insert(num, nation);
-				num++;
+				this.m_Nationen.Insert(aktivIndex, nation);
+				aktivIndex++;
 			}
 			i++;
 		}
@@ -348,32 +348,32 @@ public class Kontinent
 		int count2 = list.Count;
 		ListH.MakeList(this.s_RankingVereinsteams, count2);
 		this.s_RankingNationVerein.ReSize(count2, null);
-		int num = 0;
+		int rang = 0;
 		// Selection sort on descending points. The strict greater-than keeps the first of equal
-		// scores, so ties keep their m_Nationen order. num3 starts at -1 so a score of 0 is still
+		// scores, so ties keep their m_Nationen order. bestePunkte starts at -1 so a score of 0 is still
 		// picked.
-		while (num < count2)
+		while (rang < count2)
 		{
 			int count3 = list.Count;
-			int num2 = 0;
-			int num3 = -1;
-			int num4 = 0;
-			while (num2 < count3)
+			int suchIndex = 0;
+			int bestePunkte = -1;
+			int besterIndex = 0;
+			while (suchIndex < count3)
 			{
-				if ((int)list[num2] > num3)
+				if ((int)list[suchIndex] > bestePunkte)
 				{
-					num3 = (int)list[num2];
-					num4 = num2;
+					bestePunkte = (int)list[suchIndex];
+					besterIndex = suchIndex;
 				}
-				num2++;
+				suchIndex++;
 			}
 			// s_RankingVereinsteams holds indexes into m_Nationen as bytes, so the ranking assumes
 			// fewer than 256 nations and must be recalculated whenever m_Nationen is reordered.
-			this.s_RankingVereinsteams[num] = list2[num4];
-			this.s_RankingNationVerein[num] = this.m_Nationen[(int)this.s_RankingVereinsteams[num]];
-			list.RemoveAt(num4);
-			list2.RemoveAt(num4);
-			num++;
+			this.s_RankingVereinsteams[rang] = list2[besterIndex];
+			this.s_RankingNationVerein[rang] = this.m_Nationen[(int)this.s_RankingVereinsteams[rang]];
+			list.RemoveAt(besterIndex);
+			list2.RemoveAt(besterIndex);
+			rang++;
 		}
 	}
 
@@ -399,28 +399,28 @@ public class Kontinent
 		int count2 = list.Count;
 		ListH.MakeList(this.s_Ranking, count2);
 		this.s_RankingNation.ReSize(count2, null);
-		int num = 0;
+		int rang = 0;
 		// Same descending selection sort as CalcRankingNationVereine; ties keep list order.
-		while (num < count2)
+		while (rang < count2)
 		{
 			int count3 = list.Count;
-			int num2 = 0;
-			int num3 = -1;
-			int num4 = 0;
-			while (num2 < count3)
+			int suchIndex = 0;
+			int bestePunkte = -1;
+			int besterIndex = 0;
+			while (suchIndex < count3)
 			{
-				if ((int)list[num2] > num3)
+				if ((int)list[suchIndex] > bestePunkte)
 				{
-					num3 = (int)list[num2];
-					num4 = num2;
+					bestePunkte = (int)list[suchIndex];
+					besterIndex = suchIndex;
 				}
-				num2++;
+				suchIndex++;
 			}
-			this.s_Ranking[num] = list2[num4];
-			this.s_RankingNation[num] = this.m_Nationen[(int)this.s_Ranking[num]];
-			list.RemoveAt(num4);
-			list2.RemoveAt(num4);
-			num++;
+			this.s_Ranking[rang] = list2[besterIndex];
+			this.s_RankingNation[rang] = this.m_Nationen[(int)this.s_Ranking[rang]];
+			list.RemoveAt(besterIndex);
+			list2.RemoveAt(besterIndex);
+			rang++;
 		}
 	}
 
@@ -434,16 +434,16 @@ public class Kontinent
 		{
 			this.CalcRankingNationalteams();
 		}
-		int num = 1;
+		int platz = 1;
 		foreach (Nation nation in this.s_RankingNation)
 		{
 			if ((int)nation.m_LandID == (int)checkNation.m_LandID)
 			{
-				return num;
+				return platz;
 			}
-			num++;
+			platz++;
 		}
-		return num;
+		return platz;
 	}
 
 	/// <summary>
@@ -456,43 +456,43 @@ public class Kontinent
 		{
 			this.CalcRankingNationVereine();
 		}
-		int num = 1;
+		int platz = 1;
 		foreach (Nation nation in this.s_RankingNationVerein)
 		{
 			if ((int)nation.m_LandID == (int)checkNation.m_LandID)
 			{
-				return num;
+				return platz;
 			}
-			num++;
+			platz++;
 		}
-		return num;
+		return platz;
 	}
 
 	public void SetEMAusrichter()
 	{
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
+		int zufallsIndex = 0;
+		int nationIndex = 0;
+		int kontinentNummer = 0;
 		for (int j = 0; j < Kontinent_H.EM_Jahr.Length; j++)
 		{
 			// A host entry applies in its tournament year and in the year before it, so the host
 			// is already known while the qualifiers run.
 			if ((long)Main.instance.GetSpielewelt().weltKalender.getaktJahr() == Kontinent_H.EM_Jahr[j] || (long)Main.instance.GetSpielewelt().weltKalender.getaktJahr() == Kontinent_H.EM_Jahr[j] - 1L)
 			{
-				num2 = Welt_H.SucheNationID(Kontinent_H.EM_LandID[j], false, ref num3);
-				// The host is taken only when the lookup reports no error in num3 and finds a
+				nationIndex = Welt_H.SucheNationID(Kontinent_H.EM_LandID[j], false, ref kontinentNummer);
+				// The host is taken only when the lookup reports no error in kontinentNummer and finds a
 				// nation; 9999 is the not-found result of SucheNationID.
-				if (num3 == 0 && num2 != 9999)
+				if (kontinentNummer == 0 && nationIndex != 9999)
 				{
-					this.m_EMAusrichter = (byte)num2;
+					this.m_EMAusrichter = (byte)nationIndex;
 					return;
 				}
 			}
 		}
 		// Without a fixed host for this year, a random nation index is chosen; the cast to byte
 		// assumes fewer than 256 nations.
-		num = RandN.Int(this.m_Nationen.GetSize());
-		this.m_EMAusrichter = (byte)num;
+		zufallsIndex = RandN.Int(this.m_Nationen.GetSize());
+		this.m_EMAusrichter = (byte)zufallsIndex;
 	}
 
 	public void FillEMTeilnehmerzahlen(int WM, Welt Welt, ref Verein pMannschaft, ref int EndAnzahl, ref int SeedTeam, ref int AlleTeams)
@@ -511,14 +511,14 @@ public class Kontinent
 	public void FillEMTeilnehmerzahlenWM(int WM, Welt Welt, ref Verein pMannschaft, ref int EndAnzahl, ref int SeedTeam, ref int AlleTeams)
 	{
 		Welt welt = Welt;
-		int num = 0;
+		int kontinentIndex = 0;
 		int count = welt.m_Kontinente.Count;
 		int[] array = new int[2];
-		for (num = 0; num < count; num++)
+		for (kontinentIndex = 0; kontinentIndex < count; kontinentIndex++)
 		{
-			if (welt.m_Kontinente.GetAt(num) == this)
+			if (welt.m_Kontinente.GetAt(kontinentIndex) == this)
 			{
-				array[0] = num;
+				array[0] = kontinentIndex;
 				break;
 			}
 		}
@@ -571,7 +571,7 @@ public class Kontinent
 	public void FillEMTeilnehmerzahlenEM(int WM, Welt Welt, ref Verein pMannschaft, ref int EndAnzahl, ref int SeedTeam, ref int AlleTeams)
 	{
 		int i = 0;
-		int num = 0;
+		int anzahlAlt = 0;
 		int[] array = new int[2];
 		EndAnzahl = this.m_KonTurnier.GetTeilnehmerAnzahl(1);
 		SeedTeam = EndAnzahl;
@@ -589,12 +589,12 @@ public class Kontinent
 				pMannschaft = Verein_H.leerMannschaft;
 				Deb.Log(this.m_KonTurnier.m_Name + "KEIN AUSRICHTER " + pMannschaft.m_Name);
 			}
-			num = this.m_KonTurnier.GetTeilnehmerAnzahl(0);
-			if (num > this.m_KonTurnier.m_TeilnehmerAlt.GetSize())
+			anzahlAlt = this.m_KonTurnier.GetTeilnehmerAnzahl(0);
+			if (anzahlAlt > this.m_KonTurnier.m_TeilnehmerAlt.GetSize())
 			{
-				num = this.m_KonTurnier.m_TeilnehmerAlt.GetSize();
+				anzahlAlt = this.m_KonTurnier.m_TeilnehmerAlt.GetSize();
 			}
-			for (i = 0; i < num; i++)
+			for (i = 0; i < anzahlAlt; i++)
 			{
 				// If the host is also among the previous qualified teams it would be subtracted
 				// twice, so one place and one candidate are added back.
@@ -625,9 +625,9 @@ public class Kontinent
 		pokal.Rueckstellung();
 		int size = this.m_Nationen.GetSize();
 		int size2 = this.m_Nationen.GetSize();
-		int num = 0;
-		int num2 = 2;
-		Liga_H.CreatePokal(null, pokal, true, false, size, (byte)num2, welt.m_Weltmeisterschaft.m_maxKadergroesse);
+		int teilnehmerIndex = 0;
+		int spielrunden = 2;
+		Liga_H.CreatePokal(null, pokal, true, false, size, (byte)spielrunden, welt.m_Weltmeisterschaft.m_maxKadergroesse);
 		pokal.m_Name = Sprache.Text(339) + " " + this.m_Name;
 		pokal.m_maxKadergroesse = welt.m_Weltmeisterschaft.m_maxKadergroesse;
 		pokal.m_AuswechselMoeglichkeiten = welt.m_Weltmeisterschaft.m_AuswechselMoeglichkeiten;
@@ -666,12 +666,12 @@ public class Kontinent
 		pokal.m_Teilnehmerzahlen.SetSize<ushort>(1, 0);
 		pokal.m_Teilnehmerzahlen.SetAt(0, (ushort)pokal.m_TeilnehmerID.Count);
 		pokal.m_Teilnehmerbeginn.SetSize<byte>(pokal.m_TeilnehmerID.Count, 0);
-		int num3 = 1;
+		int startRunde = 1;
 		// Every participant starts in round 1.
-		while (num < pokal.m_TeilnehmerID.Count)
+		while (teilnehmerIndex < pokal.m_TeilnehmerID.Count)
 		{
-			pokal.m_Teilnehmerbeginn.SetAt(num, (byte)num3);
-			num++;
+			pokal.m_Teilnehmerbeginn.SetAt(teilnehmerIndex, (byte)startRunde);
+			teilnehmerIndex++;
 		}
 		if (!pokal.Validate(null, this))
 		{
@@ -707,9 +707,9 @@ public class Kontinent
 		int size = Turnier.m_Teams.GetSize();
 		int size2 = Turnier.m_Teams.GetSize();
 		int i = 0;
-		int num = 0;
-		int num2 = 2;
-		Liga_H.CreatePokal(null, pokal, true, false, size, (byte)num2, welt.m_Weltmeisterschaft.m_maxKadergroesse);
+		int anzahl = 0;
+		int spielrunden = 2;
+		Liga_H.CreatePokal(null, pokal, true, false, size, (byte)spielrunden, welt.m_Weltmeisterschaft.m_maxKadergroesse);
 		if (Game.IstTurnier())
 		{
 			pokal.m_Name = Sprache.Text(494);
@@ -730,10 +730,10 @@ public class Kontinent
 		pokal.m_Teilnehmerzahlen.SetSize<ushort>(1, 0);
 		pokal.m_Teilnehmerzahlen.SetAt(0, (ushort)size);
 		pokal.m_Teilnehmerbeginn.SetSize<byte>(size, 0);
-		int num3 = 1;
+		int startRunde = 1;
 		while (i < size)
 		{
-			pokal.m_Teilnehmerbeginn.SetAt(i, (byte)num3);
+			pokal.m_Teilnehmerbeginn.SetAt(i, (byte)startRunde);
 			i++;
 		}
 		if (pokal.Validate(null, this))
@@ -742,9 +742,9 @@ public class Kontinent
 			System.Collections.Generic.List<Verein> list2 = new System.Collections.Generic.List<Verein>();
 			list2.SetSize(Turnier.m_Teams.GetSize(), Verein_H.leerMannschaft);
 			list.SetSize<ushort>(Turnier.m_Teams.GetSize(), 0);
-			num = list2.GetSize();
+			anzahl = list2.GetSize();
 			i = 0;
-			while (i < num)
+			while (i < anzahl)
 			{
 				list2.SetAt(i, Turnier.m_Teams[i]);
 				list.SetAt(i, Turnier.m_Teams[i].m_MannschaftsID);
@@ -753,17 +753,17 @@ public class Kontinent
 			pokal.m_Teilnehmer.SetSize(size, Verein_H.leerMannschaft);
 			pokal.m_TeilnehmerID.SetSize<ushort>(size, 0);
 			pokal.m_Herkunft.SetSize<byte>(size, 0);
-			num = pokal.m_Teilnehmer.GetSize();
+			anzahl = pokal.m_Teilnehmer.GetSize();
 			i = 0;
-			while (i < num)
+			while (i < anzahl)
 			{
 				pokal.m_Teilnehmer.SetAt(i, Verein_H.leerMannschaft);
 				pokal.m_TeilnehmerID.SetSize<ushort>(size, 0);
 				i++;
 			}
 			i = 0;
-			num = list2.GetSize();
-			while (i < num)
+			anzahl = list2.GetSize();
+			while (i < anzahl)
 			{
 				leerMannschaft = list2.GetAt(i);
 				pokal.m_Teilnehmer.SetAt(i, leerMannschaft);
@@ -800,14 +800,14 @@ public class Kontinent
 		int size = this.m_Nationen.GetSize();
 		int size2 = this.m_Nationen.GetSize();
 		int i = 0;
-		int num = 0;
-		int num2 = 2;
+		int anzahl = 0;
+		int spielrunden = 2;
 		// With mitLS the cup is created with mode 10 instead of 2.
 		if (mitLS)
 		{
-			num2 = 10;
+			spielrunden = 10;
 		}
-		Liga_H.CreatePokal(null, pokal, true, false, size, (byte)num2, welt.m_Weltmeisterschaft.m_maxKadergroesse);
+		Liga_H.CreatePokal(null, pokal, true, false, size, (byte)spielrunden, welt.m_Weltmeisterschaft.m_maxKadergroesse);
 		pokal.m_Name = Sprache.Text(495) + " " + this.m_Name;
 		pokal.m_maxKadergroesse = welt.m_Weltmeisterschaft.m_maxKadergroesse;
 		pokal.m_AuswechselMoeglichkeiten = welt.m_Weltmeisterschaft.m_AuswechselMoeglichkeiten;
@@ -821,10 +821,10 @@ public class Kontinent
 		pokal.m_Teilnehmerzahlen.SetSize<ushort>(1, 0);
 		pokal.m_Teilnehmerzahlen.SetAt(0, (ushort)size);
 		pokal.m_Teilnehmerbeginn.SetSize<byte>(size, 0);
-		int num3 = 1;
+		int startRunde = 1;
 		while (i < size)
 		{
-			pokal.m_Teilnehmerbeginn.SetAt(i, (byte)num3);
+			pokal.m_Teilnehmerbeginn.SetAt(i, (byte)startRunde);
 			i++;
 		}
 		if (pokal.Validate(null, this))
@@ -833,9 +833,9 @@ public class Kontinent
 			System.Collections.Generic.List<Verein> list2 = new System.Collections.Generic.List<Verein>();
 			list2.SetSize(this.m_Nationen.GetSize(), Verein_H.leerMannschaft);
 			list.SetSize<ushort>(this.m_Nationen.GetSize(), 0);
-			num = list2.GetSize();
+			anzahl = list2.GetSize();
 			i = 0;
-			while (i < num)
+			while (i < anzahl)
 			{
 				// Teams are ordered from weakest ranked nation up; s_RankingNation must be filled
 				// and as long as m_Nationen.
@@ -847,17 +847,17 @@ public class Kontinent
 			pokal.m_Teilnehmer.SetSize(size, Verein_H.leerMannschaft);
 			pokal.m_TeilnehmerID.SetSize<ushort>(size, 0);
 			pokal.m_Herkunft.SetSize<byte>(size, 0);
-			num = pokal.m_Teilnehmer.GetSize();
+			anzahl = pokal.m_Teilnehmer.GetSize();
 			i = 0;
-			while (i < num)
+			while (i < anzahl)
 			{
 				pokal.m_Teilnehmer.SetAt(i, Verein_H.leerMannschaft);
 				pokal.m_TeilnehmerID.SetSize<ushort>(size, 0);
 				i++;
 			}
 			i = 0;
-			num = list2.GetSize();
-			while (i < num)
+			anzahl = list2.GetSize();
+			while (i < anzahl)
 			{
 				leerMannschaft = list2.GetAt(i);
 				pokal.m_Teilnehmer.SetAt(i, leerMannschaft);
@@ -935,45 +935,45 @@ public class Kontinent
 		}
 		pokal.m_Gruppenspielegg = 2;
 		pokal.m_Spielegg = 2;
-		int j = 0;
-		int num = 0;
-		int num2 = 0;
+		int endAnzahl = 0;
+		int direktPlaetze = 0;
+		int teamAnzahl = 0;
 		int num3 = 0;
-		int num4 = 0;
-		int num5 = 0;
-		int num6 = 0;
-		int num7 = 0;
-		int num8 = 0;
+		int anzahl = 0;
+		int uebrige = 0;
+		int gruppenAnzahl = 0;
+		int gruppenGroesse = 0;
+		int vorrundenPlaetze = 0;
 		int[] array = new int[2];
-		this.FillEMTeilnehmerzahlen(WM, Welt, ref v, ref j, ref num, ref num2);
+		this.FillEMTeilnehmerzahlen(WM, Welt, ref v, ref endAnzahl, ref direktPlaetze, ref teamAnzahl);
 		// Nothing is set up when there are no direct places or when the teams left do not
 		// outnumber them.
-		if (num2 <= num || num == 0)
+		if (teamAnzahl <= direktPlaetze || direktPlaetze == 0)
 		{
 			return;
 		}
-		num5 = num2 - num;
+		uebrige = teamAnzahl - direktPlaetze;
 		// Continental qualifiers with fewer candidates than direct places use small groups; 7-team
 		// groups are used only from 15 places and 21 teams.
-		if (num5 < num && pokal.m_Pokaltyp == 18)
+		if (uebrige < direktPlaetze && pokal.m_Pokaltyp == 18)
 		{
-			if (num >= 15 && num2 >= 21)
+			if (direktPlaetze >= 15 && teamAnzahl >= 21)
 			{
-				num7 = 7;
+				gruppenGroesse = 7;
 				// Teams beyond full groups of 7 play a preliminary round, two slots each; for
-				// example 23 teams give 3 groups and 2 leftover teams, so num8 is 4.
-				num6 = num2 / num7;
-				num5 = num2 % num7;
-				num8 = num5 * 2;
+				// example 23 teams give 3 groups and 2 leftover teams, so vorrundenPlaetze is 4.
+				gruppenAnzahl = teamAnzahl / gruppenGroesse;
+				uebrige = teamAnzahl % gruppenGroesse;
+				vorrundenPlaetze = uebrige * 2;
 				pokal.m_QualiTyp = 7;
 				pokal.m_Gruppenspielegg = 1;
 				pokal.m_Spielegg = 1;
 			}
-			else if (num >= 6 && num2 < 24)
+			else if (direktPlaetze >= 6 && teamAnzahl < 24)
 			{
-				num6 = 0;
-				num7 = 0;
-				num5 = num2;
+				gruppenAnzahl = 0;
+				gruppenGroesse = 0;
+				uebrige = teamAnzahl;
 				// With 6 or more direct places and fewer than 24 teams the qualifier is disabled
 				// and the method returns early.
 				this.m_Qualifikationen[0].m_Aktiviert = false;
@@ -981,32 +981,32 @@ public class Kontinent
 			}
 			else
 			{
-				array[0] = num2 % 3;
-				array[1] = num2 % 4;
+				array[0] = teamAnzahl % 3;
+				array[1] = teamAnzahl % 4;
 				// Picks group size 3 or 4, whichever leaves fewer teams over; the leftovers times
 				// two go to a preliminary round.
 				if (array[0] < array[1])
 				{
-					num7 = 3;
-					num6 = num2 / 3;
-					num8 = array[0] << 1;
+					gruppenGroesse = 3;
+					gruppenAnzahl = teamAnzahl / 3;
+					vorrundenPlaetze = array[0] << 1;
 				}
 				else
 				{
-					num7 = 4;
-					num6 = num2 / 4;
-					num8 = array[1] << 1;
+					gruppenGroesse = 4;
+					gruppenAnzahl = teamAnzahl / 4;
+					vorrundenPlaetze = array[1] << 1;
 				}
 			}
 			// When no full group forms, all remaining teams play in one group without a
 			// preliminary round.
-			if (num6 == 0)
+			if (gruppenAnzahl == 0)
 			{
-				num8 = 0;
-				num7 = num5;
-				num6 = 1;
+				vorrundenPlaetze = 0;
+				gruppenGroesse = uebrige;
+				gruppenAnzahl = 1;
 			}
-			if (num8 != 0)
+			if (vorrundenPlaetze != 0)
 			{
 				pokal.m_Runden = 2;
 			}
@@ -1014,110 +1014,110 @@ public class Kontinent
 			{
 				pokal.m_Runden = 1;
 			}
-			pokal.m_Gruppenmannschaften = (byte)num7;
-			pokal.m_Gruppenanzahl = (byte)num6;
+			pokal.m_Gruppenmannschaften = (byte)gruppenGroesse;
+			pokal.m_Gruppenanzahl = (byte)gruppenAnzahl;
 			pokal.m_Gruppenphase = pokal.m_Runden;
 		}
 		else
 		{
 			// Default layout: one group per direct place; the leftover teams times two form the
 			// preliminary round count.
-			num6 = num;
-			num7 = num2 / num6;
-			num8 = num2 - num6 * num7;
-			num8 *= 2;
-			if (num2 == 10 && num == 5)
+			gruppenAnzahl = direktPlaetze;
+			gruppenGroesse = teamAnzahl / gruppenAnzahl;
+			vorrundenPlaetze = teamAnzahl - gruppenAnzahl * gruppenGroesse;
+			vorrundenPlaetze *= 2;
+			if (teamAnzahl == 10 && direktPlaetze == 5)
 			{
-				num6 = 2;
-				num7 = num2 / num6;
-				if (num7 >= 4)
+				gruppenAnzahl = 2;
+				gruppenGroesse = teamAnzahl / gruppenAnzahl;
+				if (gruppenGroesse >= 4)
 				{
-					num7 = 8 / num6;
-					num8 = 4;
+					gruppenGroesse = 8 / gruppenAnzahl;
+					vorrundenPlaetze = 4;
 				}
 				pokal.m_QualiTyp = 2;
 			}
-			else if (num2 == 9 && num == 4)
+			else if (teamAnzahl == 9 && direktPlaetze == 4)
 			{
-				num6 = 2;
-				num7 = num2 / num6;
-				if (num7 >= 4)
+				gruppenAnzahl = 2;
+				gruppenGroesse = teamAnzahl / gruppenAnzahl;
+				if (gruppenGroesse >= 4)
 				{
-					num7 = 8 / num6;
-					num8 = 2;
+					gruppenGroesse = 8 / gruppenAnzahl;
+					vorrundenPlaetze = 2;
 				}
 				pokal.m_QualiTyp = 4;
 			}
-			else if (num7 == 6 && num == 1)
+			else if (gruppenGroesse == 6 && direktPlaetze == 1)
 			{
-				num6 = 1;
-				num7 = num2 / num6;
-				if (num7 >= 5)
+				gruppenAnzahl = 1;
+				gruppenGroesse = teamAnzahl / gruppenAnzahl;
+				if (gruppenGroesse >= 5)
 				{
-					num7 = 4;
-					num8 = 4;
+					gruppenGroesse = 4;
+					vorrundenPlaetze = 4;
 				}
 				pokal.m_QualiTyp = 3;
 			}
-			else if (num2 == 24 && num == 4)
+			else if (teamAnzahl == 24 && direktPlaetze == 4)
 			{
-				num6 = 4;
-				num7 = num2 / num6;
-				if (num7 >= 5)
+				gruppenAnzahl = 4;
+				gruppenGroesse = teamAnzahl / gruppenAnzahl;
+				if (gruppenGroesse >= 5)
 				{
-					num7 = 4;
-					num8 = 16;
+					gruppenGroesse = 4;
+					vorrundenPlaetze = 16;
 				}
 			}
-			else if (num2 == 23 && num == 3)
+			else if (teamAnzahl == 23 && direktPlaetze == 3)
 			{
-				num6 = 3;
-				num7 = num2 / num6;
-				if (num7 >= 5)
+				gruppenAnzahl = 3;
+				gruppenGroesse = teamAnzahl / gruppenAnzahl;
+				if (gruppenGroesse >= 5)
 				{
-					num7 = 4;
-					num8 = 22;
+					gruppenGroesse = 4;
+					vorrundenPlaetze = 22;
 				}
 			}
-			else if (num2 == 11 && num == 2)
+			else if (teamAnzahl == 11 && direktPlaetze == 2)
 			{
-				num6 = 2;
-				num7 = 4;
-				num7 = 4;
-				num8 = 6;
+				gruppenAnzahl = 2;
+				gruppenGroesse = 4;
+				gruppenGroesse = 4;
+				vorrundenPlaetze = 6;
 			}
-			else if (pokal.m_Pokaltyp == 18 && num2 >= 49)
+			else if (pokal.m_Pokaltyp == 18 && teamAnzahl >= 49)
 			{
 				// For 49 or more teams, groups of 4 are used, half as many groups as direct
 				// places, rounded up; an odd place count sets QualiTyp 6 instead of 5. Teams
 				// beyond 48 each add two preliminary slots.
-				num6 = num / 2;
-				if (num % 2 != 0)
+				gruppenAnzahl = direktPlaetze / 2;
+				if (direktPlaetze % 2 != 0)
 				{
-					num6++;
+					gruppenAnzahl++;
 					pokal.m_QualiTyp = 6;
 				}
 				else
 				{
 					pokal.m_QualiTyp = 5;
 				}
-				num7 = 4;
-				if (num7 >= 4)
+				gruppenGroesse = 4;
+				if (gruppenGroesse >= 4)
 				{
-					num8 = (num2 - 48) * 2;
+					vorrundenPlaetze = (teamAnzahl - 48) * 2;
 				}
 			}
 			else
 			{
 				pokal.m_QualiTyp = 1;
 			}
-			if (num6 == 0)
+			if (gruppenAnzahl == 0)
 			{
-				num8 = 0;
-				num7 = num5;
-				num6 = 1;
+				vorrundenPlaetze = 0;
+				gruppenGroesse = uebrige;
+				gruppenAnzahl = 1;
 			}
-			if (num8 != 0)
+			if (vorrundenPlaetze != 0)
 			{
 				pokal.m_Runden = 2;
 				pokal.m_Gruppenphase = 2;
@@ -1127,8 +1127,8 @@ public class Kontinent
 				pokal.m_Runden = 1;
 				pokal.m_Gruppenphase = 1;
 			}
-			pokal.m_Gruppenmannschaften = (byte)num7;
-			pokal.m_Gruppenanzahl = (byte)num6;
+			pokal.m_Gruppenmannschaften = (byte)gruppenGroesse;
+			pokal.m_Gruppenanzahl = (byte)gruppenAnzahl;
 			// When the group stage would need more than 8 match days, groups and knockout ties
 			// drop to single legs.
 			if (pokal.GetSpieltageAnzahl((int)pokal.m_Runden) > 8)
@@ -1141,12 +1141,12 @@ public class Kontinent
 			}
 		}
 		pokal.m_Teilnehmerzahlen.SetSize<ushort>(2, 0);
-		pokal.m_Teilnehmerzahlen.SetAt(0, (ushort)num8);
-		pokal.m_Teilnehmerzahlen.SetAt(1, (ushort)num2);
-		pokal.m_Teilnehmerbeginn.SetSize<byte>(num2, 0);
+		pokal.m_Teilnehmerzahlen.SetAt(0, (ushort)vorrundenPlaetze);
+		pokal.m_Teilnehmerzahlen.SetAt(1, (ushort)teamAnzahl);
+		pokal.m_Teilnehmerbeginn.SetSize<byte>(teamAnzahl, 0);
 		// Without a preliminary round every team starts in round 1; otherwise all start in round 2
-		// except the first num8 entries, which start in round 1.
-		if (num8 == 0)
+		// except the first vorrundenPlaetze entries, which start in round 1.
+		if (vorrundenPlaetze == 0)
 		{
 			array[0] = 1;
 		}
@@ -1154,19 +1154,19 @@ public class Kontinent
 		{
 			array[0] = 2;
 		}
-		int num9 = 0;
-		while (num9 < num2)
+		int teamIndex = 0;
+		while (teamIndex < teamAnzahl)
 		{
-			pokal.m_Teilnehmerbeginn.SetAt(num9, (byte)array[0]);
-			num9++;
+			pokal.m_Teilnehmerbeginn.SetAt(teamIndex, (byte)array[0]);
+			teamIndex++;
 		}
-		num9 = 0;
-		if (num8 != 0)
+		teamIndex = 0;
+		if (vorrundenPlaetze != 0)
 		{
-			while (num9 < num8)
+			while (teamIndex < vorrundenPlaetze)
 			{
-				pokal.m_Teilnehmerbeginn.SetAt(num9, (byte)1);
-				num9++;
+				pokal.m_Teilnehmerbeginn.SetAt(teamIndex, (byte)1);
+				teamIndex++;
 			}
 		}
 		if (pokal.Validate(null, this))
@@ -1175,28 +1175,28 @@ public class Kontinent
 			System.Collections.Generic.List<Verein> list3 = new System.Collections.Generic.List<Verein>();
 			list3.SetSize(this.m_Nationen.GetSize(), Verein_H.leerMannschaft);
 			list2.SetSize<ushort>(this.m_Nationen.GetSize(), 0);
-			num4 = list3.GetSize();
-			num9 = 0;
-			while (num9 < num4)
+			anzahl = list3.GetSize();
+			teamIndex = 0;
+			while (teamIndex < anzahl)
 			{
 				// Candidates are taken from the national-team ranking from the weakest up, so the
 				// preliminary-round slots at the front go to the lowest ranked nations.
 				// s_RankingNation must be current and as long as m_Nationen.
-				Nation nation = this.s_RankingNation[this.s_RankingNation.Count - 1 - num9];
-				list3.SetAt(num9, nation.m_Nationalteam);
-				list2.SetAt(num9, nation.m_LandID);
-				num9++;
+				Nation nation = this.s_RankingNation[this.s_RankingNation.Count - 1 - teamIndex];
+				list3.SetAt(teamIndex, nation.m_Nationalteam);
+				list2.SetAt(teamIndex, nation.m_LandID);
+				teamIndex++;
 			}
 			if (WM == 1)
 			{
 				int k = 0;
-				int num10 = this.m_KonTurnier.GetTeilnehmerAnzahl(0);
+				int anzahlAlt = this.m_KonTurnier.GetTeilnehmerAnzahl(0);
 				// For the continental qualifier, previous qualified teams and, on the last pass,
-				// the host are removed from the candidate list; removal stops once only num2 teams
+				// the host are removed from the candidate list; removal stops once only teamAnzahl teams
 				// remain.
-				while (k <= num10)
+				while (k <= anzahlAlt)
 				{
-					if (k == num10)
+					if (k == anzahlAlt)
 					{
 						if ((uint)this.m_Nationen.GetSize() > (uint)this.m_EMAusrichter && (this.m_KonTurnier.m_Attribute & 128) == 128)
 						{
@@ -1215,21 +1215,21 @@ public class Kontinent
 					{
 						v = Verein_H.leerMannschaft;
 					}
-					num9 = 0;
-					num4 = list3.GetSize();
-					while (num9 < num4)
+					teamIndex = 0;
+					anzahl = list3.GetSize();
+					while (teamIndex < anzahl)
 					{
-						if (list3.GetSize() <= num2)
+						if (list3.GetSize() <= teamAnzahl)
 						{
 							break;
 						}
-						if (list3.GetAt(num9) == v)
+						if (list3.GetAt(teamIndex) == v)
 						{
-							list3.RemoveAt(num9);
-							list2.RemoveAt(num9);
+							list3.RemoveAt(teamIndex);
+							list2.RemoveAt(teamIndex);
 							break;
 						}
-						num9++;
+						teamIndex++;
 					}
 					k++;
 				}
@@ -1238,17 +1238,17 @@ public class Kontinent
 			{
 				// For the world qualifier, the host team is removed, then the previous world
 				// champion when the cup has direct places.
-				num4 = list3.GetSize();
-				num9 = 0;
-				while (num9 < num4)
+				anzahl = list3.GetSize();
+				teamIndex = 0;
+				while (teamIndex < anzahl)
 				{
-					if (list3.GetAt(num9) == v)
+					if (list3.GetAt(teamIndex) == v)
 					{
-						list3.RemoveAt(num9);
-						list2.RemoveAt(num9);
+						list3.RemoveAt(teamIndex);
+						list2.RemoveAt(teamIndex);
 						break;
 					}
-					num9++;
+					teamIndex++;
 				}
 				if (pokal.GetTeilnehmerAnzahl(0) >= 1 && welt.m_Weltmeisterschaft.m_TeilnehmerAlt.GetSize() >= 1)
 				{
@@ -1258,43 +1258,43 @@ public class Kontinent
 				{
 					v = Verein_H.leerMannschaft;
 				}
-				num4 = list3.GetSize();
-				num9 = 0;
-				while (num9 < num4)
+				anzahl = list3.GetSize();
+				teamIndex = 0;
+				while (teamIndex < anzahl)
 				{
-					if (list3.GetAt(num9) == v)
+					if (list3.GetAt(teamIndex) == v)
 					{
-						list3.RemoveAt(num9);
-						list2.RemoveAt(num9);
+						list3.RemoveAt(teamIndex);
+						list2.RemoveAt(teamIndex);
 						break;
 					}
-					num9++;
+					teamIndex++;
 				}
 			}
-			pokal.m_Teilnehmer.SetSize(num2, Verein_H.leerMannschaft);
-			pokal.m_TeilnehmerID.SetSize<ushort>(num2, 0);
-			pokal.m_Herkunft.SetSize<byte>(num2, 0);
-			num4 = pokal.m_Teilnehmer.GetSize();
-			num9 = 0;
-			while (num9 < num4)
+			pokal.m_Teilnehmer.SetSize(teamAnzahl, Verein_H.leerMannschaft);
+			pokal.m_TeilnehmerID.SetSize<ushort>(teamAnzahl, 0);
+			pokal.m_Herkunft.SetSize<byte>(teamAnzahl, 0);
+			anzahl = pokal.m_Teilnehmer.GetSize();
+			teamIndex = 0;
+			while (teamIndex < anzahl)
 			{
-				pokal.m_Teilnehmer.SetAt(num9, Verein_H.leerMannschaft);
-				pokal.m_TeilnehmerID.SetSize<ushort>(num2, 0);
-				num9++;
+				pokal.m_Teilnehmer.SetAt(teamIndex, Verein_H.leerMannschaft);
+				pokal.m_TeilnehmerID.SetSize<ushort>(teamAnzahl, 0);
+				teamIndex++;
 			}
-			num9 = 0;
-			num4 = list3.GetSize();
-			while (num9 < num4)
+			teamIndex = 0;
+			anzahl = list3.GetSize();
+			while (teamIndex < anzahl)
 			{
-				v = list3.GetAt(num9);
-				// Extra candidates beyond num2 are ignored.
-				if (pokal.m_Teilnehmer.Count > num9)
+				v = list3.GetAt(teamIndex);
+				// Extra candidates beyond teamAnzahl are ignored.
+				if (pokal.m_Teilnehmer.Count > teamIndex)
 				{
-					pokal.m_Teilnehmer.SetAt(num9, v);
-					pokal.m_TeilnehmerID.SetAt(num9, v.m_MannschaftsID);
-					pokal.m_Herkunft.SetAt(num9, (byte)list2.GetAt(num9));
+					pokal.m_Teilnehmer.SetAt(teamIndex, v);
+					pokal.m_TeilnehmerID.SetAt(teamIndex, v.m_MannschaftsID);
+					pokal.m_Herkunft.SetAt(teamIndex, (byte)list2.GetAt(teamIndex));
 				}
-				num9++;
+				teamIndex++;
 			}
 			Main.instance.GetSpielewelt().FillNationalteams(true, false);
 			pokal.FillTeilnehmerAltFirst(null, this);
@@ -1349,9 +1349,9 @@ public class Kontinent
 	public System.Collections.IEnumerator LoadFill()
 	{
 		int i = 0;
-		int num2 = this.m_Nationen.GetSize();
+		int anzahl = this.m_Nationen.GetSize();
 		i = 0;
-		while (i < num2)
+		while (i < anzahl)
 		{
 			Nation nation = this.m_Nationen.GetAt(i);
 			yield return nation.LoadFill();
@@ -1359,9 +1359,9 @@ public class Kontinent
 			nation.pKontinent = this;
 			i++;
 		}
-		num2 = this.m_Europapokale.GetSize();
+		anzahl = this.m_Europapokale.GetSize();
 		i = 0;
-		while (i < num2)
+		while (i < anzahl)
 		{
 			Pokal tPokal = this.m_Europapokale.GetAt(i);
 			yield return tPokal.LoadFill();
@@ -1412,10 +1412,10 @@ public class Kontinent
 	public void WochenAbschluss()
 	{
 		int i = 0;
-		int num = 0;
-		num = this.m_Nationen.GetSize();
+		int anzahl = 0;
+		anzahl = this.m_Nationen.GetSize();
 		i = 0;
-		while (i < num)
+		while (i < anzahl)
 		{
 			this.m_Nationen.GetAt(i).WochenAbschluss();
 			i++;
@@ -1440,10 +1440,10 @@ public class Kontinent
 	public void AufAbWertung()
 	{
 		int i = 0;
-		int num = 0;
-		num = this.m_Nationen.GetSize();
+		int anzahl = 0;
+		anzahl = this.m_Nationen.GetSize();
 		i = 0;
-		while (i < num)
+		while (i < anzahl)
 		{
 			this.m_Nationen.GetAt(i).AufAbWertung();
 			i++;
@@ -1453,17 +1453,17 @@ public class Kontinent
 	public void Saisonstart(bool Spielbeginn)
 	{
 		int i = 0;
-		int num = 0;
-		num = this.m_Nationen.GetSize();
+		int anzahl = 0;
+		anzahl = this.m_Nationen.GetSize();
 		i = 0;
-		while (i < num)
+		while (i < anzahl)
 		{
 			this.m_Nationen.GetAt(i).Saisonstart(Spielbeginn);
 			i++;
 		}
-		num = this.m_Europapokale.GetSize();
+		anzahl = this.m_Europapokale.GetSize();
 		i = 0;
-		while (i < num)
+		while (i < anzahl)
 		{
 			Pokal pokal = this.m_Europapokale.GetAt(i);
 			pokal.Rueckstellung();
@@ -1507,26 +1507,26 @@ public class Kontinent
 	{
 		Nation nation;
 		int i = 0;
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
-		int num4 = 0;
+		int nationIndex = 0;
+		int nationAnzahl = 0;
+		int index = 0;
+		int anzahl = 0;
 		int num5 = 0;
 		int num6 = 0;
-		int num7 = 0;
+		int direktPlaetze = 0;
 		System.Collections.Generic.List<byte> list = new System.Collections.Generic.List<byte>();
 		System.Collections.Generic.List<byte> list2 = new System.Collections.Generic.List<byte>();
 		System.Collections.Generic.List<byte> list3 = new System.Collections.Generic.List<byte>();
-		num2 = this.m_Nationen.GetSize();
-		num = 0;
-		while (num < num2)
+		nationAnzahl = this.m_Nationen.GetSize();
+		nationIndex = 0;
+		while (nationIndex < nationAnzahl)
 		{
-			nation = this.m_Nationen.GetAt(num);
-			num4 = nation.m_Ligen.GetSize();
-			num3 = 0;
-			while (num3 < num4)
+			nation = this.m_Nationen.GetAt(nationIndex);
+			anzahl = nation.m_Ligen.GetSize();
+			index = 0;
+			while (index < anzahl)
 			{
-				Liga liga = nation.m_Ligen.GetAt(num3);
+				Liga liga = nation.m_Ligen.GetAt(index);
 				num6 = liga.m_TabellenplatzFarbe.GetSize();
 				num5 = 0;
 				while (num5 < num6)
@@ -1534,27 +1534,27 @@ public class Kontinent
 					liga.m_TabellenplatzFarbe.SetAt(num5, (byte)0);
 					num5++;
 				}
-				num3++;
+				index++;
 			}
-			num++;
+			nationIndex++;
 		}
-		num2 = this.m_Nationen.GetSize();
-		num = 0;
+		nationAnzahl = this.m_Nationen.GetSize();
+		nationIndex = 0;
 		this.CalcRankingNationVereine();
-		while (num < num2)
+		while (nationIndex < nationAnzahl)
 		{
-			nation = this.m_Nationen.GetAt(num);
+			nation = this.m_Nationen.GetAt(nationIndex);
 			list.RemoveAll();
 			list2.RemoveAll();
 			i = nation.GetLigenTiefe();
 			list.SetSizeN(i + 1);
 			list2.SetSizeN(i + 1);
 			list3.SetSizeN(i + 1);
-			num3 = 0;
-			num4 = nation.m_Ligen.GetSize();
-			while (num3 < num4)
+			index = 0;
+			anzahl = nation.m_Ligen.GetSize();
+			while (index < anzahl)
 			{
-				Liga liga = nation.m_Ligen.GetAt(num3);
+				Liga liga = nation.m_Ligen.GetAt(index);
 				if (liga.m_Rang >= 0 && (int)liga.m_Rang <= i)
 				{
 					// Per rank this counts leagues, direct relegation places, and places going to
@@ -1569,47 +1569,47 @@ public class Kontinent
 					}
 				}
 				liga.m_TabellenplatzFarbe.SetSizeN(liga.m_Mannschaften.GetSize());
-				num3++;
+				index++;
 			}
-			num3 = 0;
-			num4 = list.GetSize();
+			index = 0;
+			anzahl = list.GetSize();
 			i = 0;
-			while (num3 < num4)
+			while (index < anzahl)
 			{
 				// Finds the top league tier: the first rank that holds exactly one league. If a
 				// rank with several leagues comes first, rank 0 is used.
-				if (list.GetAt(num3) == 1)
+				if (list.GetAt(index) == 1)
 				{
-					i = num3;
+					i = index;
 					break;
 				}
-				if (list.GetAt(num3) > 1)
+				if (list.GetAt(index) > 1)
 				{
 					i = 0;
 					break;
 				}
-				num3++;
+				index++;
 			}
-			num3 = 0;
-			num4 = nation.m_Ligen.GetSize();
-			while (num3 < num4)
+			index = 0;
+			anzahl = nation.m_Ligen.GetSize();
+			while (index < anzahl)
 			{
-				Liga liga = nation.m_Ligen.GetAt(num3);
+				Liga liga = nation.m_Ligen.GetAt(index);
 				if ((int)liga.m_Rang == i)
 				{
 					if ((liga.m_LigaAttribute & 32) != 0)
 					{
 						break;
 					}
-					num4 = this.m_Europapokale.GetSize();
-					num3 = 0;
+					anzahl = this.m_Europapokale.GetSize();
+					index = 0;
 					i = 0;
-					while (num3 < num4)
+					while (index < anzahl)
 					{
 						// Each continental cup takes the number of entrants for this nation's
 						// ranking position; the places are assigned one after another, so cup 0
 						// colours the first places, cup 1 the next, and so on.
-						num6 = this.m_Europapokale.GetAt(num3).GetTeilnehmerAnzahl((int)this.GetRankingPos(num));
+						num6 = this.m_Europapokale.GetAt(index).GetTeilnehmerAnzahl((int)this.GetRankingPos(nationIndex));
 						num5 = 0;
 						num6 += i;
 						num5 += i;
@@ -1626,21 +1626,21 @@ public class Kontinent
 							}
 							else if (num5 < liga.m_TabellenplatzFarbe.Count)
 							{
-								liga.m_TabellenplatzFarbe.SetAt(num5, (byte)(((num3 % 3) << 1) + 3));
+								liga.m_TabellenplatzFarbe.SetAt(num5, (byte)(((index % 3) << 1) + 3));
 							}
 							num5++;
 						}
-						num3++;
+						index++;
 					}
 					break;
 				}
-				num3++;
+				index++;
 			}
-			num3 = 0;
-			num4 = nation.m_Ligen.GetSize();
-			while (num3 < num4)
+			index = 0;
+			anzahl = nation.m_Ligen.GetSize();
+			while (index < anzahl)
 			{
-				Liga liga = nation.m_Ligen.GetAt(num3);
+				Liga liga = nation.m_Ligen.GetAt(index);
 				// Relegation colours are skipped for leagues with attribute bit 4 or 64 set; those
 				// get play-off colouring further below.
 				if ((liga.m_LigaAttribute & 68) == 0)
@@ -1672,13 +1672,13 @@ public class Kontinent
 						}
 					}
 				}
-				num3++;
+				index++;
 			}
-			num3 = 0;
-			num4 = nation.m_Ligen.GetSize();
-			while (num3 < num4)
+			index = 0;
+			anzahl = nation.m_Ligen.GetSize();
+			while (index < anzahl)
 			{
-				Liga liga = nation.m_Ligen.GetAt(num3);
+				Liga liga = nation.m_Ligen.GetAt(index);
 				if (liga.m_Rang > 1 && (liga.m_LigaAttribute & 32) == 0)
 				{
 					i = (int)(liga.m_Rang - 1);
@@ -1697,16 +1697,16 @@ public class Kontinent
 						// nearest populated higher rank split evenly across the leagues of this
 						// rank; for example 5 relegated over 2 leagues gives 2 direct places each,
 						// and the remainder marks place index 2 with colour 2.
-						num7 = (int)(list2.GetAt(i) / list.GetAt(num5));
+						direktPlaetze = (int)(list2.GetAt(i) / list.GetAt(num5));
 						if ((int)(list2.GetAt(i) % list.GetAt(num5)) != 0 || list3.GetAt(i) > 0)
 						{
-							if (liga.m_TabellenplatzFarbe.GetSize() > num7)
+							if (liga.m_TabellenplatzFarbe.GetSize() > direktPlaetze)
 							{
-								liga.m_TabellenplatzFarbe.SetAt(num7, (byte)2);
+								liga.m_TabellenplatzFarbe.SetAt(direktPlaetze, (byte)2);
 							}
 						}
 						num6 = 0;
-						while (num6 < num7)
+						while (num6 < direktPlaetze)
 						{
 							if (liga.m_TabellenplatzFarbe.GetSize() > num6)
 							{
@@ -1751,9 +1751,9 @@ public class Kontinent
 						num5++;
 					}
 				}
-				num3++;
+				index++;
 			}
-			num++;
+			nationIndex++;
 		}
 	}
 
@@ -1861,12 +1861,12 @@ public class Kontinent
 		second = (from x in list
 		orderby x.m_Staerke descending, x.stats.GetNotenschnitt()
 		select x).ToList<Spieler>();
-		int num2 = 5;
+		int anzahl = 5;
 		if (second.Count <= 5)
 		{
-			num2 = second.Count;
+			anzahl = second.Count;
 		}
-		for (int l = 0; l < num2; l++)
+		for (int l = 0; l < anzahl; l++)
 		{
 			// Only players with positive strength are listed; the first receives the award
 			// counter.
@@ -1929,12 +1929,12 @@ public class Kontinent
 		SpielerSortWerte spielerSortWerte = new SpielerSortWerte();
 		SpielerSortWerte.typ = SpielerSortWerte.SpielerwerteTyp.GetGoldeneSchuhPunkte;
 		list.Sort(spielerSortWerte);
-		int num = Anzahl;
+		int anzahlSpieler = Anzahl;
 		if (list.Count <= Anzahl)
 		{
-			num = list.Count;
+			anzahlSpieler = list.Count;
 		}
-		for (int m = 0; m < num; m++)
+		for (int m = 0; m < anzahlSpieler; m++)
 		{
 			if (list[m].GetGoldeneSchuhPunkte() > 0)
 			{
