@@ -83,7 +83,7 @@ public class SC_Ablauf : MonoBehaviour
 	{
 		// The whole script is simulated up front; the clock only replays it afterwards.
 		dasSpiel.DrehbuchSimulieren(false);
-		float num = (float)SC_SettingSpiel.Speedfaktor * 0.001f;
+		float intervall = (float)SC_SettingSpiel.Speedfaktor * 0.001f;
 		// Quick-sim modes only record the match and set starting appearances; no clock is started.
 		if (dasSpiel.m_spielart == Spiel.SpielSimArt.Drehbuchspiel || dasSpiel.m_spielart == Spiel.SpielSimArt.SimuliertesSpiel)
 		{
@@ -108,7 +108,7 @@ public class SC_Ablauf : MonoBehaviour
 				Game.pNutzerHeim.m_letztesSpiel = dasSpiel;
 				Game.pNutzerGast.m_letztesSpiel = dasSpiel;
 			}
-			num = (float)SC_SettingSpiel.Speedfaktor * 0.001f;
+			intervall = (float)SC_SettingSpiel.Speedfaktor * 0.001f;
 			Grafik_Spiel.instance.NutzerSpielLaeuft = true;
 			SetzeStartelfEinsatz();
 			// The ticker repeats at 0.0001 s regardless of the speed factor, so it runs at the
@@ -121,14 +121,14 @@ public class SC_Ablauf : MonoBehaviour
 			SpielEffekte.instance.PlayPfiff();
 			SC_SettingSpiel.Setting3D();
 			Anzeige.StarteSpiel(dasSpiel);
-			num = (float)SC_SettingSpiel.Speedfaktor * 0.001f;
+			intervall = (float)SC_SettingSpiel.Speedfaktor * 0.001f;
 			InfoAnSzenenManager();
 			lSpiel.PrepareStateMachine();
 			SC_Chance_GL.getIn(this);
 			SetzeStartelfEinsatz();
 			// In 3D the tick interval is Speedfaktor milliseconds, e.g. a factor of 50 gives a
 			// tick every 0.05 s.
-			InvokeRepeating("UpdateSpielzeit", 0f, num);
+			InvokeRepeating("UpdateSpielzeit", 0f, intervall);
 		}
 	}
 
@@ -253,64 +253,64 @@ public class SC_Ablauf : MonoBehaviour
 		{
 			return;
 		}
-		int num = Drehbuchzeiger + 1;
-		int num2 = 0;
-		int num3 = 0;
-		bool flag = false;
-		for (int i = num; i < list.Count; i++)
+		int startIndex = Drehbuchzeiger + 1;
+		int heimChancen = 0;
+		int gastChancen = 0;
+		bool wechselGesetzt = false;
+		for (int i = startIndex; i < list.Count; i++)
 		{
 			if (list[i].Event == MatchEvent.SpielEvent.Chance)
 			{
 				if (list[i].Ballbesitz == MatchEvent.SpielBallbesitz.Heim)
 				{
-					num2++;
+					heimChancen++;
 				}
 				else if (list[i].Ballbesitz == MatchEvent.SpielBallbesitz.Gast)
 				{
-					num3++;
+					gastChancen++;
 				}
 			}
-			else if (list[i].Event == MatchEvent.SpielEvent.Nichts && !flag)
+			else if (list[i].Event == MatchEvent.SpielEvent.Nichts && !wechselGesetzt)
 			{
 				// Only the first empty entry becomes an extra substitution window, and a slot is
 				// added for it.
-				flag = true;
+				wechselGesetzt = true;
 				dasSpiel.sc_wechsel.WechselSlotHinzu(GameTime);
 				list[i].Event = MatchEvent.SpielEvent.WechselMoeglichkeit;
 				list[i].Art = MatchEvent.SpielEventArt.Wechsel;
 			}
 		}
-		int num4 = 0;
-		int num5 = 0;
+		int heimAenderung = 0;
+		int gastAenderung = 0;
 		if (Heim)
 		{
-			if (num2 > 2)
+			if (heimChancen > 2)
 			{
 				// The penalised side loses a third of its remaining chances, rounded down, but
 				// only when it has more than two. Example: 7 chances give -2.
-				num4 = num2 / 3 * -1;
+				heimAenderung = heimChancen / 3 * -1;
 			}
-			if (num3 < 20)
+			if (gastChancen < 20)
 			{
 				// The other side gains 1 plus a quarter of its own chances, only while it has
 				// fewer than 20. Example: 9 chances give +3.
-				num5 = 1 + num3 / 4;
+				gastAenderung = 1 + gastChancen / 4;
 			}
 		}
 		else
 		{
-			if (num3 > 2)
+			if (gastChancen > 2)
 			{
-				num5 = num3 / 3 * -1;
+				gastAenderung = gastChancen / 3 * -1;
 			}
-			if (num2 < 20)
+			if (heimChancen < 20)
 			{
-				num4 = 1 + num2 / 4;
+				heimAenderung = 1 + heimChancen / 4;
 			}
 		}
 		// Removals run first so that the freed empty entries can be reused as new chances in the
 		// next loop.
-		for (int j = num; j < list.Count; j++)
+		for (int j = startIndex; j < list.Count; j++)
 		{
 			if (list[j].Event != MatchEvent.SpielEvent.Chance)
 			{
@@ -318,37 +318,37 @@ public class SC_Ablauf : MonoBehaviour
 			}
 			if (list[j].Ballbesitz == MatchEvent.SpielBallbesitz.Heim)
 			{
-				if (num4 < 0)
+				if (heimAenderung < 0)
 				{
 					list[j].Event = MatchEvent.SpielEvent.Nichts;
-					num4++;
+					heimAenderung++;
 					dasSpiel.m_HeimChancen--;
 				}
 			}
-			else if (list[j].Ballbesitz == MatchEvent.SpielBallbesitz.Gast && num5 < 0)
+			else if (list[j].Ballbesitz == MatchEvent.SpielBallbesitz.Gast && gastAenderung < 0)
 			{
 				list[j].Event = MatchEvent.SpielEvent.Nichts;
-				num5++;
+				gastAenderung++;
 				dasSpiel.m_GastChancen--;
 			}
 		}
 		// Home gains are placed before away gains; if empty entries run out, the rest are dropped.
-		for (int k = num; k < list.Count; k++)
+		for (int k = startIndex; k < list.Count; k++)
 		{
 			if (list[k].Event == MatchEvent.SpielEvent.Nichts)
 			{
-				if (num4 > 0)
+				if (heimAenderung > 0)
 				{
 					list[k].Event = MatchEvent.SpielEvent.Chance;
 					list[k].Ballbesitz = MatchEvent.SpielBallbesitz.Heim;
-					num4--;
+					heimAenderung--;
 					dasSpiel.m_HeimChancen++;
 				}
-				else if (num5 > 0)
+				else if (gastAenderung > 0)
 				{
 					list[k].Event = MatchEvent.SpielEvent.Chance;
 					list[k].Ballbesitz = MatchEvent.SpielBallbesitz.Gast;
-					num5--;
+					gastAenderung--;
 					dasSpiel.m_GastChancen++;
 				}
 			}
