@@ -206,37 +206,37 @@ public class SpeicherDialog : PopDialog
 		spielstandDatum.Clear();
 		// Save files live in a "save" folder next to the data folder; Directory.GetFiles throws if
 		// it does not exist.
-		string text = Application.dataPath + "/../save/";
-		string[] files = Directory.GetFiles(text, "*.sav");
-		string text2 = "";
+		string speicherOrdner = Application.dataPath + "/../save/";
+		string[] files = Directory.GetFiles(speicherOrdner, "*.sav");
+		string spielstandName = "";
 		for (int i = 0; i < files.Length; i++)
 		{
-			text2 = files[i];
+			spielstandName = files[i];
 			spielstandPfade.Add(Path.GetFullPath(files[i]));
 			// Names come from stripping ".sav" and the folder prefix, so the folder prefix must
 			// match the path GetFiles returned exactly or the full path stays in the name.
-			text2 = text2.Replace(".sav", "");
-			text2 = text2.Replace(text, "");
-			spielstaende.Add(text2);
+			spielstandName = spielstandName.Replace(".sav", "");
+			spielstandName = spielstandName.Replace(speicherOrdner, "");
+			spielstaende.Add(spielstandName);
 			// Builds "day.month.year", two line breaks, then "hour:minute" with a padded minute,
 			// e.g. 5.3.2021 then 9:07 plus the localized suffix.
 			System.DateTime lastWriteTime = File.GetLastWriteTime(files[i]);
-			string text3 = lastWriteTime.Day.ToString();
-			text3 += ".";
-			text3 += lastWriteTime.Month;
-			text3 += ".";
-			text3 += lastWriteTime.Year;
-			text3 += "\n";
-			text3 += "\n";
-			text3 += lastWriteTime.Hour;
-			text3 += ":";
+			string datumText = lastWriteTime.Day.ToString();
+			datumText += ".";
+			datumText += lastWriteTime.Month;
+			datumText += ".";
+			datumText += lastWriteTime.Year;
+			datumText += "\n";
+			datumText += "\n";
+			datumText += lastWriteTime.Hour;
+			datumText += ":";
 			if (lastWriteTime.Minute < 10)
 			{
-				text3 += "0";
+				datumText += "0";
 			}
-			text3 += lastWriteTime.Minute;
-			text3 = text3 + " " + Sprache.Text(507);
-			spielstandDatum.Add(text3);
+			datumText += lastWriteTime.Minute;
+			datumText = datumText + " " + Sprache.Text(507);
+			spielstandDatum.Add(datumText);
 		}
 		fileTabelle.NullstellenText();
 		foreach (string spielstaende2 in spielstaende)
@@ -466,15 +466,15 @@ public class SpeicherDialog : PopDialog
 		}
 		case 8:
 		{
-			bool flag = false;
+			bool dateiVorhanden = false;
 			string path = Application.dataPath + "/../save/";
 			// An existing name opens the overwrite prompt instead of saving, and returns without
 			// touching the current popup.
 			if (File.Exists(path + textfeld.m_Text + ".sav"))
 			{
-				flag = true;
+				dateiVorhanden = true;
 			}
-			if (flag)
+			if (dateiVorhanden)
 			{
 				UeberschreibenDialog.FilePfad = path + textfeld.m_Text + ".sav";
 				UeberschreibenDialog.FileName = textfeld.m_Text + ".sav";
@@ -489,17 +489,17 @@ public class SpeicherDialog : PopDialog
 		}
 		case 9:
 		{
-			bool flag2 = false;
+			bool loeschDateiVorhanden = false;
 			string path2 = Application.dataPath + "/../save/";
 			// Read before LoeschenDialog.GetInstance, which lays this dialog out anew with a new field.
 			string name = textfeld.m_Text;
 			if (File.Exists(path2 + name + ".sav"))
 			{
-				flag2 = true;
+				loeschDateiVorhanden = true;
 			}
 			// The delete prompt opens even if the file is missing; its path fields then keep
 			// earlier values.
-			if (flag2)
+			if (loeschDateiVorhanden)
 			{
 				LoeschenDialog.GetInstance().UFilePfad = path2 + name + ".sav";
 				LoeschenDialog.GetInstance().UFileName = name + ".sav";
