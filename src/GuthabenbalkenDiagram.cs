@@ -103,28 +103,28 @@ public class GuthabenbalkenDiagram
 		Rect pos = m_Pos;
 		// Row height is 4.833% of the panel height; at 600 it is 28 pixels, the next row starting
 		// directly below.
-		int num = (int)(m_Pos.height * 0.04833f);
+		int zeilenHoehe = (int)(m_Pos.height * 0.04833f);
 		pos.y = m_Pos.y + (int)(m_Pos.height * 0.126f);
-		pos.yMax = pos.y + num;
-		int x = (int)(m_Pos.x + m_Pos.height * 0.04f);
-		int xMax = (int)(m_Pos.x + m_Pos.height * 0.09f);
-		int x2 = (int)(m_Pos.x + m_Pos.width * 0.65f);
-		int xMax2 = (int)(m_Pos.xMax - m_Pos.width * 0.03f);
+		pos.yMax = pos.y + zeilenHoehe;
+		int monatsX = (int)(m_Pos.x + m_Pos.height * 0.04f);
+		int monatsXMax = (int)(m_Pos.x + m_Pos.height * 0.09f);
+		int werteX = (int)(m_Pos.x + m_Pos.width * 0.65f);
+		int werteXMax = (int)(m_Pos.xMax - m_Pos.width * 0.03f);
 		kontoUeberschriftLabel.m_Pos = m_Pos;
-		kontoUeberschriftLabel.m_Pos.y = m_Pos.y + (int)(num * 1.8);
-		kontoUeberschriftLabel.m_Pos.yMax = kontoUeberschriftLabel.m_Pos.y + num;
-		kontoUeberschriftLabel.m_Pos.x = x;
+		kontoUeberschriftLabel.m_Pos.y = m_Pos.y + (int)(zeilenHoehe * 1.8);
+		kontoUeberschriftLabel.m_Pos.yMax = kontoUeberschriftLabel.m_Pos.y + zeilenHoehe;
+		kontoUeberschriftLabel.m_Pos.x = monatsX;
 		kontoUeberschriftLabel.m_Pos.xMax = (int)(m_Pos.x + m_Pos.width * 0.39f);
 		for (int i = 0; i < 12; i++)
 		{
-			pos.x = x;
-			pos.xMax = xMax;
+			pos.x = monatsX;
+			pos.xMax = monatsXMax;
 			monatsLabel[i].m_Pos = pos;
-			pos.x = x2;
-			pos.xMax = xMax2;
+			pos.x = werteX;
+			pos.xMax = werteXMax;
 			werteLabel[i].m_Pos = pos;
 			pos.y = pos.yMax;
-			pos.yMax = pos.y + num;
+			pos.yMax = pos.y + zeilenHoehe;
 		}
 	}
 
@@ -132,16 +132,16 @@ public class GuthabenbalkenDiagram
 	{
 		// The largest absolute value starts from the raw first month; the loop then compares with
 		// absolute values.
-		long num = monatsWerte[0];
-		long num2 = monatsWerte[0];
+		long maxBetrag = monatsWerte[0];
+		long betrag = monatsWerte[0];
 		for (int i = 0; i < 12; i++)
 		{
-			num2 = monatsWerte[i];
-			werteLabel[i].m_Text = HF.FormatGTZ(num2) + " €";
-			num2 = Math.Abs(num2);
-			if (num2 > num)
+			betrag = monatsWerte[i];
+			werteLabel[i].m_Text = HF.FormatGTZ(betrag) + " €";
+			betrag = Math.Abs(betrag);
+			if (betrag > maxBetrag)
 			{
-				num = num2;
+				maxBetrag = betrag;
 			}
 		}
 		for (int j = 0; j < 12; j++)
@@ -149,7 +149,7 @@ public class GuthabenbalkenDiagram
 			// Each bar is a whole percent of the largest absolute value, so negatives keep their
 			// length; all zero gives empty bars. With largest 8000 and value -2000 the result is
 			// 25.
-			monatsProzent[j] = (num != 0) ? (int)(Math.Abs(monatsWerte[j]) * 100 / num) : 0;
+			monatsProzent[j] = (maxBetrag != 0) ? (int)(Math.Abs(monatsWerte[j]) * 100 / maxBetrag) : 0;
 		}
 	}
 
@@ -159,16 +159,16 @@ public class GuthabenbalkenDiagram
 		GUI.DrawTexture(m_Pos, GUI_Token.instance.PCBoxen[10]);
 		kontoUeberschriftLabel.Paint();
 		Rect position = m_Pos;
-		int num = (int)(m_Pos.height * 0.031f);
-		int num2 = (int)(m_Pos.height * 0.0172f);
+		int balkenHoehe = (int)(m_Pos.height * 0.031f);
+		int abstand = (int)(m_Pos.height * 0.0172f);
 		position.y = m_Pos.y + (int)(m_Pos.height * 0.135f);
-		position.yMax = position.y + num;
-		int num3 = (int)(m_Pos.width * 0.52f);
+		position.yMax = position.y + balkenHoehe;
+		int maxBreite = (int)(m_Pos.width * 0.52f);
 		for (int i = 0; i < 12; i++)
 		{
 			position.x = m_Pos.x + (int)(m_Pos.width * 0.13f);
 			// A bar at 100% is 52% of the panel width; at width 500 that is 260.
-			position.xMax = position.x + num3 * monatsProzent[i] / 100;
+			position.xMax = position.x + maxBreite * monatsProzent[i] / 100;
 			// Positive and negative months use different bar textures; zero draws none.
 			if (monatsWerte[i] > 0)
 			{
@@ -178,8 +178,8 @@ public class GuthabenbalkenDiagram
 			{
 				GUI.DrawTexture(position, GUI_Token.instance.prozentFarbbalken[4]);
 			}
-			position.y = position.yMax + num2;
-			position.yMax = position.y + num;
+			position.y = position.yMax + abstand;
+			position.yMax = position.y + balkenHoehe;
 			monatsLabel[i].Paint();
 			werteLabel[i].Paint();
 		}
