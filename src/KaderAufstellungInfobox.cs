@@ -44,15 +44,15 @@ public class KaderAufstellungInfobox
 	{
 		// Rows are a third of the height with 5% gaps; the portrait is a square of the remaining
 		// two thirds below the name, e.g. height 90 gives 29.7-high rows and a 60x60 portrait.
-		float num = this.m_Pos.height * 0.33f;
-		int num2 = (int)(this.m_Pos.height - num);
-		float num3 = this.m_Pos.height * 0.05f;
+		float zeilenHoehe = this.m_Pos.height * 0.33f;
+		int bildGroesse = (int)(this.m_Pos.height - zeilenHoehe);
+		float abstand = this.m_Pos.height * 0.05f;
 		this.m_namensLabel.m_Pos = this.m_Pos;
-		this.m_namensLabel.m_Pos.yMax = this.m_namensLabel.m_Pos.y + num;
+		this.m_namensLabel.m_Pos.yMax = this.m_namensLabel.m_Pos.y + zeilenHoehe;
 		this.BildPos = this.m_Pos;
-		this.BildPos.xMax = this.BildPos.x + (float)num2;
-		this.BildPos.y = this.m_Pos.y + num;
-		this.BildPos.yMax = this.BildPos.y + (float)num2;
+		this.BildPos.xMax = this.BildPos.x + (float)bildGroesse;
+		this.BildPos.y = this.m_Pos.y + zeilenHoehe;
+		this.BildPos.yMax = this.BildPos.y + (float)bildGroesse;
 		this.FlaggenPos = this.BildPos;
 		// The flag is 20% of the portrait width high and 1.5 times as wide, anchored to the
 		// portrait's lower-left corner.
@@ -60,12 +60,12 @@ public class KaderAufstellungInfobox
 		this.FlaggenPos.yMax = this.BildPos.yMax;
 		this.FlaggenPos.xMax = this.FlaggenPos.x + this.FlaggenPos.height * 1.5f;
 		Rect m_Pos = this.m_namensLabel.m_Pos;
-		m_Pos.y = this.m_namensLabel.m_Pos.yMax + num3;
-		m_Pos.yMax = m_Pos.y + num;
+		m_Pos.y = this.m_namensLabel.m_Pos.yMax + abstand;
+		m_Pos.yMax = m_Pos.y + zeilenHoehe;
 		this.m_StaerkeLabel.m_Pos = m_Pos;
 		Rect m_Pos2 = m_Pos;
-		m_Pos2.y = m_Pos.yMax + num3;
-		m_Pos2.yMax = m_Pos2.y + num;
+		m_Pos2.y = m_Pos.yMax + abstand;
+		m_Pos2.yMax = m_Pos2.y + zeilenHoehe;
 		this.m_infoLabel.m_Pos = m_Pos2;
 	}
 

@@ -151,13 +151,13 @@ public class NationalDialog : PopDialog
 
 	public void SelectTopNaviPoint(int newSelection)
 	{
-		int num = newSelection;
-		if (num >= 0)
+		int auswahl = newSelection;
+		if (auswahl >= 0)
 		{
 			this.TeamSelektiert = newSelection;
 			this.TopNavi.button[this.TeamSelektiert].m_selektiert = true;
 			this.TopNavi.m_Sel = this.TeamSelektiert;
-			this.KlickEvent(num);
+			this.KlickEvent(auswahl);
 			// SetSchirm rebuilds the layout and texts after a change of tab.
 			this.SetSchirm();
 		}
@@ -165,10 +165,10 @@ public class NationalDialog : PopDialog
 
 	public void PaintTopNavi()
 	{
-		int num = 0;
+		int geklickt = 0;
 		if (!this.keineUMannschaften)
 		{
-			num = this.TopNavi.Paint();
+			geklickt = this.TopNavi.Paint();
 		}
 		else if (this.Fahne != null)
 		{
@@ -178,12 +178,12 @@ public class NationalDialog : PopDialog
 		{
 			this.KlickEvent(8);
 		}
-		// A negative num means no button was clicked this frame.
-		if (!this.keineUMannschaften && num >= 0)
+		// A negative geklickt means no button was clicked this frame.
+		if (!this.keineUMannschaften && geklickt >= 0)
 		{
-			this.TeamSelektiert = num;
+			this.TeamSelektiert = geklickt;
 			this.TopNavi.button[this.TeamSelektiert].m_selektiert = true;
-			this.KlickEvent(num);
+			this.KlickEvent(geklickt);
 			this.SetSchirm();
 		}
 	}

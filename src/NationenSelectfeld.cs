@@ -30,7 +30,7 @@ public class NationenSelectfeld : Selectfeld
 
 	protected override void Configuration()
 	{
-		string text = "";
+		string anzeigeText = "";
 		this.FahnenRect = this.m_Pos;
 		// The flag is inset by 0.75 of the height on each side and grows slightly above and below
 		// the field.
@@ -39,29 +39,29 @@ public class NationenSelectfeld : Selectfeld
 		this.FahnenRect.yMin -= this.m_Pos.height * 0.18f;
 		this.FahnenRect.yMax += this.m_Pos.height * 0.15f;
 		this.MitteButtonGr = new Rect(this.m_Pos.xMin + this.m_Pos.height, this.m_Pos.yMin, this.m_Pos.width - this.m_Pos.height * 2f, this.m_Pos.height);
-		int num = this.m_Typ;
-		if (num != 0)
+		int typ = this.m_Typ;
+		if (typ != 0)
 		{
-			if (num == 1)
+			if (typ == 1)
 			{
 				if (this.m_Wert < 0)
 				{
 					this.m_Wert = 0;
 				}
-				text = this.m_Text[this.m_Wert];
+				anzeigeText = this.m_Text[this.m_Wert];
 				// A "leer" entry steps the value back once, so only one trailing empty slot is
 				// skipped.
-				if (text == "leer" && this.m_Wert > 0)
+				if (anzeigeText == "leer" && this.m_Wert > 0)
 				{
 					int wert = this.m_Wert;
 					this.m_Wert = wert - 1;
 				}
-				text = this.m_Text[this.m_Wert];
+				anzeigeText = this.m_Text[this.m_Wert];
 			}
 		}
 		else
 		{
-			text = this.m_Wert.ToString();
+			anzeigeText = this.m_Wert.ToString();
 		}
 		this.MitteButtonText.m_Pos = this.MitteButtonGr;
 		this.MitteButtonText.m_Farbe = Enums.Farbe.grau;
@@ -84,12 +84,12 @@ public class NationenSelectfeld : Selectfeld
 		}
 		else
 		{
-			this.MitteButtonText.m_Text = text;
+			this.MitteButtonText.m_Text = anzeigeText;
 		}
 		// The arrow buttons are 0.7 of the height wide at each end.
-		int num2 = (int)((double)this.m_Pos.height * 0.7);
-		this.hochButton.m_Pos = new Rect(this.m_Pos.xMin, this.m_Pos.yMin, (float)num2, this.m_Pos.height);
-		this.runterButton.m_Pos = new Rect(this.m_Pos.xMax - (float)num2, this.hochButton.m_Pos.yMin, (float)num2, this.m_Pos.height);
+		int pfeilBreite = (int)((double)this.m_Pos.height * 0.7);
+		this.hochButton.m_Pos = new Rect(this.m_Pos.xMin, this.m_Pos.yMin, (float)pfeilBreite, this.m_Pos.height);
+		this.runterButton.m_Pos = new Rect(this.m_Pos.xMax - (float)pfeilBreite, this.hochButton.m_Pos.yMin, (float)pfeilBreite, this.m_Pos.height);
 		this.Ueberschrift.m_Farbe = Enums.Farbe.schwarz;
 		this.Ueberschrift.m_Pos = this.m_Pos;
 		this.Ueberschrift.m_Pos.y = this.m_Pos.yMax;
@@ -105,8 +105,8 @@ public class NationenSelectfeld : Selectfeld
 	public void initNationen(List<Nation> newNationen, bool nurAktive = true, int startWert = -99)
 	{
 		this.nationen.Clear();
-		int num = 0;
-		int num2 = 0;
+		int anzahl = 0;
+		int auswahl = 0;
 		for (int i = 0; i < newNationen.Count; i++)
 		{
 			if (!newNationen[i].GetObPassiv() || !nurAktive)
@@ -119,21 +119,21 @@ public class NationenSelectfeld : Selectfeld
 					this.m_TextAnzahl = this.nationen.Count;
 					// m_Text is written by index, so it must already be large enough for every
 					// accepted nation.
-					this.m_Text[num] = Welt_H.Nationalitaeten[(int)newNationen[i].m_LandID].m_Name;
+					this.m_Text[anzahl] = Welt_H.Nationalitaeten[(int)newNationen[i].m_LandID].m_Name;
 					if (startWert != -99 && (int)newNationen[i].m_LandID == startWert)
 					{
-						num2 = num;
+						auswahl = anzahl;
 					}
-					num++;
+					anzahl++;
 				}
 			}
 		}
 		// An unmatched startWert also leaves the first nation selected.
 		if (startWert == -99)
 		{
-			num2 = 0;
+			auswahl = 0;
 		}
-		this.m_Wert = num2;
+		this.m_Wert = auswahl;
 	}
 
 	private List<Nation> nationen = new List<Nation>();
