@@ -37,17 +37,17 @@ public class MannschaftVerhalten : MonoBehaviour
         HideMannschaft(GAST);
     }
 
-    void HideMannschaft(GameObject obj)
+    void HideMannschaft(GameObject mannschaft)
     {
-        foreach (Transform child in obj.transform)
+        foreach (Transform child in mannschaft.transform)
         {
             child.gameObject.SetActive(false);
         }
     }
 
-    void ResetMannschaft(GameObject obj)
+    void ResetMannschaft(GameObject mannschaft)
     {
-        foreach (Transform child in obj.transform)
+        foreach (Transform child in mannschaft.transform)
         {
             // This moves the world position to the origin, not the local position.
             child.transform.position = Vector3.zero;

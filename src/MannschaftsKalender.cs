@@ -53,12 +53,12 @@ public class MannschaftsKalender
                     if (neuVerein != null)
                     {
 
-                        string text1 = Sprache.Text2(113);
-                        string text2 = pNutzer.m_SpielVerein.GetNamen();
-                        string text3 = text2 + " " + Sprache.Text2(114);
-                        text3 += "\n\n" + neuVerein.GetNamen() + " " + Sprache.Text2(115);
+                        string ueberschrift = Sprache.Text2(113);
+                        string absender = pNutzer.m_SpielVerein.GetNamen();
+                        string nachricht = absender + " " + Sprache.Text2(114);
+                        nachricht += "\n\n" + neuVerein.GetNamen() + " " + Sprache.Text2(115);
 
-                        pNutzer.m_NutzerNotification.NotifyNutzer(pNutzer, NutzerNotification.notificationArt.mailUndPopup, text1, text2, text3, "", NutzerNotification.notificationInputZiel.keines, "");
+                        pNutzer.m_NutzerNotification.NotifyNutzer(pNutzer, NutzerNotification.notificationArt.mailUndPopup, ueberschrift, absender, nachricht, "", NutzerNotification.notificationInputZiel.keines, "");
                         // The contract is set up before the change of club, so Wechsel runs with
                         // the new contract already in place.
                         pNutzer.m_Verhandlungen.initVereinsVertrag(neuVerein, false, 1);

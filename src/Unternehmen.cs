@@ -102,21 +102,21 @@ public class Unternehmen : Anlage
 	/// </summary>
 	public bool berechneWertaenderung(Nutzer anleger)
 	{
-		uint num = (uint)UnityEngine.Random.Range(this.m_ZinsMin, this.m_ZinsMax);
-		uint num2 = this.m_Betrag * num / 100u;
+		uint zinssatz = (uint)UnityEngine.Random.Range(this.m_ZinsMin, this.m_ZinsMax);
+		uint aenderung = this.m_Betrag * zinssatz / 100u;
 		if (this.pruefeAusfall())
 		{
 			UnityEngine.Debug.Log(string.Concat(new string[]
 			{
 				this.m_Name,
 				" Verlust ",
-				num2.ToString(),
+				aenderung.ToString(),
 				" entspricht ",
-				num.ToString(),
+				zinssatz.ToString(),
 				" von ",
 				this.m_Betrag.ToString()
 			}));
-			this.m_Betrag -= num2;
+			this.m_Betrag -= aenderung;
 		}
 		else
 		{
@@ -124,13 +124,13 @@ public class Unternehmen : Anlage
 			{
 				this.m_Name,
 				" Gewinn ",
-				num2.ToString(),
+				aenderung.ToString(),
 				" entspricht ",
-				num.ToString(),
+				zinssatz.ToString(),
 				" von ",
 				this.m_Betrag.ToString()
 			}));
-			this.m_Betrag += num2;
+			this.m_Betrag += aenderung;
 			// Income is only booked on a gain, never on a loss.
 			anleger.EinnahmenVerrechnen(this.getErtrag(), Kalkulation.Kontobewegung.Gewinnausschuettung, this.m_Name + " " + this.m_firmenname);
 		}

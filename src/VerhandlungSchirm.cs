@@ -287,19 +287,19 @@ public class VerhandlungSchirm : Schirm
         {
             rect.yMax = rect.y + AngebotsBox.m_Pos.height / 8f;
         }
-        Label obj = new Label();
-        obj.m_Farbe = Enums.Farbe.weiss;
+        Label vertragsLabel = new Label();
+        vertragsLabel.m_Farbe = Enums.Farbe.weiss;
         if (!kleineSchrift)
         {
-            obj.m_Fontgr = 34;
+            vertragsLabel.m_Fontgr = 34;
         }
         else
         {
-            obj.m_Fontgr = 22;
+            vertragsLabel.m_Fontgr = 22;
         }
-        obj.m_Pos = rect;
-        obj.m_Text = Sprache.Text(1779) + " " + m_Verhandlung.getVertragsname() + zusatzText;
-        obj.Paint();
+        vertragsLabel.m_Pos = rect;
+        vertragsLabel.m_Text = Sprache.Text(1779) + " " + m_Verhandlung.getVertragsname() + zusatzText;
+        vertragsLabel.Paint();
     }
 
     /// <summary>
