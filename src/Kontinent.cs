@@ -112,10 +112,10 @@ public class Kontinent
 		this.m_VerbandsPRName = LoadClass.LadeString("m_VerbandsPRName");
 		this.m_VerbandsPRGeb = LoadClass.LadeUInt("m_VerbandsPRGeb");
 		yield return this.m_Supercup.Load(ob_alles, vers);
-		Pokal tPokal2 = this.m_Qualifikationen.GetAt(0);
-		yield return tPokal2.Load(ob_alles, vers);
-		tPokal2 = this.m_Qualifikationen.GetAt(1);
-		yield return tPokal2.Load(ob_alles, vers);
+		Pokal quali = this.m_Qualifikationen.GetAt(0);
+		yield return quali.Load(ob_alles, vers);
+		quali = this.m_Qualifikationen.GetAt(1);
+		yield return quali.Load(ob_alles, vers);
 		if (ob_alles)
 		{
 			yield return this.LoadSpielstand(vers);
@@ -330,22 +330,22 @@ public class Kontinent
 	{
 		this.s_RankingVereinsteams.Clear();
 		this.s_RankingNationVerein.Clear();
-		System.Collections.Generic.List<ushort> list = new System.Collections.Generic.List<ushort>();
-		System.Collections.Generic.List<byte> list2 = new System.Collections.Generic.List<byte>();
+		System.Collections.Generic.List<ushort> punkte = new System.Collections.Generic.List<ushort>();
+		System.Collections.Generic.List<byte> nationIndizes = new System.Collections.Generic.List<byte>();
 		int count = this.m_Nationen.Count;
 		int i = 0;
-		ListH.MakeList(list, count);
-		ListH.MakeList(list2, count);
+		ListH.MakeList(punkte, count);
+		ListH.MakeList(nationIndizes, count);
 		// Club points are scaled by 10 before truncation to ushort so one decimal place still
 		// separates nations; for example 12.34 points becomes 123.
 		while (i < count)
 		{
 			Nation nation = this.m_Nationen[i];
-			list2[i] = (byte)i;
-			list[i] = (ushort)(nation.GetVereinsteamPunkte() * 10f);
+			nationIndizes[i] = (byte)i;
+			punkte[i] = (ushort)(nation.GetVereinsteamPunkte() * 10f);
 			i++;
 		}
-		int count2 = list.Count;
+		int count2 = punkte.Count;
 		ListH.MakeList(this.s_RankingVereinsteams, count2);
 		this.s_RankingNationVerein.ReSize(count2, null);
 		int rang = 0;
@@ -354,25 +354,25 @@ public class Kontinent
 		// picked.
 		while (rang < count2)
 		{
-			int count3 = list.Count;
+			int count3 = punkte.Count;
 			int suchIndex = 0;
 			int bestePunkte = -1;
 			int besterIndex = 0;
 			while (suchIndex < count3)
 			{
-				if ((int)list[suchIndex] > bestePunkte)
+				if ((int)punkte[suchIndex] > bestePunkte)
 				{
-					bestePunkte = (int)list[suchIndex];
+					bestePunkte = (int)punkte[suchIndex];
 					besterIndex = suchIndex;
 				}
 				suchIndex++;
 			}
 			// s_RankingVereinsteams holds indexes into m_Nationen as bytes, so the ranking assumes
 			// fewer than 256 nations and must be recalculated whenever m_Nationen is reordered.
-			this.s_RankingVereinsteams[rang] = list2[besterIndex];
+			this.s_RankingVereinsteams[rang] = nationIndizes[besterIndex];
 			this.s_RankingNationVerein[rang] = this.m_Nationen[(int)this.s_RankingVereinsteams[rang]];
-			list.RemoveAt(besterIndex);
-			list2.RemoveAt(besterIndex);
+			punkte.RemoveAt(besterIndex);
+			nationIndizes.RemoveAt(besterIndex);
 			rang++;
 		}
 	}
@@ -381,45 +381,45 @@ public class Kontinent
 	{
 		this.s_Ranking.Clear();
 		this.s_RankingNation.Clear();
-		System.Collections.Generic.List<ushort> list = new System.Collections.Generic.List<ushort>();
-		System.Collections.Generic.List<byte> list2 = new System.Collections.Generic.List<byte>();
+		System.Collections.Generic.List<ushort> punkte = new System.Collections.Generic.List<ushort>();
+		System.Collections.Generic.List<byte> nationIndizes = new System.Collections.Generic.List<byte>();
 		int count = this.m_Nationen.Count;
 		int i = 0;
-		ListH.MakeList(list, count);
-		ListH.MakeList(list2, count);
+		ListH.MakeList(punkte, count);
+		ListH.MakeList(nationIndizes, count);
 		while (i < count)
 		{
 			Nation nation = this.m_Nationen[i];
-			list2[i] = (byte)i;
+			nationIndizes[i] = (byte)i;
 			// National-team points are truncated to ushort without scaling, unlike the club
 			// ranking above.
-			list[i] = (ushort)nation.GetNationalteamPunkte();
+			punkte[i] = (ushort)nation.GetNationalteamPunkte();
 			i++;
 		}
-		int count2 = list.Count;
+		int count2 = punkte.Count;
 		ListH.MakeList(this.s_Ranking, count2);
 		this.s_RankingNation.ReSize(count2, null);
 		int rang = 0;
 		// Same descending selection sort as CalcRankingNationVereine; ties keep list order.
 		while (rang < count2)
 		{
-			int count3 = list.Count;
+			int count3 = punkte.Count;
 			int suchIndex = 0;
 			int bestePunkte = -1;
 			int besterIndex = 0;
 			while (suchIndex < count3)
 			{
-				if ((int)list[suchIndex] > bestePunkte)
+				if ((int)punkte[suchIndex] > bestePunkte)
 				{
-					bestePunkte = (int)list[suchIndex];
+					bestePunkte = (int)punkte[suchIndex];
 					besterIndex = suchIndex;
 				}
 				suchIndex++;
 			}
-			this.s_Ranking[rang] = list2[besterIndex];
+			this.s_Ranking[rang] = nationIndizes[besterIndex];
 			this.s_RankingNation[rang] = this.m_Nationen[(int)this.s_Ranking[rang]];
-			list.RemoveAt(besterIndex);
-			list2.RemoveAt(besterIndex);
+			punkte.RemoveAt(besterIndex);
+			nationIndizes.RemoveAt(besterIndex);
 			rang++;
 		}
 	}
@@ -634,7 +634,7 @@ public class Kontinent
 		pokal.m_Gruppenspielegg = 0;
 		pokal.m_Runden = 1;
 		pokal.m_Gruppenphase = 0;
-		System.Collections.Generic.List<Verein> list = new System.Collections.Generic.List<Verein>();
+		System.Collections.Generic.List<Verein> vereine = new System.Collections.Generic.List<Verein>();
 		// Clubs are entered from the weakest ranked nation up, using s_RankingNationVerein; only
 		// leagues with fewer than 40 match days take part.
 		for (int i = 0; i < this.s_RankingNationVerein.Count; i++)
@@ -648,7 +648,7 @@ public class Kontinent
 					for (int k = 0; k < liga.m_Mannschaften.Count; k++)
 					{
 						Verein verein = liga.m_Mannschaften[k];
-						list.Add(verein);
+						vereine.Add(verein);
 						pokal.m_Herkunft.Add((byte)nation.m_LandID);
 						pokal.m_Teilnehmer.Add(verein);
 						pokal.m_TeilnehmerID.Add(verein.m_MannschaftsID);
@@ -738,16 +738,16 @@ public class Kontinent
 		}
 		if (pokal.Validate(null, this))
 		{
-			System.Collections.Generic.List<ushort> list = new System.Collections.Generic.List<ushort>();
-			System.Collections.Generic.List<Verein> list2 = new System.Collections.Generic.List<Verein>();
-			list2.SetSize(Turnier.m_Teams.GetSize(), Verein_H.leerMannschaft);
-			list.SetSize<ushort>(Turnier.m_Teams.GetSize(), 0);
-			anzahl = list2.GetSize();
+			System.Collections.Generic.List<ushort> herkunftIDs = new System.Collections.Generic.List<ushort>();
+			System.Collections.Generic.List<Verein> kandidaten = new System.Collections.Generic.List<Verein>();
+			kandidaten.SetSize(Turnier.m_Teams.GetSize(), Verein_H.leerMannschaft);
+			herkunftIDs.SetSize<ushort>(Turnier.m_Teams.GetSize(), 0);
+			anzahl = kandidaten.GetSize();
 			i = 0;
 			while (i < anzahl)
 			{
-				list2.SetAt(i, Turnier.m_Teams[i]);
-				list.SetAt(i, Turnier.m_Teams[i].m_MannschaftsID);
+				kandidaten.SetAt(i, Turnier.m_Teams[i]);
+				herkunftIDs.SetAt(i, Turnier.m_Teams[i].m_MannschaftsID);
 				i++;
 			}
 			pokal.m_Teilnehmer.SetSize(size, Verein_H.leerMannschaft);
@@ -762,13 +762,13 @@ public class Kontinent
 				i++;
 			}
 			i = 0;
-			anzahl = list2.GetSize();
+			anzahl = kandidaten.GetSize();
 			while (i < anzahl)
 			{
-				leerMannschaft = list2.GetAt(i);
+				leerMannschaft = kandidaten.GetAt(i);
 				pokal.m_Teilnehmer.SetAt(i, leerMannschaft);
 				pokal.m_TeilnehmerID.SetAt(i, leerMannschaft.m_MannschaftsID);
-				pokal.m_Herkunft.SetAt(i, (byte)list.GetAt(i));
+				pokal.m_Herkunft.SetAt(i, (byte)herkunftIDs.GetAt(i));
 				i++;
 			}
 		}
@@ -829,19 +829,19 @@ public class Kontinent
 		}
 		if (pokal.Validate(null, this))
 		{
-			System.Collections.Generic.List<ushort> list = new System.Collections.Generic.List<ushort>();
-			System.Collections.Generic.List<Verein> list2 = new System.Collections.Generic.List<Verein>();
-			list2.SetSize(this.m_Nationen.GetSize(), Verein_H.leerMannschaft);
-			list.SetSize<ushort>(this.m_Nationen.GetSize(), 0);
-			anzahl = list2.GetSize();
+			System.Collections.Generic.List<ushort> herkunftIDs = new System.Collections.Generic.List<ushort>();
+			System.Collections.Generic.List<Verein> kandidaten = new System.Collections.Generic.List<Verein>();
+			kandidaten.SetSize(this.m_Nationen.GetSize(), Verein_H.leerMannschaft);
+			herkunftIDs.SetSize<ushort>(this.m_Nationen.GetSize(), 0);
+			anzahl = kandidaten.GetSize();
 			i = 0;
 			while (i < anzahl)
 			{
 				// Teams are ordered from weakest ranked nation up; s_RankingNation must be filled
 				// and as long as m_Nationen.
 				Nation nation = this.s_RankingNation[this.s_RankingNation.Count - 1 - i];
-				list2.SetAt(i, nation.m_Nationalteam);
-				list.SetAt(i, nation.m_LandID);
+				kandidaten.SetAt(i, nation.m_Nationalteam);
+				herkunftIDs.SetAt(i, nation.m_LandID);
 				i++;
 			}
 			pokal.m_Teilnehmer.SetSize(size, Verein_H.leerMannschaft);
@@ -856,13 +856,13 @@ public class Kontinent
 				i++;
 			}
 			i = 0;
-			anzahl = list2.GetSize();
+			anzahl = kandidaten.GetSize();
 			while (i < anzahl)
 			{
-				leerMannschaft = list2.GetAt(i);
+				leerMannschaft = kandidaten.GetAt(i);
 				pokal.m_Teilnehmer.SetAt(i, leerMannschaft);
 				pokal.m_TeilnehmerID.SetAt(i, leerMannschaft.m_MannschaftsID);
-				pokal.m_Herkunft.SetAt(i, (byte)list.GetAt(i));
+				pokal.m_Herkunft.SetAt(i, (byte)herkunftIDs.GetAt(i));
 				i++;
 			}
 		}
@@ -1171,11 +1171,11 @@ public class Kontinent
 		}
 		if (pokal.Validate(null, this))
 		{
-			System.Collections.Generic.List<ushort> list2 = new System.Collections.Generic.List<ushort>();
-			System.Collections.Generic.List<Verein> list3 = new System.Collections.Generic.List<Verein>();
-			list3.SetSize(this.m_Nationen.GetSize(), Verein_H.leerMannschaft);
-			list2.SetSize<ushort>(this.m_Nationen.GetSize(), 0);
-			anzahl = list3.GetSize();
+			System.Collections.Generic.List<ushort> herkunftIDs = new System.Collections.Generic.List<ushort>();
+			System.Collections.Generic.List<Verein> kandidaten = new System.Collections.Generic.List<Verein>();
+			kandidaten.SetSize(this.m_Nationen.GetSize(), Verein_H.leerMannschaft);
+			herkunftIDs.SetSize<ushort>(this.m_Nationen.GetSize(), 0);
+			anzahl = kandidaten.GetSize();
 			teamIndex = 0;
 			while (teamIndex < anzahl)
 			{
@@ -1183,8 +1183,8 @@ public class Kontinent
 				// preliminary-round slots at the front go to the lowest ranked nations.
 				// s_RankingNation must be current and as long as m_Nationen.
 				Nation nation = this.s_RankingNation[this.s_RankingNation.Count - 1 - teamIndex];
-				list3.SetAt(teamIndex, nation.m_Nationalteam);
-				list2.SetAt(teamIndex, nation.m_LandID);
+				kandidaten.SetAt(teamIndex, nation.m_Nationalteam);
+				herkunftIDs.SetAt(teamIndex, nation.m_LandID);
 				teamIndex++;
 			}
 			if (WM == 1)
@@ -1216,17 +1216,17 @@ public class Kontinent
 						v = Verein_H.leerMannschaft;
 					}
 					teamIndex = 0;
-					anzahl = list3.GetSize();
+					anzahl = kandidaten.GetSize();
 					while (teamIndex < anzahl)
 					{
-						if (list3.GetSize() <= teamAnzahl)
+						if (kandidaten.GetSize() <= teamAnzahl)
 						{
 							break;
 						}
-						if (list3.GetAt(teamIndex) == v)
+						if (kandidaten.GetAt(teamIndex) == v)
 						{
-							list3.RemoveAt(teamIndex);
-							list2.RemoveAt(teamIndex);
+							kandidaten.RemoveAt(teamIndex);
+							herkunftIDs.RemoveAt(teamIndex);
 							break;
 						}
 						teamIndex++;
@@ -1238,14 +1238,14 @@ public class Kontinent
 			{
 				// For the world qualifier, the host team is removed, then the previous world
 				// champion when the cup has direct places.
-				anzahl = list3.GetSize();
+				anzahl = kandidaten.GetSize();
 				teamIndex = 0;
 				while (teamIndex < anzahl)
 				{
-					if (list3.GetAt(teamIndex) == v)
+					if (kandidaten.GetAt(teamIndex) == v)
 					{
-						list3.RemoveAt(teamIndex);
-						list2.RemoveAt(teamIndex);
+						kandidaten.RemoveAt(teamIndex);
+						herkunftIDs.RemoveAt(teamIndex);
 						break;
 					}
 					teamIndex++;
@@ -1258,14 +1258,14 @@ public class Kontinent
 				{
 					v = Verein_H.leerMannschaft;
 				}
-				anzahl = list3.GetSize();
+				anzahl = kandidaten.GetSize();
 				teamIndex = 0;
 				while (teamIndex < anzahl)
 				{
-					if (list3.GetAt(teamIndex) == v)
+					if (kandidaten.GetAt(teamIndex) == v)
 					{
-						list3.RemoveAt(teamIndex);
-						list2.RemoveAt(teamIndex);
+						kandidaten.RemoveAt(teamIndex);
+						herkunftIDs.RemoveAt(teamIndex);
 						break;
 					}
 					teamIndex++;
@@ -1283,16 +1283,16 @@ public class Kontinent
 				teamIndex++;
 			}
 			teamIndex = 0;
-			anzahl = list3.GetSize();
+			anzahl = kandidaten.GetSize();
 			while (teamIndex < anzahl)
 			{
-				v = list3.GetAt(teamIndex);
+				v = kandidaten.GetAt(teamIndex);
 				// Extra candidates beyond teamAnzahl are ignored.
 				if (pokal.m_Teilnehmer.Count > teamIndex)
 				{
 					pokal.m_Teilnehmer.SetAt(teamIndex, v);
 					pokal.m_TeilnehmerID.SetAt(teamIndex, v.m_MannschaftsID);
-					pokal.m_Herkunft.SetAt(teamIndex, (byte)list2.GetAt(teamIndex));
+					pokal.m_Herkunft.SetAt(teamIndex, (byte)herkunftIDs.GetAt(teamIndex));
 				}
 				teamIndex++;
 			}
@@ -1475,7 +1475,7 @@ public class Kontinent
 		this.SetEMAusrichter();
 		// The host index is used here directly; SetEMAusrichter can pick any index below the
 		// nation count, so this lookup stays in range as long as the list is not empty.
-		Nation nation2 = this.m_Nationen.GetAt((int)this.m_EMAusrichter);
+		Nation ausrichterNation = this.m_Nationen.GetAt((int)this.m_EMAusrichter);
 		// The nations tournament starts only in the years where istNationsligaJahrMinus returns
 		// true; in other years it is reset so stale fixtures do not carry over.
 		if (this.istNationsligaJahrMinus())
@@ -1514,9 +1514,9 @@ public class Kontinent
 		int num5 = 0;
 		int num6 = 0;
 		int direktPlaetze = 0;
-		System.Collections.Generic.List<byte> list = new System.Collections.Generic.List<byte>();
-		System.Collections.Generic.List<byte> list2 = new System.Collections.Generic.List<byte>();
-		System.Collections.Generic.List<byte> list3 = new System.Collections.Generic.List<byte>();
+		System.Collections.Generic.List<byte> ligenProRang = new System.Collections.Generic.List<byte>();
+		System.Collections.Generic.List<byte> absteigerProRang = new System.Collections.Generic.List<byte>();
+		System.Collections.Generic.List<byte> relegationProRang = new System.Collections.Generic.List<byte>();
 		nationAnzahl = this.m_Nationen.GetSize();
 		nationIndex = 0;
 		while (nationIndex < nationAnzahl)
@@ -1544,12 +1544,12 @@ public class Kontinent
 		while (nationIndex < nationAnzahl)
 		{
 			nation = this.m_Nationen.GetAt(nationIndex);
-			list.RemoveAll();
-			list2.RemoveAll();
+			ligenProRang.RemoveAll();
+			absteigerProRang.RemoveAll();
 			i = nation.GetLigenTiefe();
-			list.SetSizeN(i + 1);
-			list2.SetSizeN(i + 1);
-			list3.SetSizeN(i + 1);
+			ligenProRang.SetSizeN(i + 1);
+			absteigerProRang.SetSizeN(i + 1);
+			relegationProRang.SetSizeN(i + 1);
 			index = 0;
 			anzahl = nation.m_Ligen.GetSize();
 			while (index < anzahl)
@@ -1560,30 +1560,30 @@ public class Kontinent
 					// Per rank this counts leagues, direct relegation places, and places going to
 					// relegation play-offs; the indexes are bounded by the league depth computed
 					// above.
-					list[(int)liga.m_Rang] += 1;
-					list2[(int)liga.m_Rang] += liga.m_Absteiger;
+					ligenProRang[(int)liga.m_Rang] += 1;
+					absteigerProRang[(int)liga.m_Rang] += liga.m_Absteiger;
 					if ((liga.m_LigaAttribute & 1) != 0)
 					{
-						list2[(int)liga.m_Rang] -= liga.m_Abs_RG_Teilnehmer;
-						list3[(int)liga.m_Rang] += liga.m_Abs_RG_Teilnehmer;
+						absteigerProRang[(int)liga.m_Rang] -= liga.m_Abs_RG_Teilnehmer;
+						relegationProRang[(int)liga.m_Rang] += liga.m_Abs_RG_Teilnehmer;
 					}
 				}
 				liga.m_TabellenplatzFarbe.SetSizeN(liga.m_Mannschaften.GetSize());
 				index++;
 			}
 			index = 0;
-			anzahl = list.GetSize();
+			anzahl = ligenProRang.GetSize();
 			i = 0;
 			while (index < anzahl)
 			{
 				// Finds the top league tier: the first rank that holds exactly one league. If a
 				// rank with several leagues comes first, rank 0 is used.
-				if (list.GetAt(index) == 1)
+				if (ligenProRang.GetAt(index) == 1)
 				{
 					i = index;
 					break;
 				}
-				if (list.GetAt(index) > 1)
+				if (ligenProRang.GetAt(index) > 1)
 				{
 					i = 0;
 					break;
@@ -1685,7 +1685,7 @@ public class Kontinent
 					num5 = (int)liga.m_Rang;
 					while (i >= 0)
 					{
-						if (list.GetAt(i) > 0)
+						if (ligenProRang.GetAt(i) > 0)
 						{
 							break;
 						}
@@ -1697,8 +1697,8 @@ public class Kontinent
 						// nearest populated higher rank split evenly across the leagues of this
 						// rank; for example 5 relegated over 2 leagues gives 2 direct places each,
 						// and the remainder marks place index 2 with colour 2.
-						direktPlaetze = (int)(list2.GetAt(i) / list.GetAt(num5));
-						if ((int)(list2.GetAt(i) % list.GetAt(num5)) != 0 || list3.GetAt(i) > 0)
+						direktPlaetze = (int)(absteigerProRang.GetAt(i) / ligenProRang.GetAt(num5));
+						if ((int)(absteigerProRang.GetAt(i) % ligenProRang.GetAt(num5)) != 0 || relegationProRang.GetAt(i) > 0)
 						{
 							if (liga.m_TabellenplatzFarbe.GetSize() > direktPlaetze)
 							{
