@@ -490,8 +490,8 @@ public class SC_Ablauf : MonoBehaviour
 	public bool NutzerWechselEreignis(MatchEvent Dehbuch, ref List<Spieler> RausSpielerHeim, ref List<Spieler> ReinSpielerHeim, ref List<Spieler> RausSpielerGast, ref List<Spieler> ReinSpielerGast)
 	{
 		bool heim = false;
-		bool result = false;
-		bool result2 = false;
+		bool heimErgebnis = false;
+		bool gastErgebnis = false;
 		Verein theTeam = null;
 		RausSpielerHeim.Clear();
 		ReinSpielerHeim.Clear();
@@ -503,14 +503,14 @@ public class SC_Ablauf : MonoBehaviour
 			nutzer = Game.pNutzerHeim;
 			heim = true;
 			theTeam = dasSpiel.m_HeimTeam;
-			result = dasSpiel.sc_wechsel.PruefeNutzerSpielerWechsel(heim, theTeam, nutzer, Dehbuch, dasSpiel, ref RausSpielerHeim, ref ReinSpielerHeim, ref RausSpielerGast, ref ReinSpielerGast, ref WelcherWechsel);
+			heimErgebnis = dasSpiel.sc_wechsel.PruefeNutzerSpielerWechsel(heim, theTeam, nutzer, Dehbuch, dasSpiel, ref RausSpielerHeim, ref ReinSpielerHeim, ref RausSpielerGast, ref ReinSpielerGast, ref WelcherWechsel);
 			nutzer = Game.pNutzerGast;
 			// The away user is only checked when the home user's check left WelcherWechsel at 0.
 			if (WelcherWechsel == 0)
 			{
 				heim = false;
 				theTeam = dasSpiel.m_GastTeam;
-				result2 = dasSpiel.sc_wechsel.PruefeNutzerSpielerWechsel(heim, theTeam, nutzer, Dehbuch, dasSpiel, ref RausSpielerHeim, ref ReinSpielerHeim, ref RausSpielerGast, ref ReinSpielerGast, ref WelcherWechsel);
+				gastErgebnis = dasSpiel.sc_wechsel.PruefeNutzerSpielerWechsel(heim, theTeam, nutzer, Dehbuch, dasSpiel, ref RausSpielerHeim, ref ReinSpielerHeim, ref RausSpielerGast, ref ReinSpielerGast, ref WelcherWechsel);
 			}
 		}
 		else
@@ -522,16 +522,16 @@ public class SC_Ablauf : MonoBehaviour
 			{
 				heim = true;
 				theTeam = dasSpiel.m_HeimTeam;
-				result = dasSpiel.sc_wechsel.PruefeNutzerSpielerWechsel(heim, theTeam, nutzer, Dehbuch, dasSpiel, ref RausSpielerHeim, ref ReinSpielerHeim, ref RausSpielerGast, ref ReinSpielerGast, ref WelcherWechsel);
+				heimErgebnis = dasSpiel.sc_wechsel.PruefeNutzerSpielerWechsel(heim, theTeam, nutzer, Dehbuch, dasSpiel, ref RausSpielerHeim, ref ReinSpielerHeim, ref RausSpielerGast, ref ReinSpielerGast, ref WelcherWechsel);
 			}
 			else if (nutzer.m_SpielVerein == dasSpiel.m_GastTeam && dasSpiel.sc_wechsel.GastWechselMoeglich())
 			{
 				heim = false;
 				theTeam = dasSpiel.m_GastTeam;
-				result2 = dasSpiel.sc_wechsel.PruefeNutzerSpielerWechsel(heim, theTeam, nutzer, Dehbuch, dasSpiel, ref RausSpielerHeim, ref ReinSpielerHeim, ref RausSpielerGast, ref ReinSpielerGast, ref WelcherWechsel);
+				gastErgebnis = dasSpiel.sc_wechsel.PruefeNutzerSpielerWechsel(heim, theTeam, nutzer, Dehbuch, dasSpiel, ref RausSpielerHeim, ref ReinSpielerHeim, ref RausSpielerGast, ref ReinSpielerGast, ref WelcherWechsel);
 			}
 		}
-		if (result || result2)
+		if (heimErgebnis || gastErgebnis)
 		{
 			return true;
 		}

@@ -785,18 +785,18 @@ public class SC_Tickerevent_SM : MonoBehaviour {
 
     public void EnterSpielerEventPhase2(Nutzer pNutzer)
     {
-        // These rolls are separate from the one in EnterState. temp2 (range of GetZufall(100))
+        // These rolls are separate from the one in EnterState. popupWurf (range of GetZufall(100))
         // decides whether the user is asked. A value above the pop-up share setting means an
         // automatic choice, so a higher setting shows the dialog more often. temp decides the
         // automatic choice itself.
         int temp = RandN.GetZufall(10000);
-        int temp2 = RandN.GetZufall(100);
+        int popupWurf = RandN.GetZufall(100);
         switch (ablauf.lSpiel.chance_SM.currentChance.Art)
         {
             case MatchEvent.SpielEventArt.Entscheidung:
                 // Decisions and time wasting both use EntscheidungPopAnteilRisiko. Diving and
                 // offside each have their own share.
-                if (SC_Ablauf.instance.dasSpiel.m_spielart == Spiel.SpielSimArt.Tickerspiel || temp2 > SC_SettingSpiel.EntscheidungPopAnteilRisiko)
+                if (SC_Ablauf.instance.dasSpiel.m_spielart == Spiel.SpielSimArt.Tickerspiel || popupWurf > SC_SettingSpiel.EntscheidungPopAnteilRisiko)
                 {
                     if (pNutzer.spielverhalten.m_HaerteEinstellung == Spielverhalten.haerteEnum.brutal)
                     {
@@ -854,7 +854,7 @@ public class SC_Tickerevent_SM : MonoBehaviour {
 
                 break;
             case MatchEvent.SpielEventArt.Schwalbe:
-                if (SC_Ablauf.instance.dasSpiel.m_spielart == Spiel.SpielSimArt.Tickerspiel || temp2 > SC_SettingSpiel.EntscheidungPopAnteilSchwalbe)
+                if (SC_Ablauf.instance.dasSpiel.m_spielart == Spiel.SpielSimArt.Tickerspiel || popupWurf > SC_SettingSpiel.EntscheidungPopAnteilSchwalbe)
                 {
                     if (pNutzer.spielverhalten.m_FoulsEinstellung == Spielverhalten.foulsEnum.ImmerFallen)
                     {
@@ -908,7 +908,7 @@ public class SC_Tickerevent_SM : MonoBehaviour {
                 break;
             case MatchEvent.SpielEventArt.Zeitspiel:
                 
-               if (SC_Ablauf.instance.dasSpiel.m_spielart == Spiel.SpielSimArt.Tickerspiel || temp2 > SC_SettingSpiel.EntscheidungPopAnteilRisiko)
+               if (SC_Ablauf.instance.dasSpiel.m_spielart == Spiel.SpielSimArt.Tickerspiel || popupWurf > SC_SettingSpiel.EntscheidungPopAnteilRisiko)
                 {
                     if (pNutzer.spielverhalten.m_ZeitspielEinstellung == Spielverhalten.zeitspielEnum.schnell)
                     {
@@ -963,7 +963,7 @@ public class SC_Tickerevent_SM : MonoBehaviour {
                 break;
             case MatchEvent.SpielEventArt.Abseits:
 
-                if (SC_Ablauf.instance.dasSpiel.m_spielart == Spiel.SpielSimArt.Tickerspiel || temp2 > SC_SettingSpiel.EntscheidungPopAnteilAbseits)
+                if (SC_Ablauf.instance.dasSpiel.m_spielart == Spiel.SpielSimArt.Tickerspiel || popupWurf > SC_SettingSpiel.EntscheidungPopAnteilAbseits)
                 {
                     if (pNutzer.spielverhalten.m_AbseitsEinstellung == Spielverhalten.abseitsEnum.fallensteller)
                     {
@@ -1025,8 +1025,8 @@ public class SC_Tickerevent_SM : MonoBehaviour {
     public bool Meckern(Nutzer pNutzer) 
     {
         // The complaint roll is raised by 1000 for each hot-headed trait. A higher value lowers
-        // the chance, because the tests below require temp2 under a threshold.
-        int temp2 = RandN.GetZufall(10000);
+        // the chance, because the tests below require meckerWurf under a threshold.
+        int meckerWurf = RandN.GetZufall(10000);
 
         //Nutzer schimpf wegen Team, nicht der Spieler
         if (pNutzer.m_SpielVerein == Spiel_H.GetAngriffVerein(ablauf.lSpiel.chance_SM.currentChance, ablauf.dasSpiel))
@@ -1036,18 +1036,18 @@ public class SC_Tickerevent_SM : MonoBehaviour {
             {
                 if (pNutzer.hatNutzbareCharaktereigenschaft(Enums.Charakter.kaempferHitzkopf, false))
                 {
-                    temp2 = temp2 + 1000;
+                    meckerWurf = meckerWurf + 1000;
                 }
                 if (pNutzer.hatNutzbareCharaktereigenschaft(Enums.Charakter.frohnaturSkandalspieler, false))
                 {
-                    temp2 = temp2 + 1000;
+                    meckerWurf = meckerWurf + 1000;
                 }
                 if (pNutzer.m_NutzerSpieler.spielStats.m_Strafe == 0)
                 {
                     // The threshold scales with the numeric referee setting, so a setting with
                     // value 0 can never produce a yellow-card complaint from the user's own
                     // player.
-                    if ((temp2) < (SC_SettingSpiel.NutzerMeckernGelb * (int)pNutzer.spielverhalten.m_SchiriEinstellung))
+                    if ((meckerWurf) < (SC_SettingSpiel.NutzerMeckernGelb * (int)pNutzer.spielverhalten.m_SchiriEinstellung))
                     {
                         // The complaint is credited to the user's player by overwriting the first
                         // attacker in the current chance. The ticker texts that follow then name
@@ -1058,7 +1058,7 @@ public class SC_Tickerevent_SM : MonoBehaviour {
                 }
                 else
                 {
-                    if ((temp2) < (SC_SettingSpiel.NutzerMeckernRot * (int)pNutzer.spielverhalten.m_SchiriEinstellung))
+                    if ((meckerWurf) < (SC_SettingSpiel.NutzerMeckernRot * (int)pNutzer.spielverhalten.m_SchiriEinstellung))
                     {
                         ablauf.lSpiel.chance_SM.currentChance.AngriffSp[0] = pNutzer.m_NutzerSpieler;
                         return true;
@@ -1074,14 +1074,14 @@ public class SC_Tickerevent_SM : MonoBehaviour {
                 {
                     if (ablauf.lSpiel.chance_SM.currentChance.AngriffSp[0].spielStats.m_Strafe == 0)
                     {
-                        if ((temp2) < (SC_SettingSpiel.MitspielerMeckernGelb))
+                        if ((meckerWurf) < (SC_SettingSpiel.MitspielerMeckernGelb))
                         {
                             return true;
                         }
                     }
                     else
                     {
-                        if ((temp2) < (SC_SettingSpiel.MitspielerMeckernRot))
+                        if ((meckerWurf) < (SC_SettingSpiel.MitspielerMeckernRot))
                         {
                             return true;
                         }
