@@ -100,12 +100,12 @@ public class GuthabenbalkenDiagram
 
 	private void RecalcLabelPositions()
 	{
-		Rect pos = m_Pos;
+		Rect labelPos = m_Pos;
 		// Row height is 4.833% of the panel height; at 600 it is 28 pixels, the next row starting
 		// directly below.
 		int zeilenHoehe = (int)(m_Pos.height * 0.04833f);
-		pos.y = m_Pos.y + (int)(m_Pos.height * 0.126f);
-		pos.yMax = pos.y + zeilenHoehe;
+		labelPos.y = m_Pos.y + (int)(m_Pos.height * 0.126f);
+		labelPos.yMax = labelPos.y + zeilenHoehe;
 		int monatsX = (int)(m_Pos.x + m_Pos.height * 0.04f);
 		int monatsXMax = (int)(m_Pos.x + m_Pos.height * 0.09f);
 		int werteX = (int)(m_Pos.x + m_Pos.width * 0.65f);
@@ -117,14 +117,14 @@ public class GuthabenbalkenDiagram
 		kontoUeberschriftLabel.m_Pos.xMax = (int)(m_Pos.x + m_Pos.width * 0.39f);
 		for (int i = 0; i < 12; i++)
 		{
-			pos.x = monatsX;
-			pos.xMax = monatsXMax;
-			monatsLabel[i].m_Pos = pos;
-			pos.x = werteX;
-			pos.xMax = werteXMax;
-			werteLabel[i].m_Pos = pos;
-			pos.y = pos.yMax;
-			pos.yMax = pos.y + zeilenHoehe;
+			labelPos.x = monatsX;
+			labelPos.xMax = monatsXMax;
+			monatsLabel[i].m_Pos = labelPos;
+			labelPos.x = werteX;
+			labelPos.xMax = werteXMax;
+			werteLabel[i].m_Pos = labelPos;
+			labelPos.y = labelPos.yMax;
+			labelPos.yMax = labelPos.y + zeilenHoehe;
 		}
 	}
 

@@ -59,14 +59,14 @@ public class KaderAufstellungInfobox
 		this.FlaggenPos.y = this.BildPos.yMax - (float)((int)(this.BildPos.width * 0.2f));
 		this.FlaggenPos.yMax = this.BildPos.yMax;
 		this.FlaggenPos.xMax = this.FlaggenPos.x + this.FlaggenPos.height * 1.5f;
-		Rect m_Pos = this.m_namensLabel.m_Pos;
-		m_Pos.y = this.m_namensLabel.m_Pos.yMax + abstand;
-		m_Pos.yMax = m_Pos.y + zeilenHoehe;
-		this.m_StaerkeLabel.m_Pos = m_Pos;
-		Rect m_Pos2 = m_Pos;
-		m_Pos2.y = m_Pos.yMax + abstand;
-		m_Pos2.yMax = m_Pos2.y + zeilenHoehe;
-		this.m_infoLabel.m_Pos = m_Pos2;
+		Rect staerkePos = this.m_namensLabel.m_Pos;
+		staerkePos.y = this.m_namensLabel.m_Pos.yMax + abstand;
+		staerkePos.yMax = staerkePos.y + zeilenHoehe;
+		this.m_StaerkeLabel.m_Pos = staerkePos;
+		Rect infoPos = staerkePos;
+		infoPos.y = staerkePos.yMax + abstand;
+		infoPos.yMax = infoPos.y + zeilenHoehe;
+		this.m_infoLabel.m_Pos = infoPos;
 	}
 
 	public bool PaintInfobox()
