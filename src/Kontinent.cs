@@ -345,20 +345,20 @@ public class Kontinent
 			punkte[i] = (ushort)(nation.GetVereinsteamPunkte() * 10f);
 			i++;
 		}
-		int count2 = punkte.Count;
-		ListH.MakeList(this.s_RankingVereinsteams, count2);
-		this.s_RankingNationVerein.ReSize(count2, null);
+		int rangAnzahl = punkte.Count;
+		ListH.MakeList(this.s_RankingVereinsteams, rangAnzahl);
+		this.s_RankingNationVerein.ReSize(rangAnzahl, null);
 		int rang = 0;
 		// Selection sort on descending points. The strict greater-than keeps the first of equal
 		// scores, so ties keep their m_Nationen order. bestePunkte starts at -1 so a score of 0 is still
 		// picked.
-		while (rang < count2)
+		while (rang < rangAnzahl)
 		{
-			int count3 = punkte.Count;
+			int restAnzahl = punkte.Count;
 			int suchIndex = 0;
 			int bestePunkte = -1;
 			int besterIndex = 0;
-			while (suchIndex < count3)
+			while (suchIndex < restAnzahl)
 			{
 				if ((int)punkte[suchIndex] > bestePunkte)
 				{
@@ -396,18 +396,18 @@ public class Kontinent
 			punkte[i] = (ushort)nation.GetNationalteamPunkte();
 			i++;
 		}
-		int count2 = punkte.Count;
-		ListH.MakeList(this.s_Ranking, count2);
-		this.s_RankingNation.ReSize(count2, null);
+		int rangAnzahl = punkte.Count;
+		ListH.MakeList(this.s_Ranking, rangAnzahl);
+		this.s_RankingNation.ReSize(rangAnzahl, null);
 		int rang = 0;
 		// Same descending selection sort as CalcRankingNationVereine; ties keep list order.
-		while (rang < count2)
+		while (rang < rangAnzahl)
 		{
-			int count3 = punkte.Count;
+			int restAnzahl = punkte.Count;
 			int suchIndex = 0;
 			int bestePunkte = -1;
 			int besterIndex = 0;
-			while (suchIndex < count3)
+			while (suchIndex < restAnzahl)
 			{
 				if ((int)punkte[suchIndex] > bestePunkte)
 				{
@@ -880,7 +880,7 @@ public class Kontinent
 	public void FillEMQuali(int WM, Welt Welt)
 	{
 		Welt welt = Welt;
-		Verein v = Verein_H.leerMannschaft;
+		Verein mannschaft = Verein_H.leerMannschaft;
 		if (this.m_Nationen.GetSize() < 2)
 		{
 			return;
@@ -945,7 +945,7 @@ public class Kontinent
 		int gruppenGroesse = 0;
 		int vorrundenPlaetze = 0;
 		int[] array = new int[2];
-		this.FillEMTeilnehmerzahlen(WM, Welt, ref v, ref endAnzahl, ref direktPlaetze, ref teamAnzahl);
+		this.FillEMTeilnehmerzahlen(WM, Welt, ref mannschaft, ref endAnzahl, ref direktPlaetze, ref teamAnzahl);
 		// Nothing is set up when there are no direct places or when the teams left do not
 		// outnumber them.
 		if (teamAnzahl <= direktPlaetze || direktPlaetze == 0)
@@ -1200,20 +1200,20 @@ public class Kontinent
 					{
 						if ((uint)this.m_Nationen.GetSize() > (uint)this.m_EMAusrichter && (this.m_KonTurnier.m_Attribute & 128) == 128)
 						{
-							v = this.m_Nationen.GetAt((int)this.m_EMAusrichter).m_Nationalteam;
+							mannschaft = this.m_Nationen.GetAt((int)this.m_EMAusrichter).m_Nationalteam;
 						}
 						else
 						{
-							v = null;
+							mannschaft = null;
 						}
 					}
 					else if (this.m_KonTurnier.m_TeilnehmerAlt.GetSize() > k)
 					{
-						v = this.m_KonTurnier.m_TeilnehmerAlt.GetAt(k);
+						mannschaft = this.m_KonTurnier.m_TeilnehmerAlt.GetAt(k);
 					}
 					else
 					{
-						v = Verein_H.leerMannschaft;
+						mannschaft = Verein_H.leerMannschaft;
 					}
 					teamIndex = 0;
 					anzahl = kandidaten.GetSize();
@@ -1223,7 +1223,7 @@ public class Kontinent
 						{
 							break;
 						}
-						if (kandidaten.GetAt(teamIndex) == v)
+						if (kandidaten.GetAt(teamIndex) == mannschaft)
 						{
 							kandidaten.RemoveAt(teamIndex);
 							herkunftIDs.RemoveAt(teamIndex);
@@ -1242,7 +1242,7 @@ public class Kontinent
 				teamIndex = 0;
 				while (teamIndex < anzahl)
 				{
-					if (kandidaten.GetAt(teamIndex) == v)
+					if (kandidaten.GetAt(teamIndex) == mannschaft)
 					{
 						kandidaten.RemoveAt(teamIndex);
 						herkunftIDs.RemoveAt(teamIndex);
@@ -1252,17 +1252,17 @@ public class Kontinent
 				}
 				if (pokal.GetTeilnehmerAnzahl(0) >= 1 && welt.m_Weltmeisterschaft.m_TeilnehmerAlt.GetSize() >= 1)
 				{
-					v = welt.m_Weltmeisterschaft.m_TeilnehmerAlt.GetAt(0);
+					mannschaft = welt.m_Weltmeisterschaft.m_TeilnehmerAlt.GetAt(0);
 				}
 				else
 				{
-					v = Verein_H.leerMannschaft;
+					mannschaft = Verein_H.leerMannschaft;
 				}
 				anzahl = kandidaten.GetSize();
 				teamIndex = 0;
 				while (teamIndex < anzahl)
 				{
-					if (kandidaten.GetAt(teamIndex) == v)
+					if (kandidaten.GetAt(teamIndex) == mannschaft)
 					{
 						kandidaten.RemoveAt(teamIndex);
 						herkunftIDs.RemoveAt(teamIndex);
@@ -1286,12 +1286,12 @@ public class Kontinent
 			anzahl = kandidaten.GetSize();
 			while (teamIndex < anzahl)
 			{
-				v = kandidaten.GetAt(teamIndex);
+				mannschaft = kandidaten.GetAt(teamIndex);
 				// Extra candidates beyond teamAnzahl are ignored.
 				if (pokal.m_Teilnehmer.Count > teamIndex)
 				{
-					pokal.m_Teilnehmer.SetAt(teamIndex, v);
-					pokal.m_TeilnehmerID.SetAt(teamIndex, v.m_MannschaftsID);
+					pokal.m_Teilnehmer.SetAt(teamIndex, mannschaft);
+					pokal.m_TeilnehmerID.SetAt(teamIndex, mannschaft.m_MannschaftsID);
 					pokal.m_Herkunft.SetAt(teamIndex, (byte)herkunftIDs.GetAt(teamIndex));
 				}
 				teamIndex++;
@@ -1835,8 +1835,8 @@ public class Kontinent
 		this.m_TopSpieler.Clear();
 		Verein verein;
 		Spieler spieler;
-		System.Collections.Generic.List<Spieler> list = new System.Collections.Generic.List<Spieler>();
-		List<Spieler> second;
+		System.Collections.Generic.List<Spieler> alleSpieler = new System.Collections.Generic.List<Spieler>();
+		List<Spieler> sortiert;
 		for (int i = 0; i < this.m_Nationen.Count; i++)
 		{
 			if (this.m_Nationen[i].m_Ligen.Count > 0)
@@ -1849,40 +1849,40 @@ public class Kontinent
 					{
 						spieler = verein.m_mannschaft.m_Kader[k];
 						spieler.getStaerke();
-						list.Add(spieler);
+						alleSpieler.Add(spieler);
 					}
 				}
 			}
 		}
 		SpielerSortWerte spielerSortWerte = new SpielerSortWerte();
 		SpielerSortWerte.typ = SpielerSortWerte.SpielerwerteTyp.Staerke;
-		list.Sort(spielerSortWerte);
+		alleSpieler.Sort(spielerSortWerte);
 		// Sorts by strength descending, and among equal strength by ascending average grade.
-		second = (from x in list
+		sortiert = (from x in alleSpieler
 		orderby x.m_Staerke descending, x.stats.GetNotenschnitt()
 		select x).ToList<Spieler>();
 		int anzahl = 5;
-		if (second.Count <= 5)
+		if (sortiert.Count <= 5)
 		{
-			anzahl = second.Count;
+			anzahl = sortiert.Count;
 		}
 		for (int l = 0; l < anzahl; l++)
 		{
 			// Only players with positive strength are listed; the first receives the award
 			// counter.
-			if (second[l].getStaerke() > 0)
+			if (sortiert[l].getStaerke() > 0)
 			{
 				if (l == 0)
 				{
-					second[l].stats.m_EUFussballdesJahres++;
+					sortiert[l].stats.m_EUFussballdesJahres++;
 					if (this == Game.getcurrentPlayer().m_Spielkontinent)
 					{
-						Main.instance.GetSpielewelt().m_TopSpielerUID = second[l].m_spielerUID;
+						Main.instance.GetSpielewelt().m_TopSpielerUID = sortiert[l].m_spielerUID;
 					}
-					if (Game.istNutzerSpieler(second[l]))
+					if (Game.istNutzerSpieler(sortiert[l]))
 					{
-						Main.instance.steamStatCommunicator.setStat(SteamStats.statTyp.EUFussballdesJahres, second[l].stats.m_EUFussballdesJahres);
-						Nutzer nutzer = Game.getNutzerFuerSpieler(second[l]);
+						Main.instance.steamStatCommunicator.setStat(SteamStats.statTyp.EUFussballdesJahres, sortiert[l].stats.m_EUFussballdesJahres);
+						Nutzer nutzer = Game.getNutzerFuerSpieler(sortiert[l]);
 						if (nutzer != null)
 						{
 							nutzer.m_Score += SC_SettingScore.m_EUFussballdesJahres;
@@ -1890,7 +1890,7 @@ public class Kontinent
 						}
 					}
 				}
-				this.m_TopSpieler.Add(second[l]);
+				this.m_TopSpieler.Add(sortiert[l]);
 			}
 		}
 	}
@@ -1904,7 +1904,7 @@ public class Kontinent
 			this.CalcRankingNationVereine();
 		}
 		this.m_GoldenerSchuh.Clear();
-		System.Collections.Generic.List<Spieler> list = new System.Collections.Generic.List<Spieler>();
+		System.Collections.Generic.List<Spieler> kandidaten = new System.Collections.Generic.List<Spieler>();
 		for (int j = 0; j < this.m_Nationen.Count; j++)
 		{
 			Nation nation = this.m_Nationen[j];
@@ -1920,7 +1920,7 @@ public class Kontinent
 						// Only players with more than 10 league goals are considered.
 						if (spieler.stats.m_Saisontore > 10)
 						{
-							list.Add(spieler);
+							kandidaten.Add(spieler);
 						}
 					}
 				}
@@ -1928,29 +1928,29 @@ public class Kontinent
 		}
 		SpielerSortWerte spielerSortWerte = new SpielerSortWerte();
 		SpielerSortWerte.typ = SpielerSortWerte.SpielerwerteTyp.GetGoldeneSchuhPunkte;
-		list.Sort(spielerSortWerte);
+		kandidaten.Sort(spielerSortWerte);
 		int anzahlSpieler = Anzahl;
-		if (list.Count <= Anzahl)
+		if (kandidaten.Count <= Anzahl)
 		{
-			anzahlSpieler = list.Count;
+			anzahlSpieler = kandidaten.Count;
 		}
 		for (int m = 0; m < anzahlSpieler; m++)
 		{
-			if (list[m].GetGoldeneSchuhPunkte() > 0)
+			if (kandidaten[m].GetGoldeneSchuhPunkte() > 0)
 			{
 				// The award is counted only when Preisverleihung is set, so the list can be
 				// rebuilt without granting it.
 				if (m == 0 & Preisverleihung)
 				{
-					list[m].stats.m_GoldenerSchuh++;
+					kandidaten[m].stats.m_GoldenerSchuh++;
 					if (this == Game.getcurrentPlayer().m_Spielkontinent)
 					{
-						Main.instance.GetSpielewelt().m_dGoldenerSchuh = list[m].m_spielerUID;
+						Main.instance.GetSpielewelt().m_dGoldenerSchuh = kandidaten[m].m_spielerUID;
 					}
-					if (Game.istNutzerSpieler(list[m]))
+					if (Game.istNutzerSpieler(kandidaten[m]))
 					{
-						Main.instance.steamStatCommunicator.setStat(SteamStats.statTyp.GoldenerSchuh, list[m].stats.m_GoldenerSchuh);
-						Nutzer nutzer = Game.getNutzerFuerSpieler(list[m]);
+						Main.instance.steamStatCommunicator.setStat(SteamStats.statTyp.GoldenerSchuh, kandidaten[m].stats.m_GoldenerSchuh);
+						Nutzer nutzer = Game.getNutzerFuerSpieler(kandidaten[m]);
 						if (nutzer != null)
 						{
 							nutzer.m_Score += SC_SettingScore.m_GoldenerSchuh;
@@ -1958,7 +1958,7 @@ public class Kontinent
 						}
 					}
 				}
-				this.m_GoldenerSchuh.Add(list[m]);
+				this.m_GoldenerSchuh.Add(kandidaten[m]);
 			}
 		}
 	}
