@@ -41,22 +41,22 @@ public class Chart
 	public void KalkPunkte(float[] m_KursVerlauf, float AktienMin, float AktienMax)
 	{
 		m_Punkte.Clear();
-		Vector2 vector = new Vector2(m_Pos.xMin + 2f, m_Pos.yMax - 2f);
+		Vector2 ursprung = new Vector2(m_Pos.xMin + 2f, m_Pos.yMax - 2f);
 		float height = m_Pos.height;
 		float spanne = AktienMax - AktienMin;
 		float pixelProEinheit = height / spanne;
 		float width = m_Pos.width;
 		float punktAnzahl = m_KursVerlauf.Length;
 		float schrittweite = width / punktAnzahl;
-		Vector2 item = default(Vector2);
+		Vector2 punkt = default(Vector2);
 		for (int i = 0; i < m_KursVerlauf.Length; i++)
 		{
 			// Screen y grows downward, so higher prices are subtracted from the bottom edge. With
 			// a height of 100 and a range of 10 to 20, a price of 15 lands 50 px above the bottom
 			// edge, less the 2 px inset.
-			item.y = vector.y - (m_KursVerlauf[i] - AktienMin) * pixelProEinheit;
-			item.x = vector.x + (float)i * schrittweite;
-			m_Punkte.Add(item);
+			punkt.y = ursprung.y - (m_KursVerlauf[i] - AktienMin) * pixelProEinheit;
+			punkt.x = ursprung.x + (float)i * schrittweite;
+			m_Punkte.Add(punkt);
 		}
 	}
 

@@ -232,24 +232,24 @@ public class SC_Ablauf : MonoBehaviour
 	/// </summary>
 	public void DrehbuchAnpassungRot(bool Heim)
 	{
-		List<MatchEvent> list = null;
+		List<MatchEvent> drehbuch = null;
 		// Halbzeit 0–1 uses the regular script, 2–3 extra time; the shoot-out script is never
 		// adjusted.
 		if (SC_LiveSpiel_SM.Halbzeit < 2)
 		{
-			list = dasSpiel.SpielDrehbuch;
+			drehbuch = dasSpiel.SpielDrehbuch;
 		}
 		else if (SC_LiveSpiel_SM.Halbzeit < 4)
 		{
-			list = dasSpiel.VerlDrehbuch;
+			drehbuch = dasSpiel.VerlDrehbuch;
 		}
 		else if (SC_LiveSpiel_SM.Halbzeit > 3)
 		{
-			list = dasSpiel.ElferDrehbuch;
+			drehbuch = dasSpiel.ElferDrehbuch;
 			return;
 		}
 		// Nothing is changed when no entries are left after the current one.
-		if (Drehbuchzeiger + 1 >= list.Count)
+		if (Drehbuchzeiger + 1 >= drehbuch.Count)
 		{
 			return;
 		}
@@ -257,27 +257,27 @@ public class SC_Ablauf : MonoBehaviour
 		int heimChancen = 0;
 		int gastChancen = 0;
 		bool wechselGesetzt = false;
-		for (int i = startIndex; i < list.Count; i++)
+		for (int i = startIndex; i < drehbuch.Count; i++)
 		{
-			if (list[i].Event == MatchEvent.SpielEvent.Chance)
+			if (drehbuch[i].Event == MatchEvent.SpielEvent.Chance)
 			{
-				if (list[i].Ballbesitz == MatchEvent.SpielBallbesitz.Heim)
+				if (drehbuch[i].Ballbesitz == MatchEvent.SpielBallbesitz.Heim)
 				{
 					heimChancen++;
 				}
-				else if (list[i].Ballbesitz == MatchEvent.SpielBallbesitz.Gast)
+				else if (drehbuch[i].Ballbesitz == MatchEvent.SpielBallbesitz.Gast)
 				{
 					gastChancen++;
 				}
 			}
-			else if (list[i].Event == MatchEvent.SpielEvent.Nichts && !wechselGesetzt)
+			else if (drehbuch[i].Event == MatchEvent.SpielEvent.Nichts && !wechselGesetzt)
 			{
 				// Only the first empty entry becomes an extra substitution window, and a slot is
 				// added for it.
 				wechselGesetzt = true;
 				dasSpiel.sc_wechsel.WechselSlotHinzu(GameTime);
-				list[i].Event = MatchEvent.SpielEvent.WechselMoeglichkeit;
-				list[i].Art = MatchEvent.SpielEventArt.Wechsel;
+				drehbuch[i].Event = MatchEvent.SpielEvent.WechselMoeglichkeit;
+				drehbuch[i].Art = MatchEvent.SpielEventArt.Wechsel;
 			}
 		}
 		int heimAenderung = 0;
@@ -310,44 +310,44 @@ public class SC_Ablauf : MonoBehaviour
 		}
 		// Removals run first so that the freed empty entries can be reused as new chances in the
 		// next loop.
-		for (int j = startIndex; j < list.Count; j++)
+		for (int j = startIndex; j < drehbuch.Count; j++)
 		{
-			if (list[j].Event != MatchEvent.SpielEvent.Chance)
+			if (drehbuch[j].Event != MatchEvent.SpielEvent.Chance)
 			{
 				continue;
 			}
-			if (list[j].Ballbesitz == MatchEvent.SpielBallbesitz.Heim)
+			if (drehbuch[j].Ballbesitz == MatchEvent.SpielBallbesitz.Heim)
 			{
 				if (heimAenderung < 0)
 				{
-					list[j].Event = MatchEvent.SpielEvent.Nichts;
+					drehbuch[j].Event = MatchEvent.SpielEvent.Nichts;
 					heimAenderung++;
 					dasSpiel.m_HeimChancen--;
 				}
 			}
-			else if (list[j].Ballbesitz == MatchEvent.SpielBallbesitz.Gast && gastAenderung < 0)
+			else if (drehbuch[j].Ballbesitz == MatchEvent.SpielBallbesitz.Gast && gastAenderung < 0)
 			{
-				list[j].Event = MatchEvent.SpielEvent.Nichts;
+				drehbuch[j].Event = MatchEvent.SpielEvent.Nichts;
 				gastAenderung++;
 				dasSpiel.m_GastChancen--;
 			}
 		}
 		// Home gains are placed before away gains; if empty entries run out, the rest are dropped.
-		for (int k = startIndex; k < list.Count; k++)
+		for (int k = startIndex; k < drehbuch.Count; k++)
 		{
-			if (list[k].Event == MatchEvent.SpielEvent.Nichts)
+			if (drehbuch[k].Event == MatchEvent.SpielEvent.Nichts)
 			{
 				if (heimAenderung > 0)
 				{
-					list[k].Event = MatchEvent.SpielEvent.Chance;
-					list[k].Ballbesitz = MatchEvent.SpielBallbesitz.Heim;
+					drehbuch[k].Event = MatchEvent.SpielEvent.Chance;
+					drehbuch[k].Ballbesitz = MatchEvent.SpielBallbesitz.Heim;
 					heimAenderung--;
 					dasSpiel.m_HeimChancen++;
 				}
 				else if (gastAenderung > 0)
 				{
-					list[k].Event = MatchEvent.SpielEvent.Chance;
-					list[k].Ballbesitz = MatchEvent.SpielBallbesitz.Gast;
+					drehbuch[k].Event = MatchEvent.SpielEvent.Chance;
+					drehbuch[k].Ballbesitz = MatchEvent.SpielBallbesitz.Gast;
 					gastAenderung--;
 					dasSpiel.m_GastChancen++;
 				}
@@ -357,18 +357,18 @@ public class SC_Ablauf : MonoBehaviour
 
 	public MatchEvent.SpielEvent PruefeAufEreignis(ref MatchEvent tMatchEvent)
 	{
-		List<MatchEvent> list = null;
+		List<MatchEvent> drehbuch = null;
 		if (SC_LiveSpiel_SM.Halbzeit < 2)
 		{
-			list = dasSpiel.SpielDrehbuch;
+			drehbuch = dasSpiel.SpielDrehbuch;
 		}
 		else if (SC_LiveSpiel_SM.Halbzeit < 4)
 		{
-			list = dasSpiel.VerlDrehbuch;
+			drehbuch = dasSpiel.VerlDrehbuch;
 		}
 		else if (SC_LiveSpiel_SM.Halbzeit > 3)
 		{
-			list = dasSpiel.ElferDrehbuch;
+			drehbuch = dasSpiel.ElferDrehbuch;
 		}
 		// The script advances only once the clock reaches the pointer's slot, and by at most one
 		// entry per call.
@@ -388,33 +388,33 @@ public class SC_Ablauf : MonoBehaviour
 					Game.getcurrentPlayer().nutzerMatchEvent.ChangeKraftaufFeld(1);
 				}
 			}
-			tMatchEvent = list[Drehbuchzeiger];
-			if (list[Drehbuchzeiger].Event == MatchEvent.SpielEvent.Nichts)
+			tMatchEvent = drehbuch[Drehbuchzeiger];
+			if (drehbuch[Drehbuchzeiger].Event == MatchEvent.SpielEvent.Nichts)
 			{
-				list[Drehbuchzeiger].Art = MatchEvent.SpielEventArt.Nichts;
+				drehbuch[Drehbuchzeiger].Art = MatchEvent.SpielEventArt.Nichts;
 				Drehbuchzeiger++;
 				return MatchEvent.SpielEvent.Nichts;
 			}
-			if (list[Drehbuchzeiger].Event == MatchEvent.SpielEvent.Chance)
+			if (drehbuch[Drehbuchzeiger].Event == MatchEvent.SpielEvent.Chance)
 			{
-				list[Drehbuchzeiger].Art = MatchEvent.SpielEventArt.Torschuss;
+				drehbuch[Drehbuchzeiger].Art = MatchEvent.SpielEventArt.Torschuss;
 				Drehbuchzeiger++;
 				Anzeige.AnzeigeChance(GameTime);
 				return MatchEvent.SpielEvent.Chance;
 			}
-			if (list[Drehbuchzeiger].Event == MatchEvent.SpielEvent.Foul)
+			if (drehbuch[Drehbuchzeiger].Event == MatchEvent.SpielEvent.Foul)
 			{
-				list[Drehbuchzeiger].Art = MatchEvent.SpielEventArt.Foul;
+				drehbuch[Drehbuchzeiger].Art = MatchEvent.SpielEventArt.Foul;
 				Drehbuchzeiger++;
 				return MatchEvent.SpielEvent.Foul;
 			}
-			if (list[Drehbuchzeiger].Event == MatchEvent.SpielEvent.WechselMoeglichkeit)
+			if (drehbuch[Drehbuchzeiger].Event == MatchEvent.SpielEvent.WechselMoeglichkeit)
 			{
-				list[Drehbuchzeiger].Art = MatchEvent.SpielEventArt.Wechsel;
+				drehbuch[Drehbuchzeiger].Art = MatchEvent.SpielEventArt.Wechsel;
 				Drehbuchzeiger++;
 				return MatchEvent.SpielEvent.WechselMoeglichkeit;
 			}
-			if (list[Drehbuchzeiger].Event == MatchEvent.SpielEvent.Event)
+			if (drehbuch[Drehbuchzeiger].Event == MatchEvent.SpielEvent.Event)
 			{
 				Drehbuchzeiger++;
 				return MatchEvent.SpielEvent.Event;
