@@ -311,10 +311,10 @@ public class FamilieDialog_Person : PopDialog
 
 	private void prepareGlueckSeite()
 	{
-		// num counts the entries in the negative column (from slot 8), num2 the entries in the
+		// anzahlNegativ counts the entries in the negative column (from slot 8), anzahlPositiv the entries in the
 		// positive column (from slot 2). Each visible entry takes the next free slot.
-		int num = 0;
-		int num2 = 0;
+		int anzahlNegativ = 0;
+		int anzahlPositiv = 0;
 		wertUeberschriftLabel.m_Text = Sprache.Text2(10);
 		prozentLabel.m_Text = Nutzer_H.GetGlueckslevel(pNutzer, ref balkenProzent, fuerPartner: false);
 		prozentLabel.m_Text += " " + balkenProzent;
@@ -323,109 +323,109 @@ public class FamilieDialog_Person : PopDialog
 		switch (pNutzer.privatLeben.MeTime)
 		{
 		case 0:
-			WFeld[8 + num].Welche = Enums.Tendenz.vielschlechter;
-			WFeld[8 + num].visible = true;
-			WFeld[8 + num].TLabel.m_Text = Sprache.Text(1543);
-			num++;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.vielschlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = Sprache.Text(1543);
+			anzahlNegativ++;
 			break;
 		case 1:
-			WFeld[8 + num].Welche = Enums.Tendenz.schlechter;
-			WFeld[8 + num].visible = true;
-			WFeld[8 + num].TLabel.m_Text = Sprache.Text(1543);
-			num++;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.schlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = Sprache.Text(1543);
+			anzahlNegativ++;
 			break;
 		case 2:
-			WFeld[2 + num2].Welche = Enums.Tendenz.besser;
-			WFeld[2 + num2].visible = true;
-			WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1543);
-			num2++;
+			WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.besser;
+			WFeld[2 + anzahlPositiv].visible = true;
+			WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1543);
+			anzahlPositiv++;
 			break;
 		case 3:
-			WFeld[2 + num2].Welche = Enums.Tendenz.vielbesser;
-			WFeld[2 + num2].visible = true;
-			WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1543);
-			num2++;
+			WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.vielbesser;
+			WFeld[2 + anzahlPositiv].visible = true;
+			WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1543);
+			anzahlPositiv++;
 			break;
 		}
 		switch (pNutzer.privatLeben.PartyMode)
 		{
 		case 0:
-			WFeld[8 + num].Welche = Enums.Tendenz.vielschlechter;
-			WFeld[8 + num].visible = true;
-			WFeld[8 + num].TLabel.m_Text = Sprache.Text(1542);
-			num++;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.vielschlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = Sprache.Text(1542);
+			anzahlNegativ++;
 			break;
 		case 1:
-			WFeld[8 + num].Welche = Enums.Tendenz.schlechter;
-			WFeld[8 + num].visible = true;
-			WFeld[8 + num].TLabel.m_Text = Sprache.Text(1542);
-			num++;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.schlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = Sprache.Text(1542);
+			anzahlNegativ++;
 			break;
 		case 2:
-			WFeld[2 + num2].Welche = Enums.Tendenz.besser;
-			WFeld[2 + num2].visible = true;
-			WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1542);
-			num2++;
+			WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.besser;
+			WFeld[2 + anzahlPositiv].visible = true;
+			WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1542);
+			anzahlPositiv++;
 			break;
 		case 3:
-			WFeld[2 + num2].Welche = Enums.Tendenz.sehrvielbesser;
-			WFeld[2 + num2].visible = true;
-			WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1542);
-			num2++;
+			WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.sehrvielbesser;
+			WFeld[2 + anzahlPositiv].visible = true;
+			WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1542);
+			anzahlPositiv++;
 			break;
 		}
 		switch (pNutzer.privatLeben.Ernaehrung)
 		{
 		case 0:
-			WFeld[8 + num].Welche = Enums.Tendenz.vielschlechter;
-			WFeld[8 + num].visible = true;
-			WFeld[8 + num].TLabel.m_Text = Sprache.Text(1540);
-			num++;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.vielschlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = Sprache.Text(1540);
+			anzahlNegativ++;
 			break;
 		case 1:
-			WFeld[8 + num].Welche = Enums.Tendenz.schlechter;
-			WFeld[8 + num].visible = true;
-			WFeld[8 + num].TLabel.m_Text = Sprache.Text(1540);
-			num++;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.schlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = Sprache.Text(1540);
+			anzahlNegativ++;
 			break;
 		case 2:
-			WFeld[2 + num2].Welche = Enums.Tendenz.besser;
-			WFeld[2 + num2].visible = true;
-			WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1540);
-			num2++;
+			WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.besser;
+			WFeld[2 + anzahlPositiv].visible = true;
+			WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1540);
+			anzahlPositiv++;
 			break;
 		case 3:
-			WFeld[2 + num2].Welche = Enums.Tendenz.sehrvielbesser;
-			WFeld[2 + num2].visible = true;
-			WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1540);
-			num2++;
+			WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.sehrvielbesser;
+			WFeld[2 + anzahlPositiv].visible = true;
+			WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1540);
+			anzahlPositiv++;
 			break;
 		}
 		switch (pNutzer.privatLeben.Lebenshaltung)
 		{
 		case 0:
-			WFeld[8 + num].Welche = Enums.Tendenz.vielschlechter;
-			WFeld[8 + num].visible = true;
-			WFeld[8 + num].TLabel.m_Text = Sprache.Text(1030);
-			num++;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.vielschlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = Sprache.Text(1030);
+			anzahlNegativ++;
 			break;
 		case 1:
-			WFeld[8 + num].Welche = Enums.Tendenz.schlechter;
-			WFeld[8 + num].visible = true;
-			WFeld[8 + num].TLabel.m_Text = Sprache.Text(1030);
-			num++;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.schlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = Sprache.Text(1030);
+			anzahlNegativ++;
 			break;
 		case 2:
-			WFeld[2 + num2].Welche = Enums.Tendenz.besser;
-			WFeld[2 + num2].visible = true;
-			WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1030);
-			num2++;
+			WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.besser;
+			WFeld[2 + anzahlPositiv].visible = true;
+			WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1030);
+			anzahlPositiv++;
 			break;
 		case 3:
-			WFeld[2 + num2].Welche = Enums.Tendenz.sehrvielbesser;
-			WFeld[2 + num2].visible = true;
-			WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1030);
-			num2++;
+			WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.sehrvielbesser;
+			WFeld[2 + anzahlPositiv].visible = true;
+			WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1030);
+			anzahlPositiv++;
 			break;
 		}
 		// A result of 0, or anything outside -3 to 3, adds no entry for the home.
@@ -433,112 +433,112 @@ public class FamilieDialog_Person : PopDialog
 		switch (wohnungsGlueck)
 		{
 		case -3:
-			WFeld[8 + num].Welche = Enums.Tendenz.sehrvielschlechter;
-			WFeld[8 + num].visible = true;
-			WFeld[8 + num].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
-			num++;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.sehrvielschlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
+			anzahlNegativ++;
 			break;
 		case -2:
-			WFeld[8 + num].Welche = Enums.Tendenz.vielschlechter;
-			WFeld[8 + num].visible = true;
-			WFeld[8 + num].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
-			num++;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.vielschlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
+			anzahlNegativ++;
 			break;
 		case -1:
-			WFeld[8 + num].Welche = Enums.Tendenz.schlechter;
-			WFeld[8 + num].visible = true;
-			WFeld[8 + num].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
-			num++;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.schlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
+			anzahlNegativ++;
 			break;
 		case 1:
-			WFeld[2 + num2].Welche = Enums.Tendenz.besser;
-			WFeld[2 + num2].visible = true;
-			WFeld[2 + num2].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
-			num2++;
+			WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.besser;
+			WFeld[2 + anzahlPositiv].visible = true;
+			WFeld[2 + anzahlPositiv].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
+			anzahlPositiv++;
 			break;
 		case 2:
-			WFeld[2 + num2].Welche = Enums.Tendenz.vielbesser;
-			WFeld[2 + num2].visible = true;
-			WFeld[2 + num2].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
-			num2++;
+			WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.vielbesser;
+			WFeld[2 + anzahlPositiv].visible = true;
+			WFeld[2 + anzahlPositiv].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
+			anzahlPositiv++;
 			break;
 		case 3:
-			WFeld[2 + num2].Welche = Enums.Tendenz.sehrvielbesser;
-			WFeld[2 + num2].visible = true;
-			WFeld[2 + num2].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
-			num2++;
+			WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.sehrvielbesser;
+			WFeld[2 + anzahlPositiv].visible = true;
+			WFeld[2 + anzahlPositiv].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
+			anzahlPositiv++;
 			break;
 		}
 		// Bands for car and property happiness: below 0 is negative, 0 shows nothing, 1 to 6 is
 		// "better", 7 to 14 "much better", 15 and up the top grade. For example, 7 gives
 		// vielbesser.
-		int num3 = 1;
-		int num4 = 7;
-		int num5 = 15;
+		int schwelleBesser = 1;
+		int schwelleVielbesser = 7;
+		int schwelleSehrvielbesser = 15;
 		int autoGlueck = pNutzer.getAutoGlueck();
 		if (autoGlueck < 0)
 		{
-			WFeld[8 + num].Welche = Enums.Tendenz.schlechter;
-			WFeld[8 + num].visible = true;
-			WFeld[8 + num].TLabel.m_Text = Sprache.Text(1709);
-			num++;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.schlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = Sprache.Text(1709);
+			anzahlNegativ++;
 		}
-		else if (autoGlueck >= num3)
+		else if (autoGlueck >= schwelleBesser)
 		{
-			if (autoGlueck < num4)
+			if (autoGlueck < schwelleVielbesser)
 			{
-				WFeld[2 + num2].Welche = Enums.Tendenz.besser;
-				WFeld[2 + num2].visible = true;
-				WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1709);
-				num2++;
+				WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.besser;
+				WFeld[2 + anzahlPositiv].visible = true;
+				WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1709);
+				anzahlPositiv++;
 			}
-			else if (autoGlueck < num5)
+			else if (autoGlueck < schwelleSehrvielbesser)
 			{
-				WFeld[2 + num2].Welche = Enums.Tendenz.vielbesser;
-				WFeld[2 + num2].visible = true;
-				WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1709);
-				num2++;
+				WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.vielbesser;
+				WFeld[2 + anzahlPositiv].visible = true;
+				WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1709);
+				anzahlPositiv++;
 			}
 			else
 			{
-				WFeld[2 + num2].Welche = Enums.Tendenz.sehrvielbesser;
-				WFeld[2 + num2].visible = true;
-				WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1709);
-				num2++;
+				WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.sehrvielbesser;
+				WFeld[2 + anzahlPositiv].visible = true;
+				WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1709);
+				anzahlPositiv++;
 			}
 		}
 		int eigentumGlueck = pNutzer.getEigentumGlueck();
-		if (eigentumGlueck < 0 && num < 6)
+		if (eigentumGlueck < 0 && anzahlNegativ < 6)
 		{
-			WFeld[8 + num].Welche = Enums.Tendenz.schlechter;
-			WFeld[8 + num].visible = true;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.schlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
 			// The trailing space is part of the label text. It is the same on every page that
 			// shows property.
-			WFeld[8 + num].TLabel.m_Text = Sprache.Text(679) + " ";
-			num++;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = Sprache.Text(679) + " ";
+			anzahlNegativ++;
 		}
-		else if (eigentumGlueck >= num3 && num2 < 6)
+		else if (eigentumGlueck >= schwelleBesser && anzahlPositiv < 6)
 		{
-			if (eigentumGlueck < num4)
+			if (eigentumGlueck < schwelleVielbesser)
 			{
-				WFeld[2 + num2].Welche = Enums.Tendenz.besser;
-				WFeld[2 + num2].visible = true;
-				WFeld[2 + num2].TLabel.m_Text = Sprache.Text(679) + " ";
-				num2++;
+				WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.besser;
+				WFeld[2 + anzahlPositiv].visible = true;
+				WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(679) + " ";
+				anzahlPositiv++;
 			}
-			else if (eigentumGlueck < num5)
+			else if (eigentumGlueck < schwelleSehrvielbesser)
 			{
-				WFeld[2 + num2].Welche = Enums.Tendenz.vielbesser;
-				WFeld[2 + num2].visible = true;
-				WFeld[2 + num2].TLabel.m_Text = Sprache.Text(679) + " ";
-				num2++;
+				WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.vielbesser;
+				WFeld[2 + anzahlPositiv].visible = true;
+				WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(679) + " ";
+				anzahlPositiv++;
 			}
 			else
 			{
-				WFeld[2 + num2].Welche = Enums.Tendenz.sehrvielbesser;
-				WFeld[2 + num2].visible = true;
-				WFeld[2 + num2].TLabel.m_Text = Sprache.Text(679) + " ";
-				num2++;
+				WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.sehrvielbesser;
+				WFeld[2 + anzahlPositiv].visible = true;
+				WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(679) + " ";
+				anzahlPositiv++;
 			}
 		}
 	}
@@ -552,81 +552,81 @@ public class FamilieDialog_Person : PopDialog
 		if (pNutzer.privatLeben.LP_verheiratet != 0)
 		{
 			wertUeberschriftLabel.m_Text = pNutzer.privatLeben.LP_Name;
-			int num = 0;
-			int num2 = 0;
+			int anzahlNegativ = 0;
+			int anzahlPositiv = 0;
 			int wohnungsGlueck = pNutzer.nutzereigentum.getWohnungsGlueck(pNutzer);
 			switch (wohnungsGlueck)
 			{
 			case -3:
-				WFeld[8 + num].Welche = Enums.Tendenz.sehrvielschlechter;
-				WFeld[8 + num].visible = true;
-				WFeld[8 + num].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
-				num++;
+				WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.sehrvielschlechter;
+				WFeld[8 + anzahlNegativ].visible = true;
+				WFeld[8 + anzahlNegativ].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
+				anzahlNegativ++;
 				break;
 			case -2:
-				WFeld[8 + num].Welche = Enums.Tendenz.vielschlechter;
-				WFeld[8 + num].visible = true;
-				WFeld[8 + num].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
-				num++;
+				WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.vielschlechter;
+				WFeld[8 + anzahlNegativ].visible = true;
+				WFeld[8 + anzahlNegativ].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
+				anzahlNegativ++;
 				break;
 			case -1:
-				WFeld[8 + num].Welche = Enums.Tendenz.schlechter;
-				WFeld[8 + num].visible = true;
-				WFeld[8 + num].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
-				num++;
+				WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.schlechter;
+				WFeld[8 + anzahlNegativ].visible = true;
+				WFeld[8 + anzahlNegativ].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
+				anzahlNegativ++;
 				break;
 			case 1:
-				WFeld[2 + num2].Welche = Enums.Tendenz.besser;
-				WFeld[2 + num2].visible = true;
-				WFeld[2 + num2].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
-				num2++;
+				WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.besser;
+				WFeld[2 + anzahlPositiv].visible = true;
+				WFeld[2 + anzahlPositiv].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
+				anzahlPositiv++;
 				break;
 			case 2:
-				WFeld[2 + num2].Welche = Enums.Tendenz.vielbesser;
-				WFeld[2 + num2].visible = true;
-				WFeld[2 + num2].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
-				num2++;
+				WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.vielbesser;
+				WFeld[2 + anzahlPositiv].visible = true;
+				WFeld[2 + anzahlPositiv].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
+				anzahlPositiv++;
 				break;
 			case 3:
-				WFeld[2 + num2].Welche = Enums.Tendenz.sehrvielbesser;
-				WFeld[2 + num2].visible = true;
-				WFeld[2 + num2].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
-				num2++;
+				WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.sehrvielbesser;
+				WFeld[2 + anzahlPositiv].visible = true;
+				WFeld[2 + anzahlPositiv].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
+				anzahlPositiv++;
 				break;
 			}
-			int num3 = 1;
-			int num4 = 7;
-			int num5 = 15;
+			int schwelleBesser = 1;
+			int schwelleVielbesser = 7;
+			int schwelleSehrvielbesser = 15;
 			int eigentumPartnerGlueck = pNutzer.getEigentumPartnerGlueck();
 			if (eigentumPartnerGlueck < 0)
 			{
-				WFeld[8 + num].Welche = Enums.Tendenz.schlechter;
-				WFeld[8 + num].visible = true;
-				WFeld[8 + num].TLabel.m_Text = Sprache.Text(679) + " ";
-				num++;
+				WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.schlechter;
+				WFeld[8 + anzahlNegativ].visible = true;
+				WFeld[8 + anzahlNegativ].TLabel.m_Text = Sprache.Text(679) + " ";
+				anzahlNegativ++;
 			}
-			else if (eigentumPartnerGlueck >= num3)
+			else if (eigentumPartnerGlueck >= schwelleBesser)
 			{
-				if (eigentumPartnerGlueck < num4)
+				if (eigentumPartnerGlueck < schwelleVielbesser)
 				{
-					WFeld[2 + num2].Welche = Enums.Tendenz.besser;
-					WFeld[2 + num2].visible = true;
-					WFeld[2 + num2].TLabel.m_Text = Sprache.Text(679) + " ";
-					num2++;
+					WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.besser;
+					WFeld[2 + anzahlPositiv].visible = true;
+					WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(679) + " ";
+					anzahlPositiv++;
 				}
-				else if (eigentumPartnerGlueck < num5)
+				else if (eigentumPartnerGlueck < schwelleSehrvielbesser)
 				{
-					WFeld[2 + num2].Welche = Enums.Tendenz.vielbesser;
-					WFeld[2 + num2].visible = true;
-					WFeld[2 + num2].TLabel.m_Text = Sprache.Text(679) + " ";
-					num2++;
+					WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.vielbesser;
+					WFeld[2 + anzahlPositiv].visible = true;
+					WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(679) + " ";
+					anzahlPositiv++;
 				}
 				else
 				{
-					WFeld[2 + num2].Welche = Enums.Tendenz.sehrvielbesser;
-					WFeld[2 + num2].visible = true;
-					WFeld[2 + num2].TLabel.m_Text = Sprache.Text(679) + " ";
-					num2++;
+					WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.sehrvielbesser;
+					WFeld[2 + anzahlPositiv].visible = true;
+					WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(679) + " ";
+					anzahlPositiv++;
 				}
 			}
 		}
@@ -644,72 +644,72 @@ public class FamilieDialog_Person : PopDialog
 	{
 		wertUeberschriftLabel.m_Text = Sprache.Text(204);
 		prozentLabel.m_Text = Sprache.Text(204) + ": " + pNutzer.m_Fame;
-		int num = 0;
-		int num2 = 0;
+		int anzahlNegativ = 0;
+		int anzahlPositiv = 0;
 		// Fame uses wider bands than happiness: below 0 is negative, 0 to 3 shows nothing, 4 to 9
 		// is "better", 10 to 14 "much better", 15 and up the top grade.
 		int wohnungsFame = pNutzer.nutzereigentum.getWohnungsFame(pNutzer);
 		if (wohnungsFame < 0)
 		{
-			WFeld[8 + num].Welche = Enums.Tendenz.schlechter;
-			WFeld[8 + num].visible = true;
-			WFeld[8 + num].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
-			num++;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.schlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
+			anzahlNegativ++;
 		}
 		else if (wohnungsFame >= 4)
 		{
 			if (wohnungsFame < 10)
 			{
-				WFeld[2 + num2].Welche = Enums.Tendenz.besser;
-				WFeld[2 + num2].visible = true;
-				WFeld[2 + num2].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
-				num2++;
+				WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.besser;
+				WFeld[2 + anzahlPositiv].visible = true;
+				WFeld[2 + anzahlPositiv].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
+				anzahlPositiv++;
 			}
 			else if (wohnungsFame < 15)
 			{
-				WFeld[2 + num2].Welche = Enums.Tendenz.vielbesser;
-				WFeld[2 + num2].visible = true;
-				WFeld[2 + num2].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
-				num2++;
+				WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.vielbesser;
+				WFeld[2 + anzahlPositiv].visible = true;
+				WFeld[2 + anzahlPositiv].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
+				anzahlPositiv++;
 			}
 			else
 			{
-				WFeld[2 + num2].Welche = Enums.Tendenz.sehrvielbesser;
-				WFeld[2 + num2].visible = true;
-				WFeld[2 + num2].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
-				num2++;
+				WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.sehrvielbesser;
+				WFeld[2 + anzahlPositiv].visible = true;
+				WFeld[2 + anzahlPositiv].TLabel.m_Text = pNutzer.nutzereigentum.getWohnungsBezeichnung(pNutzer);
+				anzahlPositiv++;
 			}
 		}
 		int autoFame = pNutzer.getAutoFame();
 		if (autoFame < 0)
 		{
-			WFeld[8 + num].Welche = Enums.Tendenz.schlechter;
-			WFeld[8 + num].visible = true;
-			WFeld[8 + num].TLabel.m_Text = Sprache.Text(1709);
-			num++;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.schlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = Sprache.Text(1709);
+			anzahlNegativ++;
 		}
 		else if (autoFame >= 4)
 		{
 			if (autoFame < 10)
 			{
-				WFeld[2 + num2].Welche = Enums.Tendenz.besser;
-				WFeld[2 + num2].visible = true;
-				WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1709);
-				num2++;
+				WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.besser;
+				WFeld[2 + anzahlPositiv].visible = true;
+				WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1709);
+				anzahlPositiv++;
 			}
 			else if (autoFame < 15)
 			{
-				WFeld[2 + num2].Welche = Enums.Tendenz.vielbesser;
-				WFeld[2 + num2].visible = true;
-				WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1709);
-				num2++;
+				WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.vielbesser;
+				WFeld[2 + anzahlPositiv].visible = true;
+				WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1709);
+				anzahlPositiv++;
 			}
 			else
 			{
-				WFeld[2 + num2].Welche = Enums.Tendenz.sehrvielbesser;
-				WFeld[2 + num2].visible = true;
-				WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1709);
-				num2++;
+				WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.sehrvielbesser;
+				WFeld[2 + anzahlPositiv].visible = true;
+				WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1709);
+				anzahlPositiv++;
 			}
 		}
 	}
@@ -717,8 +717,8 @@ public class FamilieDialog_Person : PopDialog
 	private void prepareGesundheitsSeite()
 	{
 		wertUeberschriftLabel.m_Text = Sprache.Text(467);
-		int num = 0;
-		int num2 = 0;
+		int anzahlNegativ = 0;
+		int anzahlPositiv = 0;
 		// Fills balkenProzent for the health bar that Paint draws on page 3.
 		prozentLabel.m_Text = Spieler_H.GetGesunheitStatus(pNutzer.m_NutzerSpieler, ref balkenProzent);
 		// For health, low values of these settings help and high values hurt, which is the
@@ -727,137 +727,137 @@ public class FamilieDialog_Person : PopDialog
 		switch (pNutzer.privatLeben.Krankheitsverhalten)
 		{
 		case 0:
-			WFeld[2 + num2].Welche = Enums.Tendenz.vielbesser;
-			WFeld[2 + num2].visible = true;
-			WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1544);
-			num2++;
+			WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.vielbesser;
+			WFeld[2 + anzahlPositiv].visible = true;
+			WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1544);
+			anzahlPositiv++;
 			break;
 		case 1:
-			WFeld[2 + num2].Welche = Enums.Tendenz.besser;
-			WFeld[2 + num2].visible = true;
-			WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1544);
-			num2++;
+			WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.besser;
+			WFeld[2 + anzahlPositiv].visible = true;
+			WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1544);
+			anzahlPositiv++;
 			break;
 		case 2:
-			WFeld[8 + num].Welche = Enums.Tendenz.vielschlechter;
-			WFeld[8 + num].visible = true;
-			WFeld[8 + num].TLabel.m_Text = Sprache.Text(1544);
-			num++;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.vielschlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = Sprache.Text(1544);
+			anzahlNegativ++;
 			break;
 		case 3:
-			WFeld[8 + num].Welche = Enums.Tendenz.sehrvielschlechter;
-			WFeld[8 + num].visible = true;
-			WFeld[8 + num].TLabel.m_Text = Sprache.Text(1544);
-			num++;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.sehrvielschlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = Sprache.Text(1544);
+			anzahlNegativ++;
 			break;
 		}
 		switch (pNutzer.privatLeben.MeTime)
 		{
 		case 0:
-			WFeld[8 + num].Welche = Enums.Tendenz.vielschlechter;
-			WFeld[8 + num].visible = true;
-			WFeld[8 + num].TLabel.m_Text = Sprache.Text(1543);
-			num++;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.vielschlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = Sprache.Text(1543);
+			anzahlNegativ++;
 			break;
 		case 1:
-			WFeld[8 + num].Welche = Enums.Tendenz.schlechter;
-			WFeld[8 + num].visible = true;
-			WFeld[8 + num].TLabel.m_Text = Sprache.Text(1543);
-			num++;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.schlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = Sprache.Text(1543);
+			anzahlNegativ++;
 			break;
 		case 2:
-			WFeld[2 + num2].Welche = Enums.Tendenz.besser;
-			WFeld[2 + num2].visible = true;
-			WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1543);
-			num2++;
+			WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.besser;
+			WFeld[2 + anzahlPositiv].visible = true;
+			WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1543);
+			anzahlPositiv++;
 			break;
 		case 3:
-			WFeld[2 + num2].Welche = Enums.Tendenz.vielbesser;
-			WFeld[2 + num2].visible = true;
-			WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1543);
-			num2++;
+			WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.vielbesser;
+			WFeld[2 + anzahlPositiv].visible = true;
+			WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1543);
+			anzahlPositiv++;
 			break;
 		}
 		switch (pNutzer.privatLeben.PartyMode)
 		{
 		case 0:
-			WFeld[2 + num2].Welche = Enums.Tendenz.vielbesser;
-			WFeld[2 + num2].visible = true;
-			WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1542);
-			num2++;
+			WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.vielbesser;
+			WFeld[2 + anzahlPositiv].visible = true;
+			WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1542);
+			anzahlPositiv++;
 			break;
 		case 1:
-			WFeld[2 + num2].Welche = Enums.Tendenz.besser;
-			WFeld[2 + num2].visible = true;
-			WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1542);
-			num2++;
+			WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.besser;
+			WFeld[2 + anzahlPositiv].visible = true;
+			WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1542);
+			anzahlPositiv++;
 			break;
 		case 2:
-			WFeld[8 + num].Welche = Enums.Tendenz.schlechter;
-			WFeld[8 + num].visible = true;
-			WFeld[8 + num].TLabel.m_Text = Sprache.Text(1542);
-			num++;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.schlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = Sprache.Text(1542);
+			anzahlNegativ++;
 			break;
 		case 3:
-			WFeld[8 + num].Welche = Enums.Tendenz.vielschlechter;
-			WFeld[8 + num].visible = true;
-			WFeld[8 + num].TLabel.m_Text = Sprache.Text(1542);
-			num++;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.vielschlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = Sprache.Text(1542);
+			anzahlNegativ++;
 			break;
 		}
 		switch (pNutzer.privatLeben.Ernaehrung)
 		{
 		case 0:
-			WFeld[2 + num2].Welche = Enums.Tendenz.sehrvielbesser;
-			WFeld[2 + num2].visible = true;
-			WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1540);
-			num2++;
+			WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.sehrvielbesser;
+			WFeld[2 + anzahlPositiv].visible = true;
+			WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1540);
+			anzahlPositiv++;
 			break;
 		case 1:
-			WFeld[2 + num2].Welche = Enums.Tendenz.vielbesser;
-			WFeld[2 + num2].visible = true;
-			WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1540);
-			num2++;
+			WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.vielbesser;
+			WFeld[2 + anzahlPositiv].visible = true;
+			WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1540);
+			anzahlPositiv++;
 			break;
 		case 2:
-			WFeld[2 + num2].Welche = Enums.Tendenz.besser;
-			WFeld[2 + num2].visible = true;
-			WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1540);
-			num2++;
+			WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.besser;
+			WFeld[2 + anzahlPositiv].visible = true;
+			WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1540);
+			anzahlPositiv++;
 			break;
 		case 3:
-			WFeld[8 + num].Welche = Enums.Tendenz.vielschlechter;
-			WFeld[8 + num].visible = true;
-			WFeld[8 + num].TLabel.m_Text = Sprache.Text(1540);
-			num++;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.vielschlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = Sprache.Text(1540);
+			anzahlNegativ++;
 			break;
 		}
 		// Painkillers appear only on the health page.
 		switch (pNutzer.privatLeben.Schmerzmittel)
 		{
 		case 0:
-			WFeld[2 + num2].Welche = Enums.Tendenz.vielbesser;
-			WFeld[2 + num2].visible = true;
-			WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1541);
-			num2++;
+			WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.vielbesser;
+			WFeld[2 + anzahlPositiv].visible = true;
+			WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1541);
+			anzahlPositiv++;
 			break;
 		case 1:
-			WFeld[2 + num2].Welche = Enums.Tendenz.besser;
-			WFeld[2 + num2].visible = true;
-			WFeld[2 + num2].TLabel.m_Text = Sprache.Text(1541);
-			num2++;
+			WFeld[2 + anzahlPositiv].Welche = Enums.Tendenz.besser;
+			WFeld[2 + anzahlPositiv].visible = true;
+			WFeld[2 + anzahlPositiv].TLabel.m_Text = Sprache.Text(1541);
+			anzahlPositiv++;
 			break;
 		case 2:
-			WFeld[8 + num].Welche = Enums.Tendenz.schlechter;
-			WFeld[8 + num].visible = true;
-			WFeld[8 + num].TLabel.m_Text = Sprache.Text(1541);
-			num++;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.schlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = Sprache.Text(1541);
+			anzahlNegativ++;
 			break;
 		case 3:
-			WFeld[8 + num].Welche = Enums.Tendenz.vielschlechter;
-			WFeld[8 + num].visible = true;
-			WFeld[8 + num].TLabel.m_Text = Sprache.Text(1541);
-			num++;
+			WFeld[8 + anzahlNegativ].Welche = Enums.Tendenz.vielschlechter;
+			WFeld[8 + anzahlNegativ].visible = true;
+			WFeld[8 + anzahlNegativ].TLabel.m_Text = Sprache.Text(1541);
+			anzahlNegativ++;
 			break;
 		}
 	}
@@ -912,26 +912,26 @@ public class FamilieDialog_Person : PopDialog
 		GUI.DrawTexture(FamilieDialog.Positions[134], GUI_Token_Elemente.instance.BackgroundsFamilie[2]);
 		BoxU.m_Pos = FamilieDialog.Positions[4];
 		BoxU.Paint();
-		int num = bMenu.Paint();
+		int geklickteSeite = bMenu.Paint();
 		// Without a partner the tabs are happiness, fame and health. Clicks 1 and 2 are shifted to
 		// pages 2 and 3 so page numbers match the married layout.
 		if (pNutzer.privatLeben.LP_verheiratet == 0)
 		{
-			switch (num)
+			switch (geklickteSeite)
 			{
 			case 1:
-				num = 2;
+				geklickteSeite = 2;
 				break;
 			case 2:
-				num = 3;
+				geklickteSeite = 3;
 				break;
 			}
 		}
 		// -1 means no click. A real page change rebuilds the whole screen, which also re-reads the
 		// current player.
-		if (num != -1 && num != page)
+		if (geklickteSeite != -1 && geklickteSeite != page)
 		{
-			page = num;
+			page = geklickteSeite;
 			SetSchirm();
 		}
 		switch (page)
