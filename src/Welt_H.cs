@@ -109,25 +109,25 @@ public class Welt_H
     /// </summary>
     public static int SucheNationID(int NationID, bool IDoderOBArray, ref int Kontinentnummer)
     {
-        int[] array = new int[2];
-        int[] array2 = new int[2];
+        int[] anzahlen = new int[2];
+        int[] indizes = new int[2];
         Welt spielewelt = Main.instance.GetSpielewelt();
-        array[0] = spielewelt.m_Kontinente.GetSize();
-        for (array2[0] = 0; array2[0] < array[0]; array2[0]++)
+        anzahlen[0] = spielewelt.m_Kontinente.GetSize();
+        for (indizes[0] = 0; indizes[0] < anzahlen[0]; indizes[0]++)
         {
-            Kontinent at = spielewelt.m_Kontinente.GetAt(array2[0]);
-            array[1] = at.m_Nationen.GetSize();
-            for (array2[1] = 0; array2[1] < array[1]; array2[1]++)
+            Kontinent at = spielewelt.m_Kontinente.GetAt(indizes[0]);
+            anzahlen[1] = at.m_Nationen.GetSize();
+            for (indizes[1] = 0; indizes[1] < anzahlen[1]; indizes[1]++)
             {
-                Nation at2 = at.m_Nationen.GetAt(array2[1]);
+                Nation at2 = at.m_Nationen.GetAt(indizes[1]);
                 if (at2.m_LandID == NationID)
                 {
                     if (IDoderOBArray)
                     {
                         return at2.m_LandID;
                     }
-                    Kontinentnummer = array2[0];
-                    return array2[1];
+                    Kontinentnummer = indizes[0];
+                    return indizes[1];
                 }
             }
         }
@@ -139,17 +139,17 @@ public class Welt_H
     /// </summary>
     public static Nation SucheNation(int NationID)
     {
-        int[] array = new int[2];
-        int[] array2 = new int[2];
+        int[] anzahlen = new int[2];
+        int[] indizes = new int[2];
         Welt spielewelt = Main.instance.GetSpielewelt();
-        array[0] = spielewelt.m_Kontinente.GetSize();
-        for (array2[0] = 0; array2[0] < array[0]; array2[0]++)
+        anzahlen[0] = spielewelt.m_Kontinente.GetSize();
+        for (indizes[0] = 0; indizes[0] < anzahlen[0]; indizes[0]++)
         {
-            Kontinent at = spielewelt.m_Kontinente.GetAt(array2[0]);
-            array[1] = at.m_Nationen.GetSize();
-            for (array2[1] = 0; array2[1] < array[1]; array2[1]++)
+            Kontinent at = spielewelt.m_Kontinente.GetAt(indizes[0]);
+            anzahlen[1] = at.m_Nationen.GetSize();
+            for (indizes[1] = 0; indizes[1] < anzahlen[1]; indizes[1]++)
             {
-                Nation at2 = at.m_Nationen.GetAt(array2[1]);
+                Nation at2 = at.m_Nationen.GetAt(indizes[1]);
                 if (at2.m_LandID == NationID)
                 {
                     return at2;
@@ -192,7 +192,7 @@ public class Welt_H
     public static Verein GetTurnierGastgebermannschaft(ushort Ereignis)
     {
         Nation nation = null;
-        int num2 = 0;
+        int stadionWahl = 0;
         Welt spielewelt = Main.instance.GetSpielewelt();
         // The top three bits of Ereignis select the tournament. 16384 is a continental cup hosted
         // on the current user's continent, 32768 the world cup, 49152 the Olympics, and 24576 or
@@ -205,11 +205,11 @@ public class Welt_H
                     nation = kontinent.m_Nationen.GetAt(kontinent.m_EMAusrichter);
                     // RandN.Int(400) divided by 100 gives a stadium choice from 0 to 3, assuming
                     // Int returns below its bound.
-                    num2 = RandN.Int(400);
-                    num2 /= 100;
+                    stadionWahl = RandN.Int(400);
+                    stadionWahl /= 100;
                     if (spielewelt.s_Nationalm_Stadion_zugeordnet == 0)
                     {
-                        nation.Hallen_nach_Groesse_Nationalteam_zuordnen(num2);
+                        nation.Hallen_nach_Groesse_Nationalteam_zuordnen(stadionWahl);
                     }
                     return nation.m_Nationalteam;
                 }
@@ -219,11 +219,11 @@ public class Welt_H
                     // m_WMAusrichter indexes both the continent list and that continent's nation
                     // list.
                     nation = kontinent2.m_Nationen.GetAt(spielewelt.m_WMAusrichter);
-                    num2 = RandN.Int(400);
-                    num2 /= 100;
+                    stadionWahl = RandN.Int(400);
+                    stadionWahl /= 100;
                     if (spielewelt.s_Nationalm_Stadion_zugeordnet == 0)
                     {
-                        nation.Hallen_nach_Groesse_Nationalteam_zuordnen(num2);
+                        nation.Hallen_nach_Groesse_Nationalteam_zuordnen(stadionWahl);
                     }
                     return nation.m_Nationalteam;
                 }
@@ -237,11 +237,11 @@ public class Welt_H
                     // index in bits 0 to 7; for example 0x0305 means continent 3, nation 5.
                     Kontinent kontinent3 = spielewelt.m_Kontinente.GetAt((spielewelt.m_OlAusrichter >> 8) & 0xFF);
                     nation = kontinent3.m_Nationen.GetAt(spielewelt.m_OlAusrichter & 0xFF);
-                    num2 = RandN.Int(400);
-                    num2 /= 100;
+                    stadionWahl = RandN.Int(400);
+                    stadionWahl /= 100;
                     if (spielewelt.s_Nationalm_Stadion_zugeordnet == 0)
                     {
-                        nation.Hallen_nach_Groesse_Nationalteam_zuordnen(num2);
+                        nation.Hallen_nach_Groesse_Nationalteam_zuordnen(stadionWahl);
                     }
                     // The Olympic case assigns stadiums and returns the host's national team.
                     return nation.m_Nationalteam;
@@ -315,15 +315,15 @@ public class Welt_H
         // Any other sort running in between would change the order.
         SpielerSortWerte.typ = SpielerSortWerte.SpielerwerteTyp.Follower;
         list.Sort(comparer);
-        int num = 5;
+        int anzahlTop = 5;
         if (list.Count <= 5)
         {
-            num = list.Count;
+            anzahlTop = list.Count;
         }
         // Players with no followers keep their slot in the count but are skipped, so the list can
         // hold fewer than five. Only index 0 gets the award, so if the top player has zero
         // followers nobody is honoured.
-        for (int m = 0; m < num; m++)
+        for (int m = 0; m < anzahlTop; m++)
         {
             if (list[m].m_FollowerTSD <= 0)
             {
@@ -382,12 +382,12 @@ public class Welt_H
         // a tie in strength.
         List<Spieler> list1 = list.OrderByDescending((Spieler x) => x.m_Staerke).ThenBy((Spieler x) => x.GetAlter()).ToList();
 
-        int num = 5;
+        int anzahlTop = 5;
         if (list1.Count <= 5)
         {
-            num = list1.Count;
+            anzahlTop = list1.Count;
         }
-        for (int m = 0; m < num; m++)
+        for (int m = 0; m < anzahlTop; m++)
         {
             // A strength of zero or less is skipped. Only position 0 is awarded, so a skipped
             // leader means no Ballon d'Or winner and m_BallonUID keeps its old value.
@@ -510,12 +510,12 @@ public class Welt_H
         // settles remaining ties.
         list = list.OrderByDescending((Spieler x) => x.m_Staerke).ThenBy((Spieler x) => x.stats.GetNotenschnitt()).ToList();
 
-        int num = Anzahl;
+        int anzahlTop = Anzahl;
         if (list.Count <= Anzahl)
         {
-            num = list.Count;
+            anzahlTop = list.Count;
         }
-        for (int m = 0; m < num; m++)
+        for (int m = 0; m < anzahlTop; m++)
         {
             // Here only negative strength is skipped, unlike the Ballon d'Or check. Without
             // Preisverl the list is filled but no award or score is given.
@@ -560,13 +560,13 @@ public class Welt_H
         }
         else
         {
-            int num = 0;
-            num = Game.getcurrentPlayer().m_Spielkontinent.m_Nationen.Count;
-            // Draws up to num random nations with repeats, so a nation with referees can be
+            int anzahlNationen = 0;
+            anzahlNationen = Game.getcurrentPlayer().m_Spielkontinent.m_Nationen.Count;
+            // Draws up to anzahlNationen random nations with repeats, so a nation with referees can be
             // missed. That case is handled by the fallback below.
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < anzahlNationen; i++)
             {
-                int zufallRange = RandN.GetZufallRange(0, num);
+                int zufallRange = RandN.GetZufallRange(0, anzahlNationen);
                 nation = Game.getcurrentPlayer().m_Spielkontinent.m_Nationen[zufallRange];
                 if (nation.m_Schiedsrichter.Count > 0)
                 {
@@ -654,26 +654,26 @@ public class Welt_H
         pWelt.m_Allstar.Add(GetAllstar(list));
         // Formation: 1 from group 0, 2 from group 1, 1 each from groups 2 and 3, 3 from group 4,
         // and 3 from groups 5 to 8, for 11 in total.
-        int num = 2;
+        int anzahlTop = 2;
         if (list2.Count <= 2)
         {
-            num = list2.Count;
+            anzahlTop = list2.Count;
         }
-        pWelt.m_Allstar.AddRange(GetAllstars(list2, num));
+        pWelt.m_Allstar.AddRange(GetAllstars(list2, anzahlTop));
         pWelt.m_Allstar.Add(GetAllstar(list3));
         pWelt.m_Allstar.Add(GetAllstar(list4));
-        num = 3;
+        anzahlTop = 3;
         if (list5.Count <= 3)
         {
-            num = list5.Count;
+            anzahlTop = list5.Count;
         }
-        pWelt.m_Allstar.AddRange(GetAllstars(list5, num));
-        num = 3;
+        pWelt.m_Allstar.AddRange(GetAllstars(list5, anzahlTop));
+        anzahlTop = 3;
         if (list6.Count <= 3)
         {
-            num = list6.Count;
+            anzahlTop = list6.Count;
         }
-        pWelt.m_Allstar.AddRange(GetAllstars(list6, num));
+        pWelt.m_Allstar.AddRange(GetAllstars(list6, anzahlTop));
         // Without mitStateintrag the team is only computed; the stats, the UID list and the scores
         // stay untouched.
         if (!mitStateintrag)
@@ -769,12 +769,12 @@ public class Welt_H
         SpielerSortWerte.typ = SpielerSortWerte.SpielerwerteTyp.Prestige;
         list.Sort(comparer);
 
-        int num = Anzahl;
+        int anzahlTop = Anzahl;
         if (list.Count <= Anzahl)
         {
-            num = list.Count;
+            anzahlTop = list.Count;
         }
-        for (int m = 0; m < num; m++)
+        for (int m = 0; m < anzahlTop; m++)
         {
             // Only negative prestige is skipped; zero still enters the list and can take the
             // award.
