@@ -219,13 +219,13 @@ public class NutzerKarriereHistorie
 
 	public int getTitelAnzahl(int welcher)
 	{
-		int num = 0;
+		int anzahl = 0;
 		NutzerSaisonHistorie[] array = saisonHistorie;
 		foreach (NutzerSaisonHistorie nutzerSaisonHistorie in array)
 		{
-			num += nutzerSaisonHistorie.getTitelAnzahl(welcher);
+			anzahl += nutzerSaisonHistorie.getTitelAnzahl(welcher);
 		}
-		return num;
+		return anzahl;
 	}
 
 	/// <summary>
@@ -237,22 +237,22 @@ public class NutzerKarriereHistorie
 	public string getTitelInfo(int welcher, bool NameOrJahrOderWoertlich = true, bool NochNichtGewonnen = false)
 	{
 		string text = "";
-		int num = 1;
+		int saison = 1;
 		NutzerSaisonHistorie[] array = saisonHistorie;
 		foreach (NutzerSaisonHistorie nutzerSaisonHistorie in array)
 		{
-			if (num < Main.instance.GetSpielewelt().aktSaison)
+			if (saison < Main.instance.GetSpielewelt().aktSaison)
 			{
 				if (!NochNichtGewonnen)
 				{
-					text += nutzerSaisonHistorie.getTitelInfo(welcher, num - 1, NameOrJahrOderWoertlich);
+					text += nutzerSaisonHistorie.getTitelInfo(welcher, saison - 1, NameOrJahrOderWoertlich);
 				}
 				else
 				{
-					text += nutzerSaisonHistorie.getPlatzInfoString(welcher, num - 1, NameOrJahrOderWoertlich);
+					text += nutzerSaisonHistorie.getPlatzInfoString(welcher, saison - 1, NameOrJahrOderWoertlich);
 				}
 			}
-			num++;
+			saison++;
 		}
 		if (welcher == 12)
 		{
@@ -273,21 +273,21 @@ public class NutzerKarriereHistorie
 	public string getBestPlatzierungString(int welcher)
 	{
 		string result = "";
-		int num = 0;
-		bool flag = true;
-		bool flag2 = false;
+		int bestWert = 0;
+		bool hoeherIstBesser = true;
+		bool nurUeberschrift = false;
 		switch (welcher)
 		{
 		case 0:
 			result = Sprache.Text(1720);
-			flag = false;
-			num = m_AktSaisonHistorie.getPlatzInfoWert(0);
+			hoeherIstBesser = false;
+			bestWert = m_AktSaisonHistorie.getPlatzInfoWert(0);
 			result = m_AktSaisonHistorie.getBestPlatzierungString(0, Main.instance.GetSpielewelt().aktSaison);
 			break;
 		case 13:
 			result = Sprache.Text(1721);
-			flag = true;
-			num = m_AktSaisonHistorie.getPlatzInfoWert(13);
+			hoeherIstBesser = true;
+			bestWert = m_AktSaisonHistorie.getPlatzInfoWert(13);
 			result = m_AktSaisonHistorie.getBestPlatzierungString(13, Main.instance.GetSpielewelt().aktSaison);
 			break;
 		case 1:
@@ -303,7 +303,7 @@ public class NutzerKarriereHistorie
 		case 11:
 		case 12:
 			result = Sprache.Text(1720);
-			flag2 = true;
+			nurUeberschrift = true;
 			break;
 		case 14:
 		case 15:
@@ -315,37 +315,37 @@ public class NutzerKarriereHistorie
 		case 21:
 		case 22:
 			result = Sprache.Text(1721);
-			flag2 = true;
+			nurUeberschrift = true;
 			break;
 		}
-		int num2 = 0;
-		int num3 = 0;
+		int wert = 0;
+		int saison = 0;
 		// Heading-only indices stop here, before the scan.
-		if (flag2)
+		if (nurUeberschrift)
 		{
 			return result;
 		}
 		NutzerSaisonHistorie[] array = saisonHistorie;
 		foreach (NutzerSaisonHistorie nutzerSaisonHistorie in array)
 		{
-			if (num3 < Main.instance.GetSpielewelt().aktSaison)
+			if (saison < Main.instance.GetSpielewelt().aktSaison)
 			{
-				num2 = nutzerSaisonHistorie.getPlatzInfoWert(welcher);
-				if (flag)
+				wert = nutzerSaisonHistorie.getPlatzInfoWert(welcher);
+				if (hoeherIstBesser)
 				{
-					if (num2 > num)
+					if (wert > bestWert)
 					{
-						num = num2;
-						result = nutzerSaisonHistorie.getBestPlatzierungString(welcher, num3);
+						bestWert = wert;
+						result = nutzerSaisonHistorie.getBestPlatzierungString(welcher, saison);
 					}
 				}
-				else if (num2 < num)
+				else if (wert < bestWert)
 				{
-					num = num2;
-					result = nutzerSaisonHistorie.getBestPlatzierungString(welcher, num3);
+					bestWert = wert;
+					result = nutzerSaisonHistorie.getBestPlatzierungString(welcher, saison);
 				}
 			}
-			num3++;
+			saison++;
 		}
 		return result;
 	}
