@@ -321,10 +321,10 @@ public class PCDialog_Presse : PopDialog
     {
         Nutzer nutzer = Game.nutzer[Game.currentPlayer - 1];
         Interview interview = null;
-        int num = nutzer.m_Interviewbox.getInterviewCount();
+        int anzahlInterviews = nutzer.m_Interviewbox.getInterviewCount();
         if (NaviInterviews == null)
         {
-            NaviInterviews = new Button_Menue(num, false);
+            NaviInterviews = new Button_Menue(anzahlInterviews, false);
             NaviInterviews.m_Startpos = PCDialog.GetInstance().Positions[66];
             NaviInterviews.m_ButtonTyp = 25;
             NaviInterviews.m_Typ = Bildbutton_Menue.MENUETYP.Vertical;
@@ -332,10 +332,10 @@ public class PCDialog_Presse : PopDialog
         else
         {
             NaviInterviews.Nullstellen();
-            NaviInterviews.recreateButtons(num, false);
+            NaviInterviews.recreateButtons(anzahlInterviews, false);
         }
 
-        NaviInterviews.m_AnzahlButtons = num;
+        NaviInterviews.m_AnzahlButtons = anzahlInterviews;
         NaviInterviews.m_Abstand = (int)PCDialog.GetInstance().Positions[66].height;
         NaviInterviews.m_Fontgr = 18;
         NaviInterviews.m_Selector = true;
@@ -548,27 +548,27 @@ public class PCDialog_Presse : PopDialog
     private void PaintInterviewAuswahl()
     {
         AnfragenUeberschrift.Paint();
-        int num = NaviInterviews.Paint();
-        if (num >= 0)
+        int gewaehlt = NaviInterviews.Paint();
+        if (gewaehlt >= 0)
         {
-            int num2 = selectedInterview;
-            if (num != num2)
+            int bisherGewaehlt = selectedInterview;
+            if (gewaehlt != bisherGewaehlt)
             {
-                if (num != -99)
+                if (gewaehlt != -99)
                 {
                     Nutzer nutzer = Game.nutzer[Game.currentPlayer - 1];
-                    if (nutzer.m_Interviewbox.getInterviewCount() > num)
+                    if (nutzer.m_Interviewbox.getInterviewCount() > gewaehlt)
                     {
-                        currentInterview = nutzer.m_Interviewbox.getInterviewAt(num);
+                        currentInterview = nutzer.m_Interviewbox.getInterviewAt(gewaehlt);
                         currentInterview.initFragen();
                     }
                     else
                     {
-                        num = -99;
+                        gewaehlt = -99;
                     }
                 }
-                selectedInterview = num;
-                if (num != -99)
+                selectedInterview = gewaehlt;
+                if (gewaehlt != -99)
                 {
                     interviewPhase = 1;
                 }
@@ -859,11 +859,11 @@ public class PCDialog_Presse : PopDialog
                 Zeiteintrag newEntry = new Zeiteintrag();
                 ushort Tag = Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Tag;
                 ushort Monat = Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Monat;
-                ushort num3 = (ushort)Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Jahr;
+                ushort Jahr = (ushort)Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Jahr;
                 // Booked on today's game date with activity code 1015 and the interview's time
                 // cost. Both effect lists are then emptied, so the entry has no effects of its
                 // own.
-                newEntry.initZeiteintrag(1015, currentInterview.m_Zeitinvestment, 0, Tag, Monat, num3);
+                newEntry.initZeiteintrag(1015, currentInterview.m_Zeitinvestment, 0, Tag, Monat, Jahr);
                 newEntry.WirkungsTyp.Clear();
                 newEntry.WirkungsGrad.Clear();
                 // Checking first keeps the unsigned budget from wrapping below zero when the cost
@@ -1031,85 +1031,85 @@ public class PCDialog_Presse : PopDialog
         {
             for (int j = 0; j < nAktionResult.m_Wirkung.Count; j = j + 1)
             {
-                bool flag = true;
+                bool wirkungGilt = true;
                 switch ((Wirk_H.WirkungsArt)nAktionResult.m_Wirkung[j].m_WirkungsArt)
                 {
                     case Wirk_H.WirkungsArt.anfuehrerSturBonus:
                         if (!currentPlayer.hatCharaktereigenschaft(Enums.Charakter.anfuehrerStur))
                         {
-                            flag = false;
+                            wirkungGilt = false;
                         }
                         break;
                     case Wirk_H.WirkungsArt.ehrgeizigUnzufriedenBonus:
                         if (!currentPlayer.hatCharaktereigenschaft(Enums.Charakter.ehrgeizigUnzufrieden))
                         {
-                            flag = false;
+                            wirkungGilt = false;
                         }
                         break;
                     case Wirk_H.WirkungsArt.ehrlichUnruheherdBonus:
                         if (!currentPlayer.hatCharaktereigenschaft(Enums.Charakter.ehrlichUnruheherd))
                         {
-                            flag = false;
+                            wirkungGilt = false;
                         }
                         break;
                     case Wirk_H.WirkungsArt.frohnaturSkandalspielerBonus:
                         if (!currentPlayer.hatCharaktereigenschaft(Enums.Charakter.frohnaturSkandalspieler))
                         {
-                            flag = false;
+                            wirkungGilt = false;
                         }
                         break;
                     case Wirk_H.WirkungsArt.kaempferHitzkopfBonus:
                         if (!currentPlayer.hatCharaktereigenschaft(Enums.Charakter.kaempferHitzkopf))
                         {
-                            flag = false;
+                            wirkungGilt = false;
                         }
                         break;
                     case Wirk_H.WirkungsArt.kreativspielerEgoistBonus:
                         if (!currentPlayer.hatCharaktereigenschaft(Enums.Charakter.kreativspielerEgoist))
                         {
-                            flag = false;
+                            wirkungGilt = false;
                         }
                         break;
                     case Wirk_H.WirkungsArt.nervenstarkPhlegmatischBonus:
                         if (!currentPlayer.hatCharaktereigenschaft(Enums.Charakter.nervenstarkPhlegmatisch))
                         {
-                            flag = false;
+                            wirkungGilt = false;
                         }
                         break;
                     case Wirk_H.WirkungsArt.selbstbewusstArrogantBonus:
                         if (!currentPlayer.hatCharaktereigenschaft(Enums.Charakter.selbstbewusstArrogant))
                         {
-                            flag = false;
+                            wirkungGilt = false;
                         }
                         break;
                     case Wirk_H.WirkungsArt.sensibelAengstlichBonus:
                         if (!currentPlayer.hatCharaktereigenschaft(Enums.Charakter.sensibelAengstlich))
                         {
-                            flag = false;
+                            wirkungGilt = false;
                         }
                         break;
                     case Wirk_H.WirkungsArt.vereinsidolHeimspielerBonus:
                         if (!currentPlayer.hatCharaktereigenschaft(Enums.Charakter.vereinsidolHeimspieler))
                         {
-                            flag = false;
+                            wirkungGilt = false;
                         }
                         break;
                     case Wirk_H.WirkungsArt.willensstarkRuecksichtslosBonus:
                         if (!currentPlayer.hatCharaktereigenschaft(Enums.Charakter.willensstarkRuecksichtslos))
                         {
-                            flag = false;
+                            wirkungGilt = false;
                         }
                         break;
                     case Wirk_H.WirkungsArt.zuverlaessigBerechenbarBonus:
                         if (!currentPlayer.hatCharaktereigenschaft(Enums.Charakter.zuverlaessigBerechenbar))
                         {
-                            flag = false;
+                            wirkungGilt = false;
                         }
                         break;
 
                 }
 
-                if (flag)
+                if (wirkungGilt)
                 {
                     resultate.Add(new Vector2(nAktionResult.m_Wirkung[j].m_WirkungsArt, Wirk_H.m_WirkungWert[j]));
                     werte += Wirk_H.m_WirkungWert[j];
