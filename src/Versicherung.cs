@@ -50,67 +50,67 @@ public class Versicherung
 
 	public string getVersicherungsHinweise()
 	{
-		string text = "";
+		string hinweise = "";
 		// Notes are shown only while the current period is not yet billed. Day 22 of the month
 		// decides which wording is used.
 		if (this.abgerechnet == 0)
 		{
-			text = "\n\n" + Sprache.Text(1581);
+			hinweise = "\n\n" + Sprache.Text(1581);
 			if (Main.instance.GetSpielewelt().weltKalender.getMonatstag() < 22)
 			{
-				text = text + " " + Sprache.Text(1582);
+				hinweise = hinweise + " " + Sprache.Text(1582);
 			}
 			else
 			{
-				text = text + " " + Sprache.Text(1583);
+				hinweise = hinweise + " " + Sprache.Text(1583);
 			}
 			// The current and next deductible are listed only when a change is pending.
 			if (this.m_NextSelbstbeteiligung != this.m_selbstbeteiligung)
 			{
-				text = text + "\n\n" + Sprache.Text(1584) + ": ";
+				hinweise = hinweise + "\n\n" + Sprache.Text(1584) + ": ";
 				switch (this.m_selbstbeteiligung)
 				{
 				case 0:
-					text += "50%";
+					hinweise += "50%";
 					break;
 				case 1:
-					text += "30%";
+					hinweise += "30%";
 					break;
 				case 2:
-					text += "10%";
+					hinweise += "10%";
 					break;
 				case 3:
-					text += "0%";
+					hinweise += "0%";
 					break;
 				}
-				text = text + "\n" + Sprache.Text(1585);
+				hinweise = hinweise + "\n" + Sprache.Text(1585);
 				if (Main.instance.GetSpielewelt().weltKalender.getMonatstag() < 22)
 				{
-					text = text + " " + Sprache.Text(1582);
+					hinweise = hinweise + " " + Sprache.Text(1582);
 				}
 				else
 				{
-					text = text + " " + Sprache.Text(1583);
+					hinweise = hinweise + " " + Sprache.Text(1583);
 				}
-				text += ": ";
+				hinweise += ": ";
 				switch (this.m_NextSelbstbeteiligung)
 				{
 				case 0:
-					text += "50%";
+					hinweise += "50%";
 					break;
 				case 1:
-					text += "30%";
+					hinweise += "30%";
 					break;
 				case 2:
-					text += "10%";
+					hinweise += "10%";
 					break;
 				case 3:
-					text += "0%";
+					hinweise += "0%";
 					break;
 				}
 			}
 		}
-		return text;
+		return hinweise;
 	}
 
 	/// <summary>
@@ -120,69 +120,69 @@ public class Versicherung
 	/// </summary>
 	public void RecalculateVersicherung(Nutzer versicherungsNehmer)
 	{
-		int num = 0;
-		int num2 = 10;
+		int versicherterWert = 0;
+		int promille = 10;
 		switch (this.m_versicherungsTyp)
 		{
 		case 0:
-			num = versicherungsNehmer.m_Verhandlungen.getVereinsGehalt() * 12;
-			num2 = 30;
+			versicherterWert = versicherungsNehmer.m_Verhandlungen.getVereinsGehalt() * 12;
+			promille = 30;
 			break;
 		case 1:
-			num = versicherungsNehmer.m_Verhandlungen.getVereinsGehalt() * 12 + versicherungsNehmer.nutzereigentum.getEigentumWerte();
-			num2 = 4;
+			versicherterWert = versicherungsNehmer.m_Verhandlungen.getVereinsGehalt() * 12 + versicherungsNehmer.nutzereigentum.getEigentumWerte();
+			promille = 4;
 			break;
 		case 2:
-			num = versicherungsNehmer.nutzereigentum.getEigentumWerte();
-			num2 = 20;
+			versicherterWert = versicherungsNehmer.nutzereigentum.getEigentumWerte();
+			promille = 20;
 			break;
 		case 3:
 			// Car insurance uses twice the value of the first garage car, with a higher rate under
 			// age 26.
-			num = versicherungsNehmer.m_Garage[0].GetAutoVermögen();
-			num *= 2;
+			versicherterWert = versicherungsNehmer.m_Garage[0].GetAutoVermögen();
+			versicherterWert *= 2;
 			if (versicherungsNehmer.m_NutzerSpieler.GetAlter() < 26)
 			{
-				num2 = 50;
+				promille = 50;
 			}
 			else
 			{
-				num2 = 30;
+				promille = 30;
 			}
 			break;
 		case 4:
-			num = versicherungsNehmer.m_Verhandlungen.getVereinsGehalt() * 12;
-			num2 = 3;
+			versicherterWert = versicherungsNehmer.m_Verhandlungen.getVereinsGehalt() * 12;
+			promille = 3;
 			break;
 		case 5:
-			num = versicherungsNehmer.nutzereigentum.getImmobilienWerte();
-			num2 = 2;
+			versicherterWert = versicherungsNehmer.nutzereigentum.getImmobilienWerte();
+			promille = 2;
 			break;
 		}
-		float num3 = 1f;
+		float faktor = 1f;
 		switch (this.m_selbstbeteiligung)
 		{
 		case 0:
-			num3 = 1f;
+			faktor = 1f;
 			break;
 		case 1:
-			num3 = 1.25f;
+			faktor = 1.25f;
 			break;
 		case 2:
-			num3 = 1.5f;
+			faktor = 1.5f;
 			break;
 		case 3:
-			num3 = 2f;
+			faktor = 2f;
 			break;
 		}
-		this.m_Rate = (uint)(num * num2 / 1000 / 12);
+		this.m_Rate = (uint)(versicherterWert * promille / 1000 / 12);
 		// The minimum of 10 applies before the multiplier, so the lowest premium ranges from 10 to
 		// 20 depending on the deductible.
 		if (this.m_Rate < 10u)
 		{
 			this.m_Rate = 10u;
 		}
-		this.m_Rate = (uint)((float)this.m_Rate * num3);
+		this.m_Rate = (uint)((float)this.m_Rate * faktor);
 	}
 
 	public int berechneVersicherungsAuszahlung(int kosten)
