@@ -125,11 +125,11 @@ public class Buero_SponsorVertraege : Schirm
 	/// </summary>
 	public void SetTexte()
 	{
-		int num = Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.countGeschlosseneSponsorvertraege();
+		int anzahlVertraege = Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.countGeschlosseneSponsorvertraege();
 		// Only five slots exist; contracts beyond the fifth are never shown or selectable.
-		if (num > 5)
+		if (anzahlVertraege > 5)
 		{
-			num = 5;
+			anzahlVertraege = 5;
 		}
 		// All slots are hidden first so a slot left from a contract that has since ended does not
 		// stay visible.
@@ -138,7 +138,7 @@ public class Buero_SponsorVertraege : Schirm
 			sponsorWappenButtons[i].visible = false;
 			sponsorWappenTexte[i].visible = false;
 		}
-		for (int j = 0; j < num; j++)
+		for (int j = 0; j < anzahlVertraege; j++)
 		{
 			Sponsorvertrag sponsorvertrag = (Sponsorvertrag)Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.getSponsorvertrag(j);
 			if (sponsorvertrag != null)
@@ -166,64 +166,64 @@ public class Buero_SponsorVertraege : Schirm
 		Sponsorvertrag sponsorvertrag2 = (Sponsorvertrag)Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.getSponsorvertrag(selectedSponsor);
 		Sponsor sponsor2 = sponsorvertrag2.m_Sponsor;
 		ueberschriftLabel.m_Text = Sprache.Text(1984) + "\n" + sponsor2.m_Name;
-		string text = Sprache.Text(1768) + ":";
-		string text2 = HF.FormatGTZ(sponsorvertrag2.getIntWertVonFeld(VertragsWert.VertragsWertTyp.monatlicheGSumme), 0, false) + " €";
-		text = text + "\n" + Sprache.Text(1769) + ":";
+		string beschriftungen = Sprache.Text(1768) + ":";
+		string werte = HF.FormatGTZ(sponsorvertrag2.getIntWertVonFeld(VertragsWert.VertragsWertTyp.monatlicheGSumme), 0, false) + " €";
+		beschriftungen = beschriftungen + "\n" + Sprache.Text(1769) + ":";
 		int intWertVonFeld = sponsorvertrag2.getIntWertVonFeld(VertragsWert.VertragsWertTyp.handgeld);
 		// Zero signing money shows a text in place of "0 €".
 		if (intWertVonFeld == 0)
 		{
-			text2 = text2 + "\n" + Sprache.Text(1772);
+			werte = werte + "\n" + Sprache.Text(1772);
 		}
 		else
 		{
-			text2 = text2 + "\n" + HF.FormatGTZ(intWertVonFeld, 0, false) + " €";
+			werte = werte + "\n" + HF.FormatGTZ(intWertVonFeld, 0, false) + " €";
 		}
-		text = text + "\n\n" + Sprache.Text(340) + ":";
+		beschriftungen = beschriftungen + "\n\n" + Sprache.Text(340) + ":";
 		// Singular text only for exactly one remaining month, plural for every other count
 		// including 0.
 		if (sponsorvertrag2.m_RestLaufzeitMonate == 1)
 		{
-			text2 = text2 + "\n\n" + sponsorvertrag2.m_RestLaufzeitMonate + " " + Sprache.Text(341);
+			werte = werte + "\n\n" + sponsorvertrag2.m_RestLaufzeitMonate + " " + Sprache.Text(341);
 		}
 		else
 		{
-			text2 = text2 + "\n\n" + sponsorvertrag2.m_RestLaufzeitMonate + " " + Sprache.Text(342);
+			werte = werte + "\n\n" + sponsorvertrag2.m_RestLaufzeitMonate + " " + Sprache.Text(342);
 		}
-		text = text + "\n\n" + Sprache.Text(1767) + ":";
+		beschriftungen = beschriftungen + "\n\n" + Sprache.Text(1767) + ":";
 		// Values outside 0-4 append nothing, which leaves the value column one entry shorter than
 		// the caption column.
 		switch (sponsorvertrag2.getIntWertVonFeld(VertragsWert.VertragsWertTyp.zeitFuerTermine))
 		{
 		case 0:
-			text2 = text2 + "\n\n" + Sprache.Text(387);
+			werte = werte + "\n\n" + Sprache.Text(387);
 			break;
 		case 1:
-			text2 = text2 + "\n\n" + Sprache.Text(388);
+			werte = werte + "\n\n" + Sprache.Text(388);
 			break;
 		case 2:
-			text2 = text2 + "\n\n" + Sprache.Text(389);
+			werte = werte + "\n\n" + Sprache.Text(389);
 			break;
 		case 3:
-			text2 = text2 + "\n\n" + Sprache.Text(390);
+			werte = werte + "\n\n" + Sprache.Text(390);
 			break;
 		case 4:
-			text2 = text2 + "\n\n" + Sprache.Text(391);
+			werte = werte + "\n\n" + Sprache.Text(391);
 			break;
 		}
-		text = text + "\n" + Sprache.Text(1771) + ":";
+		beschriftungen = beschriftungen + "\n" + Sprache.Text(1771) + ":";
 		int intWertVonFeld2 = sponsorvertrag2.getIntWertVonFeld(VertragsWert.VertragsWertTyp.followerAnzahl);
-		string text3 = HF.FormatGTZ(intWertVonFeld2, 0, false);
+		string followerText = HF.FormatGTZ(intWertVonFeld2, 0, false);
 		if (intWertVonFeld2 == 0)
 		{
-			text2 = text2 + "\n" + Sprache.Text(1773);
+			werte = werte + "\n" + Sprache.Text(1773);
 		}
 		else
 		{
-			text2 = text2 + "\n" + text3 + " " + Sprache.Text(184);
+			werte = werte + "\n" + followerText + " " + Sprache.Text(184);
 		}
-		textLabel.m_Text = text2;
-		captionLabel.m_Text = text;
+		textLabel.m_Text = werte;
+		captionLabel.m_Text = beschriftungen;
 		// -1 means no crest for the logo file; the crest is then cleared so the previous sponsor's
 		// image is not drawn.
 		int sponsorWappenNr = Wappen_Token.instance.GetSponsorWappenNr(sponsor2.m_Logodatei);
