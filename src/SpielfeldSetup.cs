@@ -303,7 +303,7 @@ public class SpielfeldSetup : MonoBehaviour
 		Texture2D wTex = GetSponsorFromHolder(w1);
 		int ax = 1;
 		GameObject[] werbungBoden = objwerbungBoden;
-		foreach (GameObject obj in werbungBoden)
+		foreach (GameObject werbeObjekt in werbungBoden)
 		{
 			if (ax == 1)
 			{
@@ -321,12 +321,12 @@ public class SpielfeldSetup : MonoBehaviour
 			// above.
 			if (wTex != null)
 			{
-				obj.GetComponent<MeshRenderer>().material.mainTexture = wTex;
-				obj.SetActive(value: true);
+				werbeObjekt.GetComponent<MeshRenderer>().material.mainTexture = wTex;
+				werbeObjekt.SetActive(value: true);
 			}
 			else
 			{
-				obj.SetActive(value: false);
+				werbeObjekt.SetActive(value: false);
 				Debug.Log("Sponsor not found: " + ax + " " + w1);
 			}
 			ax++;
