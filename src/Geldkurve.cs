@@ -91,19 +91,19 @@ public class Geldkurve
 
 	private void KlickEvent()
 	{
-		bool flag = false;
+		bool mausDrin = false;
 		if (HF.MausRect(m_Pos))
 		{
-			flag = true;
+			mausDrin = true;
 		}
-		if (flag && (Event.current.type == EventType.MouseDown || Event.current.type == EventType.MouseDrag) && Event.current.button == 0)
+		if (mausDrin && (Event.current.type == EventType.MouseDown || Event.current.type == EventType.MouseDrag) && Event.current.button == 0)
 		{
 			// Input.mousePosition is compared with m_Pos, so the two have to share the same x
 			// origin and scale.
 			float x = Input.mousePosition.x;
-			float num = m_Pos.xMax - m_Pos.xMin;
-			float num2 = x - m_Pos.xMin;
-			Prozwert = num2 / num;
+			float breite = m_Pos.xMax - m_Pos.xMin;
+			float mausAbstand = x - m_Pos.xMin;
+			Prozwert = mausAbstand / breite;
 			// Values within 1% of either end snap to 0 or the maximum so the ends are easy to
 			// reach.
 			if (Prozwert < 0.01f)
@@ -114,27 +114,27 @@ public class Geldkurve
 			{
 				Prozwert = 1f;
 			}
-			float num3 = m_MaxWert * Prozwert;
+			float wert = m_MaxWert * Prozwert;
 			switch (Runden)
 			{
 			case BetragSchirm.RoundArt.Hunderter:
 				// With Hunderter, 0.337 of 5000 gives 1685, which rounds to 1700.
-				num3 = Mathf.Round(num3 / 100f) * 100f;
+				wert = Mathf.Round(wert / 100f) * 100f;
 				break;
 			case BetragSchirm.RoundArt.Zehner:
-				num3 = Mathf.Round(num3 / 10f) * 10f;
+				wert = Mathf.Round(wert / 10f) * 10f;
 				break;
 			case BetragSchirm.RoundArt.Tausender:
-				num3 = Mathf.Round(num3 / 1000f) * 1000f;
+				wert = Mathf.Round(wert / 1000f) * 1000f;
 				break;
 			case BetragSchirm.RoundArt.Zehntausender:
-				num3 = Mathf.Round(num3 / 10000f) * 10000f;
+				wert = Mathf.Round(wert / 10000f) * 10000f;
 				break;
 			case BetragSchirm.RoundArt.Hundertausender:
-				num3 = Mathf.Round(num3 / 100000f) * 100000f;
+				wert = Mathf.Round(wert / 100000f) * 100000f;
 				break;
 			}
-			m_Wert = (int)Mathf.Round(num3);
+			m_Wert = (int)Mathf.Round(wert);
 		}
 	}
 
