@@ -162,65 +162,65 @@ public class CharakterbuttonMenue
 		}
 		WFeldNegativ[4].m_Pos = iPadDialog.Positions[147];
 		WFeldNegativ[4].m_Typ = 1;
-		int num = 0;
+		int versatz = 0;
 		switch (selectedButton)
 		{
 		case 0:
-			num = 0;
+			versatz = 0;
 			break;
 		case 1:
-			num = (int)(iPadDialog.Positions[128].yMax - iPadDialog.Positions[121].yMax);
+			versatz = (int)(iPadDialog.Positions[128].yMax - iPadDialog.Positions[121].yMax);
 			break;
 		case 2:
-			num = (int)(iPadDialog.Positions[129].yMax - iPadDialog.Positions[121].yMax);
+			versatz = (int)(iPadDialog.Positions[129].yMax - iPadDialog.Positions[121].yMax);
 			break;
 		}
 		// Both sides use the height of Positions[143] so the good and bad fields line up.
-		int num2 = (int)iPadDialog.Positions[143].height;
+		int hoehePositiv = (int)iPadDialog.Positions[143].height;
 		for (int i = 0; i < WFeldPositiv.Count; i++)
 		{
 			WFeldPositiv[i].Welche = Tendenz.vielbesser;
-			WFeldPositiv[i].m_Pos.y += num;
-			WFeldPositiv[i].m_Pos.yMax = WFeldPositiv[i].m_Pos.y + (float)num2;
+			WFeldPositiv[i].m_Pos.y += versatz;
+			WFeldPositiv[i].m_Pos.yMax = WFeldPositiv[i].m_Pos.y + (float)hoehePositiv;
 		}
-		int num3 = (int)iPadDialog.Positions[143].height;
+		int hoeheNegativ = (int)iPadDialog.Positions[143].height;
 		for (int j = 0; j < WFeldNegativ.Count; j++)
 		{
 			WFeldNegativ[j].Welche = Tendenz.vielschlechter;
-			WFeldNegativ[j].m_Pos.y += num;
-			WFeldNegativ[j].m_Pos.yMax = WFeldNegativ[j].m_Pos.y + (float)num3;
+			WFeldNegativ[j].m_Pos.y += versatz;
+			WFeldNegativ[j].m_Pos.yMax = WFeldNegativ[j].m_Pos.y + (float)hoeheNegativ;
 		}
 	}
 
 	private void SetTexte()
 	{
-		List<string> list = new List<string>();
-		list.Clear();
-		List<string> list2 = new List<string>();
-		list2.Clear();
+		List<string> positiveWirkungen = new List<string>();
+		positiveWirkungen.Clear();
+		List<string> negativeWirkungen = new List<string>();
+		negativeWirkungen.Clear();
 		switch (selectedButton)
 		{
 		case 0:
-			list = Charakter_H.getCharakterWirkungenStrings((Enums.Charakter)mCharakter[0], positiv: true);
-			list2 = Charakter_H.getCharakterWirkungenStrings((Enums.Charakter)mCharakter[0], positiv: false);
+			positiveWirkungen = Charakter_H.getCharakterWirkungenStrings((Enums.Charakter)mCharakter[0], positiv: true);
+			negativeWirkungen = Charakter_H.getCharakterWirkungenStrings((Enums.Charakter)mCharakter[0], positiv: false);
 			break;
 		case 1:
-			list = Charakter_H.getCharakterWirkungenStrings((Enums.Charakter)mCharakter[1], positiv: true);
-			list2 = Charakter_H.getCharakterWirkungenStrings((Enums.Charakter)mCharakter[1], positiv: false);
+			positiveWirkungen = Charakter_H.getCharakterWirkungenStrings((Enums.Charakter)mCharakter[1], positiv: true);
+			negativeWirkungen = Charakter_H.getCharakterWirkungenStrings((Enums.Charakter)mCharakter[1], positiv: false);
 			break;
 		case 2:
-			list = Charakter_H.getCharakterWirkungenStrings((Enums.Charakter)mCharakter[2], positiv: true);
-			list2 = Charakter_H.getCharakterWirkungenStrings((Enums.Charakter)mCharakter[2], positiv: false);
+			positiveWirkungen = Charakter_H.getCharakterWirkungenStrings((Enums.Charakter)mCharakter[2], positiv: true);
+			negativeWirkungen = Charakter_H.getCharakterWirkungenStrings((Enums.Charakter)mCharakter[2], positiv: false);
 			break;
 		}
 		// Fields beyond the number of effect strings are hidden, so fewer than five effects never
 		// leave stale text. Effects are greyed out when that trait is not usable on that side.
 		for (int i = 0; i < WFeldPositiv.Count; i++)
 		{
-			if (i < list.Count)
+			if (i < positiveWirkungen.Count)
 			{
 				WFeldPositiv[i].Welche = Tendenz.vielbesser;
-				WFeldPositiv[i].TLabel.m_Text = list[i];
+				WFeldPositiv[i].TLabel.m_Text = positiveWirkungen[i];
 				WFeldPositiv[i].visible = true;
 				if (nutzbarPositiv[selectedButton])
 				{
@@ -238,10 +238,10 @@ public class CharakterbuttonMenue
 		}
 		for (int j = 0; j < WFeldNegativ.Count; j++)
 		{
-			if (j < list2.Count)
+			if (j < negativeWirkungen.Count)
 			{
 				WFeldNegativ[j].Welche = Tendenz.vielschlechter;
-				WFeldNegativ[j].TLabel.m_Text = list2[j];
+				WFeldNegativ[j].TLabel.m_Text = negativeWirkungen[j];
 				WFeldNegativ[j].visible = true;
 				if (nutzbarNegativ[selectedButton])
 				{
