@@ -14,17 +14,17 @@ public class SchwerpunktTrainingsEinheit : Trainingseinheit
 	public void CalculateSchwerpunktTrainingAuswirkung(Training_H.TrainingsplanTreue trainingsplanTreue, TrainingsWert.TrainingsWertTyp trainingsSchwerpunkt, int slot)
 	{
 		ClearTrainingsAuswirkungen();
-		int num = 0;
+		int anzahlWuerfe = 0;
 		switch (trainingsplanTreue)
 		{
 		case Training_H.TrainingsplanTreue.genauFolgen:
-			num = ((slot == 0) ? 1 : 0);
+			anzahlWuerfe = ((slot == 0) ? 1 : 0);
 			break;
 		case Training_H.TrainingsplanTreue.weitgehendFolgen:
-			num = ((slot == 0) ? 2 : 0);
+			anzahlWuerfe = ((slot == 0) ? 2 : 0);
 			break;
 		case Training_H.TrainingsplanTreue.ziemlichFolgen:
-			num = slot switch
+			anzahlWuerfe = slot switch
 			{
 				0 => 2, 
 				1 => 1, 
@@ -32,7 +32,7 @@ public class SchwerpunktTrainingsEinheit : Trainingseinheit
 			};
 			break;
 		case Training_H.TrainingsplanTreue.kaumFolgen:
-			num = slot switch
+			anzahlWuerfe = slot switch
 			{
 				0 => 2, 
 				1 => 2, 
@@ -40,7 +40,7 @@ public class SchwerpunktTrainingsEinheit : Trainingseinheit
 			};
 			break;
 		case Training_H.TrainingsplanTreue.nichtFolgen:
-			num = slot switch
+			anzahlWuerfe = slot switch
 			{
 				0 => 3, 
 				1 => 2, 
@@ -49,16 +49,16 @@ public class SchwerpunktTrainingsEinheit : Trainingseinheit
 			};
 			break;
 		}
-		if (num == 0)
+		if (anzahlWuerfe == 0)
 		{
 			return;
 		}
-		sbyte b = 0;
-		for (int i = 0; i < num; i++)
+		sbyte zuwachs = 0;
+		for (int i = 0; i < anzahlWuerfe; i++)
 		{
 			if (RandN.Randomizer.Next(0, 100) > 50)
 			{
-				b = (sbyte)(b + 1);
+				zuwachs = (sbyte)(zuwachs + 1);
 			}
 		}
 		if (trainingsSchwerpunkt == TrainingsWert.TrainingsWertTyp.Zufaellig)
@@ -67,7 +67,7 @@ public class SchwerpunktTrainingsEinheit : Trainingseinheit
 			trainingsSchwerpunkt = (TrainingsWert.TrainingsWertTyp)RandN.Randomizer.Next(0, 14);
 		}
 		// A type without an entry in the effects map is skipped.
-		base.m_TrainingsAuswirkungen.TryGetValue(trainingsSchwerpunkt, out var value);
-		value?.addToWert(b, false);
+		base.m_TrainingsAuswirkungen.TryGetValue(trainingsSchwerpunkt, out var auswirkung);
+		auswirkung?.addToWert(zuwachs, false);
 	}
 }
