@@ -31,17 +31,17 @@ public class MultibuttonPopup : ButtonPopup
 		pos.yMax = pos.y + this.popupHeight * 15 / 100;
 		pos.x = this.m_Pos.x + this.popupWidth * 40 / 100;
 		pos.xMax = pos.x + this.popupWidth * 50 / 100;
-		int num = (int)pos.height;
+		int buttonHoehe = (int)pos.height;
 		// Buttons are stacked downward with a 10% gap, e.g. height 30 gives a 33-pixel step.
-		int num2 = (int)((double)num * 1.1);
-		string[] array = ueberschriften.Split(new char[] { '|' });
+		int schritt = (int)((double)buttonHoehe * 1.1);
+		string[] beschriftungen = ueberschriften.Split(new char[] { '|' });
 		for (int i = 0; i < this.buttonZahl; i++)
 		{
 			button = new Button();
-			button.m_Text = array[i];
+			button.m_Text = beschriftungen[i];
 			button.m_Pos = pos;
-			button.m_Pos.y += (float)(num2 * i);
-			button.m_Pos.yMax = button.m_Pos.y + (float)num;
+			button.m_Pos.y += (float)(schritt * i);
+			button.m_Pos.yMax = button.m_Pos.y + (float)buttonHoehe;
 			this.PopupButtons.Add(button);
 		}
 	}
@@ -51,14 +51,14 @@ public class MultibuttonPopup : ButtonPopup
 	/// </summary>
 	protected override int PaintButtons()
 	{
-		int num = 1;
+		int nummer = 1;
 		foreach (Button button in this.PopupButtons)
 		{
 			if (button.Paint())
 			{
-				return num;
+				return nummer;
 			}
-			num++;
+			nummer++;
 		}
 		return 0;
 	}
