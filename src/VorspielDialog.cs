@@ -300,16 +300,16 @@ public class VorspielDialog : PopDialog
 		}
 		else if (HeimVerein != null && AuswVerein != null)
 		{
-			Label obj = Ueber[0];
+			Label stadionLabel = Ueber[0];
 			// Appends the home stadium's capacity, giving for example "Zuschauer: 30.000/45.000
 			// Arena".
-			obj.m_Text = obj.m_Text + "/" + HF.FormatGTZ(HeimVerein.m_Stadion.m_Zuschauer.ToString(), 0, Kommazahl: false) + " " + HeimVerein.m_Stadion.m_Name;
+			stadionLabel.m_Text = stadionLabel.m_Text + "/" + HF.FormatGTZ(HeimVerein.m_Stadion.m_Zuschauer.ToString(), 0, Kommazahl: false) + " " + HeimVerein.m_Stadion.m_Name;
 		}
 		Ueber[1].m_Text = Sprache.Text(701) + ": ";
 		if (Schiri != null)
 		{
-			Label obj2 = Ueber[1];
-			obj2.m_Text = obj2.m_Text + Schiri.m_Name[0] + " " + Schiri.m_Name[1] + " - " + Sprache.Text(698) + ": " + Schiri.m_Haerte.ToString() + " - " + Sprache.Text(140) + ": " + Schiri.m_Kompetenz;
+			Label schiriLabel = Ueber[1];
+			schiriLabel.m_Text = schiriLabel.m_Text + Schiri.m_Name[0] + " " + Schiri.m_Name[1] + " - " + Sprache.Text(698) + ": " + Schiri.m_Haerte.ToString() + " - " + Sprache.Text(140) + ": " + Schiri.m_Kompetenz;
 		}
 		WeiterButton.m_Text = Sprache.Text(20);
 	}
@@ -326,8 +326,8 @@ public class VorspielDialog : PopDialog
 		if (ButtonSelektiert == Enums.Vorspielmenu.Spielerwechsel)
 		{
 			SpielerwechselL.m_Text = Game.pNutzerGast.GetNamen() + " " + Sprache.Text(1387);
-			Label obj = SpielerwechselL;
-			obj.m_Text = obj.m_Text + "\n\n" + Game.pNutzerHeim.GetNamen() + " " + Sprache.Text(1388);
+			Label wechselLabel = SpielerwechselL;
+			wechselLabel.m_Text = wechselLabel.m_Text + "\n\n" + Game.pNutzerHeim.GetNamen() + " " + Sprache.Text(1388);
 			SpielerwechselL.Paint();
 			if (WeiterButton.Paint())
 			{
