@@ -330,14 +330,14 @@ public class Grafik_Spiel
 			{
 				// Chance in percent: 50 for a mark of 5 or more or under 2, else 0. For example, a
 				// mark of 3.0 gives 0, so no interview.
-				int num = 0;
+				int interviewChance = 0;
 				if (Game.getcurrentPlayer().m_letztesSpiel_spielStats.m_Note >= 5f)
 				{
-					num += 50;
+					interviewChance += 50;
 				}
 				else if (Game.getcurrentPlayer().m_letztesSpiel_spielStats.m_Note < 2f)
 				{
-					num += 50;
+					interviewChance += 50;
 				}
 				// The man-of-the-match choice below is stored only in locals and has no effect on
 				// the outcome.
@@ -367,8 +367,8 @@ public class Grafik_Spiel
 						Spieler manoftheMatch5 = Game.getcurrentPlayer().m_letztesSpielStatsHeim.ManoftheMatch;
 					}
 				}
-				// The same num is passed on to Spontaninterview after the roll.
-				if (UnityEngine.Random.Range(0, 100) < num && Game.getcurrentPlayer().m_Interviewbox.Spontaninterview(Game.getcurrentPlayer(), num, Enums.interviewArt.nachDemSpiel))
+				// The same interviewChance is passed on to Spontaninterview after the roll.
+				if (UnityEngine.Random.Range(0, 100) < interviewChance && Game.getcurrentPlayer().m_Interviewbox.Spontaninterview(Game.getcurrentPlayer(), interviewChance, Enums.interviewArt.nachDemSpiel))
 				{
 					this.hatInterviewNachDemSpiel = true;
 				}
