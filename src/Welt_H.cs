@@ -115,16 +115,16 @@ public class Welt_H
         anzahlen[0] = spielewelt.m_Kontinente.GetSize();
         for (indizes[0] = 0; indizes[0] < anzahlen[0]; indizes[0]++)
         {
-            Kontinent at = spielewelt.m_Kontinente.GetAt(indizes[0]);
-            anzahlen[1] = at.m_Nationen.GetSize();
+            Kontinent kontinent = spielewelt.m_Kontinente.GetAt(indizes[0]);
+            anzahlen[1] = kontinent.m_Nationen.GetSize();
             for (indizes[1] = 0; indizes[1] < anzahlen[1]; indizes[1]++)
             {
-                Nation at2 = at.m_Nationen.GetAt(indizes[1]);
-                if (at2.m_LandID == NationID)
+                Nation nation = kontinent.m_Nationen.GetAt(indizes[1]);
+                if (nation.m_LandID == NationID)
                 {
                     if (IDoderOBArray)
                     {
-                        return at2.m_LandID;
+                        return nation.m_LandID;
                     }
                     Kontinentnummer = indizes[0];
                     return indizes[1];
@@ -145,14 +145,14 @@ public class Welt_H
         anzahlen[0] = spielewelt.m_Kontinente.GetSize();
         for (indizes[0] = 0; indizes[0] < anzahlen[0]; indizes[0]++)
         {
-            Kontinent at = spielewelt.m_Kontinente.GetAt(indizes[0]);
-            anzahlen[1] = at.m_Nationen.GetSize();
+            Kontinent kontinent = spielewelt.m_Kontinente.GetAt(indizes[0]);
+            anzahlen[1] = kontinent.m_Nationen.GetSize();
             for (indizes[1] = 0; indizes[1] < anzahlen[1]; indizes[1]++)
             {
-                Nation at2 = at.m_Nationen.GetAt(indizes[1]);
-                if (at2.m_LandID == NationID)
+                Nation nation = kontinent.m_Nationen.GetAt(indizes[1]);
+                if (nation.m_LandID == NationID)
                 {
-                    return at2;
+                    return nation;
                 }
             }
         }
@@ -215,10 +215,10 @@ public class Welt_H
                 }
             case 32768:
                 {
-                    Kontinent kontinent2 = spielewelt.m_Kontinente.GetAt(spielewelt.m_WMAusrichter);
+                    Kontinent wmKontinent = spielewelt.m_Kontinente.GetAt(spielewelt.m_WMAusrichter);
                     // m_WMAusrichter indexes both the continent list and that continent's nation
                     // list.
-                    nation = kontinent2.m_Nationen.GetAt(spielewelt.m_WMAusrichter);
+                    nation = wmKontinent.m_Nationen.GetAt(spielewelt.m_WMAusrichter);
                     stadionWahl = RandN.Int(400);
                     stadionWahl /= 100;
                     if (spielewelt.s_Nationalm_Stadion_zugeordnet == 0)
@@ -235,8 +235,8 @@ public class Welt_H
                 {
                     // m_OlAusrichter packs the continent index in bits 8 to 15 and the nation
                     // index in bits 0 to 7; for example 0x0305 means continent 3, nation 5.
-                    Kontinent kontinent3 = spielewelt.m_Kontinente.GetAt((spielewelt.m_OlAusrichter >> 8) & 0xFF);
-                    nation = kontinent3.m_Nationen.GetAt(spielewelt.m_OlAusrichter & 0xFF);
+                    Kontinent olympiaKontinent = spielewelt.m_Kontinente.GetAt((spielewelt.m_OlAusrichter >> 8) & 0xFF);
+                    nation = olympiaKontinent.m_Nationen.GetAt(spielewelt.m_OlAusrichter & 0xFF);
                     stadionWahl = RandN.Int(400);
                     stadionWahl /= 100;
                     if (spielewelt.s_Nationalm_Stadion_zugeordnet == 0)
