@@ -163,37 +163,37 @@ public class Buero_SponsorVertraege : Schirm
 		{
 			return;
 		}
-		Sponsorvertrag sponsorvertrag2 = (Sponsorvertrag)Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.getSponsorvertrag(selectedSponsor);
-		Sponsor sponsor2 = sponsorvertrag2.m_Sponsor;
-		ueberschriftLabel.m_Text = Sprache.Text(1984) + "\n" + sponsor2.m_Name;
+		Sponsorvertrag gewaehlterVertrag = (Sponsorvertrag)Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.getSponsorvertrag(selectedSponsor);
+		Sponsor gewaehlterSponsor = gewaehlterVertrag.m_Sponsor;
+		ueberschriftLabel.m_Text = Sprache.Text(1984) + "\n" + gewaehlterSponsor.m_Name;
 		string beschriftungen = Sprache.Text(1768) + ":";
-		string werte = HF.FormatGTZ(sponsorvertrag2.getIntWertVonFeld(VertragsWert.VertragsWertTyp.monatlicheGSumme), 0, false) + " €";
+		string werte = HF.FormatGTZ(gewaehlterVertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.monatlicheGSumme), 0, false) + " €";
 		beschriftungen = beschriftungen + "\n" + Sprache.Text(1769) + ":";
-		int intWertVonFeld = sponsorvertrag2.getIntWertVonFeld(VertragsWert.VertragsWertTyp.handgeld);
+		int handgeld = gewaehlterVertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.handgeld);
 		// Zero signing money shows a text in place of "0 €".
-		if (intWertVonFeld == 0)
+		if (handgeld == 0)
 		{
 			werte = werte + "\n" + Sprache.Text(1772);
 		}
 		else
 		{
-			werte = werte + "\n" + HF.FormatGTZ(intWertVonFeld, 0, false) + " €";
+			werte = werte + "\n" + HF.FormatGTZ(handgeld, 0, false) + " €";
 		}
 		beschriftungen = beschriftungen + "\n\n" + Sprache.Text(340) + ":";
 		// Singular text only for exactly one remaining month, plural for every other count
 		// including 0.
-		if (sponsorvertrag2.m_RestLaufzeitMonate == 1)
+		if (gewaehlterVertrag.m_RestLaufzeitMonate == 1)
 		{
-			werte = werte + "\n\n" + sponsorvertrag2.m_RestLaufzeitMonate + " " + Sprache.Text(341);
+			werte = werte + "\n\n" + gewaehlterVertrag.m_RestLaufzeitMonate + " " + Sprache.Text(341);
 		}
 		else
 		{
-			werte = werte + "\n\n" + sponsorvertrag2.m_RestLaufzeitMonate + " " + Sprache.Text(342);
+			werte = werte + "\n\n" + gewaehlterVertrag.m_RestLaufzeitMonate + " " + Sprache.Text(342);
 		}
 		beschriftungen = beschriftungen + "\n\n" + Sprache.Text(1767) + ":";
 		// Values outside 0-4 append nothing, which leaves the value column one entry shorter than
 		// the caption column.
-		switch (sponsorvertrag2.getIntWertVonFeld(VertragsWert.VertragsWertTyp.zeitFuerTermine))
+		switch (gewaehlterVertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.zeitFuerTermine))
 		{
 		case 0:
 			werte = werte + "\n\n" + Sprache.Text(387);
@@ -212,9 +212,9 @@ public class Buero_SponsorVertraege : Schirm
 			break;
 		}
 		beschriftungen = beschriftungen + "\n" + Sprache.Text(1771) + ":";
-		int intWertVonFeld2 = sponsorvertrag2.getIntWertVonFeld(VertragsWert.VertragsWertTyp.followerAnzahl);
-		string followerText = HF.FormatGTZ(intWertVonFeld2, 0, false);
-		if (intWertVonFeld2 == 0)
+		int follower = gewaehlterVertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.followerAnzahl);
+		string followerText = HF.FormatGTZ(follower, 0, false);
+		if (follower == 0)
 		{
 			werte = werte + "\n" + Sprache.Text(1773);
 		}
@@ -226,7 +226,7 @@ public class Buero_SponsorVertraege : Schirm
 		captionLabel.m_Text = beschriftungen;
 		// -1 means no crest for the logo file; the crest is then cleared so the previous sponsor's
 		// image is not drawn.
-		int sponsorWappenNr = Wappen_Token.instance.GetSponsorWappenNr(sponsor2.m_Logodatei);
+		int sponsorWappenNr = Wappen_Token.instance.GetSponsorWappenNr(gewaehlterSponsor.m_Logodatei);
 		if (sponsorWappenNr != -1)
 		{
 			m_Sponsorwappen = Wappen_Token.instance.sponsor[sponsorWappenNr];
