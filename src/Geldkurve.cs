@@ -59,12 +59,12 @@ public class Geldkurve
 		// The texture coordinates are cut to the same fraction, so the fill texture is clipped,
 		// not squeezed.
 		GUI.DrawTextureWithTexCoords(position, gui_Token.m_Geldkurve, new Rect(0f, 0f, Prozwert, 1f));
-		Rect position2 = position;
+		Rect markerPos = position;
 		// The marker is 16 wide and centred on the fill end, 8 on each side.
-		position2.xMin = position.xMax - 8f;
-		position2.xMax = position2.xMin + 16f;
-		position2.yMax = m_Pos.yMin + m_Pos.height / 1.6f;
-		GUI.DrawTexture(position2, gui_Token.m_Mitte);
+		markerPos.xMin = position.xMax - 8f;
+		markerPos.xMax = markerPos.xMin + 16f;
+		markerPos.yMax = m_Pos.yMin + m_Pos.height / 1.6f;
+		GUI.DrawTexture(markerPos, gui_Token.m_Mitte);
 		Text[2].m_Pos.xMin = m_Pos.xMax + 5f;
 		Text[2].m_Pos.xMax = Text[2].m_Pos.xMin + 500f;
 		Text[2].m_Pos.yMax = m_Pos.yMin;
@@ -79,9 +79,9 @@ public class Geldkurve
 		Text[0].Paint();
 		// The value label is 300 wide and centred under the marker: -150 for half its width, +8
 		// for half the marker.
-		Text[1].m_Pos.xMin = position2.xMin - 150f + 8f;
+		Text[1].m_Pos.xMin = markerPos.xMin - 150f + 8f;
 		Text[1].m_Pos.xMax = Text[1].m_Pos.xMin + 300f;
-		Text[1].m_Pos.yMin = position2.yMax;
+		Text[1].m_Pos.yMin = markerPos.yMax;
 		Text[1].m_Pos.yMax = Text[1].m_Pos.yMin + 30f;
 		Text[1].m_Text = ArtZeichen(m_Wert.ToString());
 		Text[1].Paint();
