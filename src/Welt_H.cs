@@ -289,7 +289,7 @@ public class Welt_H
     public static void CalcFollower(Welt pWelt)
     {
         pWelt.m_TopFollwerlist.Clear();
-        List<Spieler> list = new List<Spieler>();
+        List<Spieler> kandidaten = new List<Spieler>();
         for (int i = 0; i < pWelt.m_Kontinente.Count; i++)
         {
             Kontinent kontinent = pWelt.m_Kontinente[i];
@@ -304,7 +304,7 @@ public class Welt_H
                         for (int l = 0; l < verein.m_mannschaft.m_Kader.Count; l++)
                         {
                             Spieler spieler = verein.m_mannschaft.m_Kader[l];
-                            list.Add(spieler);
+                            kandidaten.Add(spieler);
                         }
                     }
                 }
@@ -314,27 +314,27 @@ public class Welt_H
         // The comparer reads a static sort type, so the type must be set right before each Sort.
         // Any other sort running in between would change the order.
         SpielerSortWerte.typ = SpielerSortWerte.SpielerwerteTyp.Follower;
-        list.Sort(comparer);
+        kandidaten.Sort(comparer);
         int anzahlTop = 5;
-        if (list.Count <= 5)
+        if (kandidaten.Count <= 5)
         {
-            anzahlTop = list.Count;
+            anzahlTop = kandidaten.Count;
         }
         // Players with no followers keep their slot in the count but are skipped, so the list can
         // hold fewer than five. Only index 0 gets the award, so if the top player has zero
         // followers nobody is honoured.
         for (int m = 0; m < anzahlTop; m++)
         {
-            if (list[m].m_FollowerTSD <= 0)
+            if (kandidaten[m].m_FollowerTSD <= 0)
             {
                 continue;
             }
             if (m == 0)
             {
-                list[m].stats.m_Wohltaetig1++;
-                if (Game.istNutzerSpieler(list[m]))
+                kandidaten[m].stats.m_Wohltaetig1++;
+                if (Game.istNutzerSpieler(kandidaten[m]))
                 {
-                    Nutzer nutzerFuerSpieler = Game.getNutzerFuerSpieler(list[m]);
+                    Nutzer nutzerFuerSpieler = Game.getNutzerFuerSpieler(kandidaten[m]);
                     if (nutzerFuerSpieler != null)
                     {
                         nutzerFuerSpieler.m_Score += SC_SettingScore.m_Wohltaetig1;
@@ -342,14 +342,14 @@ public class Welt_H
                     }
                 }
             }
-            pWelt.m_TopFollwerlist.Add(list[m]);
+            pWelt.m_TopFollwerlist.Add(kandidaten[m]);
         }
     }
 
     public static void CalcBallondOr(Welt pWelt)
     {
         pWelt.m_BallondOr.Clear();
-        List<Spieler> list = new List<Spieler>();
+        List<Spieler> kandidaten = new List<Spieler>();
         for (int i = 0; i < pWelt.m_Kontinente.Count; i++)
         {
             Kontinent kontinent = pWelt.m_Kontinente[i];
@@ -367,7 +367,7 @@ public class Welt_H
                             // getStaerke is called for its side effect of refreshing m_Staerke,
                             // which the later sort reads directly.
                             spieler.getStaerke();
-                            list.Add(spieler);
+                            kandidaten.Add(spieler);
                         }
                     }
                 }
@@ -375,33 +375,33 @@ public class Welt_H
         }
         SpielerSortWerte comparer = new SpielerSortWerte();
         SpielerSortWerte.typ = SpielerSortWerte.SpielerwerteTyp.Talent;
-        list.Sort(comparer);
+        kandidaten.Sort(comparer);
 
         // This LINQ reordering replaces the comparer sort above, which only decides the order of
         // players with equal strength and age, because OrderBy is stable. The younger player wins
         // a tie in strength.
-        List<Spieler> list1 = list.OrderByDescending((Spieler x) => x.m_Staerke).ThenBy((Spieler x) => x.GetAlter()).ToList();
+        List<Spieler> sortiert = kandidaten.OrderByDescending((Spieler x) => x.m_Staerke).ThenBy((Spieler x) => x.GetAlter()).ToList();
 
         int anzahlTop = 5;
-        if (list1.Count <= 5)
+        if (sortiert.Count <= 5)
         {
-            anzahlTop = list1.Count;
+            anzahlTop = sortiert.Count;
         }
         for (int m = 0; m < anzahlTop; m++)
         {
             // A strength of zero or less is skipped. Only position 0 is awarded, so a skipped
             // leader means no Ballon d'Or winner and m_BallonUID keeps its old value.
-            if (list1[m].getStaerke() <= 0)
+            if (sortiert[m].getStaerke() <= 0)
             {
                 continue;
             }
             if (m == 0)
             {
-                list1[m].stats.m_Ballondor++;
-                pWelt.m_BallonUID = list1[m].m_spielerUID;
-                if (Game.istNutzerSpieler(list1[m]))
+                sortiert[m].stats.m_Ballondor++;
+                pWelt.m_BallonUID = sortiert[m].m_spielerUID;
+                if (Game.istNutzerSpieler(sortiert[m]))
                 {
-                    Nutzer nutzerFuerSpieler = Game.getNutzerFuerSpieler(list1[m]);
+                    Nutzer nutzerFuerSpieler = Game.getNutzerFuerSpieler(sortiert[m]);
                     if (nutzerFuerSpieler != null)
                     {
                         nutzerFuerSpieler.m_Score += SC_SettingScore.m_Ballondor;
@@ -409,7 +409,7 @@ public class Welt_H
                     }
                 }
             }
-            pWelt.m_BallondOr.Add(list1[m]);
+            pWelt.m_BallondOr.Add(sortiert[m]);
         }
     }
 
@@ -480,7 +480,7 @@ public class Welt_H
     public static void CalcTopSpieler(int Anzahl, Welt pWelt, bool Preisverl = false)
     {
         pWelt.m_TopSpieler.Clear();
-        List<Spieler> list = new List<Spieler>();
+        List<Spieler> kandidaten = new List<Spieler>();
         for (int i = 0; i < pWelt.m_Kontinente.Count; i++)
         {
             Kontinent kontinent = pWelt.m_Kontinente[i];
@@ -496,7 +496,7 @@ public class Welt_H
                         {
                             Spieler spieler = verein.m_mannschaft.m_Kader[l];
                             spieler.getStaerke();
-                            list.Add(spieler);
+                            kandidaten.Add(spieler);
                         }
                     }
                 }
@@ -504,22 +504,22 @@ public class Welt_H
         }
         SpielerSortWerte comparer = new SpielerSortWerte();
         SpielerSortWerte.typ = SpielerSortWerte.SpielerwerteTyp.Staerke;
-        list.Sort(comparer);
+        kandidaten.Sort(comparer);
 
         // Strength descending, then rating average ascending; the earlier comparer sort only
         // settles remaining ties.
-        list = list.OrderByDescending((Spieler x) => x.m_Staerke).ThenBy((Spieler x) => x.stats.GetNotenschnitt()).ToList();
+        kandidaten = kandidaten.OrderByDescending((Spieler x) => x.m_Staerke).ThenBy((Spieler x) => x.stats.GetNotenschnitt()).ToList();
 
         int anzahlTop = Anzahl;
-        if (list.Count <= Anzahl)
+        if (kandidaten.Count <= Anzahl)
         {
-            anzahlTop = list.Count;
+            anzahlTop = kandidaten.Count;
         }
         for (int m = 0; m < anzahlTop; m++)
         {
             // Here only negative strength is skipped, unlike the Ballon d'Or check. Without
             // Preisverl the list is filled but no award or score is given.
-            if (list[m].getStaerke() < 0)
+            if (kandidaten[m].getStaerke() < 0)
             {
                 continue;
             }
@@ -527,11 +527,11 @@ public class Welt_H
             {
                 if (Preisverl)
                 {
-                    list[m].stats.m_Weltfussballer++;
-                    pWelt.m_Weltfussballer = list[m].m_spielerUID;
-                    if (Game.istNutzerSpieler(list[m]))
+                    kandidaten[m].stats.m_Weltfussballer++;
+                    pWelt.m_Weltfussballer = kandidaten[m].m_spielerUID;
+                    if (Game.istNutzerSpieler(kandidaten[m]))
                     {
-                        Nutzer nutzerFuerSpieler = Game.getNutzerFuerSpieler(list[m]);
+                        Nutzer nutzerFuerSpieler = Game.getNutzerFuerSpieler(kandidaten[m]);
                         if (nutzerFuerSpieler != null)
                         {
                             nutzerFuerSpieler.m_Score += SC_SettingScore.m_Weltfussballer;
@@ -540,7 +540,7 @@ public class Welt_H
                     }
                 }
             }
-            pWelt.m_TopSpieler.Add(list[m]);
+            pWelt.m_TopSpieler.Add(kandidaten[m]);
         }
     }
 
@@ -711,11 +711,11 @@ public class Welt_H
 
         // Among the 100 strongest, the lowest rating average wins and strength breaks ties; a
         // lower Notenschnitt is treated as better.
-        List<Spieler> list = AlleSpieler.OrderBy((Spieler x) => x.stats.GetNotenschnitt()).ThenByDescending((Spieler x) => x.m_Staerke).ToList();
+        List<Spieler> sortiert = AlleSpieler.OrderBy((Spieler x) => x.stats.GetNotenschnitt()).ThenByDescending((Spieler x) => x.m_Staerke).ToList();
 
-        if (list.Count > 0)
+        if (sortiert.Count > 0)
         {
-            return list[0];
+            return sortiert[0];
         }
         return null;
     }
@@ -733,18 +733,18 @@ public class Welt_H
         }
 
         // Same ordering as GetAllstar: ascending rating average, then descending strength.
-        List<Spieler> list = AlleSpieler.OrderBy((Spieler x) => x.stats.GetNotenschnitt()).ThenByDescending((Spieler x) => x.m_Staerke).ToList();
+        List<Spieler> sortiert = AlleSpieler.OrderBy((Spieler x) => x.stats.GetNotenschnitt()).ThenByDescending((Spieler x) => x.m_Staerke).ToList();
 
         // Keeps only the first Anzahl entries; throws if Anzahl exceeds the list size, so callers
         // cap Anzahl at the group's count before calling, as CalcAllstar does.
-        list.RemoveRange(Anzahl, list.Count - Anzahl);
-        return list;
+        sortiert.RemoveRange(Anzahl, sortiert.Count - Anzahl);
+        return sortiert;
     }
 
     public static void CalcPrestigeSpieler(int Anzahl, Welt pWelt)
     {
         pWelt.m_TopPrestige.Clear();
-        List<Spieler> list = new List<Spieler>();
+        List<Spieler> kandidaten = new List<Spieler>();
         for (int i = 0; i < pWelt.m_Kontinente.Count; i++)
         {
             Kontinent kontinent = pWelt.m_Kontinente[i];
@@ -759,7 +759,7 @@ public class Welt_H
                         for (int l = 0; l < verein.m_mannschaft.m_Kader.Count; l++)
                         {
                             Spieler spieler = verein.m_mannschaft.m_Kader[l];
-                            list.Add(spieler);
+                            kandidaten.Add(spieler);
                         }
                     }
                 }
@@ -767,27 +767,27 @@ public class Welt_H
         }
         SpielerSortWerte comparer = new SpielerSortWerte();
         SpielerSortWerte.typ = SpielerSortWerte.SpielerwerteTyp.Prestige;
-        list.Sort(comparer);
+        kandidaten.Sort(comparer);
 
         int anzahlTop = Anzahl;
-        if (list.Count <= Anzahl)
+        if (kandidaten.Count <= Anzahl)
         {
-            anzahlTop = list.Count;
+            anzahlTop = kandidaten.Count;
         }
         for (int m = 0; m < anzahlTop; m++)
         {
             // Only negative prestige is skipped; zero still enters the list and can take the
             // award.
-            if (list[m].m_Prestige < 0)
+            if (kandidaten[m].m_Prestige < 0)
             {
                 continue;
             }
             if (m == 0)
             {
-                list[m].stats.m_Wohltaetig2++;
-                if (Game.istNutzerSpieler(list[m]))
+                kandidaten[m].stats.m_Wohltaetig2++;
+                if (Game.istNutzerSpieler(kandidaten[m]))
                 {
-                    Nutzer nutzerFuerSpieler = Game.getNutzerFuerSpieler(list[m]);
+                    Nutzer nutzerFuerSpieler = Game.getNutzerFuerSpieler(kandidaten[m]);
                     if (nutzerFuerSpieler != null)
                     {
                         nutzerFuerSpieler.m_Score += SC_SettingScore.m_Wohltaetig2;
@@ -795,7 +795,7 @@ public class Welt_H
                     }
                 }
             }
-            pWelt.m_TopPrestige.Add(list[m]);
+            pWelt.m_TopPrestige.Add(kandidaten[m]);
         }
     }
 }
