@@ -59,12 +59,12 @@ public class Geldkurve
 		// The texture coordinates are cut to the same fraction, so the fill texture is clipped,
 		// not squeezed.
 		GUI.DrawTextureWithTexCoords(position, gui_Token.m_Geldkurve, new Rect(0f, 0f, Prozwert, 1f));
-		Rect position2 = position;
+		Rect markerPos = position;
 		// The marker is 16 wide and centred on the fill end, 8 on each side.
-		position2.xMin = position.xMax - 8f;
-		position2.xMax = position2.xMin + 16f;
-		position2.yMax = m_Pos.yMin + m_Pos.height / 1.6f;
-		GUI.DrawTexture(position2, gui_Token.m_Mitte);
+		markerPos.xMin = position.xMax - 8f;
+		markerPos.xMax = markerPos.xMin + 16f;
+		markerPos.yMax = m_Pos.yMin + m_Pos.height / 1.6f;
+		GUI.DrawTexture(markerPos, gui_Token.m_Mitte);
 		Text[2].m_Pos.xMin = m_Pos.xMax + 5f;
 		Text[2].m_Pos.xMax = Text[2].m_Pos.xMin + 500f;
 		Text[2].m_Pos.yMax = m_Pos.yMin;
@@ -79,9 +79,9 @@ public class Geldkurve
 		Text[0].Paint();
 		// The value label is 300 wide and centred under the marker: -150 for half its width, +8
 		// for half the marker.
-		Text[1].m_Pos.xMin = position2.xMin - 150f + 8f;
+		Text[1].m_Pos.xMin = markerPos.xMin - 150f + 8f;
 		Text[1].m_Pos.xMax = Text[1].m_Pos.xMin + 300f;
-		Text[1].m_Pos.yMin = position2.yMax;
+		Text[1].m_Pos.yMin = markerPos.yMax;
 		Text[1].m_Pos.yMax = Text[1].m_Pos.yMin + 30f;
 		Text[1].m_Text = ArtZeichen(m_Wert.ToString());
 		Text[1].Paint();
@@ -91,19 +91,19 @@ public class Geldkurve
 
 	private void KlickEvent()
 	{
-		bool flag = false;
+		bool mausDrin = false;
 		if (HF.MausRect(m_Pos))
 		{
-			flag = true;
+			mausDrin = true;
 		}
-		if (flag && (Event.current.type == EventType.MouseDown || Event.current.type == EventType.MouseDrag) && Event.current.button == 0)
+		if (mausDrin && (Event.current.type == EventType.MouseDown || Event.current.type == EventType.MouseDrag) && Event.current.button == 0)
 		{
 			// Input.mousePosition is compared with m_Pos, so the two have to share the same x
 			// origin and scale.
 			float x = Input.mousePosition.x;
-			float num = m_Pos.xMax - m_Pos.xMin;
-			float num2 = x - m_Pos.xMin;
-			Prozwert = num2 / num;
+			float breite = m_Pos.xMax - m_Pos.xMin;
+			float mausAbstand = x - m_Pos.xMin;
+			Prozwert = mausAbstand / breite;
 			// Values within 1% of either end snap to 0 or the maximum so the ends are easy to
 			// reach.
 			if (Prozwert < 0.01f)
@@ -114,27 +114,27 @@ public class Geldkurve
 			{
 				Prozwert = 1f;
 			}
-			float num3 = m_MaxWert * Prozwert;
+			float wert = m_MaxWert * Prozwert;
 			switch (Runden)
 			{
 			case BetragSchirm.RoundArt.Hunderter:
 				// With Hunderter, 0.337 of 5000 gives 1685, which rounds to 1700.
-				num3 = Mathf.Round(num3 / 100f) * 100f;
+				wert = Mathf.Round(wert / 100f) * 100f;
 				break;
 			case BetragSchirm.RoundArt.Zehner:
-				num3 = Mathf.Round(num3 / 10f) * 10f;
+				wert = Mathf.Round(wert / 10f) * 10f;
 				break;
 			case BetragSchirm.RoundArt.Tausender:
-				num3 = Mathf.Round(num3 / 1000f) * 1000f;
+				wert = Mathf.Round(wert / 1000f) * 1000f;
 				break;
 			case BetragSchirm.RoundArt.Zehntausender:
-				num3 = Mathf.Round(num3 / 10000f) * 10000f;
+				wert = Mathf.Round(wert / 10000f) * 10000f;
 				break;
 			case BetragSchirm.RoundArt.Hundertausender:
-				num3 = Mathf.Round(num3 / 100000f) * 100000f;
+				wert = Mathf.Round(wert / 100000f) * 100000f;
 				break;
 			}
-			m_Wert = (int)Mathf.Round(num3);
+			m_Wert = (int)Mathf.Round(wert);
 		}
 	}
 

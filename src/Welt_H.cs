@@ -109,25 +109,25 @@ public class Welt_H
     /// </summary>
     public static int SucheNationID(int NationID, bool IDoderOBArray, ref int Kontinentnummer)
     {
-        int[] array = new int[2];
-        int[] array2 = new int[2];
+        int[] anzahlen = new int[2];
+        int[] indizes = new int[2];
         Welt spielewelt = Main.instance.GetSpielewelt();
-        array[0] = spielewelt.m_Kontinente.GetSize();
-        for (array2[0] = 0; array2[0] < array[0]; array2[0]++)
+        anzahlen[0] = spielewelt.m_Kontinente.GetSize();
+        for (indizes[0] = 0; indizes[0] < anzahlen[0]; indizes[0]++)
         {
-            Kontinent at = spielewelt.m_Kontinente.GetAt(array2[0]);
-            array[1] = at.m_Nationen.GetSize();
-            for (array2[1] = 0; array2[1] < array[1]; array2[1]++)
+            Kontinent kontinent = spielewelt.m_Kontinente.GetAt(indizes[0]);
+            anzahlen[1] = kontinent.m_Nationen.GetSize();
+            for (indizes[1] = 0; indizes[1] < anzahlen[1]; indizes[1]++)
             {
-                Nation at2 = at.m_Nationen.GetAt(array2[1]);
-                if (at2.m_LandID == NationID)
+                Nation nation = kontinent.m_Nationen.GetAt(indizes[1]);
+                if (nation.m_LandID == NationID)
                 {
                     if (IDoderOBArray)
                     {
-                        return at2.m_LandID;
+                        return nation.m_LandID;
                     }
-                    Kontinentnummer = array2[0];
-                    return array2[1];
+                    Kontinentnummer = indizes[0];
+                    return indizes[1];
                 }
             }
         }
@@ -139,20 +139,20 @@ public class Welt_H
     /// </summary>
     public static Nation SucheNation(int NationID)
     {
-        int[] array = new int[2];
-        int[] array2 = new int[2];
+        int[] anzahlen = new int[2];
+        int[] indizes = new int[2];
         Welt spielewelt = Main.instance.GetSpielewelt();
-        array[0] = spielewelt.m_Kontinente.GetSize();
-        for (array2[0] = 0; array2[0] < array[0]; array2[0]++)
+        anzahlen[0] = spielewelt.m_Kontinente.GetSize();
+        for (indizes[0] = 0; indizes[0] < anzahlen[0]; indizes[0]++)
         {
-            Kontinent at = spielewelt.m_Kontinente.GetAt(array2[0]);
-            array[1] = at.m_Nationen.GetSize();
-            for (array2[1] = 0; array2[1] < array[1]; array2[1]++)
+            Kontinent kontinent = spielewelt.m_Kontinente.GetAt(indizes[0]);
+            anzahlen[1] = kontinent.m_Nationen.GetSize();
+            for (indizes[1] = 0; indizes[1] < anzahlen[1]; indizes[1]++)
             {
-                Nation at2 = at.m_Nationen.GetAt(array2[1]);
-                if (at2.m_LandID == NationID)
+                Nation nation = kontinent.m_Nationen.GetAt(indizes[1]);
+                if (nation.m_LandID == NationID)
                 {
-                    return at2;
+                    return nation;
                 }
             }
         }
@@ -192,7 +192,7 @@ public class Welt_H
     public static Verein GetTurnierGastgebermannschaft(ushort Ereignis)
     {
         Nation nation = null;
-        int num2 = 0;
+        int stadionWahl = 0;
         Welt spielewelt = Main.instance.GetSpielewelt();
         // The top three bits of Ereignis select the tournament. 16384 is a continental cup hosted
         // on the current user's continent, 32768 the world cup, 49152 the Olympics, and 24576 or
@@ -205,25 +205,25 @@ public class Welt_H
                     nation = kontinent.m_Nationen.GetAt(kontinent.m_EMAusrichter);
                     // RandN.Int(400) divided by 100 gives a stadium choice from 0 to 3, assuming
                     // Int returns below its bound.
-                    num2 = RandN.Int(400);
-                    num2 /= 100;
+                    stadionWahl = RandN.Int(400);
+                    stadionWahl /= 100;
                     if (spielewelt.s_Nationalm_Stadion_zugeordnet == 0)
                     {
-                        nation.Hallen_nach_Groesse_Nationalteam_zuordnen(num2);
+                        nation.Hallen_nach_Groesse_Nationalteam_zuordnen(stadionWahl);
                     }
                     return nation.m_Nationalteam;
                 }
             case 32768:
                 {
-                    Kontinent kontinent2 = spielewelt.m_Kontinente.GetAt(spielewelt.m_WMAusrichter);
+                    Kontinent wmKontinent = spielewelt.m_Kontinente.GetAt(spielewelt.m_WMAusrichter);
                     // m_WMAusrichter indexes both the continent list and that continent's nation
                     // list.
-                    nation = kontinent2.m_Nationen.GetAt(spielewelt.m_WMAusrichter);
-                    num2 = RandN.Int(400);
-                    num2 /= 100;
+                    nation = wmKontinent.m_Nationen.GetAt(spielewelt.m_WMAusrichter);
+                    stadionWahl = RandN.Int(400);
+                    stadionWahl /= 100;
                     if (spielewelt.s_Nationalm_Stadion_zugeordnet == 0)
                     {
-                        nation.Hallen_nach_Groesse_Nationalteam_zuordnen(num2);
+                        nation.Hallen_nach_Groesse_Nationalteam_zuordnen(stadionWahl);
                     }
                     return nation.m_Nationalteam;
                 }
@@ -235,13 +235,13 @@ public class Welt_H
                 {
                     // m_OlAusrichter packs the continent index in bits 8 to 15 and the nation
                     // index in bits 0 to 7; for example 0x0305 means continent 3, nation 5.
-                    Kontinent kontinent3 = spielewelt.m_Kontinente.GetAt((spielewelt.m_OlAusrichter >> 8) & 0xFF);
-                    nation = kontinent3.m_Nationen.GetAt(spielewelt.m_OlAusrichter & 0xFF);
-                    num2 = RandN.Int(400);
-                    num2 /= 100;
+                    Kontinent olympiaKontinent = spielewelt.m_Kontinente.GetAt((spielewelt.m_OlAusrichter >> 8) & 0xFF);
+                    nation = olympiaKontinent.m_Nationen.GetAt(spielewelt.m_OlAusrichter & 0xFF);
+                    stadionWahl = RandN.Int(400);
+                    stadionWahl /= 100;
                     if (spielewelt.s_Nationalm_Stadion_zugeordnet == 0)
                     {
-                        nation.Hallen_nach_Groesse_Nationalteam_zuordnen(num2);
+                        nation.Hallen_nach_Groesse_Nationalteam_zuordnen(stadionWahl);
                     }
                     // The Olympic case assigns stadiums and returns the host's national team.
                     return nation.m_Nationalteam;
@@ -289,7 +289,7 @@ public class Welt_H
     public static void CalcFollower(Welt pWelt)
     {
         pWelt.m_TopFollwerlist.Clear();
-        List<Spieler> list = new List<Spieler>();
+        List<Spieler> kandidaten = new List<Spieler>();
         for (int i = 0; i < pWelt.m_Kontinente.Count; i++)
         {
             Kontinent kontinent = pWelt.m_Kontinente[i];
@@ -304,7 +304,7 @@ public class Welt_H
                         for (int l = 0; l < verein.m_mannschaft.m_Kader.Count; l++)
                         {
                             Spieler spieler = verein.m_mannschaft.m_Kader[l];
-                            list.Add(spieler);
+                            kandidaten.Add(spieler);
                         }
                     }
                 }
@@ -314,27 +314,27 @@ public class Welt_H
         // The comparer reads a static sort type, so the type must be set right before each Sort.
         // Any other sort running in between would change the order.
         SpielerSortWerte.typ = SpielerSortWerte.SpielerwerteTyp.Follower;
-        list.Sort(comparer);
-        int num = 5;
-        if (list.Count <= 5)
+        kandidaten.Sort(comparer);
+        int anzahlTop = 5;
+        if (kandidaten.Count <= 5)
         {
-            num = list.Count;
+            anzahlTop = kandidaten.Count;
         }
         // Players with no followers keep their slot in the count but are skipped, so the list can
         // hold fewer than five. Only index 0 gets the award, so if the top player has zero
         // followers nobody is honoured.
-        for (int m = 0; m < num; m++)
+        for (int m = 0; m < anzahlTop; m++)
         {
-            if (list[m].m_FollowerTSD <= 0)
+            if (kandidaten[m].m_FollowerTSD <= 0)
             {
                 continue;
             }
             if (m == 0)
             {
-                list[m].stats.m_Wohltaetig1++;
-                if (Game.istNutzerSpieler(list[m]))
+                kandidaten[m].stats.m_Wohltaetig1++;
+                if (Game.istNutzerSpieler(kandidaten[m]))
                 {
-                    Nutzer nutzerFuerSpieler = Game.getNutzerFuerSpieler(list[m]);
+                    Nutzer nutzerFuerSpieler = Game.getNutzerFuerSpieler(kandidaten[m]);
                     if (nutzerFuerSpieler != null)
                     {
                         nutzerFuerSpieler.m_Score += SC_SettingScore.m_Wohltaetig1;
@@ -342,14 +342,14 @@ public class Welt_H
                     }
                 }
             }
-            pWelt.m_TopFollwerlist.Add(list[m]);
+            pWelt.m_TopFollwerlist.Add(kandidaten[m]);
         }
     }
 
     public static void CalcBallondOr(Welt pWelt)
     {
         pWelt.m_BallondOr.Clear();
-        List<Spieler> list = new List<Spieler>();
+        List<Spieler> kandidaten = new List<Spieler>();
         for (int i = 0; i < pWelt.m_Kontinente.Count; i++)
         {
             Kontinent kontinent = pWelt.m_Kontinente[i];
@@ -367,7 +367,7 @@ public class Welt_H
                             // getStaerke is called for its side effect of refreshing m_Staerke,
                             // which the later sort reads directly.
                             spieler.getStaerke();
-                            list.Add(spieler);
+                            kandidaten.Add(spieler);
                         }
                     }
                 }
@@ -375,33 +375,33 @@ public class Welt_H
         }
         SpielerSortWerte comparer = new SpielerSortWerte();
         SpielerSortWerte.typ = SpielerSortWerte.SpielerwerteTyp.Talent;
-        list.Sort(comparer);
+        kandidaten.Sort(comparer);
 
         // This LINQ reordering replaces the comparer sort above, which only decides the order of
         // players with equal strength and age, because OrderBy is stable. The younger player wins
         // a tie in strength.
-        List<Spieler> list1 = list.OrderByDescending((Spieler x) => x.m_Staerke).ThenBy((Spieler x) => x.GetAlter()).ToList();
+        List<Spieler> sortiert = kandidaten.OrderByDescending((Spieler x) => x.m_Staerke).ThenBy((Spieler x) => x.GetAlter()).ToList();
 
-        int num = 5;
-        if (list1.Count <= 5)
+        int anzahlTop = 5;
+        if (sortiert.Count <= 5)
         {
-            num = list1.Count;
+            anzahlTop = sortiert.Count;
         }
-        for (int m = 0; m < num; m++)
+        for (int m = 0; m < anzahlTop; m++)
         {
             // A strength of zero or less is skipped. Only position 0 is awarded, so a skipped
             // leader means no Ballon d'Or winner and m_BallonUID keeps its old value.
-            if (list1[m].getStaerke() <= 0)
+            if (sortiert[m].getStaerke() <= 0)
             {
                 continue;
             }
             if (m == 0)
             {
-                list1[m].stats.m_Ballondor++;
-                pWelt.m_BallonUID = list1[m].m_spielerUID;
-                if (Game.istNutzerSpieler(list1[m]))
+                sortiert[m].stats.m_Ballondor++;
+                pWelt.m_BallonUID = sortiert[m].m_spielerUID;
+                if (Game.istNutzerSpieler(sortiert[m]))
                 {
-                    Nutzer nutzerFuerSpieler = Game.getNutzerFuerSpieler(list1[m]);
+                    Nutzer nutzerFuerSpieler = Game.getNutzerFuerSpieler(sortiert[m]);
                     if (nutzerFuerSpieler != null)
                     {
                         nutzerFuerSpieler.m_Score += SC_SettingScore.m_Ballondor;
@@ -409,7 +409,7 @@ public class Welt_H
                     }
                 }
             }
-            pWelt.m_BallondOr.Add(list1[m]);
+            pWelt.m_BallondOr.Add(sortiert[m]);
         }
     }
 
@@ -480,7 +480,7 @@ public class Welt_H
     public static void CalcTopSpieler(int Anzahl, Welt pWelt, bool Preisverl = false)
     {
         pWelt.m_TopSpieler.Clear();
-        List<Spieler> list = new List<Spieler>();
+        List<Spieler> kandidaten = new List<Spieler>();
         for (int i = 0; i < pWelt.m_Kontinente.Count; i++)
         {
             Kontinent kontinent = pWelt.m_Kontinente[i];
@@ -496,7 +496,7 @@ public class Welt_H
                         {
                             Spieler spieler = verein.m_mannschaft.m_Kader[l];
                             spieler.getStaerke();
-                            list.Add(spieler);
+                            kandidaten.Add(spieler);
                         }
                     }
                 }
@@ -504,22 +504,22 @@ public class Welt_H
         }
         SpielerSortWerte comparer = new SpielerSortWerte();
         SpielerSortWerte.typ = SpielerSortWerte.SpielerwerteTyp.Staerke;
-        list.Sort(comparer);
+        kandidaten.Sort(comparer);
 
         // Strength descending, then rating average ascending; the earlier comparer sort only
         // settles remaining ties.
-        list = list.OrderByDescending((Spieler x) => x.m_Staerke).ThenBy((Spieler x) => x.stats.GetNotenschnitt()).ToList();
+        kandidaten = kandidaten.OrderByDescending((Spieler x) => x.m_Staerke).ThenBy((Spieler x) => x.stats.GetNotenschnitt()).ToList();
 
-        int num = Anzahl;
-        if (list.Count <= Anzahl)
+        int anzahlTop = Anzahl;
+        if (kandidaten.Count <= Anzahl)
         {
-            num = list.Count;
+            anzahlTop = kandidaten.Count;
         }
-        for (int m = 0; m < num; m++)
+        for (int m = 0; m < anzahlTop; m++)
         {
             // Here only negative strength is skipped, unlike the Ballon d'Or check. Without
             // Preisverl the list is filled but no award or score is given.
-            if (list[m].getStaerke() < 0)
+            if (kandidaten[m].getStaerke() < 0)
             {
                 continue;
             }
@@ -527,11 +527,11 @@ public class Welt_H
             {
                 if (Preisverl)
                 {
-                    list[m].stats.m_Weltfussballer++;
-                    pWelt.m_Weltfussballer = list[m].m_spielerUID;
-                    if (Game.istNutzerSpieler(list[m]))
+                    kandidaten[m].stats.m_Weltfussballer++;
+                    pWelt.m_Weltfussballer = kandidaten[m].m_spielerUID;
+                    if (Game.istNutzerSpieler(kandidaten[m]))
                     {
-                        Nutzer nutzerFuerSpieler = Game.getNutzerFuerSpieler(list[m]);
+                        Nutzer nutzerFuerSpieler = Game.getNutzerFuerSpieler(kandidaten[m]);
                         if (nutzerFuerSpieler != null)
                         {
                             nutzerFuerSpieler.m_Score += SC_SettingScore.m_Weltfussballer;
@@ -540,7 +540,7 @@ public class Welt_H
                     }
                 }
             }
-            pWelt.m_TopSpieler.Add(list[m]);
+            pWelt.m_TopSpieler.Add(kandidaten[m]);
         }
     }
 
@@ -560,13 +560,13 @@ public class Welt_H
         }
         else
         {
-            int num = 0;
-            num = Game.getcurrentPlayer().m_Spielkontinent.m_Nationen.Count;
-            // Draws up to num random nations with repeats, so a nation with referees can be
+            int anzahlNationen = 0;
+            anzahlNationen = Game.getcurrentPlayer().m_Spielkontinent.m_Nationen.Count;
+            // Draws up to anzahlNationen random nations with repeats, so a nation with referees can be
             // missed. That case is handled by the fallback below.
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < anzahlNationen; i++)
             {
-                int zufallRange = RandN.GetZufallRange(0, num);
+                int zufallRange = RandN.GetZufallRange(0, anzahlNationen);
                 nation = Game.getcurrentPlayer().m_Spielkontinent.m_Nationen[zufallRange];
                 if (nation.m_Schiedsrichter.Count > 0)
                 {
@@ -654,26 +654,26 @@ public class Welt_H
         pWelt.m_Allstar.Add(GetAllstar(list));
         // Formation: 1 from group 0, 2 from group 1, 1 each from groups 2 and 3, 3 from group 4,
         // and 3 from groups 5 to 8, for 11 in total.
-        int num = 2;
+        int anzahlTop = 2;
         if (list2.Count <= 2)
         {
-            num = list2.Count;
+            anzahlTop = list2.Count;
         }
-        pWelt.m_Allstar.AddRange(GetAllstars(list2, num));
+        pWelt.m_Allstar.AddRange(GetAllstars(list2, anzahlTop));
         pWelt.m_Allstar.Add(GetAllstar(list3));
         pWelt.m_Allstar.Add(GetAllstar(list4));
-        num = 3;
+        anzahlTop = 3;
         if (list5.Count <= 3)
         {
-            num = list5.Count;
+            anzahlTop = list5.Count;
         }
-        pWelt.m_Allstar.AddRange(GetAllstars(list5, num));
-        num = 3;
+        pWelt.m_Allstar.AddRange(GetAllstars(list5, anzahlTop));
+        anzahlTop = 3;
         if (list6.Count <= 3)
         {
-            num = list6.Count;
+            anzahlTop = list6.Count;
         }
-        pWelt.m_Allstar.AddRange(GetAllstars(list6, num));
+        pWelt.m_Allstar.AddRange(GetAllstars(list6, anzahlTop));
         // Without mitStateintrag the team is only computed; the stats, the UID list and the scores
         // stay untouched.
         if (!mitStateintrag)
@@ -711,11 +711,11 @@ public class Welt_H
 
         // Among the 100 strongest, the lowest rating average wins and strength breaks ties; a
         // lower Notenschnitt is treated as better.
-        List<Spieler> list = AlleSpieler.OrderBy((Spieler x) => x.stats.GetNotenschnitt()).ThenByDescending((Spieler x) => x.m_Staerke).ToList();
+        List<Spieler> sortiert = AlleSpieler.OrderBy((Spieler x) => x.stats.GetNotenschnitt()).ThenByDescending((Spieler x) => x.m_Staerke).ToList();
 
-        if (list.Count > 0)
+        if (sortiert.Count > 0)
         {
-            return list[0];
+            return sortiert[0];
         }
         return null;
     }
@@ -733,18 +733,18 @@ public class Welt_H
         }
 
         // Same ordering as GetAllstar: ascending rating average, then descending strength.
-        List<Spieler> list = AlleSpieler.OrderBy((Spieler x) => x.stats.GetNotenschnitt()).ThenByDescending((Spieler x) => x.m_Staerke).ToList();
+        List<Spieler> sortiert = AlleSpieler.OrderBy((Spieler x) => x.stats.GetNotenschnitt()).ThenByDescending((Spieler x) => x.m_Staerke).ToList();
 
         // Keeps only the first Anzahl entries; throws if Anzahl exceeds the list size, so callers
         // cap Anzahl at the group's count before calling, as CalcAllstar does.
-        list.RemoveRange(Anzahl, list.Count - Anzahl);
-        return list;
+        sortiert.RemoveRange(Anzahl, sortiert.Count - Anzahl);
+        return sortiert;
     }
 
     public static void CalcPrestigeSpieler(int Anzahl, Welt pWelt)
     {
         pWelt.m_TopPrestige.Clear();
-        List<Spieler> list = new List<Spieler>();
+        List<Spieler> kandidaten = new List<Spieler>();
         for (int i = 0; i < pWelt.m_Kontinente.Count; i++)
         {
             Kontinent kontinent = pWelt.m_Kontinente[i];
@@ -759,7 +759,7 @@ public class Welt_H
                         for (int l = 0; l < verein.m_mannschaft.m_Kader.Count; l++)
                         {
                             Spieler spieler = verein.m_mannschaft.m_Kader[l];
-                            list.Add(spieler);
+                            kandidaten.Add(spieler);
                         }
                     }
                 }
@@ -767,27 +767,27 @@ public class Welt_H
         }
         SpielerSortWerte comparer = new SpielerSortWerte();
         SpielerSortWerte.typ = SpielerSortWerte.SpielerwerteTyp.Prestige;
-        list.Sort(comparer);
+        kandidaten.Sort(comparer);
 
-        int num = Anzahl;
-        if (list.Count <= Anzahl)
+        int anzahlTop = Anzahl;
+        if (kandidaten.Count <= Anzahl)
         {
-            num = list.Count;
+            anzahlTop = kandidaten.Count;
         }
-        for (int m = 0; m < num; m++)
+        for (int m = 0; m < anzahlTop; m++)
         {
             // Only negative prestige is skipped; zero still enters the list and can take the
             // award.
-            if (list[m].m_Prestige < 0)
+            if (kandidaten[m].m_Prestige < 0)
             {
                 continue;
             }
             if (m == 0)
             {
-                list[m].stats.m_Wohltaetig2++;
-                if (Game.istNutzerSpieler(list[m]))
+                kandidaten[m].stats.m_Wohltaetig2++;
+                if (Game.istNutzerSpieler(kandidaten[m]))
                 {
-                    Nutzer nutzerFuerSpieler = Game.getNutzerFuerSpieler(list[m]);
+                    Nutzer nutzerFuerSpieler = Game.getNutzerFuerSpieler(kandidaten[m]);
                     if (nutzerFuerSpieler != null)
                     {
                         nutzerFuerSpieler.m_Score += SC_SettingScore.m_Wohltaetig2;
@@ -795,7 +795,7 @@ public class Welt_H
                     }
                 }
             }
-            pWelt.m_TopPrestige.Add(list[m]);
+            pWelt.m_TopPrestige.Add(kandidaten[m]);
         }
     }
 }
