@@ -153,8 +153,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.pKontienent = Main.instance.GetSpielewelt().m_Kontinente[this.ButtonSelektiertKontinent];
 		// The nation index can outlive a continent change. It is clamped here before indexing, so
 		// a continent with fewer nations falls back to its first entry instead of throwing.
-		bool flag = this.ButtonSelektiertNation >= this.pKontienent.m_Nationen.Count;
-		if (flag)
+		bool nationUngueltig = this.ButtonSelektiertNation >= this.pKontienent.m_Nationen.Count;
+		if (nationUngueltig)
 		{
 			this.ButtonSelektiertNation = 0;
 			this.NaviVertiNation.m_Sel = 0;
@@ -169,14 +169,14 @@ public class NationalDialog_Uebersicht : PopDialog
 	/// </summary>
 	public void GetCurrentTabelleStart()
 	{
-		bool flag = Game.IstTurnier();
-		if (flag)
+		bool istTurnier = Game.IstTurnier();
+		if (istTurnier)
 		{
 			// In tournament mode, ButtonSelektiertNation holds the club index within the league,
 			// not a nation index.
 			this.ButtonSelektiertNation = Game.getcurrentPlayer().GetVereinNr();
-			bool flag2 = this.ButtonSelektiertNation >= Game.getcurrentPlayer().m_Spielliga.m_Mannschaften.Count;
-			if (flag2)
+			bool vereinUngueltig = this.ButtonSelektiertNation >= Game.getcurrentPlayer().m_Spielliga.m_Mannschaften.Count;
+			if (vereinUngueltig)
 			{
 				this.ButtonSelektiertNation = 0;
 				// NaviVertiVereine must already exist here. It is created by SetNavi during
@@ -191,8 +191,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		else
 		{
 			this.ButtonSelektiertKontinent = Game.getcurrentPlayer().GetKontiNr();
-			bool flag3 = this.ButtonSelektiertKontinent >= Main.instance.GetSpielewelt().m_Kontinente.Count;
-			if (flag3)
+			bool kontinentUngueltig = this.ButtonSelektiertKontinent >= Main.instance.GetSpielewelt().m_Kontinente.Count;
+			if (kontinentUngueltig)
 			{
 				this.ButtonSelektiertKontinent = 0;
 				this.NaviVertiKontinent.m_Sel = 0;
@@ -200,8 +200,8 @@ public class NationalDialog_Uebersicht : PopDialog
 			this.NaviVertiKontinent.m_Sel = this.ButtonSelektiertKontinent;
 			this.pKontienent = Main.instance.GetSpielewelt().m_Kontinente[this.ButtonSelektiertKontinent];
 			this.ButtonSelektiertNation = Game.getcurrentPlayer().GetNationNr();
-			bool flag4 = this.ButtonSelektiertNation >= this.pKontienent.m_Nationen.Count;
-			if (flag4)
+			bool nationUngueltig = this.ButtonSelektiertNation >= this.pKontienent.m_Nationen.Count;
+			if (nationUngueltig)
 			{
 				this.ButtonSelektiertNation = 0;
 				this.NaviVertiNation.m_Sel = 0;
@@ -225,8 +225,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		// This must run first. Everything below, SetNavi in particular, depends on pKontienent
 		// matching the current selection.
 		this.GetCurrentTabelle();
-		bool flag = this.pokal1Ueberschriften == null;
-		if (flag)
+		bool pokal1UeberschriftenFehlt = this.pokal1Ueberschriften == null;
+		if (pokal1UeberschriftenFehlt)
 		{
 			this.pokal1Ueberschriften = new Label();
 		}
@@ -236,8 +236,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.pokal1Ueberschriften.m_FontStyle = FontStyle.Bold;
 		this.pokal1Ueberschriften.m_Fontgr = 22;
 		this.pokal1Ueberschriften.m_Text = "";
-		bool flag2 = this.pokal1Werte == null;
-		if (flag2)
+		bool pokal1WerteFehlt = this.pokal1Werte == null;
+		if (pokal1WerteFehlt)
 		{
 			this.pokal1Werte = new Label();
 		}
@@ -247,8 +247,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.pokal1Werte.m_FontStyle = FontStyle.Bold;
 		this.pokal1Werte.m_Fontgr = 22;
 		this.pokal1Werte.m_Text = "";
-		bool flag3 = this.pokal2Ueberschriften == null;
-		if (flag3)
+		bool pokal2UeberschriftenFehlt = this.pokal2Ueberschriften == null;
+		if (pokal2UeberschriftenFehlt)
 		{
 			this.pokal2Ueberschriften = new Label();
 		}
@@ -258,8 +258,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.pokal2Ueberschriften.m_FontStyle = FontStyle.Bold;
 		this.pokal2Ueberschriften.m_Fontgr = 22;
 		this.pokal2Ueberschriften.m_Text = "";
-		bool flag4 = this.pokal2Werte == null;
-		if (flag4)
+		bool pokal2WerteFehlt = this.pokal2Werte == null;
+		if (pokal2WerteFehlt)
 		{
 			this.pokal2Werte = new Label();
 		}
@@ -269,8 +269,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.pokal2Werte.m_FontStyle = FontStyle.Bold;
 		this.pokal2Werte.m_Fontgr = 22;
 		this.pokal2Werte.m_Text = "";
-		bool flag5 = this.pokal3Ueberschriften == null;
-		if (flag5)
+		bool pokal3UeberschriftenFehlt = this.pokal3Ueberschriften == null;
+		if (pokal3UeberschriftenFehlt)
 		{
 			this.pokal3Ueberschriften = new Label();
 		}
@@ -280,8 +280,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.pokal3Ueberschriften.m_FontStyle = FontStyle.Bold;
 		this.pokal3Ueberschriften.m_Fontgr = 22;
 		this.pokal3Ueberschriften.m_Text = "";
-		bool flag6 = this.pokal3Werte == null;
-		if (flag6)
+		bool pokal3WerteFehlt = this.pokal3Werte == null;
+		if (pokal3WerteFehlt)
 		{
 			this.pokal3Werte = new Label();
 		}
@@ -291,8 +291,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.pokal3Werte.m_FontStyle = FontStyle.Bold;
 		this.pokal3Werte.m_Fontgr = 22;
 		this.pokal3Werte.m_Text = "";
-		bool flag7 = this.pokal4Ueberschriften == null;
-		if (flag7)
+		bool pokal4UeberschriftenFehlt = this.pokal4Ueberschriften == null;
+		if (pokal4UeberschriftenFehlt)
 		{
 			this.pokal4Ueberschriften = new Label();
 		}
@@ -302,8 +302,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.pokal4Ueberschriften.m_FontStyle = FontStyle.Bold;
 		this.pokal4Ueberschriften.m_Fontgr = 22;
 		this.pokal4Ueberschriften.m_Text = "";
-		bool flag8 = this.pokal4Werte == null;
-		if (flag8)
+		bool pokal4WerteFehlt = this.pokal4Werte == null;
+		if (pokal4WerteFehlt)
 		{
 			this.pokal4Werte = new Label();
 		}
@@ -313,8 +313,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.pokal4Werte.m_FontStyle = FontStyle.Bold;
 		this.pokal4Werte.m_Fontgr = 22;
 		this.pokal4Werte.m_Text = "";
-		bool flag9 = this.pokal5Ueberschriften == null;
-		if (flag9)
+		bool pokal5UeberschriftenFehlt = this.pokal5Ueberschriften == null;
+		if (pokal5UeberschriftenFehlt)
 		{
 			this.pokal5Ueberschriften = new Label();
 		}
@@ -324,8 +324,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.pokal5Ueberschriften.m_FontStyle = FontStyle.Bold;
 		this.pokal5Ueberschriften.m_Fontgr = 22;
 		this.pokal5Ueberschriften.m_Text = "";
-		bool flag10 = this.pokal5Werte == null;
-		if (flag10)
+		bool pokal5WerteFehlt = this.pokal5Werte == null;
+		if (pokal5WerteFehlt)
 		{
 			this.pokal5Werte = new Label();
 		}
@@ -335,8 +335,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.pokal5Werte.m_FontStyle = FontStyle.Bold;
 		this.pokal5Werte.m_Fontgr = 22;
 		this.pokal5Werte.m_Text = "";
-		bool flag11 = this.Ueber[0] == null;
-		if (flag11)
+		bool ueber0Fehlt = this.Ueber[0] == null;
+		if (ueber0Fehlt)
 		{
 			this.Ueber[0] = new Label();
 		}
@@ -345,8 +345,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.Ueber[0].m_Farbe = Enums.Farbe.weiss;
 		this.Ueber[0].m_Fontgr = 18;
 		this.Ueber[0].m_BGImage = GUI_Token.instance.LabelBG[0];
-		bool flag12 = this.Ueber[1] == null;
-		if (flag12)
+		bool ueber1Fehlt = this.Ueber[1] == null;
+		if (ueber1Fehlt)
 		{
 			this.Ueber[1] = new Label();
 		}
@@ -355,8 +355,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.Ueber[1].m_Farbe = Enums.Farbe.weiss;
 		this.Ueber[1].m_Fontgr = 18;
 		this.Ueber[1].m_BGImage = GUI_Token.instance.LabelBG[0];
-		bool flag13 = this.UnterNaviVerti == null;
-		if (flag13)
+		bool unterNaviFehlt = this.UnterNaviVerti == null;
+		if (unterNaviFehlt)
 		{
 			// There are three tab buttons: overview, squad and hierarchy. Their order must match
 			// the seite values 0, 1 and 2 used by Paint and SetTexte.
@@ -371,14 +371,14 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.UnterNaviVerti.m_Abstand++;
 		this.UnterNaviVerti.m_Fontgr = 18;
 		this.UnterNaviVerti.StartB();
-		bool flag14 = this.UnterNaviVerti.m_Sel < 0;
-		if (flag14)
+		bool unterNaviOhneAuswahl = this.UnterNaviVerti.m_Sel < 0;
+		if (unterNaviOhneAuswahl)
 		{
 			this.UnterNaviVerti.m_Sel = 0;
 		}
 		this.UnterNaviVerti.m_Selector = true;
-		bool flag15 = this.UnterNaviVertiKader == null;
-		if (flag15)
+		bool unterNaviKaderFehlt = this.UnterNaviVertiKader == null;
+		if (unterNaviKaderFehlt)
 		{
 			// There are four sort buttons. Their indices 0 to 3 map to Position, Staerke, Alter
 			// and Sympathie in PaintKader.
@@ -392,14 +392,14 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.UnterNaviVertiKader.m_Abstand++;
 		this.UnterNaviVertiKader.m_Fontgr = 18;
 		this.UnterNaviVertiKader.StartB();
-		bool flag16 = this.UnterNaviVertiKader.m_Sel < 0;
-		if (flag16)
+		bool unterNaviKaderOhneAuswahl = this.UnterNaviVertiKader.m_Sel < 0;
+		if (unterNaviKaderOhneAuswahl)
 		{
 			this.UnterNaviVertiKader.m_Sel = 0;
 		}
 		this.UnterNaviVertiKader.m_Selector = true;
-		bool flag17 = this.keinEintrag == null;
-		if (flag17)
+		bool keinEintragFehlt = this.keinEintrag == null;
+		if (keinEintragFehlt)
 		{
 			this.keinEintrag = new Label();
 		}
@@ -413,8 +413,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.tab = new SpielerKlickTabelle();
 		this.tab.m_Pos = new Rect(PositionHolder.NationalDialogPos[51]);
 		this.SetTabelle();
-		bool flag18 = this.kaptiaenUeberschriftLabel == null;
-		if (flag18)
+		bool kapitaenLabelFehlt = this.kaptiaenUeberschriftLabel == null;
+		if (kapitaenLabelFehlt)
 		{
 			this.kaptiaenUeberschriftLabel = new Label();
 		}
@@ -423,8 +423,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.kaptiaenUeberschriftLabel.m_Alligment = TextAnchor.MiddleLeft;
 		this.kaptiaenUeberschriftLabel.m_Fontgr = 20;
 		this.kaptiaenUeberschriftLabel.m_Pos = PositionHolder.NationalDialogPos[53];
-		bool flag19 = this.mannschaftsratUeberschriftLabel == null;
-		if (flag19)
+		bool ratLabelFehlt = this.mannschaftsratUeberschriftLabel == null;
+		if (ratLabelFehlt)
 		{
 			this.mannschaftsratUeberschriftLabel = new Label();
 		}
@@ -433,8 +433,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.mannschaftsratUeberschriftLabel.m_Alligment = TextAnchor.MiddleLeft;
 		this.mannschaftsratUeberschriftLabel.m_Fontgr = 20;
 		this.mannschaftsratUeberschriftLabel.m_Pos = PositionHolder.NationalDialogPos[54];
-		bool flag20 = this.gestandenerSpielerUeberschriftLabel == null;
-		if (flag20)
+		bool gestandenerLabelFehlt = this.gestandenerSpielerUeberschriftLabel == null;
+		if (gestandenerLabelFehlt)
 		{
 			this.gestandenerSpielerUeberschriftLabel = new Label();
 		}
@@ -443,8 +443,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.gestandenerSpielerUeberschriftLabel.m_Alligment = TextAnchor.MiddleLeft;
 		this.gestandenerSpielerUeberschriftLabel.m_Fontgr = 20;
 		this.gestandenerSpielerUeberschriftLabel.m_Pos = PositionHolder.NationalDialogPos[55];
-		bool flag21 = this.kameradUeberschriftLabel == null;
-		if (flag21)
+		bool kameradLabelFehlt = this.kameradUeberschriftLabel == null;
+		if (kameradLabelFehlt)
 		{
 			this.kameradUeberschriftLabel = new Label();
 		}
@@ -453,8 +453,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.kameradUeberschriftLabel.m_Alligment = TextAnchor.MiddleLeft;
 		this.kameradUeberschriftLabel.m_Fontgr = 20;
 		this.kameradUeberschriftLabel.m_Pos = PositionHolder.NationalDialogPos[56];
-		bool flag22 = this.mitlaeuferUeberschriftLabel == null;
-		if (flag22)
+		bool mitlaeuferLabelFehlt = this.mitlaeuferUeberschriftLabel == null;
+		if (mitlaeuferLabelFehlt)
 		{
 			this.mitlaeuferUeberschriftLabel = new Label();
 		}
@@ -463,16 +463,16 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.mitlaeuferUeberschriftLabel.m_Alligment = TextAnchor.MiddleLeft;
 		this.mitlaeuferUeberschriftLabel.m_Fontgr = 20;
 		this.mitlaeuferUeberschriftLabel.m_Pos = PositionHolder.NationalDialogPos[57];
-		bool flag23 = this.KapitaenVisitenkarte == null;
-		if (flag23)
+		bool kapitaenKarteFehlt = this.KapitaenVisitenkarte == null;
+		if (kapitaenKarteFehlt)
 		{
 			this.KapitaenVisitenkarte = new Mannschaftsratvisitenkarte();
 		}
 		this.KapitaenVisitenkarte.m_Pos = PositionHolder.NationalDialogPos[58];
 		for (int i = 0; i < 4; i++)
 		{
-			bool flag24 = this.ratVisitenkarten[i] == null;
-			if (flag24)
+			bool ratKarteFehlt = this.ratVisitenkarten[i] == null;
+			if (ratKarteFehlt)
 			{
 				this.ratVisitenkarten[i] = new Mannschaftsratvisitenkarte();
 			}
@@ -480,8 +480,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		}
 		for (int j = 0; j < 6; j++)
 		{
-			bool flag25 = this.gestandeneSpielerVisitenkarten[j] == null;
-			if (flag25)
+			bool gestandenerKarteFehlt = this.gestandeneSpielerVisitenkarten[j] == null;
+			if (gestandenerKarteFehlt)
 			{
 				this.gestandeneSpielerVisitenkarten[j] = new Mannschaftsratvisitenkarte();
 			}
@@ -490,8 +490,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		}
 		for (int k = 0; k < 10; k++)
 		{
-			bool flag26 = this.kameradVisitenkarten[k] == null;
-			if (flag26)
+			bool kameradKarteFehlt = this.kameradVisitenkarten[k] == null;
+			if (kameradKarteFehlt)
 			{
 				this.kameradVisitenkarten[k] = new Mannschaftsratvisitenkarte();
 			}
@@ -502,8 +502,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		// players. The twelfth is used as a "..." placeholder.
 		for (int l = 0; l < 12; l++)
 		{
-			bool flag27 = this.neulingVisitenkarten[l] == null;
-			if (flag27)
+			bool neulingKarteFehlt = this.neulingVisitenkarten[l] == null;
+			if (neulingKarteFehlt)
 			{
 				this.neulingVisitenkarten[l] = new Mannschaftsratvisitenkarte();
 			}
@@ -521,8 +521,8 @@ public class NationalDialog_Uebersicht : PopDialog
 	/// </summary>
 	private void SetNavi()
 	{
-		bool flag = this.NaviVertiKontinent == null;
-		if (flag)
+		bool kontinentNaviFehlt = this.NaviVertiKontinent == null;
+		if (kontinentNaviFehlt)
 		{
 			this.NaviVertiKontinent = new Button_Menue(Main.instance.GetSpielewelt().m_Kontinente.Count, false);
 			this.NaviVertiKontinent.m_Startpos = PositionHolder.NationalDialogPos[38];
@@ -538,8 +538,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		// When all items fit in the visible rows, the button width is extended to the right edge
 		// of position 39, where the scrollbar would otherwise be. For example, with 5 continents
 		// and 6 visible rows, the buttons are widened.
-		bool flag2 = this.NaviVertiKontinent.m_ScrollAnzeigeElemente >= this.NaviVertiKontinent.m_AnzahlButtons;
-		if (flag2)
+		bool kontinentOhneScroll = this.NaviVertiKontinent.m_ScrollAnzeigeElemente >= this.NaviVertiKontinent.m_AnzahlButtons;
+		if (kontinentOhneScroll)
 		{
 			this.NaviVertiKontinent.m_Startpos.xMax = (float)((int)PositionHolder.NationalDialogPos[39].xMax);
 		}
@@ -555,13 +555,13 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.NaviVertiKontinent.m_Scroll.m_MausradPos.xMin = this.NaviVertiKontinent.m_Startpos.xMin;
 		this.NaviVertiKontinent.m_Scroll.m_MausradPos.xMax = (float)((int)PositionHolder.NationalDialogPos[39].xMax);
 		this.NaviVertiKontinent.m_ScrollTyp = 2;
-		bool flag3 = this.NaviVertiKontinent.m_Sel < 0;
-		if (flag3)
+		bool kontinentOhneAuswahl = this.NaviVertiKontinent.m_Sel < 0;
+		if (kontinentOhneAuswahl)
 		{
 			this.NaviVertiKontinent.m_Sel = 0;
 		}
-		bool flag4 = this.NaviVertiNation == null;
-		if (flag4)
+		bool nationNaviFehlt = this.NaviVertiNation == null;
+		if (nationNaviFehlt)
 		{
 			this.NaviVertiNation = new Button_Menue(this.pKontienent.m_Nationen.Count, false);
 		}
@@ -585,8 +585,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.NaviVertiNation.m_Fontgr = 18;
 		this.NaviVertiNation.m_Selector = true;
 		this.NaviVertiNation.m_ScrollAnzeigeElemente = 7;
-		bool flag5 = this.NaviVertiNation.m_ScrollAnzeigeElemente >= this.NaviVertiNation.m_AnzahlButtons;
-		if (flag5)
+		bool nationOhneScroll = this.NaviVertiNation.m_ScrollAnzeigeElemente >= this.NaviVertiNation.m_AnzahlButtons;
+		if (nationOhneScroll)
 		{
 			this.NaviVertiNation.m_Startpos.xMax = (float)((int)PositionHolder.NationalDialogPos[39].xMax);
 		}
@@ -599,16 +599,16 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.NaviVertiNation.m_Scroll.m_MausradPos.xMin = this.NaviVertiNation.m_Startpos.xMin;
 		this.NaviVertiNation.m_Scroll.m_MausradPos.xMax = (float)((int)PositionHolder.NationalDialogPos[39].xMax);
 		this.NaviVertiNation.m_ScrollTyp = 2;
-		bool flag6 = this.NaviVertiNation.m_Sel < 0;
-		if (flag6)
+		bool nationOhneAuswahl = this.NaviVertiNation.m_Sel < 0;
+		if (nationOhneAuswahl)
 		{
 			this.NaviVertiNation.m_Sel = 0;
 		}
-		bool flag7 = Game.IstTurnier();
-		if (flag7)
+		bool istTurnier = Game.IstTurnier();
+		if (istTurnier)
 		{
-			bool flag8 = this.NaviVertiVereine == null;
-			if (flag8)
+			bool vereinNaviFehlt = this.NaviVertiVereine == null;
+			if (vereinNaviFehlt)
 			{
 				this.NaviVertiVereine = new Button_Menue(Game.getcurrentPlayer().m_Spielliga.m_Mannschaften.Count, false);
 			}
@@ -635,8 +635,8 @@ public class NationalDialog_Uebersicht : PopDialog
 			this.NaviVertiVereine.m_Fontgr = 18;
 			this.NaviVertiVereine.m_Selector = true;
 			this.NaviVertiVereine.m_ScrollAnzeigeElemente = 14;
-			bool flag9 = this.NaviVertiVereine.m_ScrollAnzeigeElemente >= this.NaviVertiVereine.m_AnzahlButtons;
-			if (flag9)
+			bool vereinOhneScroll = this.NaviVertiVereine.m_ScrollAnzeigeElemente >= this.NaviVertiVereine.m_AnzahlButtons;
+			if (vereinOhneScroll)
 			{
 				this.NaviVertiVereine.m_Startpos.xMax = (float)((int)PositionHolder.NationalDialogPos[39].xMax);
 			}
@@ -649,8 +649,8 @@ public class NationalDialog_Uebersicht : PopDialog
 			this.NaviVertiVereine.m_Scroll.m_MausradPos.xMin = this.NaviVertiVereine.m_Startpos.xMin;
 			this.NaviVertiVereine.m_Scroll.m_MausradPos.xMax = (float)((int)PositionHolder.NationalDialogPos[39].xMax);
 			this.NaviVertiVereine.m_ScrollTyp = 2;
-			bool flag10 = this.NaviVertiVereine.m_Sel < 0;
-			if (flag10)
+			bool vereinOhneAuswahl = this.NaviVertiVereine.m_Sel < 0;
+			if (vereinOhneAuswahl)
 			{
 				this.NaviVertiVereine.m_Sel = 0;
 			}
@@ -658,8 +658,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		else
 		{
 			// Outside tournament mode, the club menu is only cleared, not recreated.
-			bool flag11 = this.NaviVertiVereine != null;
-			if (flag11)
+			bool vereinNaviDa = this.NaviVertiVereine != null;
+			if (vereinNaviDa)
 			{
 				this.NaviVertiVereine.Nullstellen();
 			}
@@ -692,18 +692,18 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.UnterNaviVerti.button[1].m_Ebene = 1;
 		this.UnterNaviVerti.button[2].m_Text = Sprache.Text(576);
 		this.UnterNaviVerti.button[2].m_Ebene = 1;
-		int num = this.seite;
-		if (num == 0)
+		int aktSeite = this.seite;
+		if (aktSeite == 0)
 		{
 			this.SetTexteInformationen();
 		}
-		else if (num == 1)
+		else if (aktSeite == 1)
 		{
 			this.SetTexteKader();
 		}
 		else
 		{
-			if (num != 2)
+			if (aktSeite != 2)
 			{
 				return;
 			}
@@ -722,8 +722,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.mitlaeuferUeberschriftLabel.m_Text = Sprache.Text(603);
 		// The hierarchy cards are only refilled when a club is selected. Otherwise they keep
 		// whatever was last shown.
-		bool flag = this.verein != null;
-		if (flag)
+		bool hatVerein = this.verein != null;
+		if (hatVerein)
 		{
 			this.FillVisitenkarten(this.verein.m_mannschaft);
 		}
@@ -748,96 +748,96 @@ public class NationalDialog_Uebersicht : PopDialog
 	private void SetTexteInformationen()
 	{
 		// This is the fallback continent label for the headings when no club is selected.
-		string text = Sprache.Text(597);
+		string kontinentName = Sprache.Text(597);
 		this.pokal1Werte.m_Text = "-";
 		this.pokal2Werte.m_Text = "-";
 		this.pokal3Werte.m_Text = "-";
 		this.pokal4Werte.m_Text = "-";
 		this.pokal5Werte.m_Text = "-";
-		bool flag = this.verein != null;
-		if (flag)
+		bool hatVerein = this.verein != null;
+		if (hatVerein)
 		{
 			this.pokal1Werte.m_Text = this.verein.erfolge.m_nPokale.ToString();
 			this.pokal2Werte.m_Text = this.verein.erfolge.m_ePokale.ToString();
 			this.pokal3Werte.m_Text = this.verein.erfolge.m_Meister.ToString();
-			text = Welt_H.GetKontientvonID(this.verein.GetFahneNr());
-			bool flag2 = this.verein.t_Nation != null;
-			if (flag2)
+			kontinentName = Welt_H.GetKontientvonID(this.verein.GetFahneNr());
+			bool hatNation = this.verein.t_Nation != null;
+			if (hatNation)
 			{
 				int rankingPosition = Main.instance.GetSpielewelt().getRankingPosition(this.verein.t_Nation);
 				Kontinent kontinentfromNation = Welt_Search.GetKontinentfromNation(this.verein.t_Nation);
-				int num = 0;
-				bool flag3 = kontinentfromNation != null;
-				if (flag3)
+				int kontinentRang = 0;
+				bool kontinentGefunden = kontinentfromNation != null;
+				if (kontinentGefunden)
 				{
 					// This stays 0 when the nation's continent is not found, so the second ranking
 					// line then reads "0.".
-					num = kontinentfromNation.getRankingPosition(this.verein.t_Nation, true);
+					kontinentRang = kontinentfromNation.getRankingPosition(this.verein.t_Nation, true);
 				}
-				int num2 = (int)this.verein.m_mannschaft.GetStaerkeDurchschnitt();
+				int staerke = (int)this.verein.m_mannschaft.GetStaerkeDurchschnitt();
 				this.pokal4Werte.m_Text = string.Concat(new object[]
 				{
 					rankingPosition,
 					". ",
 					Sprache.Text(579),
 					"\n",
-					num,
+					kontinentRang,
 					". ",
 					Sprache.Text(579),
 					"\n",
-					num2
+					staerke
 				});
-				string text2 = "";
-				string text3 = "";
-				string text4 = "";
-				bool flag4 = Game.IstTurnier();
-				if (flag4)
+				string trainerA = "";
+				string trainerU21 = "";
+				string trainerU19 = "";
+				bool istTurnier = Game.IstTurnier();
+				if (istTurnier)
 				{
 					// In tournament mode the ranking lines are replaced by two blank lines. This
 					// keeps the coach column aligned while the ranking heading is not painted (see
 					// PaintUebersicht).
 					this.pokal4Werte.m_Text = "\n\n";
-					text2 = this.verein.m_mannschaft.m_coTrainer.m_TrnVorname + " " + this.verein.m_mannschaft.m_coTrainer.m_TrnName;
+					trainerA = this.verein.m_mannschaft.m_coTrainer.m_TrnVorname + " " + this.verein.m_mannschaft.m_coTrainer.m_TrnName;
 				}
 				else
 				{
 					// Each youth or senior team and its co-trainer may be missing. The matching
 					// coach line then stays empty rather than throwing.
-					bool flag5 = this.verein.t_Nation.m_Nationalteam != null && this.verein.t_Nation.m_Nationalteam.m_mannschaft.m_coTrainer != null;
-					if (flag5)
+					bool hatTrainerA = this.verein.t_Nation.m_Nationalteam != null && this.verein.t_Nation.m_Nationalteam.m_mannschaft.m_coTrainer != null;
+					if (hatTrainerA)
 					{
-						text2 = this.verein.t_Nation.m_Nationalteam.m_mannschaft.m_coTrainer.m_TrnVorname + " " + this.verein.t_Nation.m_Nationalteam.m_mannschaft.m_coTrainer.m_TrnName;
+						trainerA = this.verein.t_Nation.m_Nationalteam.m_mannschaft.m_coTrainer.m_TrnVorname + " " + this.verein.t_Nation.m_Nationalteam.m_mannschaft.m_coTrainer.m_TrnName;
 					}
-					bool flag6 = this.verein.t_Nation.m_NationalteamU21 != null && this.verein.t_Nation.m_NationalteamU21.m_mannschaft.m_coTrainer != null;
-					if (flag6)
+					bool hatTrainerU21 = this.verein.t_Nation.m_NationalteamU21 != null && this.verein.t_Nation.m_NationalteamU21.m_mannschaft.m_coTrainer != null;
+					if (hatTrainerU21)
 					{
-						text3 = this.verein.t_Nation.m_NationalteamU21.m_mannschaft.m_coTrainer.m_TrnVorname + " " + this.verein.t_Nation.m_NationalteamU21.m_mannschaft.m_coTrainer.m_TrnName;
+						trainerU21 = this.verein.t_Nation.m_NationalteamU21.m_mannschaft.m_coTrainer.m_TrnVorname + " " + this.verein.t_Nation.m_NationalteamU21.m_mannschaft.m_coTrainer.m_TrnName;
 					}
-					bool flag7 = this.verein.t_Nation.m_NationalteamU19 != null && this.verein.t_Nation.m_NationalteamU19.m_mannschaft.m_coTrainer != null;
-					if (flag7)
+					bool hatTrainerU19 = this.verein.t_Nation.m_NationalteamU19 != null && this.verein.t_Nation.m_NationalteamU19.m_mannschaft.m_coTrainer != null;
+					if (hatTrainerU19)
 					{
-						text4 = this.verein.t_Nation.m_NationalteamU19.m_mannschaft.m_coTrainer.m_TrnVorname + " " + this.verein.t_Nation.m_NationalteamU19.m_mannschaft.m_coTrainer.m_TrnName;
+						trainerU19 = this.verein.t_Nation.m_NationalteamU19.m_mannschaft.m_coTrainer.m_TrnVorname + " " + this.verein.t_Nation.m_NationalteamU19.m_mannschaft.m_coTrainer.m_TrnName;
 					}
 				}
-				bool flag8 = !this.keineUMannschaften;
-				if (flag8)
+				bool mitUMannschaften = !this.keineUMannschaften;
+				if (mitUMannschaften)
 				{
-					this.pokal5Werte.m_Text = text2 + "\n" + text3 + "\n" + text4;
+					this.pokal5Werte.m_Text = trainerA + "\n" + trainerU21 + "\n" + trainerU19;
 				}
 				else
 				{
-					this.pokal5Werte.m_Text = text2;
+					this.pokal5Werte.m_Text = trainerA;
 				}
 			}
 		}
 		this.pokal1Ueberschriften.m_Text = Sprache.Text(604);
-		this.pokal2Ueberschriften.m_Text = text + "-" + Sprache.Text(605);
+		this.pokal2Ueberschriften.m_Text = kontinentName + "-" + Sprache.Text(605);
 		this.pokal3Ueberschriften.m_Text = Sprache.Text(606);
 		// The three heading lines pair with the three value lines of pokal4Werte: world rank,
 		// continental rank and average strength.
-		this.pokal4Ueberschriften.m_Text = Sprache.Text(607) + "\n" + text + " " + Sprache.Text(608) + "\n" + Sprache.Text(612);
-		bool flag9 = !this.keineUMannschaften;
-		if (flag9)
+		this.pokal4Ueberschriften.m_Text = Sprache.Text(607) + "\n" + kontinentName + " " + Sprache.Text(608) + "\n" + Sprache.Text(612);
+		bool mitUKoepfen = !this.keineUMannschaften;
+		if (mitUKoepfen)
 		{
 			this.pokal5Ueberschriften.m_Text = Sprache.Text(609) + "\n" + Sprache.Text(610) + "\n" + Sprache.Text(611);
 		}
@@ -849,22 +849,22 @@ public class NationalDialog_Uebersicht : PopDialog
 
 	public override bool Paint()
 	{
-		bool flag = this.seite == 0;
-		if (flag)
+		bool istUebersicht = this.seite == 0;
+		if (istUebersicht)
 		{
 			this.PaintUebersicht();
 		}
 		else
 		{
-			bool flag2 = this.seite == 1;
-			if (flag2)
+			bool istKader = this.seite == 1;
+			if (istKader)
 			{
 				this.PaintKader();
 			}
 			else
 			{
-				bool flag3 = this.seite == 2;
-				if (flag3)
+				bool istHierachie = this.seite == 2;
+				if (istHierachie)
 				{
 					this.PaintHierachie();
 				}
@@ -882,11 +882,11 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.gestandenerSpielerUeberschriftLabel.Paint();
 		this.kameradUeberschriftLabel.Paint();
 		// Paint returns true on a click. A click on an empty card (no m_Spieler) is ignored.
-		bool flag = this.KapitaenVisitenkarte != null && this.KapitaenVisitenkarte.Paint();
-		if (flag)
+		bool kapitaenGeklickt = this.KapitaenVisitenkarte != null && this.KapitaenVisitenkarte.Paint();
+		if (kapitaenGeklickt)
 		{
-			bool flag2 = this.KapitaenVisitenkarte.m_Spieler != null;
-			if (flag2)
+			bool kapitaenBesetzt = this.KapitaenVisitenkarte.m_Spieler != null;
+			if (kapitaenBesetzt)
 			{
 				SpielerinfoDialog.GetInstance().pSpieler = this.KapitaenVisitenkarte.m_Spieler;
 				Main_Grafik.instance.ShowPopUp(Main_Grafik.PopSchirme.Spielerinfo);
@@ -894,11 +894,11 @@ public class NationalDialog_Uebersicht : PopDialog
 		}
 		for (int i = 0; i < 4; i++)
 		{
-			bool flag3 = this.ratVisitenkarten[i] != null && this.ratVisitenkarten[i].Paint();
-			if (flag3)
+			bool ratGeklickt = this.ratVisitenkarten[i] != null && this.ratVisitenkarten[i].Paint();
+			if (ratGeklickt)
 			{
-				bool flag4 = this.ratVisitenkarten[i].m_Spieler != null;
-				if (flag4)
+				bool ratBesetzt = this.ratVisitenkarten[i].m_Spieler != null;
+				if (ratBesetzt)
 				{
 					SpielerinfoDialog.GetInstance().pSpieler = this.ratVisitenkarten[i].m_Spieler;
 					Main_Grafik.instance.ShowPopUp(Main_Grafik.PopSchirme.Spielerinfo);
@@ -907,11 +907,11 @@ public class NationalDialog_Uebersicht : PopDialog
 		}
 		for (int j = 0; j < 6; j++)
 		{
-			bool flag5 = this.gestandeneSpielerVisitenkarten[j] != null && this.gestandeneSpielerVisitenkarten[j].Paint();
-			if (flag5)
+			bool gestandenerGeklickt = this.gestandeneSpielerVisitenkarten[j] != null && this.gestandeneSpielerVisitenkarten[j].Paint();
+			if (gestandenerGeklickt)
 			{
-				bool flag6 = this.gestandeneSpielerVisitenkarten[j].m_Spieler != null;
-				if (flag6)
+				bool gestandenerBesetzt = this.gestandeneSpielerVisitenkarten[j].m_Spieler != null;
+				if (gestandenerBesetzt)
 				{
 					SpielerinfoDialog.GetInstance().pSpieler = this.gestandeneSpielerVisitenkarten[j].m_Spieler;
 					Main_Grafik.instance.ShowPopUp(Main_Grafik.PopSchirme.Spielerinfo);
@@ -920,11 +920,11 @@ public class NationalDialog_Uebersicht : PopDialog
 		}
 		for (int k = 0; k < 10; k++)
 		{
-			bool flag7 = this.kameradVisitenkarten[k] != null && this.kameradVisitenkarten[k].Paint();
-			if (flag7)
+			bool kameradGeklickt = this.kameradVisitenkarten[k] != null && this.kameradVisitenkarten[k].Paint();
+			if (kameradGeklickt)
 			{
-				bool flag8 = this.kameradVisitenkarten[k].m_Spieler != null;
-				if (flag8)
+				bool kameradBesetzt = this.kameradVisitenkarten[k].m_Spieler != null;
+				if (kameradBesetzt)
 				{
 					SpielerinfoDialog.GetInstance().pSpieler = this.kameradVisitenkarten[k].m_Spieler;
 					Main_Grafik.instance.ShowPopUp(Main_Grafik.PopSchirme.Spielerinfo);
@@ -933,11 +933,11 @@ public class NationalDialog_Uebersicht : PopDialog
 		}
 		for (int l = 0; l < 12; l++)
 		{
-			bool flag9 = this.neulingVisitenkarten[l] != null && this.neulingVisitenkarten[l].Paint();
-			if (flag9)
+			bool neulingGeklickt = this.neulingVisitenkarten[l] != null && this.neulingVisitenkarten[l].Paint();
+			if (neulingGeklickt)
 			{
-				bool flag10 = this.neulingVisitenkarten[l].m_Spieler != null;
-				if (flag10)
+				bool neulingBesetzt = this.neulingVisitenkarten[l].m_Spieler != null;
+				if (neulingBesetzt)
 				{
 					SpielerinfoDialog.GetInstance().pSpieler = this.neulingVisitenkarten[l].m_Spieler;
 					Main_Grafik.instance.ShowPopUp(Main_Grafik.PopSchirme.Spielerinfo);
@@ -955,11 +955,11 @@ public class NationalDialog_Uebersicht : PopDialog
 	{
 		this.KapitaenVisitenkarte.Reset();
 		Spieler kapitaen = tempMannschaft.getKapitaen();
-		bool flag = kapitaen != null;
-		if (flag)
+		bool hatKapitaen = kapitaen != null;
+		if (hatKapitaen)
 		{
-			bool flag2 = Game.istNutzerSpieler(kapitaen);
-			if (flag2)
+			bool kapitaenIstNutzer = Game.istNutzerSpieler(kapitaen);
+			if (kapitaenIstNutzer)
 			{
 				// istSpieler is only ever set to true here. The preceding Reset is what clears it
 				// for a card that no longer shows the user's player.
@@ -982,11 +982,11 @@ public class NationalDialog_Uebersicht : PopDialog
 			this.ratVisitenkarten[j].Reset();
 			// The list always holds exactly four entries, so only the null check matters. Null
 			// entries come from the getter when the team has fewer council members.
-			bool flag3 = j < list.Count && list[j] != null;
-			if (flag3)
+			bool ratDa = j < list.Count && list[j] != null;
+			if (ratDa)
 			{
-				bool flag4 = Game.istNutzerSpieler(list[j]);
-				if (flag4)
+				bool ratIstNutzer = Game.istNutzerSpieler(list[j]);
+				if (ratIstNutzer)
 				{
 					this.ratVisitenkarten[j].istSpieler = true;
 				}
@@ -1006,11 +1006,11 @@ public class NationalDialog_Uebersicht : PopDialog
 		for (int l = 0; l < 6; l++)
 		{
 			this.gestandeneSpielerVisitenkarten[l].Reset();
-			bool flag5 = l < list2.Count && list2[l] != null;
-			if (flag5)
+			bool gestandenerDa = l < list2.Count && list2[l] != null;
+			if (gestandenerDa)
 			{
-				bool flag6 = Game.istNutzerSpieler(list2[l]);
-				if (flag6)
+				bool gestandenerIstNutzer = Game.istNutzerSpieler(list2[l]);
+				if (gestandenerIstNutzer)
 				{
 					this.gestandeneSpielerVisitenkarten[l].istSpieler = true;
 				}
@@ -1030,11 +1030,11 @@ public class NationalDialog_Uebersicht : PopDialog
 		for (int n = 0; n < 10; n++)
 		{
 			this.kameradVisitenkarten[n].Reset();
-			bool flag7 = n < list3.Count && list3[n] != null;
-			if (flag7)
+			bool kameradDa = n < list3.Count && list3[n] != null;
+			if (kameradDa)
 			{
-				bool flag8 = Game.istNutzerSpieler(list3[n]);
-				if (flag8)
+				bool kameradIstNutzer = Game.istNutzerSpieler(list3[n]);
+				if (kameradIstNutzer)
 				{
 					this.kameradVisitenkarten[n].istSpieler = true;
 				}
@@ -1049,26 +1049,26 @@ public class NationalDialog_Uebersicht : PopDialog
 		list4.Clear();
 		// Only eleven newcomers are read, because slot 11 is overwritten below with a "..."
 		// marker.
-		for (int num = 0; num < 11; num++)
+		for (int neulingNr = 0; neulingNr < 11; neulingNr++)
 		{
-			list4.Add(tempMannschaft.getNeuling(num));
+			list4.Add(tempMannschaft.getNeuling(neulingNr));
 		}
-		for (int num2 = 0; num2 < 11; num2++)
+		for (int kartenNr = 0; kartenNr < 11; kartenNr++)
 		{
-			this.neulingVisitenkarten[num2].Reset();
-			bool flag9 = num2 < list4.Count && list4[num2] != null;
-			if (flag9)
+			this.neulingVisitenkarten[kartenNr].Reset();
+			bool neulingDa = kartenNr < list4.Count && list4[kartenNr] != null;
+			if (neulingDa)
 			{
-				bool flag10 = Game.istNutzerSpieler(list4[num2]);
-				if (flag10)
+				bool neulingIstNutzer = Game.istNutzerSpieler(list4[kartenNr]);
+				if (neulingIstNutzer)
 				{
-					this.neulingVisitenkarten[num2].istSpieler = true;
+					this.neulingVisitenkarten[kartenNr].istSpieler = true;
 				}
-				this.neulingVisitenkarten[num2].m_PunkteLabelKurzkarte.m_Text = Sprache.Text(583) + ": " + list4[num2].getMannschaftsratPunkte(false).ToString() + " ";
-				this.neulingVisitenkarten[num2].m_namensLabel.m_Text = list4[num2].GetNameGekuerzt(12, false);
-				this.neulingVisitenkarten[num2].m_Portrait = Spieler_H.getSpielerFoto(list4[num2], ref this.neulingVisitenkarten[num2].realesBild, false);
-				this.neulingVisitenkarten[num2].m_PositionsLabel.m_Text = Spieler_H.GettxtPosition(list4[num2].m_HauptPosition, false);
-				this.neulingVisitenkarten[num2].m_Spieler = list4[num2];
+				this.neulingVisitenkarten[kartenNr].m_PunkteLabelKurzkarte.m_Text = Sprache.Text(583) + ": " + list4[kartenNr].getMannschaftsratPunkte(false).ToString() + " ";
+				this.neulingVisitenkarten[kartenNr].m_namensLabel.m_Text = list4[kartenNr].GetNameGekuerzt(12, false);
+				this.neulingVisitenkarten[kartenNr].m_Portrait = Spieler_H.getSpielerFoto(list4[kartenNr], ref this.neulingVisitenkarten[kartenNr].realesBild, false);
+				this.neulingVisitenkarten[kartenNr].m_PositionsLabel.m_Text = Spieler_H.GettxtPosition(list4[kartenNr].m_HauptPosition, false);
+				this.neulingVisitenkarten[kartenNr].m_Spieler = list4[kartenNr];
 			}
 		}
 		// The last newcomer card always shows "..." with no portrait and no player, so clicking it
@@ -1114,19 +1114,19 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.tab.mitRahmen = false;
 		this.tab.m_Typ = 0;
 		this.tab.m_klickbareSpalte = 1;
-		bool flag = this.verein != null;
-		if (flag)
+		bool hatVerein = this.verein != null;
+		if (hatVerein)
 		{
 			Mannschaft m_mannschaft = this.verein.m_mannschaft;
 			// m_mannschaft is dereferenced here before the null check below, so a club without a
 			// team throws at this line.
-			bool flag2 = m_mannschaft.m_Kader.Count < this.tab.m_Anzahl;
-			if (flag2)
+			bool kaderKleiner = m_mannschaft.m_Kader.Count < this.tab.m_Anzahl;
+			if (kaderKleiner)
 			{
 				this.tab.m_Anzahl = m_mannschaft.m_Kader.Count;
 			}
-			bool flag3 = m_mannschaft != null;
-			if (flag3)
+			bool hatMannschaft = m_mannschaft != null;
+			if (hatMannschaft)
 			{
 				List<Spieler> list = new List<Spieler>();
 				for (int i = 0; i < m_mannschaft.m_Kader.Count; i++)
@@ -1142,8 +1142,8 @@ public class NationalDialog_Uebersicht : PopDialog
 				// must be set right before Sort.
 				SpielerSortWerte.typ = this.wunschsortierung;
 				list.Sort(spielerSortWerte);
-				bool flag4 = this.wunschsortierung == SpielerSortWerte.SpielerwerteTyp.Position;
-				if (flag4)
+				bool nachPosition = this.wunschsortierung == SpielerSortWerte.SpielerwerteTyp.Position;
+				if (nachPosition)
 				{
 					// Only the Position sort is reversed, which flips that comparer's order for
 					// display; the other sort types keep the comparer's order.
@@ -1155,12 +1155,12 @@ public class NationalDialog_Uebersicht : PopDialog
 					// index-aligned with the column lists.
 					this.tab.m_ZeilenFarbStatus.Add(5);
 					Spieler spieler2 = null;
-					bool flag5 = list.Count > j;
-					if (flag5)
+					bool zeileDa = list.Count > j;
+					if (zeileDa)
 					{
 						spieler2 = list[j];
-						bool flag6 = spieler2 != null;
-						if (flag6)
+						bool spielerDa = spieler2 != null;
+						if (spielerDa)
 						{
 							this.tab.m_Spalten1.Add(AufstellungsText.getFeldPositionAsString(spieler2.GetPosEnum(), true));
 							this.tab.m_Spalten2.Add(spieler2.GetNameGekuerzt(20, false));
@@ -1169,8 +1169,8 @@ public class NationalDialog_Uebersicht : PopDialog
 							this.tab.m_Spieler.Add(spieler2);
 							// The user's own row is marked, and its sympathy cell stays empty
 							// because sympathy toward oneself is not shown.
-							bool flag7 = spieler2.Equals(Game.getcurrentPlayer().m_NutzerSpieler);
-							if (flag7)
+							bool istNutzer = spieler2.Equals(Game.getcurrentPlayer().m_NutzerSpieler);
+							if (istNutzer)
 							{
 								this.tab.m_marked.Add(j);
 								this.tab.m_Spalten5.Add("");
@@ -1206,18 +1206,18 @@ public class NationalDialog_Uebersicht : PopDialog
 	{
 		GUI.DrawTexture(PositionHolder.NationalDialogPos[47], this.guiToken.WimpelBoxen[3]);
 		// A sort button click re-sorts by rebuilding the table. The selected row is not kept.
-		int num = this.UnterNaviVertiKader.Paint();
-		bool flag = num >= 0;
-		if (flag)
+		int geklickt = this.UnterNaviVertiKader.Paint();
+		bool sortGeklickt = geklickt >= 0;
+		if (sortGeklickt)
 		{
-			int num2 = num;
-			if (num2 != 0)
+			int sortButton = geklickt;
+			if (sortButton != 0)
 			{
-				if (num2 != 1)
+				if (sortButton != 1)
 				{
-					if (num2 != 2)
+					if (sortButton != 2)
 					{
-						if (num2 == 3)
+						if (sortButton == 3)
 						{
 							this.wunschsortierung = SpielerSortWerte.SpielerwerteTyp.Sympathie;
 						}
@@ -1242,8 +1242,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.tab.Paint();
 		// m_Anzahl is 0 only when a club with an empty squad is selected. With no club it stays
 		// 100, with blank rows.
-		bool flag2 = this.tab.m_Anzahl == 0;
-		if (flag2)
+		bool tabelleLeer = this.tab.m_Anzahl == 0;
+		if (tabelleLeer)
 		{
 			this.keinEintrag.Paint();
 		}
@@ -1259,8 +1259,8 @@ public class NationalDialog_Uebersicht : PopDialog
 		this.pokal3Ueberschriften.Paint();
 		// In tournament mode the ranking heading is hidden, while pokal4Werte still paints its
 		// blank spacer lines.
-		bool flag = !Game.IstTurnier();
-		if (flag)
+		bool keinTurnier = !Game.IstTurnier();
+		if (keinTurnier)
 		{
 			this.pokal4Ueberschriften.Paint();
 		}
@@ -1274,28 +1274,28 @@ public class NationalDialog_Uebersicht : PopDialog
 
 	public void PaintNavi()
 	{
-		bool flag = !Game.IstTurnier();
-		if (flag)
+		bool keinTurnier = !Game.IstTurnier();
+		if (keinTurnier)
 		{
 			for (int i = 0; i < 2; i++)
 			{
 				this.Ueber[i].Paint();
 			}
-			int num = this.NaviVertiKontinent.Paint();
-			bool flag2 = num >= 0;
-			if (flag2)
+			int kontinentGeklickt = this.NaviVertiKontinent.Paint();
+			bool kontinentGewaehlt = kontinentGeklickt >= 0;
+			if (kontinentGewaehlt)
 			{
 				// Changing continent keeps the old nation index. SetSchirm then calls
 				// GetCurrentTabelle, which resets it to 0 when the new continent has fewer
 				// nations.
-				this.ButtonSelektiertKontinent = num;
+				this.ButtonSelektiertKontinent = kontinentGeklickt;
 				this.SetSchirm();
 			}
-			int num2 = this.NaviVertiNation.Paint();
-			bool flag3 = num2 >= 0;
-			if (flag3)
+			int nationGeklickt = this.NaviVertiNation.Paint();
+			bool nationGewaehlt = nationGeklickt >= 0;
+			if (nationGewaehlt)
 			{
-				this.ButtonSelektiertNation = num2;
+				this.ButtonSelektiertNation = nationGeklickt;
 				// Only the national-team path sets verein from the selection. The nation index
 				// comes from the freshly rebuilt nationen list, so it must match NaviVertiNation's
 				// button order, which SetNavi fills from the same continent list.
@@ -1309,24 +1309,24 @@ public class NationalDialog_Uebersicht : PopDialog
 			// the text SetTexte set, and that text comes back whenever SetTexte runs again.
 			this.Ueber[0].m_Text = Sprache.Text(595);
 			this.Ueber[0].Paint();
-			int num3 = this.NaviVertiVereine.Paint();
-			bool flag4 = num3 >= 0;
-			if (flag4)
+			int vereinGeklickt = this.NaviVertiVereine.Paint();
+			bool vereinGewaehlt = vereinGeklickt >= 0;
+			if (vereinGewaehlt)
 			{
-				this.ButtonSelektiertNation = num3;
+				this.ButtonSelektiertNation = vereinGeklickt;
 				// nationenVereine is refilled by SetNavi from the league in button order, so the
 				// clicked index selects the matching club.
 				this.verein = this.nationenVereine[this.ButtonSelektiertNation];
 				this.SetSchirm();
 			}
 		}
-		int num4 = this.UnterNaviVerti.Paint();
-		bool flag5 = num4 >= 0;
-		if (flag5)
+		int seiteGeklickt = this.UnterNaviVerti.Paint();
+		bool seiteGewaehlt = seiteGeklickt >= 0;
+		if (seiteGewaehlt)
 		{
 			// The clicked index doubles as the tab number, so the button order must stay overview,
 			// squad, hierarchy.
-			this.seite = num4;
+			this.seite = seiteGeklickt;
 			this.SetSchirm();
 		}
 	}
