@@ -356,27 +356,27 @@ public class Verein
 	/// </summary>
 	private global::UnityEngine.Color GetRandomTrikotA(global::UnityEngine.Color HColor)
 	{
-		float num = 0f;
-		float num2 = 0f;
+		float farbKanal = 0f;
+		float kanalWert = 0f;
 		if (HColor.r > HColor.g && HColor.r > HColor.b)
 		{
-			num = 0f;
-			num2 = HColor.r;
+			farbKanal = 0f;
+			kanalWert = HColor.r;
 		}
 		else if (HColor.g > HColor.r && HColor.g > HColor.b)
 		{
-			num = 1f;
-			num2 = HColor.g;
+			farbKanal = 1f;
+			kanalWert = HColor.g;
 		}
 		else if (HColor.b > HColor.r && HColor.b > HColor.r)
 		{
-			num = 2f;
-			num2 = HColor.b;
+			farbKanal = 2f;
+			kanalWert = HColor.b;
 		}
 		global::UnityEngine.Color result = default(global::UnityEngine.Color);
-		if (num == 0f)
+		if (farbKanal == 0f)
 		{
-			if (num2 < 0.5f)
+			if (kanalWert < 0.5f)
 			{
 				result = new global::UnityEngine.Color(0f, HF.RGBzuFarbe((float)RandN.Int(256)), HF.RGBzuFarbe((float)RandN.Int(256)));
 			}
@@ -385,9 +385,9 @@ public class Verein
 				result = new global::UnityEngine.Color(1f, HF.RGBzuFarbe((float)RandN.Int(256)), HF.RGBzuFarbe((float)RandN.Int(256)));
 			}
 		}
-		else if (num == 1f)
+		else if (farbKanal == 1f)
 		{
-			if (num2 < 0.5f)
+			if (kanalWert < 0.5f)
 			{
 				result = new global::UnityEngine.Color(HF.RGBzuFarbe((float)RandN.Int(256)), 0f, HF.RGBzuFarbe((float)RandN.Int(256)));
 			}
@@ -396,9 +396,9 @@ public class Verein
 				result = new global::UnityEngine.Color(HF.RGBzuFarbe((float)RandN.Int(256)), 1f, HF.RGBzuFarbe((float)RandN.Int(256)));
 			}
 		}
-		else if (num == 2f)
+		else if (farbKanal == 2f)
 		{
-			if (num2 < 0.5f)
+			if (kanalWert < 0.5f)
 			{
 				result = new global::UnityEngine.Color(HF.RGBzuFarbe((float)RandN.Int(256)), HF.RGBzuFarbe((float)RandN.Int(256)), 0f);
 			}
@@ -458,26 +458,26 @@ public class Verein
 	/// </summary>
 	public void PokalrundeWeiter(bool national, bool international)
 	{
-		int num;
+		int zuwachs;
 		if (national)
 		{
-			num = 4;
+			zuwachs = 4;
 		}
 		else
 		{
-			num = 7;
+			zuwachs = 7;
 		}
 		if (this.m_Pokalmannschaft)
 		{
-			num += 2;
+			zuwachs += 2;
 		}
-		this.m_Fans.ChangeFanAnsehen(num);
-		this.m_Fans.ChangeFanArt(3, num << 2);
-		this.m_Fans.ChangeFanArt(6, num * 3);
-		this.m_Fans.ChangeFanArt(7, num << 1);
-		this.ChangeMedienInteresse(num << 1);
-		this.m_mannschaft.ChangeSiegeswille(num);
-		this.m_mannschaft.ChangeStimmung(num);
+		this.m_Fans.ChangeFanAnsehen(zuwachs);
+		this.m_Fans.ChangeFanArt(3, zuwachs << 2);
+		this.m_Fans.ChangeFanArt(6, zuwachs * 3);
+		this.m_Fans.ChangeFanArt(7, zuwachs << 1);
+		this.ChangeMedienInteresse(zuwachs << 1);
+		this.m_mannschaft.ChangeSiegeswille(zuwachs);
+		this.m_mannschaft.ChangeStimmung(zuwachs);
 	}
 	
 	public IEnumerator Saisonende()
@@ -505,8 +505,8 @@ public class Verein
 	/// </summary>
 	public string GetDerbyGegnerListe(bool kurz = false)
 	{
-		string text = "";
-		int num = 0;
+		string gegnerListe = "";
+		int anzahl = 0;
 		for (int i = 0; i < 4; i++)
 		{
 			if (this.m_DerbyVerein[i] != 0)
@@ -514,23 +514,23 @@ public class Verein
 				Verein verein = Welt_Search.getVereinMitUID(this.m_DerbyVerein[i]);
 				if (verein != null)
 				{
-					if (num > 0)
+					if (anzahl > 0)
 					{
-						text += ", ";
+						gegnerListe += ", ";
 					}
 					if (kurz)
 					{
-						text += verein.GetNamenKurz(12);
+						gegnerListe += verein.GetNamenKurz(12);
 					}
 					else
 					{
-						text += verein.GetNamen();
+						gegnerListe += verein.GetNamen();
 					}
-					num++;
+					anzahl++;
 				}
 			}
 		}
-		return text;
+		return gegnerListe;
 	}
 	
 	/// <summary>
@@ -538,8 +538,8 @@ public class Verein
 	/// </summary>
 	public string GetDerbyGegnerListeLiga(bool kurz = false)
 	{
-		string text = "";
-		int num = 0;
+		string gegnerListe = "";
+		int anzahl = 0;
 		for (int i = 0; i < 2; i++)
 		{
 			if (this.m_DerbyVerein[i] != 0)
@@ -547,27 +547,27 @@ public class Verein
 				Verein verein = Welt_Search.getVereinMitUID(this.m_DerbyVerein[i]);
 				if (verein != null)
 				{
-					if (num > 0)
+					if (anzahl > 0)
 					{
-						text += ", ";
+						gegnerListe += ", ";
 					}
 					if (kurz)
 					{
-						text += verein.GetNamenKurz(12);
+						gegnerListe += verein.GetNamenKurz(12);
 					}
 					else
 					{
-						text += verein.GetNamen();
+						gegnerListe += verein.GetNamen();
 					}
-					num++;
+					anzahl++;
 				}
 			}
 		}
-		if (text == "" || text == " ")
+		if (gegnerListe == "" || gegnerListe == " ")
 		{
-			text = Sprache.Text(0x43, false);
+			gegnerListe = Sprache.Text(0x43, false);
 		}
-		return text;
+		return gegnerListe;
 	}
 	
 	/// <summary>
@@ -575,8 +575,8 @@ public class Verein
 	/// </summary>
 	public string GetDerbyGegnerListeHistorisch(bool kurz = false)
 	{
-		string text = "";
-		int num = 0;
+		string gegnerListe = "";
+		int anzahl = 0;
 		for (int i = 2; i < 4; i++)
 		{
 			if (this.m_DerbyVerein[i] != 0)
@@ -584,27 +584,27 @@ public class Verein
 				Verein verein = Welt_Search.getVereinMitUID(this.m_DerbyVerein[i]);
 				if (verein != null)
 				{
-					if (num > 0)
+					if (anzahl > 0)
 					{
-						text += ", ";
+						gegnerListe += ", ";
 					}
 					if (kurz)
 					{
-						text += verein.GetNamenKurz(12);
+						gegnerListe += verein.GetNamenKurz(12);
 					}
 					else
 					{
-						text += verein.GetNamen();
+						gegnerListe += verein.GetNamen();
 					}
-					num++;
+					anzahl++;
 				}
 			}
 		}
-		if (text == "" || text == " ")
+		if (gegnerListe == "" || gegnerListe == " ")
 		{
-			text = Sprache.Text(0x43, false);
+			gegnerListe = Sprache.Text(0x43, false);
 		}
-		return text;
+		return gegnerListe;
 	}
 	
 	public bool istUnkuendbar()
@@ -619,14 +619,14 @@ public class Verein
 	/// </summary>
 	public uint GetMannschaftswert()
 	{
-		int num = this.m_mannschaft.m_Kader.GetSize<Spieler>();
-		uint num2 = 0u;
-		for (int i = 0; i < num; i++)
+		int kaderGroesse = this.m_mannschaft.m_Kader.GetSize<Spieler>();
+		uint gesamtwert = 0u;
+		for (int i = 0; i < kaderGroesse; i++)
 		{
 			Spieler at = this.m_mannschaft.m_Kader.GetAt(i);
-			num2 += (uint)at.GetMarktWert();
+			gesamtwert += (uint)at.GetMarktWert();
 		}
-		return num2;
+		return gesamtwert;
 	}
 	
 	public bool istimAufgebot(Spieler pSpieler)
@@ -779,13 +779,13 @@ public class Verein
 		}
 		case 12:
 		{
-			int num = (int)(this.m_mannschaft.m_coTrainer.m_TrnKomp_Einstellung & 15);
-			string text = this.m_mannschaft.m_coTrainer.getEinstellungsString();
-			if (text != "" && text != " ")
+			int einstellung = (int)(this.m_mannschaft.m_coTrainer.m_TrnKomp_Einstellung & 15);
+			string einstellungsText = this.m_mannschaft.m_coTrainer.getEinstellungsString();
+			if (einstellungsText != "" && einstellungsText != " ")
 			{
-				text = "/" + text;
+				einstellungsText = "/" + einstellungsText;
 			}
-			result = num.ToString() + text;
+			result = einstellung.ToString() + einstellungsText;
 			break;
 		}
 		case 13:
@@ -945,28 +945,28 @@ public class Verein
 	public int GetEtat()
 	{
 		Liga liga = Welt_Search.getLigaFuerVereinMitUID(this.m_MannschaftsID);
-		int num = (int)this.m_Konto;
-		int num2 = 0;
-		int num3 = (int)this.getFinanzstatus();
-		if (num3 < 1 || num3 > 10)
+		int etat = (int)this.m_Konto;
+		int anteil = 0;
+		int finanzstatus = (int)this.getFinanzstatus();
+		if (finanzstatus < 1 || finanzstatus > 10)
 		{
-			num3 = 1;
+			finanzstatus = 1;
 		}
-		num2 = num3 * 4000000;
-		num += num2;
-		num2 = (int)this.m_mannschaft.GetStaerkeDurchschnitt() * 1000000;
-		num += num2;
-		num2 = (int)this.m_Stadion.m_Zuschauer * 200;
-		num += num2;
-		num2 = this.m_Fans.m_Prestigepunkte * 20000;
-		num += num2;
-		num2 = this.m_Fans.m_Fanauf * 3000000;
-		num += num2;
+		anteil = finanzstatus * 4000000;
+		etat += anteil;
+		anteil = (int)this.m_mannschaft.GetStaerkeDurchschnitt() * 1000000;
+		etat += anteil;
+		anteil = (int)this.m_Stadion.m_Zuschauer * 200;
+		etat += anteil;
+		anteil = this.m_Fans.m_Prestigepunkte * 20000;
+		etat += anteil;
+		anteil = this.m_Fans.m_Fanauf * 3000000;
+		etat += anteil;
 		if (liga != null && liga.m_Rang > 1)
 		{
-			num /= liga.m_Rang;
+			etat /= liga.m_Rang;
 		}
-		return num + (int)this.m_Konto;
+		return etat + (int)this.m_Konto;
 	}
 	
 	/// <summary>
@@ -1168,7 +1168,7 @@ public class Verein
 							int wert = vereinsvertrag.getFeld(VertragsWert.VertragsWertTyp.aufstiegPraem).getWert();
 							if (wert > 0)
 							{
-								long num = 0L;
+								long beraterAnteil = 0L;
 								if (nutzerFuerSpieler.angestellte.m_Berater != null)
 								{
 									Beratervertrag beratervertrag = (Beratervertrag)nutzerFuerSpieler.m_Verhandlungen.getVertrag(Vertrag.VertragsTyp.beratervertrag);
@@ -1181,13 +1181,13 @@ public class Verein
 											// division. Example: a bonus of 50,000 at 10% charges
 											// 5,000 as agent salary. The full bonus is still
 											// booked as income.
-											num = (long)(wert * intWertVonFeld / 100);
+											beraterAnteil = (long)(wert * intWertVonFeld / 100);
 										}
 									}
 								}
-								if (num > 0L)
+								if (beraterAnteil > 0L)
 								{
-									nutzerFuerSpieler.AusgabenVerrechnen(num, Kalkulation.Kontobewegung.beraterGehalt, Sprache.Text(0x6E8, false));
+									nutzerFuerSpieler.AusgabenVerrechnen(beraterAnteil, Kalkulation.Kontobewegung.beraterGehalt, Sprache.Text(0x6E8, false));
 								}
 								nutzerFuerSpieler.EinnahmenVerrechnen((long)wert, Kalkulation.Kontobewegung.vereinsAufstiegPraem, "");
 							}
