@@ -25,31 +25,31 @@ public class SpielerVertrag
 		{
 			Pflichtspiele = 1;
 		}
-		uint num = GetGesamtbetrag();
-		int[] array = new int[2];
-		array[0] = 100;
-		array[0] -= 70 - (spieler.GetAlter() - 16) * 3;
+		uint gesamtbetrag = GetGesamtbetrag();
+		int[] anteile = new int[2];
+		anteile[0] = 100;
+		anteile[0] -= 70 - (spieler.GetAlter() - 16) * 3;
 		if (spieler.GetAlter() > 31)
 		{
-			array[0] -= 18;
+			anteile[0] -= 18;
 		}
 		if (spieler.GetAlter() > 35)
 		{
-			array[0] -= 22;
+			anteile[0] -= 22;
 		}
-		if (array[0] > 70)
+		if (anteile[0] > 70)
 		{
-			array[0] = 70;
+			anteile[0] = 70;
 		}
-		else if (array[0] < 30)
+		else if (anteile[0] < 30)
 		{
-			array[0] = 30;
+			anteile[0] = 30;
 		}
-		array[1] = 100 - array[0];
+		anteile[1] = 100 - anteile[0];
 		// Fixed share is clamped to 30..70 percent; e.g. age 26 gives 100-(70-30)=60, so 60% fixed
 		// and 40% appearance bonus.
-		Festgehalt = (uint)((long)num * array[0] / 100);
-		AuflaufPrm = (uint)((long)num * array[1] / 100);
+		Festgehalt = (uint)((long)gesamtbetrag * anteile[0] / 100);
+		AuflaufPrm = (uint)((long)gesamtbetrag * anteile[1] / 100);
 		// The bonus share is spread over the competitive games; zero games was raised to one above
 		// so this never divides by zero.
 		AuflaufPrm /= (uint)Pflichtspiele;
@@ -61,7 +61,7 @@ public class SpielerVertrag
 		{
 			// Length follows the fixed share: 70 gives (45)/18+1 = 3, 30 gives 1; capped at 4
 			// years.
-			Laenge = (array[0] - 25) / 18 + 1;
+			Laenge = (anteile[0] - 25) / 18 + 1;
 			if (Laenge > 4)
 			{
 				Laenge = 4;
@@ -125,96 +125,96 @@ public class SpielerVertrag
 
 	public uint GetGesamtbetrag(bool Bewertung = false, bool ohneAufw = false)
 	{
-		int num = spieler.m_Staerke / 8;
-		num++;
-		if (num > 12)
+		int staerkeStufe = spieler.m_Staerke / 8;
+		staerkeStufe++;
+		if (staerkeStufe > 12)
 		{
-			num = 12;
+			staerkeStufe = 12;
 		}
-		int num2 = (int)Spieler_H.s_GehaltsGW[num];
-		int num4 = spieler.GetAufwertungsWS();
-		if (num4 != 0 && !ohneAufw)
+		int betrag = (int)Spieler_H.s_GehaltsGW[staerkeStufe];
+		int korrektur = spieler.GetAufwertungsWS();
+		if (korrektur != 0 && !ohneAufw)
 		{
-			num2 /= 10;
-			num2 *= 1000 - Math.Abs(num4);
-			num2 /= 100;
-			// num3 is the neighbouring strength band, one up or down by the sign of num4, blended
-			// in by |num4| per mille.
-			int num3 = num + num4 / Math.Abs(num4);
-			if (num3 < 16 && num3 >= 0)
+			betrag /= 10;
+			betrag *= 1000 - Math.Abs(korrektur);
+			betrag /= 100;
+			// nachbarStufe is the neighbouring strength band, one up or down by the sign of korrektur, blended
+			// in by |korrektur| per mille.
+			int nachbarStufe = staerkeStufe + korrektur / Math.Abs(korrektur);
+			if (nachbarStufe < 16 && nachbarStufe >= 0)
 			{
-				num2 += (int)((long)Spieler_H.s_GehaltsGW[num3] * Math.Abs(num4) / 1000);
+				betrag += (int)((long)Spieler_H.s_GehaltsGW[nachbarStufe] * Math.Abs(korrektur) / 1000);
 			}
-			num4 *= Math.Abs(num4);
-			num4 /= 1000;
-			if (num3 < 16 && num3 >= 0)
+			korrektur *= Math.Abs(korrektur);
+			korrektur /= 1000;
+			if (nachbarStufe < 16 && nachbarStufe >= 0)
 			{
-				num2 += num2 * num4 / 1000;
+				betrag += betrag * korrektur / 1000;
 			}
 		}
-		num2 *= 9;
-		num2 /= 10;
+		betrag *= 9;
+		betrag /= 10;
 		if (!Bewertung)
 		{
 			// Mental strength 100 gives 0, lower values give a negative percent that reduces the
 			// amount.
-			num4 = -(100 - spieler.getTrainingswert(TrainingsWert.TrainingsWertTyp.MentaleStaerke) >> 1);
-			if (num4 < 0)
+			korrektur = -(100 - spieler.getTrainingswert(TrainingsWert.TrainingsWertTyp.MentaleStaerke) >> 1);
+			if (korrektur < 0)
 			{
-				num2 -= Math.Abs(num4) * num2 / 100;
+				betrag -= Math.Abs(korrektur) * betrag / 100;
 			}
 			else
 			{
-				num2 += num4 * num2 / 100;
+				betrag += korrektur * betrag / 100;
 			}
 		}
-		num4 = 0;
+		korrektur = 0;
 		if (spieler.m_Hauptfuss != 0)
 		{
-			num4 += 10;
+			korrektur += 10;
 		}
-		if (num4 < 0)
+		if (korrektur < 0)
 		{
-			num2 -= Math.Abs(num4) * num2 / 100;
+			betrag -= Math.Abs(korrektur) * betrag / 100;
 		}
 		else
 		{
-			num2 += num4 * num2 / 100;
+			betrag += korrektur * betrag / 100;
 		}
 		if (spieler.m_NebenPosition != 0)
 		{
-			num2 += (num2 << 3) / 100;
+			betrag += (betrag << 3) / 100;
 		}
 		if (!Bewertung)
 		{
-			num4 = -18;
-			num4 += (spieler.GetAlter() - 18) * 3;
-			if (num4 > 12)
+			korrektur = -18;
+			korrektur += (spieler.GetAlter() - 18) * 3;
+			if (korrektur > 12)
 			{
-				num4 -= (spieler.GetAlter() - 28) * 5;
+				korrektur -= (spieler.GetAlter() - 28) * 5;
 			}
-			if (num4 < -40)
+			if (korrektur < -40)
 			{
-				num4 = -40;
+				korrektur = -40;
 			}
-			if (num4 < 0)
+			if (korrektur < 0)
 			{
-				num2 -= Math.Abs(num4) * num2 / 100;
+				betrag -= Math.Abs(korrektur) * betrag / 100;
 			}
 			else
 			{
-				num2 += num4 * num2 / 100;
+				betrag += korrektur * betrag / 100;
 			}
 		}
 		// Above one million the amount is divided first so the multiplication by inflation cannot
 		// overflow int.
-		num2 = ((num2 >= 1000000) ? (num2 + num2 / 1000 * Wirtschaft.GetInflation()) : (num2 + num2 * Wirtschaft.GetInflation() / 1000));
+		betrag = ((betrag >= 1000000) ? (betrag + betrag / 1000 * Wirtschaft.GetInflation()) : (betrag + betrag * Wirtschaft.GetInflation() / 1000));
 		// Floor of 200 so no player ever asks for less.
-		if (num2 < 200)
+		if (betrag < 200)
 		{
-			num2 = 200;
+			betrag = 200;
 		}
-		return (uint)num2;
+		return (uint)betrag;
 	}
 
 	public void SetVertrag(ref uint Festgehalt, ref uint AuflaufPrm, ref int Laenge)
