@@ -16,8 +16,8 @@ internal class SpielerSortWerte : IComparer<Spieler>
 	/// </summary>
 	public int Compare(Spieler c1, Spieler c2)
 	{
-		int num = 0;
-		// A typ with no case here leaves num at 0, so all players compare equal and the list order
+		int vergleich = 0;
+		// A typ with no case here leaves vergleich at 0, so all players compare equal and the list order
 		// depends on the sort algorithm.
 		switch (SpielerSortWerte.typ)
 		{
@@ -25,182 +25,182 @@ internal class SpielerSortWerte : IComparer<Spieler>
 				{
 					// Talent sorts by the stored m_Staerke field, while Staerke sorts by
 					// getStaerke(); the two can differ.
-					num = c2.m_Staerke.CompareTo(c1.m_Staerke);
+					vergleich = c2.m_Staerke.CompareTo(c1.m_Staerke);
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.Assists:
 				{
-					num = c2.stats.m_SaisonAssists.CompareTo(c1.stats.m_SaisonAssists);
+					vergleich = c2.stats.m_SaisonAssists.CompareTo(c1.stats.m_SaisonAssists);
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.AssistsEU:
 				{
-					num = c2.stats.m_AssistsEU.CompareTo(c1.stats.m_AssistsEU);
+					vergleich = c2.stats.m_AssistsEU.CompareTo(c1.stats.m_AssistsEU);
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.PokalAssists:
 				{
-					num = c2.stats.m_PokalAssists.CompareTo(c1.stats.m_PokalAssists);
+					vergleich = c2.stats.m_PokalAssists.CompareTo(c1.stats.m_PokalAssists);
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.LigaPokalAssists:
 				{
-					num = c2.stats.m_LigaPokalAssists.CompareTo(c1.stats.m_LigaPokalAssists);
+					vergleich = c2.stats.m_LigaPokalAssists.CompareTo(c1.stats.m_LigaPokalAssists);
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.LaenderspielAssists:
 				{
-					num = c2.stats.m_LaenderspielAssists.CompareTo(c1.stats.m_LaenderspielAssists);
+					vergleich = c2.stats.m_LaenderspielAssists.CompareTo(c1.stats.m_LaenderspielAssists);
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.ToreGes:
 				{
-					num = c2.stats.m_LigaToreGesamt.CompareTo(c1.stats.m_LigaToreGesamt);
+					vergleich = c2.stats.m_LigaToreGesamt.CompareTo(c1.stats.m_LigaToreGesamt);
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.Europapokaltore:
 				{
-					num = c2.stats.m_Europapokaltore.CompareTo(c1.stats.m_Europapokaltore);
+					vergleich = c2.stats.m_Europapokaltore.CompareTo(c1.stats.m_Europapokaltore);
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.Pokaltore:
 				{
-					num = c2.stats.m_Pokaltore.CompareTo(c1.stats.m_Pokaltore);
+					vergleich = c2.stats.m_Pokaltore.CompareTo(c1.stats.m_Pokaltore);
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.LigaPokaltore:
 				{
-					num = c2.stats.m_LigaPokaltore.CompareTo(c1.stats.m_LigaPokaltore);
+					vergleich = c2.stats.m_LigaPokaltore.CompareTo(c1.stats.m_LigaPokaltore);
 					break;
 				}
 			// Scorer points are recomputed on every comparison, so a sort calls this method many
 			// times per player.
 			case SpielerSortWerte.SpielerwerteTyp.GetGoldeneSchuhPunkte:
 				{
-					num = c2.GetGoldeneSchuhPunkte().CompareTo(c1.GetGoldeneSchuhPunkte());
+					vergleich = c2.GetGoldeneSchuhPunkte().CompareTo(c1.GetGoldeneSchuhPunkte());
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.Saisontore:
 				{
-					num = c2.stats.m_Saisontore.CompareTo(c1.stats.m_Saisontore);
+					vergleich = c2.stats.m_Saisontore.CompareTo(c1.stats.m_Saisontore);
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.Laenderspieltore:
 				{
-					num = c2.stats.m_Laenderspieltore.CompareTo(c1.stats.m_Laenderspieltore);
+					vergleich = c2.stats.m_Laenderspieltore.CompareTo(c1.stats.m_Laenderspieltore);
 					break;
 				}
 			// Sorts by the numeric order of the main position, highest first, not by any
 			// positional grouping.
 			case SpielerSortWerte.SpielerwerteTyp.Position:
 				{
-					num = c2.m_HauptPosition.CompareTo(c1.m_HauptPosition);
+					vergleich = c2.m_HauptPosition.CompareTo(c1.m_HauptPosition);
 					break;
 				}
 			case	SpielerSortWerte.SpielerwerteTyp.Staerke:
 				{
-					num = c2.getStaerke().CompareTo(c1.getStaerke());
+					vergleich = c2.getStaerke().CompareTo(c1.getStaerke());
 					break;
 				}
 			// Age also sorts highest first, so the oldest players lead the list.
 			case SpielerSortWerte.SpielerwerteTyp.Alter:
 				{
-					num = c2.GetAlter().CompareTo(c1.GetAlter());
+					vergleich = c2.GetAlter().CompareTo(c1.GetAlter());
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.Sympathie:
 				{
-					num = c2.getCurrentUserSympathie().CompareTo(c1.getCurrentUserSympathie());
+					vergleich = c2.getCurrentUserSympathie().CompareTo(c1.getCurrentUserSympathie());
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.MannschaftsratPunkte:
 				{
 					// Passing false is kept the same on both sides, so both players are scored the
 					// same way.
-					num = c2.getMannschaftsratPunkte(false).CompareTo(c1.getMannschaftsratPunkte(false));
+					vergleich = c2.getMannschaftsratPunkte(false).CompareTo(c1.getMannschaftsratPunkte(false));
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.Follower:
 				{
-					num = c2.m_FollowerTSD.CompareTo(c1.m_FollowerTSD);
+					vergleich = c2.m_FollowerTSD.CompareTo(c1.m_FollowerTSD);
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.Prestige:
 				{
-					num = c2.m_Prestige.CompareTo(c1.m_Prestige);
+					vergleich = c2.m_Prestige.CompareTo(c1.m_Prestige);
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.ElfmeterStaerke:
 				{
-					num = c2.getTrainingswert(TrainingsWert.TrainingsWertTyp.Elfmeter).CompareTo(c1.getTrainingswert(TrainingsWert.TrainingsWertTyp.Elfmeter));
+					vergleich = c2.getTrainingswert(TrainingsWert.TrainingsWertTyp.Elfmeter).CompareTo(c1.getTrainingswert(TrainingsWert.TrainingsWertTyp.Elfmeter));
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.FeistossStaerke:
 				{
-					num = c2.getTrainingswert(TrainingsWert.TrainingsWertTyp.Freistoesse).CompareTo(c1.getTrainingswert(TrainingsWert.TrainingsWertTyp.Freistoesse));
+					vergleich = c2.getTrainingswert(TrainingsWert.TrainingsWertTyp.Freistoesse).CompareTo(c1.getTrainingswert(TrainingsWert.TrainingsWertTyp.Freistoesse));
 					break;
 				}
 			// The rating average is compared as an int, so averages that round to the same int
 			// compare equal.
 			case SpielerSortWerte.SpielerwerteTyp.Notenschnitt:
 				{
-					num = c2.stats.GetNotenschnittInt().CompareTo(c1.stats.GetNotenschnittInt());
+					vergleich = c2.stats.GetNotenschnittInt().CompareTo(c1.stats.GetNotenschnittInt());
 					break;
 				}
 			// Argument 0 selects league scorer points and 1 selects cup scorer points; both sides
 			// must pass the same argument.
 			case SpielerSortWerte.SpielerwerteTyp.ScorerPunkteLiga:
 				{
-					num = c2.stats.GetScorerPunkte(0).CompareTo(c1.stats.GetScorerPunkte(0));
+					vergleich = c2.stats.GetScorerPunkte(0).CompareTo(c1.stats.GetScorerPunkte(0));
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.ScorerPunktePokal:
 				{
-					num = c2.stats.GetScorerPunkte(1).CompareTo(c1.stats.GetScorerPunkte(1));
+					vergleich = c2.stats.GetScorerPunkte(1).CompareTo(c1.stats.GetScorerPunkte(1));
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.Schnelligkeit:
 				{
-					num = c2.getTrainingswert(TrainingsWert.TrainingsWertTyp.Schnelligkeit).CompareTo(c1.getTrainingswert(TrainingsWert.TrainingsWertTyp.Schnelligkeit));
+					vergleich = c2.getTrainingswert(TrainingsWert.TrainingsWertTyp.Schnelligkeit).CompareTo(c1.getTrainingswert(TrainingsWert.TrainingsWertTyp.Schnelligkeit));
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.Groesse:
 				{
-					num = c2.m_Koerpergroesse.CompareTo(c1.m_Koerpergroesse);
+					vergleich = c2.m_Koerpergroesse.CompareTo(c1.m_Koerpergroesse);
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.Torinstinkt:
 				{
-					num = c2.getTrainingswert(TrainingsWert.TrainingsWertTyp.Torinstinkt).CompareTo(c1.getTrainingswert(TrainingsWert.TrainingsWertTyp.Torinstinkt));
+					vergleich = c2.getTrainingswert(TrainingsWert.TrainingsWertTyp.Torinstinkt).CompareTo(c1.getTrainingswert(TrainingsWert.TrainingsWertTyp.Torinstinkt));
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.Schusstaerke:
 				{
-					num = c2.getTrainingswert(TrainingsWert.TrainingsWertTyp.Schusstaerke).CompareTo(c1.getTrainingswert(TrainingsWert.TrainingsWertTyp.Schusstaerke));
+					vergleich = c2.getTrainingswert(TrainingsWert.TrainingsWertTyp.Schusstaerke).CompareTo(c1.getTrainingswert(TrainingsWert.TrainingsWertTyp.Schusstaerke));
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.Schusstechnik:
 				{
-					num = c2.getTrainingswert(TrainingsWert.TrainingsWertTyp.Schusstechnik).CompareTo(c1.getTrainingswert(TrainingsWert.TrainingsWertTyp.Schusstechnik));
+					vergleich = c2.getTrainingswert(TrainingsWert.TrainingsWertTyp.Schusstechnik).CompareTo(c1.getTrainingswert(TrainingsWert.TrainingsWertTyp.Schusstechnik));
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.Kopfball:
 				{
-					num = c2.getTrainingswert(TrainingsWert.TrainingsWertTyp.Kopfball).CompareTo(c1.getTrainingswert(TrainingsWert.TrainingsWertTyp.Kopfball));
+					vergleich = c2.getTrainingswert(TrainingsWert.TrainingsWertTyp.Kopfball).CompareTo(c1.getTrainingswert(TrainingsWert.TrainingsWertTyp.Kopfball));
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.Zweikampf:
 				{
-					num = c2.getTrainingswert(TrainingsWert.TrainingsWertTyp.ZweikampfDribbling).CompareTo(c1.getTrainingswert(TrainingsWert.TrainingsWertTyp.ZweikampfDribbling));
+					vergleich = c2.getTrainingswert(TrainingsWert.TrainingsWertTyp.ZweikampfDribbling).CompareTo(c1.getTrainingswert(TrainingsWert.TrainingsWertTyp.ZweikampfDribbling));
 					break;
 				}
 			case SpielerSortWerte.SpielerwerteTyp.Marktwert:
 				{
-					num = c2.GetMarktWert().CompareTo(c1.GetMarktWert());
+					vergleich = c2.GetMarktWert().CompareTo(c1.GetMarktWert());
 					break;
 				}
 		}
-		return num;
+		return vergleich;
 	}
 
 	/// <summary>
