@@ -329,15 +329,15 @@ public class LoadClass : MonoBehaviour
     public static int LadeInt(string temp = "")
     {
         int Zahl = 0;
-        byte num = 4;
-        byte[] array = new byte[num];
-        Buffer.BlockCopy(fileBytes, LoadClass.ByteZeiger, array, 0, num);
-        Zahl = BitConverter.ToInt32(array, 0);
+        byte byteAnzahl = 4;
+        byte[] puffer = new byte[byteAnzahl];
+        Buffer.BlockCopy(fileBytes, LoadClass.ByteZeiger, puffer, 0, byteAnzahl);
+        Zahl = BitConverter.ToInt32(puffer, 0);
         if (temp != "")
         {
             Deb.LogLaden(temp + ": " + Zahl);
         }
-        LoadClass.ByteZeiger += num;
+        LoadClass.ByteZeiger += byteAnzahl;
         AnzahlInt++;
         return Zahl;
     }
@@ -353,16 +353,16 @@ public class LoadClass : MonoBehaviour
     public static long LadeLongHBM(string temp = "")
     {
         long Zahl = 0L;
-        byte num = 4;
-        byte[] array = new byte[num];
-        Buffer.BlockCopy(fileBytes, LoadClass.ByteZeiger, array, 0, num);
+        byte byteAnzahl = 4;
+        byte[] puffer = new byte[byteAnzahl];
+        Buffer.BlockCopy(fileBytes, LoadClass.ByteZeiger, puffer, 0, byteAnzahl);
         // This long takes only 4 bytes in the file and is read as a signed 32-bit value.
-        Zahl = BitConverter.ToInt32(array, 0);
+        Zahl = BitConverter.ToInt32(puffer, 0);
         if (temp != "")
         {
             Deb.LogLaden(temp + ": " + Zahl);
         }
-        LoadClass.ByteZeiger += num;
+        LoadClass.ByteZeiger += byteAnzahl;
         AnzahlLong++;
         return Zahl;
     }
@@ -379,15 +379,15 @@ public class LoadClass : MonoBehaviour
     {
         long Zahl = 0L;
         // This long takes the full 8 bytes.
-        byte num = 8;
-        byte[] array = new byte[num];
-        Buffer.BlockCopy(fileBytes, LoadClass.ByteZeiger, array, 0, num);
-        Zahl = BitConverter.ToInt64(array, 0);
+        byte byteAnzahl = 8;
+        byte[] puffer = new byte[byteAnzahl];
+        Buffer.BlockCopy(fileBytes, LoadClass.ByteZeiger, puffer, 0, byteAnzahl);
+        Zahl = BitConverter.ToInt64(puffer, 0);
         if (temp != "")
         {
             Deb.LogLaden(temp + ": " + Zahl);
         }
-        LoadClass.ByteZeiger += num;
+        LoadClass.ByteZeiger += byteAnzahl;
         AnzahlTKLong++;
         return Zahl;
     }
@@ -431,15 +431,15 @@ public class LoadClass : MonoBehaviour
     public static ushort LadeUShort(string temp = "", bool zaehlen = true)
     {
         ushort Zahl = 0;
-        byte num = 2;
-        byte[] array = new byte[num];
-        Buffer.BlockCopy(fileBytes, LoadClass.ByteZeiger, array, 0, num);
-        Zahl = BitConverter.ToUInt16(array, 0);
+        byte byteAnzahl = 2;
+        byte[] puffer = new byte[byteAnzahl];
+        Buffer.BlockCopy(fileBytes, LoadClass.ByteZeiger, puffer, 0, byteAnzahl);
+        Zahl = BitConverter.ToUInt16(puffer, 0);
         if (temp != "")
         {
             Deb.LogLaden(temp + ": " + Zahl);
         }
-        LoadClass.ByteZeiger += num;
+        LoadClass.ByteZeiger += byteAnzahl;
         // zaehlen lets a caller read a ushort without raising AnzahlUShort.
         if (zaehlen)
         {
@@ -459,15 +459,15 @@ public class LoadClass : MonoBehaviour
     public static uint LadeUInt(string temp = "")
     {
         uint Zahl = 0u;
-        byte num = 4;
-        byte[] array = new byte[num];
-        Buffer.BlockCopy(fileBytes, LoadClass.ByteZeiger, array, 0, num);
-        Zahl = BitConverter.ToUInt32(array, 0);
+        byte byteAnzahl = 4;
+        byte[] puffer = new byte[byteAnzahl];
+        Buffer.BlockCopy(fileBytes, LoadClass.ByteZeiger, puffer, 0, byteAnzahl);
+        Zahl = BitConverter.ToUInt32(puffer, 0);
         if (temp != "")
         {
             Deb.LogLaden(temp + ": " + Zahl);
         }
-        LoadClass.ByteZeiger += num;
+        LoadClass.ByteZeiger += byteAnzahl;
         AnzahlUInt++;
         return Zahl;
     }
@@ -488,11 +488,11 @@ public class LoadClass : MonoBehaviour
         string Deckel = "";
         if (Laenge > 0)
         {
-            byte[] array = new byte[Laenge];
-            Buffer.BlockCopy(fileBytes, LoadClass.ByteZeiger, array, 0, Laenge);
+            byte[] puffer = new byte[Laenge];
+            Buffer.BlockCopy(fileBytes, LoadClass.ByteZeiger, puffer, 0, Laenge);
             // UTF-7 is used only for data flagged as coming from the editor; LoadSpielstand clears
             // the flag.
-            Deckel = ((!AusEditorUTF7) ? System.Text.Encoding.UTF8.GetString(array) : System.Text.Encoding.UTF7.GetString(array));
+            Deckel = ((!AusEditorUTF7) ? System.Text.Encoding.UTF8.GetString(puffer) : System.Text.Encoding.UTF7.GetString(puffer));
             LoadClass.ByteZeiger += Laenge;
         }
         else
@@ -522,9 +522,9 @@ public class LoadClass : MonoBehaviour
         string Deckel = "";
         if (Laenge > 0)
         {
-            byte[] array = new byte[Laenge];
-            Buffer.BlockCopy(fileBytes, LoadClass.ByteZeiger, array, 0, Laenge);
-            Deckel = ((!AusEditorUTF7) ? System.Text.Encoding.UTF8.GetString(array) : System.Text.Encoding.UTF7.GetString(array));
+            byte[] puffer = new byte[Laenge];
+            Buffer.BlockCopy(fileBytes, LoadClass.ByteZeiger, puffer, 0, Laenge);
+            Deckel = ((!AusEditorUTF7) ? System.Text.Encoding.UTF8.GetString(puffer) : System.Text.Encoding.UTF7.GetString(puffer));
             LoadClass.ByteZeiger += Laenge;
         }
         else
