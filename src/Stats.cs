@@ -344,23 +344,23 @@ public class Stats  {
     /// cup. Any other value returns 0.
     /// </summary>
     public int GetScorerPunkte(int Typ) {
-        int num = 0;
+        int punkte = 0;
         if (Typ == 0) {
-            num = this.m_SaisonAssists + this.m_Saisontore;
+            punkte = this.m_SaisonAssists + this.m_Saisontore;
         }
         else if (Typ == 1) {
-            num = this.m_LaenderspielAssists + this.m_Laenderspieltore;
+            punkte = this.m_LaenderspielAssists + this.m_Laenderspieltore;
         }
         else if (Typ == 2) {
-            num = this.m_PokalAssists + this.m_Pokaltore;
+            punkte = this.m_PokalAssists + this.m_Pokaltore;
         }
         else if (Typ == 3) {
-            num = this.m_LigaPokalAssists + this.m_LigaPokaltore;
+            punkte = this.m_LigaPokalAssists + this.m_LigaPokaltore;
         }
         else if (Typ == 4) {
-            num = this.m_AssistsEU + this.m_Europapokaltore;
+            punkte = this.m_AssistsEU + this.m_Europapokaltore;
         }
-        return num;
+        return punkte;
     }
 
     /// <summary>
@@ -368,14 +368,14 @@ public class Stats  {
     /// league appearances do. With no matches it returns 6 in place of the stored average.
     /// </summary>
     public float GetNotenschnitt() {
-        float num = 0f;
+        float spiele = 0f;
         if (Game.IstTurnier()) {
-            num = (float)this.m_Laenderspiele;
+            spiele = (float)this.m_Laenderspiele;
         }
         else {
-            num = (float)this.m_Einsaetze;
+            spiele = (float)this.m_Einsaetze;
         }
-        if (num == 0f) {
+        if (spiele == 0f) {
             return 6f;
         }
         return this.m_Notenschnitt;
@@ -386,14 +386,14 @@ public class Stats  {
     /// returns 999, which sorts after any real average when ranking ascending.
     /// </summary>
     public int GetNotenschnittInt() {
-        float num = 0f;
+        float spiele = 0f;
         if (Game.IstTurnier()) {
-            num = (float)this.m_Laenderspiele;
+            spiele = (float)this.m_Laenderspiele;
         }
         else {
-            num = (float)this.m_Einsaetze;
+            spiele = (float)this.m_Einsaetze;
         }
-        if (num == 0f) {
+        if (spiele == 0f) {
             return 999;
         }
         return (int)(this.m_Notenschnitt * 100f);
@@ -401,27 +401,27 @@ public class Stats  {
 
     /// <summary>
     /// Updates the running average with one new rating. The match count must already include this
-    /// match, because the new rating gets a weight of 1/num.
+    /// match, because the new rating gets a weight of 1/spiele.
     /// </summary>
     public void SetNotenschnitt(float nNote) {
-        float num = 0f;
+        float spiele = 0f;
         if (Game.IstTurnier()) {
-            num = (float)this.m_Laenderspiele;
+            spiele = (float)this.m_Laenderspiele;
         }
         else {
-            num = (float)this.m_Einsaetze;
+            spiele = (float)this.m_Einsaetze;
         }
         // Incremental mean: avg - (avg - note)/n. For example avg 3.0 with n = 4 and note 2.0
         // gives 3.0 - 0.25 = 2.75. When n is 0 the division gives infinity or NaN, but that result
         // is thrown away by the check below.
-        float num3 = (this.m_Notenschnitt - nNote) / num;
-        float num4 = this.m_Notenschnitt - num3;
+        float abweichung = (this.m_Notenschnitt - nNote) / spiele;
+        float neuerSchnitt = this.m_Notenschnitt - abweichung;
         Spieler spieler = this.dSpieler;
         _ = Game.getcurrentPlayer().m_NutzerSpieler;
         // Only applies the result when there is at least one match, so a division by zero never
         // reaches the stored average, and not for a match without a rating (7: not played).
-        if (num > 0f && nNote != 7f) {
-            this.m_Notenschnitt = num4;
+        if (spiele > 0f && nNote != 7f) {
+            this.m_Notenschnitt = neuerSchnitt;
         }
     }
 
