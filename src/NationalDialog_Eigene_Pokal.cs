@@ -491,17 +491,17 @@ public class NationalDialog_Eigene_Pokal : PopDialog
 		{
 			Gruppe = pPokal.m_Gruppenanzahl - 1;
 		}
-		int num = 0;
-		int num2 = 4;
+		int vonIndex = 0;
+		int bisIndex = 4;
 		List<Verein> list = new List<Verein>();
 		list.Clear();
 		// The teams of a group lie next to each other in the participant list. With 4 teams per
 		// group, group 2 covers indices 8 to 11.
-		num = Gruppe * pPokal.m_Gruppenmannschaften;
-		num2 = num + pPokal.m_Gruppenmannschaften;
+		vonIndex = Gruppe * pPokal.m_Gruppenmannschaften;
+		bisIndex = vonIndex + pPokal.m_Gruppenmannschaften;
 		if (pPokal.m_RundenTeilnehmer[pPokal.m_Gruppenphase - 1].dVerein.Count > 0)
 		{
-			for (int i = num; i < num2; i++)
+			for (int i = vonIndex; i < bisIndex; i++)
 			{
 				list.Add(pPokal.m_RundenTeilnehmer[pPokal.m_Gruppenphase - 1].dVerein[i]);
 			}
@@ -693,15 +693,15 @@ public class NationalDialog_Eigene_Pokal : PopDialog
 		plan.m_Typ = 0;
 		plan.m_SpaltenInhalt[1] = Tabelle.Inhalt.Fahne;
 		plan.m_SpaltenInhalt[3] = Tabelle.Inhalt.Fahne;
-		// num starts at 0, so the first match gets a header unless its year day is 0.
-		int num = 0;
+		// letzterTag starts at 0, so the first match gets a header unless its year day is 0.
+		int letzterTag = 0;
 		pSpieltag.SortSpieltagDate();
 		for (int i = 0; i < pSpieltag.m_dSpiele.Count; i++)
 		{
-			if (pSpieltag.m_dSpiele[i].jahresTag > num)
+			if (pSpieltag.m_dSpiele[i].jahresTag > letzterTag)
 			{
-				num = (int)pSpieltag.m_dSpiele[i].jahresTag;
-				string gWoche = Main.instance.GetSpielewelt().weltKalender.Jahrestag[num].GetDatumString(true, false);
+				letzterTag = (int)pSpieltag.m_dSpiele[i].jahresTag;
+				string gWoche = Main.instance.GetSpielewelt().weltKalender.Jahrestag[letzterTag].GetDatumString(true, false);
 				plan.m_Spalten1.Add("S1O2N" + gWoche);
 				plan.m_Spalten2.Add("");
 				plan.m_Spalten3.Add("");
@@ -712,15 +712,15 @@ public class NationalDialog_Eigene_Pokal : PopDialog
 				// 8 rows.
 				plan.m_Anzahl++;
 			}
-			string text = pSpieltag.m_dSpiele[i].getHeimMannschaft().m_Verein.m_Name;
+			string heimName = pSpieltag.m_dSpiele[i].getHeimMannschaft().m_Verein.m_Name;
 			int spielrundenSieger = Spiel_H.GetSpielrundenSieger(pSpieltag.m_dSpiele[i]);
 			// The winner's name is written in upper case, but only once the match is finished.
 			// Scheduled matches never show a winner.
 			if (spielrundenSieger == 1 && pSpieltag.m_dSpiele[i].m_ArtEnum == PokalSpiel.Spielart.fertig)
 			{
-				text = text.ToUpper();
+				heimName = heimName.ToUpper();
 			}
-			plan.m_Spalten1.Add(text);
+			plan.m_Spalten1.Add(heimName);
 			plan.m_Spalten2.Add(pSpieltag.m_dSpiele[i].getHeimMannschaft().m_Verein.GetFahneNr().ToString());
 			if (pSpieltag.m_dSpiele[i].m_ArtEnum == PokalSpiel.Spielart.termin || pSpieltag.m_dSpiele[i].m_ArtEnum == PokalSpiel.Spielart.grobtermin)
 			{
@@ -749,12 +749,12 @@ public class NationalDialog_Eigene_Pokal : PopDialog
 					plan.m_Spalten3.Add(string.Concat(pSpieltag.m_dSpiele[i].m_HeimTore, " : ", pSpieltag.m_dSpiele[i].m_AuswTore));
 				}
 				plan.m_Spalten4.Add(pSpieltag.m_dSpiele[i].getAuswaertsMannschaft().m_Verein.GetFahneNr().ToString());
-				string text2 = pSpieltag.m_dSpiele[i].getAuswaertsMannschaft().m_Verein.m_Name;
+				string gastName = pSpieltag.m_dSpiele[i].getAuswaertsMannschaft().m_Verein.m_Name;
 				if (spielrundenSieger == 2 && pSpieltag.m_dSpiele[i].m_ArtEnum == PokalSpiel.Spielart.fertig)
 				{
-					text2 = text2.ToUpper();
+					gastName = gastName.ToUpper();
 				}
-				plan.m_Spalten5.Add(text2);
+				plan.m_Spalten5.Add(gastName);
 			}
 			// m_Elementmarkiert needs one entry per row, headers included, so that it stays
 			// aligned with the columns.
@@ -916,28 +916,28 @@ public class NationalDialog_Eigene_Pokal : PopDialog
 
 	public void PaintNavi()
 	{
-		int num = NaviVerti.Paint();
-		if (num >= 0)
+		int geklickt = NaviVerti.Paint();
+		if (geklickt >= 0)
 		{
 			NaviVerti.m_Selector = true;
 			NaviEuro.m_Selector = false;
-			ButtonSelektiert = num;
-			KlickEvent(num);
+			ButtonSelektiert = geklickt;
+			KlickEvent(geklickt);
 			SetSchirm();
 		}
 	}
 
 	public void PaintNaviEuro()
 	{
-		int num = NaviEuro.Paint();
-		if (num >= 0)
+		int geklickt = NaviEuro.Paint();
+		if (geklickt >= 0)
 		{
 			NaviVerti.m_Selector = false;
 			NaviEuro.m_Selector = true;
 			// Stores the continental selection with the offset of 7, while KlickEvent receives the
 			// raw menu index.
-			ButtonSelektiert = 7 + num;
-			KlickEvent(num);
+			ButtonSelektiert = 7 + geklickt;
+			KlickEvent(geklickt);
 			SetSchirm();
 		}
 	}
