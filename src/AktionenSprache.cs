@@ -249,33 +249,33 @@ public class AktionenSprache : UnityEngine.MonoBehaviour
     {
         // Lists are appended to, not cleared, so a second Awake would add every row again behind
         // the first copy.
-        string[][] array = CSVReader.readCSV(Application.dataPath + "/../welt/Language/Aktionen_EN.csv");
+        string[][] csvZeilen = CSVReader.readCSV(Application.dataPath + "/../welt/Language/Aktionen_EN.csv");
         // With English rows in the same order as the German ones, row i of both files ends up at
         // index i - 1.
-        for (int i = 0; i < array.GetLength(0); i++)
+        for (int i = 0; i < csvZeilen.GetLength(0); i++)
         {
             if (i > 0)
             {
-                this.AddFeld(i, 1, AktionenSprache.Aktionen_Ueber_SpracheE, array);
-                this.AddFeld(i, 2, AktionenSprache.Aktionen_Res1_SpracheE, array);
-                this.AddFeld(i, 3, AktionenSprache.Aktionen_Res2_SpracheE, array);
-                this.AddFeld(i, 4, AktionenSprache.Aktionen_Res3_SpracheE, array);
-                this.AddFeld(i, 5, AktionenSprache.Aktionen_Res4_SpracheE, array);
-                this.AddFeld(i, 6, AktionenSprache.Aktionen_Res5_SpracheE, array);
+                this.AddFeld(i, 1, AktionenSprache.Aktionen_Ueber_SpracheE, csvZeilen);
+                this.AddFeld(i, 2, AktionenSprache.Aktionen_Res1_SpracheE, csvZeilen);
+                this.AddFeld(i, 3, AktionenSprache.Aktionen_Res2_SpracheE, csvZeilen);
+                this.AddFeld(i, 4, AktionenSprache.Aktionen_Res3_SpracheE, csvZeilen);
+                this.AddFeld(i, 5, AktionenSprache.Aktionen_Res4_SpracheE, csvZeilen);
+                this.AddFeld(i, 6, AktionenSprache.Aktionen_Res5_SpracheE, csvZeilen);
             }
         }
         // Only English and German files are read, so only these two lists hold data.
-        array = CSVReader.readCSV(Application.dataPath + "/../welt/Language/Aktionen_DE.csv");
-        for (int j = 0; j < array.GetLength(0); j++)
+        csvZeilen = CSVReader.readCSV(Application.dataPath + "/../welt/Language/Aktionen_DE.csv");
+        for (int j = 0; j < csvZeilen.GetLength(0); j++)
         {
             if (j > 0)
             {
-                this.AddFeld(j, 1, AktionenSprache.Aktionen_Ueber_SpracheD, array);
-                this.AddFeld(j, 2, AktionenSprache.Aktionen_Res1_SpracheD, array);
-                this.AddFeld(j, 3, AktionenSprache.Aktionen_Res2_SpracheD, array);
-                this.AddFeld(j, 4, AktionenSprache.Aktionen_Res3_SpracheD, array);
-                this.AddFeld(j, 5, AktionenSprache.Aktionen_Res4_SpracheD, array);
-                this.AddFeld(j, 6, AktionenSprache.Aktionen_Res5_SpracheD, array);
+                this.AddFeld(j, 1, AktionenSprache.Aktionen_Ueber_SpracheD, csvZeilen);
+                this.AddFeld(j, 2, AktionenSprache.Aktionen_Res1_SpracheD, csvZeilen);
+                this.AddFeld(j, 3, AktionenSprache.Aktionen_Res2_SpracheD, csvZeilen);
+                this.AddFeld(j, 4, AktionenSprache.Aktionen_Res3_SpracheD, csvZeilen);
+                this.AddFeld(j, 5, AktionenSprache.Aktionen_Res4_SpracheD, csvZeilen);
+                this.AddFeld(j, 6, AktionenSprache.Aktionen_Res5_SpracheD, csvZeilen);
             }
         }
     }

@@ -170,7 +170,7 @@ public class Pokal_H
         Pokalname = Sprache.Text(869);
         Kontinent kontinentfromNation = Welt_Search.GetKontinentfromNation(nationFuerLiga);
         string result;
-        string text = "";
+        string pokalZeile = "";
         if (kontinentfromNation != null)
         {
             // The continent is matched by its name, either the localized text or fixed spellings,
@@ -180,53 +180,53 @@ public class Pokal_H
                 Pokalname = Sprache.Text(876);
             }
 
-            bool flag = false;
+            bool gefunden = false;
             if (kontinentfromNation.m_Europapokale.Count > 0)
             {
                 for (int i = 0; i < kontinentfromNation.m_Europapokale.Count; i++)
                 {
                     Pokal pokal = kontinentfromNation.m_Europapokale[i];
-                    // The first cup that still holds the club sets flag; later cups are then
+                    // The first cup that still holds the club sets gefunden; later cups are then
                     // skipped, so only one cup appears in the text.
-                    if (pokal != null && !flag)
+                    if (pokal != null && !gefunden)
                     {
-                        text = pokal.m_Name;
+                        pokalZeile = pokal.m_Name;
                         if (pokal.ObVereinNochDabei(verein))
                         {
-                            int num = 0;
+                            int teilnehmerNr = 0;
                             // If the club is in the current round, the round name is appended. If
                             // it is still in the cup but not playing this round, text 871 is
                             // appended instead.
-                            if (pokal.ObTeilnehmerInRundeVerein(pokal.GetAktuelleRunde(), verein, ref num))
+                            if (pokal.ObTeilnehmerInRundeVerein(pokal.GetAktuelleRunde(), verein, ref teilnehmerNr))
                             {
-                                flag = true;
-                                text = text + ", " + pokal.GetRundenName(0);
+                                gefunden = true;
+                                pokalZeile = pokalZeile + ", " + pokal.GetRundenName(0);
                             }
                             else
                             {
-                                flag = true;
-                                text = text + ", " + Sprache.Text(871);
+                                gefunden = true;
+                                pokalZeile = pokalZeile + ", " + Sprache.Text(871);
                             }
                         }
                     }
                 }
 
-                if (!flag)
+                if (!gefunden)
                 {
-                    text = Sprache.Text(870);
+                    pokalZeile = Sprache.Text(870);
                 }
             }
             else
             {
-                text = "";
+                pokalZeile = "";
             }
         }
         else
         {
-            text = "";
+            pokalZeile = "";
         }
 
-        result = text;
+        result = pokalZeile;
         return result;
     }
 
@@ -239,42 +239,42 @@ public class Pokal_H
     public static string PokalTeilnahme(Liga tempLiga, Verein verein)
     {
         string result;
-        string text = "";
+        string pokalZeile = "";
         Nation nationFuerLiga = Welt_Search.getNationFuerLiga(tempLiga);
         if (nationFuerLiga.m_natPokale.Count > 0)
         {
             Pokal pokal = nationFuerLiga.m_natPokale[0];
             if (pokal != null)
             {
-                text = pokal.m_Name;
-                int num = 0;
-                if (pokal.ObTeilnehmer(verein, ref num))
+                pokalZeile = pokal.m_Name;
+                int teilnehmerNr = 0;
+                if (pokal.ObTeilnehmer(verein, ref teilnehmerNr))
                 {
                     if (pokal.ObVereinNochDabei(verein))
                     {
-                        text = text + ", " + pokal.GetRundenName(0);
+                        pokalZeile = pokalZeile + ", " + pokal.GetRundenName(0);
                     }
                     else
                     {
-                        text = text + ", " + Sprache.Text(871);
+                        pokalZeile = pokalZeile + ", " + Sprache.Text(871);
                     }
                 }
                 else
                 {
-                    text = text + ", " + Sprache.Text(870);
+                    pokalZeile = pokalZeile + ", " + Sprache.Text(870);
                 }
             }
             else
             {
-                text = "";
+                pokalZeile = "";
             }
         }
         else
         {
-            text = "";
+            pokalZeile = "";
         }
 
-        result = text;
+        result = pokalZeile;
         return result;
     }
 }

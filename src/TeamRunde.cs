@@ -56,18 +56,18 @@ public class TeamRunde
         List<Verein> list6 = new List<Verein>();
         while (this.t_Siege.Count > 0)
         {
-            int num = -1;
-            int num2 = -1000;
-            int num3 = -1000;
+            int besteSiege = -1;
+            int besteTV = -1000;
+            int besteUnentschieden = -1000;
             for (int i = 0; i < this.t_Siege.Count; i++)
             {
                 // The best is replaced when the entry ranks higher in strict order on wins, then
                 // draws, then t_TV.
-                if (this.t_Siege[i] > num || (this.t_Siege[i] == num && (this.t_Unentschieden[i] > num3 || (this.t_Unentschieden[i] == num3 && this.t_TV[i] > num2))))
+                if (this.t_Siege[i] > besteSiege || (this.t_Siege[i] == besteSiege && (this.t_Unentschieden[i] > besteUnentschieden || (this.t_Unentschieden[i] == besteUnentschieden && this.t_TV[i] > besteTV))))
                 {
-                    num = this.t_Siege[i];
-                    num2 = this.t_TV[i];
-                    num3 = this.t_Unentschieden[i];
+                    besteSiege = this.t_Siege[i];
+                    besteTV = this.t_TV[i];
+                    besteUnentschieden = this.t_Unentschieden[i];
                 }
             }
 
@@ -76,7 +76,7 @@ public class TeamRunde
             // the outer while loop picks it up later.
             for (int j = 0; j < this.t_Siege.Count; j++)
             {
-                if (this.t_Siege[j] == num && this.t_Unentschieden[j] == num3 && this.t_TV[j] == num2)
+                if (this.t_Siege[j] == besteSiege && this.t_Unentschieden[j] == besteUnentschieden && this.t_TV[j] == besteTV)
                 {
                     list.Add(this.t_Siege[j]);
                     list2.Add(this.t_Niederlagen[j]);
@@ -110,9 +110,9 @@ public class TeamRunde
     {
         int teamArrayPos = this.GetTeamArrayPos(dSpiel.getHeimVerein());
         int teamArrayPos2 = this.GetTeamArrayPos(dSpiel.getAuswaertsVerein());
-        int num = this.t_Siege[teamArrayPos];
-        int num2 = this.t_Siege[teamArrayPos2];
-        if (num != num2)
+        int heimSiege = this.t_Siege[teamArrayPos];
+        int gastSiege = this.t_Siege[teamArrayPos2];
+        if (heimSiege != gastSiege)
         {
             return false;
         }
