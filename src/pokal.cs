@@ -494,7 +494,7 @@ public class Pokal
     {
         // Round numbers start at 1, so the TeamRunde of a round is at aktRunde-1. The match list
         // may contain byes.
-        TeamRunde array = m_RundenTeilnehmer[aktRunde-1];
+        TeamRunde teamRunde = m_RundenTeilnehmer[aktRunde-1];
 		// es kann Freilose enthalten
 		int spieltag=0;
 		// Gruppenphase
@@ -522,7 +522,7 @@ public class Pokal
 			{
 				PokalSpiel pSpiel = Pokalpieltage [spieltag].m_dSpiele [i];
 
-				WeiterTeams.Add(array.GetRundenSiegerDarstellung(pSpiel.getHeimVerein(), pSpiel.getAuswaertsVerein()));
+				WeiterTeams.Add(teamRunde.GetRundenSiegerDarstellung(pSpiel.getHeimVerein(), pSpiel.getAuswaertsVerein()));
 			}
 			return;
 		}
@@ -533,7 +533,7 @@ public class Pokal
 		for(int i=0; i < Pokalpieltage [spieltag].m_dSpiele.Count; i++)
 		{
 			PokalSpiel pSpiel = Pokalpieltage [spieltag].m_dSpiele [i];
-			WeiterTeams.Add(array.GetRundenSiegerDarstellung(pSpiel.getHeimVerein(), pSpiel.getAuswaertsVerein()));
+			WeiterTeams.Add(teamRunde.GetRundenSiegerDarstellung(pSpiel.getHeimVerein(), pSpiel.getAuswaertsVerein()));
 		}
 	}
 
@@ -596,17 +596,17 @@ public class Pokal
 		// If the round list does not reach this round yet, the error is only logged. No points are
 		// handed out.
 		if (aktRunde - 1 < m_RundenTeilnehmer.Count) {
-			TeamRunde array = m_RundenTeilnehmer [aktRunde - 1];
-			array.RundeNullstellen ();
+			TeamRunde teamRunde = m_RundenTeilnehmer [aktRunde - 1];
+			teamRunde.RundeNullstellen ();
 
-			for(i = 0; i < array.dVerein.Count; i++)
+			for(i = 0; i < teamRunde.dVerein.Count; i++)
 			{
-				Verein pVerein = array.dVerein[i];
+				Verein pVerein = teamRunde.dVerein[i];
 
 				for(int j = aktSpielertag ; j < aktSpielertag + abstand; j++)
 				{
 					for (int q = 0; q < Pokalpieltage [j].m_dSpiele.Count; q++) {
-						Pokalpieltage [j].m_dSpiele [q].GetVereinResult (pVerein, array, i);
+						Pokalpieltage [j].m_dSpiele [q].GetVereinResult (pVerein, teamRunde, i);
 					}
 				}
 			}
