@@ -43,11 +43,11 @@ public class NotenAufstellungInfobox
 			return false;
 		}
 		Rect pos = this.m_namensLabel.m_Pos;
-		int num = 20;
+		int versatz = 20;
 		if (Torschau)
 		{
-			this.m_namensLabel.m_Pos.yMin = this.m_namensLabel.m_Pos.yMin + (float)num;
-			this.m_namensLabel.m_Pos.yMax = this.m_namensLabel.m_Pos.yMax + (float)num;
+			this.m_namensLabel.m_Pos.yMin = this.m_namensLabel.m_Pos.yMin + (float)versatz;
+			this.m_namensLabel.m_Pos.yMax = this.m_namensLabel.m_Pos.yMax + (float)versatz;
 		}
 		this.m_namensLabel.Paint();
 		Rect pos2 = this.m_namensLabel.m_Pos;

@@ -162,11 +162,11 @@ public class PCDialog_Statistik : PopDialog
 	public void PaintNavi()
 	{
 		// A negative result means no tab was clicked this frame, so the current selection is kept.
-		int num = UnterNaviHori.Paint();
-		if (num >= 0)
+		int geklickt = UnterNaviHori.Paint();
+		if (geklickt >= 0)
 		{
-			ButtonSelektiert = num;
-			KlickEvent(num);
+			ButtonSelektiert = geklickt;
+			KlickEvent(geklickt);
 		}
 		Rect mPos = UnterNaviHori.button[ButtonSelektiert].m_Pos;
 	}

@@ -22,20 +22,20 @@ public class PicButton
 	{
 		Event current = Event.current;
 		this.Configuration();
-		bool flag = false;
+		bool mausDrauf = false;
 		if (this.m_gestrecht)
 		{
 			if (HF.MausRect(this.m_Pos))
 			{
-				flag = true;
+				mausDrauf = true;
 			}
 		}
 		else if (HF.MausRectohne(this.m_Pos))
 		{
-			flag = true;
+			mausDrauf = true;
 		}
 		Texture image;
-		if (flag || this.m_selektiert)
+		if (mausDrauf || this.m_selektiert)
 		{
 			// The gold icon shows on hover or when selected, silver otherwise; m_Typ indexes both
 			// arrays.
@@ -80,20 +80,20 @@ public class PicButton
 	{
 		this.Configuration();
 		bool result = false;
-		bool flag = false;
+		bool mausDrauf = false;
 		if (this.m_gestrecht)
 		{
 			if (HF.MausRect(this.m_Pos))
 			{
-				flag = true;
+				mausDrauf = true;
 			}
 		}
 		else if (HF.MausRectohne(this.m_Pos))
 		{
-			flag = true;
+			mausDrauf = true;
 		}
 		Texture image;
-		if (flag || this.m_selektiert)
+		if (mausDrauf || this.m_selektiert)
 		{
 			image = this.guiToken.IconPic_gold[this.m_Typ];
 		}

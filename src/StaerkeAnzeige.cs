@@ -48,12 +48,12 @@ public class StaerkeAnzeige
 		// Scales the value to 20 steps of the range width. m_Min is not subtracted from m_Wert.
 		// For example, a value of 30 with a range of 0 to 60 gives 20 * 30 / 60 = 10. A range
 		// width of 0 is treated as 1 to avoid dividing by zero.
-		int num = m_Max - m_Min;
-		if (num == 0)
+		int spanne = m_Max - m_Min;
+		if (spanne == 0)
 		{
-			num = 1;
+			spanne = 1;
 		}
-		AnzeigeWert = 20 * m_Wert / num;
+		AnzeigeWert = 20 * m_Wert / spanne;
 		// A positive value always shows at least one step, and the result is capped at 20. A
 		// negative value gives a negative index.
 		if (m_Wert > 0 && AnzeigeWert == 0)

@@ -10,9 +10,9 @@ static class StringHelper
     /// </summary>
     public static string ReverseString(string s)
     {
-        char[] array = s.ToCharArray();
-        Array.Reverse(array);
-        return new string(array);
+        char[] zeichen = s.ToCharArray();
+        Array.Reverse(zeichen);
+        return new string(zeichen);
     }
 
     /// <summary>

@@ -49,23 +49,23 @@ public class WeltTag
     //influenced by game language
     public string GetDatumString(bool mitWoche = false, bool kurz = false)
     {
-        string text;
+        string datum;
         if (mitWoche)
         {
-            text = Kalender_H.GetWochentagString(Tag, Monat, (int)Jahr, kurz) + " " + Tag + "." + Monat + "." + Jahr;  
+            datum = Kalender_H.GetWochentagString(Tag, Monat, (int)Jahr, kurz) + " " + Tag + "." + Monat + "." + Jahr;  
         }
         else
         {
-            text = Tag + "." + Monat + "." + Jahr;   
+            datum = Tag + "." + Monat + "." + Jahr;   
         }
 
-        return text;
+        return datum;
     }
 
     public string getTagGetDatumStringKurz()
     {
-        string text = Tag + "." + Monat;
-        return text;
+        string datum = Tag + "." + Monat;
+        return datum;
     }
 
     /// <summary>
@@ -74,8 +74,8 @@ public class WeltTag
     /// </summary>
     public string getTagGetDatumStringSave()
     {
-        string text = Tag + "_" + Monat + "_" + Jahr;
-        return text;
+        string datum = Tag + "_" + Monat + "_" + Jahr;
+        return datum;
     }
 
     /// <summary>
