@@ -126,9 +126,9 @@ public class FamilieDialog_Mannschaft : PopDialog
             lieblingsVereine[i] = Welt_Search.getVereinMitUID(pNutzer.m_NutzerSpieler.m_Lieblingsvereine[i]);
             if (lieblingsVereine[i] != null)
             {
-                bool flag = false;
+                bool istNational = false;
                 // The flag the crest lookup writes back is not used here.
-                lieblingsVereinWappen[i] = Wappen_Token.GetVereinswappen(lieblingsVereine[i], ref flag);
+                lieblingsVereinWappen[i] = Wappen_Token.GetVereinswappen(lieblingsVereine[i], ref istNational);
             }
             else
             {
@@ -139,8 +139,8 @@ public class FamilieDialog_Mannschaft : PopDialog
             hasssVereine[i] = Welt_Search.getVereinMitUID(pNutzer.m_NutzerSpieler.m_Hassvereine[i]);
             if (hasssVereine[i] != null)
             {
-                bool flag = false;
-                hasssVereinWappen[i] = Wappen_Token.GetVereinswappen(hasssVereine[i], ref flag);
+                bool istNational = false;
+                hasssVereinWappen[i] = Wappen_Token.GetVereinswappen(hasssVereine[i], ref istNational);
             }
             else
             {
