@@ -971,104 +971,104 @@ public class NationalDialog_Uebersicht : PopDialog
 			this.KapitaenVisitenkarte.m_PositionsLabel.m_Text = Spieler_H.GettxtPosition(kapitaen.m_HauptPosition, false);
 			this.KapitaenVisitenkarte.m_Spieler = kapitaen;
 		}
-		List<Spieler> list = new List<Spieler>();
-		list.Clear();
+		List<Spieler> ratListe = new List<Spieler>();
+		ratListe.Clear();
 		for (int i = 0; i < 4; i++)
 		{
-			list.Add(tempMannschaft.getMannschaftsrat(i));
+			ratListe.Add(tempMannschaft.getMannschaftsrat(i));
 		}
 		for (int j = 0; j < 4; j++)
 		{
 			this.ratVisitenkarten[j].Reset();
-			// The list always holds exactly four entries, so only the null check matters. Null
+			// The ratListe always holds exactly four entries, so only the null check matters. Null
 			// entries come from the getter when the team has fewer council members.
-			bool ratDa = j < list.Count && list[j] != null;
+			bool ratDa = j < ratListe.Count && ratListe[j] != null;
 			if (ratDa)
 			{
-				bool ratIstNutzer = Game.istNutzerSpieler(list[j]);
+				bool ratIstNutzer = Game.istNutzerSpieler(ratListe[j]);
 				if (ratIstNutzer)
 				{
 					this.ratVisitenkarten[j].istSpieler = true;
 				}
-				this.ratVisitenkarten[j].m_PunkteLabel.m_Text = Sprache.Text(583) + ": " + list[j].getMannschaftsratPunkte(false).ToString() + " ";
-				this.ratVisitenkarten[j].m_namensLabel.m_Text = list[j].GetNameGekuerzt(14, false);
-				this.ratVisitenkarten[j].m_Portrait = Spieler_H.getSpielerFoto(list[j], ref this.ratVisitenkarten[j].realesBild, false);
-				this.ratVisitenkarten[j].m_PositionsLabel.m_Text = Spieler_H.GettxtPosition(list[j].m_HauptPosition, false);
-				this.ratVisitenkarten[j].m_Spieler = list[j];
+				this.ratVisitenkarten[j].m_PunkteLabel.m_Text = Sprache.Text(583) + ": " + ratListe[j].getMannschaftsratPunkte(false).ToString() + " ";
+				this.ratVisitenkarten[j].m_namensLabel.m_Text = ratListe[j].GetNameGekuerzt(14, false);
+				this.ratVisitenkarten[j].m_Portrait = Spieler_H.getSpielerFoto(ratListe[j], ref this.ratVisitenkarten[j].realesBild, false);
+				this.ratVisitenkarten[j].m_PositionsLabel.m_Text = Spieler_H.GettxtPosition(ratListe[j].m_HauptPosition, false);
+				this.ratVisitenkarten[j].m_Spieler = ratListe[j];
 			}
 		}
-		List<Spieler> list2 = new List<Spieler>();
-		list2.Clear();
+		List<Spieler> gestandeneListe = new List<Spieler>();
+		gestandeneListe.Clear();
 		for (int k = 0; k < 6; k++)
 		{
-			list2.Add(tempMannschaft.getGestandeneSpieler(k));
+			gestandeneListe.Add(tempMannschaft.getGestandeneSpieler(k));
 		}
 		for (int l = 0; l < 6; l++)
 		{
 			this.gestandeneSpielerVisitenkarten[l].Reset();
-			bool gestandenerDa = l < list2.Count && list2[l] != null;
+			bool gestandenerDa = l < gestandeneListe.Count && gestandeneListe[l] != null;
 			if (gestandenerDa)
 			{
-				bool gestandenerIstNutzer = Game.istNutzerSpieler(list2[l]);
+				bool gestandenerIstNutzer = Game.istNutzerSpieler(gestandeneListe[l]);
 				if (gestandenerIstNutzer)
 				{
 					this.gestandeneSpielerVisitenkarten[l].istSpieler = true;
 				}
-				this.gestandeneSpielerVisitenkarten[l].m_PunkteLabelKurzkarte.m_Text = Sprache.Text(583) + ": " + list2[l].getMannschaftsratPunkte(false).ToString() + " ";
-				this.gestandeneSpielerVisitenkarten[l].m_namensLabel.m_Text = list2[l].GetNameGekuerzt(12, false);
-				this.gestandeneSpielerVisitenkarten[l].m_Portrait = Spieler_H.getSpielerFoto(list2[l], ref this.gestandeneSpielerVisitenkarten[l].realesBild, false);
-				this.gestandeneSpielerVisitenkarten[l].m_PositionsLabel.m_Text = Spieler_H.GettxtPosition(list2[l].m_HauptPosition, false);
-				this.gestandeneSpielerVisitenkarten[l].m_Spieler = list2[l];
+				this.gestandeneSpielerVisitenkarten[l].m_PunkteLabelKurzkarte.m_Text = Sprache.Text(583) + ": " + gestandeneListe[l].getMannschaftsratPunkte(false).ToString() + " ";
+				this.gestandeneSpielerVisitenkarten[l].m_namensLabel.m_Text = gestandeneListe[l].GetNameGekuerzt(12, false);
+				this.gestandeneSpielerVisitenkarten[l].m_Portrait = Spieler_H.getSpielerFoto(gestandeneListe[l], ref this.gestandeneSpielerVisitenkarten[l].realesBild, false);
+				this.gestandeneSpielerVisitenkarten[l].m_PositionsLabel.m_Text = Spieler_H.GettxtPosition(gestandeneListe[l].m_HauptPosition, false);
+				this.gestandeneSpielerVisitenkarten[l].m_Spieler = gestandeneListe[l];
 			}
 		}
-		List<Spieler> list3 = new List<Spieler>();
-		list3.Clear();
+		List<Spieler> kameradListe = new List<Spieler>();
+		kameradListe.Clear();
 		for (int m = 0; m < 10; m++)
 		{
-			list3.Add(tempMannschaft.getMannschaftskamerad(m));
+			kameradListe.Add(tempMannschaft.getMannschaftskamerad(m));
 		}
 		for (int n = 0; n < 10; n++)
 		{
 			this.kameradVisitenkarten[n].Reset();
-			bool kameradDa = n < list3.Count && list3[n] != null;
+			bool kameradDa = n < kameradListe.Count && kameradListe[n] != null;
 			if (kameradDa)
 			{
-				bool kameradIstNutzer = Game.istNutzerSpieler(list3[n]);
+				bool kameradIstNutzer = Game.istNutzerSpieler(kameradListe[n]);
 				if (kameradIstNutzer)
 				{
 					this.kameradVisitenkarten[n].istSpieler = true;
 				}
-				this.kameradVisitenkarten[n].m_PunkteLabelKurzkarte.m_Text = Sprache.Text(583) + ": " + list3[n].getMannschaftsratPunkte(false).ToString() + " ";
-				this.kameradVisitenkarten[n].m_namensLabel.m_Text = list3[n].GetNameGekuerzt(12, false);
-				this.kameradVisitenkarten[n].m_Portrait = Spieler_H.getSpielerFoto(list3[n], ref this.kameradVisitenkarten[n].realesBild, false);
-				this.kameradVisitenkarten[n].m_PositionsLabel.m_Text = Spieler_H.GettxtPosition(list3[n].m_HauptPosition, false);
-				this.kameradVisitenkarten[n].m_Spieler = list3[n];
+				this.kameradVisitenkarten[n].m_PunkteLabelKurzkarte.m_Text = Sprache.Text(583) + ": " + kameradListe[n].getMannschaftsratPunkte(false).ToString() + " ";
+				this.kameradVisitenkarten[n].m_namensLabel.m_Text = kameradListe[n].GetNameGekuerzt(12, false);
+				this.kameradVisitenkarten[n].m_Portrait = Spieler_H.getSpielerFoto(kameradListe[n], ref this.kameradVisitenkarten[n].realesBild, false);
+				this.kameradVisitenkarten[n].m_PositionsLabel.m_Text = Spieler_H.GettxtPosition(kameradListe[n].m_HauptPosition, false);
+				this.kameradVisitenkarten[n].m_Spieler = kameradListe[n];
 			}
 		}
-		List<Spieler> list4 = new List<Spieler>();
-		list4.Clear();
+		List<Spieler> neulingListe = new List<Spieler>();
+		neulingListe.Clear();
 		// Only eleven newcomers are read, because slot 11 is overwritten below with a "..."
 		// marker.
 		for (int neulingNr = 0; neulingNr < 11; neulingNr++)
 		{
-			list4.Add(tempMannschaft.getNeuling(neulingNr));
+			neulingListe.Add(tempMannschaft.getNeuling(neulingNr));
 		}
 		for (int kartenNr = 0; kartenNr < 11; kartenNr++)
 		{
 			this.neulingVisitenkarten[kartenNr].Reset();
-			bool neulingDa = kartenNr < list4.Count && list4[kartenNr] != null;
+			bool neulingDa = kartenNr < neulingListe.Count && neulingListe[kartenNr] != null;
 			if (neulingDa)
 			{
-				bool neulingIstNutzer = Game.istNutzerSpieler(list4[kartenNr]);
+				bool neulingIstNutzer = Game.istNutzerSpieler(neulingListe[kartenNr]);
 				if (neulingIstNutzer)
 				{
 					this.neulingVisitenkarten[kartenNr].istSpieler = true;
 				}
-				this.neulingVisitenkarten[kartenNr].m_PunkteLabelKurzkarte.m_Text = Sprache.Text(583) + ": " + list4[kartenNr].getMannschaftsratPunkte(false).ToString() + " ";
-				this.neulingVisitenkarten[kartenNr].m_namensLabel.m_Text = list4[kartenNr].GetNameGekuerzt(12, false);
-				this.neulingVisitenkarten[kartenNr].m_Portrait = Spieler_H.getSpielerFoto(list4[kartenNr], ref this.neulingVisitenkarten[kartenNr].realesBild, false);
-				this.neulingVisitenkarten[kartenNr].m_PositionsLabel.m_Text = Spieler_H.GettxtPosition(list4[kartenNr].m_HauptPosition, false);
-				this.neulingVisitenkarten[kartenNr].m_Spieler = list4[kartenNr];
+				this.neulingVisitenkarten[kartenNr].m_PunkteLabelKurzkarte.m_Text = Sprache.Text(583) + ": " + neulingListe[kartenNr].getMannschaftsratPunkte(false).ToString() + " ";
+				this.neulingVisitenkarten[kartenNr].m_namensLabel.m_Text = neulingListe[kartenNr].GetNameGekuerzt(12, false);
+				this.neulingVisitenkarten[kartenNr].m_Portrait = Spieler_H.getSpielerFoto(neulingListe[kartenNr], ref this.neulingVisitenkarten[kartenNr].realesBild, false);
+				this.neulingVisitenkarten[kartenNr].m_PositionsLabel.m_Text = Spieler_H.GettxtPosition(neulingListe[kartenNr].m_HauptPosition, false);
+				this.neulingVisitenkarten[kartenNr].m_Spieler = neulingListe[kartenNr];
 			}
 		}
 		// The last newcomer card always shows "..." with no portrait and no player, so clicking it
@@ -1128,48 +1128,48 @@ public class NationalDialog_Uebersicht : PopDialog
 			bool hatMannschaft = m_mannschaft != null;
 			if (hatMannschaft)
 			{
-				List<Spieler> list = new List<Spieler>();
+				List<Spieler> sortierterKader = new List<Spieler>();
 				for (int i = 0; i < m_mannschaft.m_Kader.Count; i++)
 				{
 					Spieler spieler = m_mannschaft.m_Kader[i];
 					// This call's return value is discarded. The same getter is called again when
 					// filling the strength column.
 					spieler.getStaerke();
-					list.Add(spieler);
+					sortierterKader.Add(spieler);
 				}
 				SpielerSortWerte spielerSortWerte = new SpielerSortWerte();
 				// The sort type is a static field shared by every SpielerSortWerte comparer, so it
 				// must be set right before Sort.
 				SpielerSortWerte.typ = this.wunschsortierung;
-				list.Sort(spielerSortWerte);
+				sortierterKader.Sort(spielerSortWerte);
 				bool nachPosition = this.wunschsortierung == SpielerSortWerte.SpielerwerteTyp.Position;
 				if (nachPosition)
 				{
 					// Only the Position sort is reversed, which flips that comparer's order for
 					// display; the other sort types keep the comparer's order.
-					list.Reverse();
+					sortierterKader.Reverse();
 				}
 				for (int j = 0; j < this.tab.m_Anzahl; j++)
 				{
 					// One colour status is added per row, including blank rows, so it stays
 					// index-aligned with the column lists.
 					this.tab.m_ZeilenFarbStatus.Add(5);
-					Spieler spieler2 = null;
-					bool zeileDa = list.Count > j;
+					Spieler zeilenSpieler = null;
+					bool zeileDa = sortierterKader.Count > j;
 					if (zeileDa)
 					{
-						spieler2 = list[j];
-						bool spielerDa = spieler2 != null;
+						zeilenSpieler = sortierterKader[j];
+						bool spielerDa = zeilenSpieler != null;
 						if (spielerDa)
 						{
-							this.tab.m_Spalten1.Add(AufstellungsText.getFeldPositionAsString(spieler2.GetPosEnum(), true));
-							this.tab.m_Spalten2.Add(spieler2.GetNameGekuerzt(20, false));
-							this.tab.m_Spalten3.Add(spieler2.getStaerke().ToString());
-							this.tab.m_Spalten4.Add(spieler2.GetAlter().ToString());
-							this.tab.m_Spieler.Add(spieler2);
+							this.tab.m_Spalten1.Add(AufstellungsText.getFeldPositionAsString(zeilenSpieler.GetPosEnum(), true));
+							this.tab.m_Spalten2.Add(zeilenSpieler.GetNameGekuerzt(20, false));
+							this.tab.m_Spalten3.Add(zeilenSpieler.getStaerke().ToString());
+							this.tab.m_Spalten4.Add(zeilenSpieler.GetAlter().ToString());
+							this.tab.m_Spieler.Add(zeilenSpieler);
 							// The user's own row is marked, and its sympathy cell stays empty
 							// because sympathy toward oneself is not shown.
-							bool istNutzer = spieler2.Equals(Game.getcurrentPlayer().m_NutzerSpieler);
+							bool istNutzer = zeilenSpieler.Equals(Game.getcurrentPlayer().m_NutzerSpieler);
 							if (istNutzer)
 							{
 								this.tab.m_marked.Add(j);
@@ -1177,7 +1177,7 @@ public class NationalDialog_Uebersicht : PopDialog
 							}
 							else
 							{
-								this.tab.m_Spalten5.Add(spieler2.getCurrentUserSympathie().ToString());
+								this.tab.m_Spalten5.Add(zeilenSpieler.getCurrentUserSympathie().ToString());
 							}
 						}
 						else

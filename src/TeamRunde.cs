@@ -48,12 +48,12 @@ public class TeamRunde
     /// </summary>
     public void SortNachSiegen()
     {
-        List<int> list = new List<int>();
-        List<int> list2 = new List<int>();
-        List<int> list3 = new List<int>();
-        List<int> list4 = new List<int>();
-        List<ushort> list5 = new List<ushort>();
-        List<Verein> list6 = new List<Verein>();
+        List<int> neueSiege = new List<int>();
+        List<int> neueNiederlagen = new List<int>();
+        List<int> neueUnentschieden = new List<int>();
+        List<int> neueTV = new List<int>();
+        List<ushort> neueIDs = new List<ushort>();
+        List<Verein> neueVereine = new List<Verein>();
         while (this.t_Siege.Count > 0)
         {
             int besteSiege = -1;
@@ -78,12 +78,12 @@ public class TeamRunde
             {
                 if (this.t_Siege[j] == besteSiege && this.t_Unentschieden[j] == besteUnentschieden && this.t_TV[j] == besteTV)
                 {
-                    list.Add(this.t_Siege[j]);
-                    list2.Add(this.t_Niederlagen[j]);
-                    list3.Add(this.t_Unentschieden[j]);
-                    list4.Add(this.t_TV[j]);
-                    list5.Add(this.TeamArrayID[j]);
-                    list6.Add(this.dVerein[j]);
+                    neueSiege.Add(this.t_Siege[j]);
+                    neueNiederlagen.Add(this.t_Niederlagen[j]);
+                    neueUnentschieden.Add(this.t_Unentschieden[j]);
+                    neueTV.Add(this.t_TV[j]);
+                    neueIDs.Add(this.TeamArrayID[j]);
+                    neueVereine.Add(this.dVerein[j]);
                     this.t_Siege.RemoveAt(j);
                     this.t_Niederlagen.RemoveAt(j);
                     this.t_Unentschieden.RemoveAt(j);
@@ -94,12 +94,12 @@ public class TeamRunde
             }
         }
 
-        this.t_Siege = list;
-        this.t_Niederlagen = list2;
-        this.t_Unentschieden = list3;
-        this.t_TV = list4;
-        this.TeamArrayID = list5;
-        this.dVerein = list6;
+        this.t_Siege = neueSiege;
+        this.t_Niederlagen = neueNiederlagen;
+        this.t_Unentschieden = neueUnentschieden;
+        this.t_TV = neueTV;
+        this.TeamArrayID = neueIDs;
+        this.dVerein = neueVereine;
     }
 
     /// <summary>
@@ -108,21 +108,21 @@ public class TeamRunde
     /// </summary>
     public bool GetkeinRundenSiegerVorhaden(PokalSpiel dSpiel)
     {
-        int teamArrayPos = this.GetTeamArrayPos(dSpiel.getHeimVerein());
-        int teamArrayPos2 = this.GetTeamArrayPos(dSpiel.getAuswaertsVerein());
-        int heimSiege = this.t_Siege[teamArrayPos];
-        int gastSiege = this.t_Siege[teamArrayPos2];
+        int heimPos = this.GetTeamArrayPos(dSpiel.getHeimVerein());
+        int gastPos = this.GetTeamArrayPos(dSpiel.getAuswaertsVerein());
+        int heimSiege = this.t_Siege[heimPos];
+        int gastSiege = this.t_Siege[gastPos];
         if (heimSiege != gastSiege)
         {
             return false;
         }
 
-        if (this.t_Unentschieden[teamArrayPos] != this.t_Unentschieden[teamArrayPos2])
+        if (this.t_Unentschieden[heimPos] != this.t_Unentschieden[gastPos])
         {
             return false;
         }
 
-        if (this.t_TV[teamArrayPos] != this.t_TV[teamArrayPos2])
+        if (this.t_TV[heimPos] != this.t_TV[gastPos])
         {
             return false;
         }
@@ -136,34 +136,34 @@ public class TeamRunde
     /// </summary>
     public int GetkeinRundenSiegerHeimAusw(PokalSpiel dSpiel)
     {
-        int teamArrayPos = this.GetTeamArrayPos(dSpiel.getHeimVerein());
-        int teamArrayPos2 = this.GetTeamArrayPos(dSpiel.getAuswaertsVerein());
-        if (this.t_Siege[teamArrayPos] > this.t_Siege[teamArrayPos2])
+        int heimPos = this.GetTeamArrayPos(dSpiel.getHeimVerein());
+        int gastPos = this.GetTeamArrayPos(dSpiel.getAuswaertsVerein());
+        if (this.t_Siege[heimPos] > this.t_Siege[gastPos])
         {
             return 1;
         }
 
-        if (this.t_Siege[teamArrayPos] == this.t_Siege[teamArrayPos2] && this.t_Unentschieden[teamArrayPos] > this.t_Unentschieden[teamArrayPos2])
+        if (this.t_Siege[heimPos] == this.t_Siege[gastPos] && this.t_Unentschieden[heimPos] > this.t_Unentschieden[gastPos])
         {
             return 1;
         }
 
-        if (this.t_Siege[teamArrayPos] == this.t_Siege[teamArrayPos2] && this.t_Unentschieden[teamArrayPos] == this.t_Unentschieden[teamArrayPos2] && this.t_TV[teamArrayPos] > this.t_TV[teamArrayPos2])
+        if (this.t_Siege[heimPos] == this.t_Siege[gastPos] && this.t_Unentschieden[heimPos] == this.t_Unentschieden[gastPos] && this.t_TV[heimPos] > this.t_TV[gastPos])
         {
             return 1;
         }
 
-        if (this.t_Siege[teamArrayPos2] > this.t_Siege[teamArrayPos])
+        if (this.t_Siege[gastPos] > this.t_Siege[heimPos])
         {
             return 2;
         }
 
-        if (this.t_Siege[teamArrayPos2] == this.t_Siege[teamArrayPos] && this.t_Unentschieden[teamArrayPos2] > this.t_Unentschieden[teamArrayPos])
+        if (this.t_Siege[gastPos] == this.t_Siege[heimPos] && this.t_Unentschieden[gastPos] > this.t_Unentschieden[heimPos])
         {
             return 2;
         }
 
-        if (this.t_Siege[teamArrayPos2] == this.t_Siege[teamArrayPos] && this.t_Unentschieden[teamArrayPos2] == this.t_Unentschieden[teamArrayPos] && this.t_TV[teamArrayPos2] > this.t_TV[teamArrayPos])
+        if (this.t_Siege[gastPos] == this.t_Siege[heimPos] && this.t_Unentschieden[gastPos] == this.t_Unentschieden[heimPos] && this.t_TV[gastPos] > this.t_TV[heimPos])
         {
             return 2;
         }
@@ -177,40 +177,40 @@ public class TeamRunde
     /// </summary>
     public ushort GetRundenSiegerDarstellung(Verein HeimTeam, Verein AuswTeam)
     {
-        int teamArrayPos = this.GetTeamArrayPos(HeimTeam);
-        int teamArrayPos2 = this.GetTeamArrayPos(AuswTeam);
-        if (this.t_Siege[teamArrayPos] > this.t_Siege[teamArrayPos2])
+        int heimPos = this.GetTeamArrayPos(HeimTeam);
+        int gastPos = this.GetTeamArrayPos(AuswTeam);
+        if (this.t_Siege[heimPos] > this.t_Siege[gastPos])
         {
-            return this.TeamArrayID[teamArrayPos];
+            return this.TeamArrayID[heimPos];
         }
 
-        if (this.t_Siege[teamArrayPos2] > this.t_Siege[teamArrayPos])
+        if (this.t_Siege[gastPos] > this.t_Siege[heimPos])
         {
-            return this.TeamArrayID[teamArrayPos2];
+            return this.TeamArrayID[gastPos];
         }
 
-        if (this.t_Unentschieden[teamArrayPos] > this.t_Unentschieden[teamArrayPos2])
+        if (this.t_Unentschieden[heimPos] > this.t_Unentschieden[gastPos])
         {
-            return this.TeamArrayID[teamArrayPos];
+            return this.TeamArrayID[heimPos];
         }
 
-        if (this.t_Unentschieden[teamArrayPos2] > this.t_Unentschieden[teamArrayPos])
+        if (this.t_Unentschieden[gastPos] > this.t_Unentschieden[heimPos])
         {
-            return this.TeamArrayID[teamArrayPos2];
+            return this.TeamArrayID[gastPos];
         }
 
-        if (this.t_TV[teamArrayPos] > this.t_TV[teamArrayPos2])
+        if (this.t_TV[heimPos] > this.t_TV[gastPos])
         {
-            return this.TeamArrayID[teamArrayPos];
+            return this.TeamArrayID[heimPos];
         }
 
-        if (this.t_TV[teamArrayPos2] > this.t_TV[teamArrayPos])
+        if (this.t_TV[gastPos] > this.t_TV[heimPos])
         {
-            return this.TeamArrayID[teamArrayPos2];
+            return this.TeamArrayID[gastPos];
         }
 
         Deb.LogFehler("Alle Parameter gleich - kein Sieger " + HeimTeam.m_Name + "-" + AuswTeam.m_Name);
-        return this.TeamArrayID[teamArrayPos];
+        return this.TeamArrayID[heimPos];
     }
 
     /// <summary>

@@ -326,18 +326,18 @@ public class Verein
 		{
 			this.m_Kurzform = Verein_H.GetKurzformVonName(this.m_Name);
 		}
-		int index2 = 0;
+		int zufallsIndex = 0;
 		if (this.m_vorstand.m_VorsName.Length == 0)
 		{
-			int size2 = this.m_mannschaft.m_Kader.Count;
-			if (size2 > 0)
+			int kaderGroesse = this.m_mannschaft.m_Kader.Count;
+			if (kaderGroesse > 0)
 			{
-				index2 = RandN.Int(size2);
-				Spieler spieler2 = this.m_mannschaft.m_Kader[index2];
-				this.m_vorstand.m_VorsName = spieler2.m_Name;
-				index2 = RandN.Int(size2);
-				spieler2 = this.m_mannschaft.m_Kader[index2];
-				this.m_vorstand.m_VorsVorname = spieler2.m_Vorname;
+				zufallsIndex = RandN.Int(kaderGroesse);
+				Spieler zufallsSpieler = this.m_mannschaft.m_Kader[zufallsIndex];
+				this.m_vorstand.m_VorsName = zufallsSpieler.m_Name;
+				zufallsIndex = RandN.Int(kaderGroesse);
+				zufallsSpieler = this.m_mannschaft.m_Kader[zufallsIndex];
+				this.m_vorstand.m_VorsVorname = zufallsSpieler.m_Vorname;
 			}
 		}
 	}
@@ -351,8 +351,8 @@ public class Verein
 	
 	/// <summary>
 	/// The dominant channel of HColor is pushed to 0 or 1, depending on whether it is below 0.5,
-	/// and the other two channels are random. When no channel is strictly largest, num stays 0 and
-	/// num2 stays 0, so red is set to 0.
+	/// and the other two channels are random. When no channel is strictly largest, farbKanal stays 0 and
+	/// kanalWert stays 0, so red is set to 0.
 	/// </summary>
 	private global::UnityEngine.Color GetRandomTrikotA(global::UnityEngine.Color HColor)
 	{
