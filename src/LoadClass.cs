@@ -651,16 +651,16 @@ public class LoadClass : MonoBehaviour
 
     public static sbyte LadesByte(string temp = "")
     {
-        sbyte sbyte2 = 0;
+        sbyte wert = 0;
         // The cast keeps the bit pattern, so a stored 255 reads back as -1.
-        sbyte2 = (sbyte)fileBytes[LoadClass.ByteZeiger];
+        wert = (sbyte)fileBytes[LoadClass.ByteZeiger];
         if (temp != "")
         {
-            Deb.LogLaden(temp + ": " + sbyte2);
+            Deb.LogLaden(temp + ": " + wert);
         }
         LoadClass.ByteZeiger++;
         AnzahlsByte++;
-        return sbyte2;
+        return wert;
     }
 
     public static void SavesByte(sbyte was)

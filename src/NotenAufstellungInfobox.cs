@@ -50,25 +50,25 @@ public class NotenAufstellungInfobox
 			this.m_namensLabel.m_Pos.yMax = this.m_namensLabel.m_Pos.yMax + (float)versatz;
 		}
 		this.m_namensLabel.Paint();
-		Rect pos2 = this.m_namensLabel.m_Pos;
+		Rect kartenPos = this.m_namensLabel.m_Pos;
 		// The card icon is a square half the label height, centred horizontally, overlapping the
 		// label's top edge by 9 pixels.
-		pos2.yMax = this.m_namensLabel.m_Pos.yMin + 9f;
-		pos2.yMin = pos2.yMax - this.m_namensLabel.m_Pos.height / 2f;
-		pos2.xMin = this.m_namensLabel.m_Pos.xMin + this.m_namensLabel.m_Pos.width / 2f - this.m_namensLabel.m_Pos.height / 4f;
-		pos2.xMax = pos2.xMin + this.m_namensLabel.m_Pos.height / 2f;
+		kartenPos.yMax = this.m_namensLabel.m_Pos.yMin + 9f;
+		kartenPos.yMin = kartenPos.yMax - this.m_namensLabel.m_Pos.height / 2f;
+		kartenPos.xMin = this.m_namensLabel.m_Pos.xMin + this.m_namensLabel.m_Pos.width / 2f - this.m_namensLabel.m_Pos.height / 4f;
+		kartenPos.xMax = kartenPos.xMin + this.m_namensLabel.m_Pos.height / 2f;
 		if (this.Strafe == NotenAufstellungInfobox.Karten.gelb)
 		{
 			// IconPic_Karten order is yellow, yellow-red, red, unlike the Karten enum order.
-			GUI.DrawTexture(pos2, GUI_Token.instance.IconPic_Karten[0]);
+			GUI.DrawTexture(kartenPos, GUI_Token.instance.IconPic_Karten[0]);
 		}
 		else if (this.Strafe == NotenAufstellungInfobox.Karten.gelbrot)
 		{
-			GUI.DrawTexture(pos2, GUI_Token.instance.IconPic_Karten[1]);
+			GUI.DrawTexture(kartenPos, GUI_Token.instance.IconPic_Karten[1]);
 		}
 		else if (this.Strafe == NotenAufstellungInfobox.Karten.rot)
 		{
-			GUI.DrawTexture(pos2, GUI_Token.instance.IconPic_Karten[2]);
+			GUI.DrawTexture(kartenPos, GUI_Token.instance.IconPic_Karten[2]);
 		}
 		if (Torschau)
 		{

@@ -46,14 +46,14 @@ static class StringHelper
     public static string KuerzenmitLeer(string s, int maxZeichen, bool Verein = false)
     {
         string sVorher = s;
-        string s1 = s;
+        string gekuerzt = s;
 
         if (s.EndsWith(" "))
         {
             s = s.Remove(s.Length - 1);
         }
 
-        if (Verein && s1.Length > maxZeichen)
+        if (Verein && gekuerzt.Length > maxZeichen)
         {
             if (s.Contains(" "))
             {
@@ -72,21 +72,21 @@ static class StringHelper
                     if (parts.Length == 2)
                         s = parts[0] + " " + parts[1];
                 }
-                s1 = s;
+                gekuerzt = s;
 
                 for (int i = 0; i < parts.Length; i++)
                 {
                     // Each try removes a single word from s, not from the previous try. The first
                     // removal that fits wins.
-                    s1 = s.Replace(parts[i] + " ", "");
+                    gekuerzt = s.Replace(parts[i] + " ", "");
 
-                    if (s1.Length <= maxZeichen)
+                    if (gekuerzt.Length <= maxZeichen)
                     {
                         // Also drops a following word of at most three letters, as long as it is
                         // not the last word.
                         if (parts.Length > i + 2 && parts[i + 1].Length <= 3)
                         {
-                            s1 = s1.Replace(parts[i + 1] + " ", "");
+                            gekuerzt = gekuerzt.Replace(parts[i + 1] + " ", "");
                         }
                         i = parts.Length;
                         break;
@@ -96,16 +96,16 @@ static class StringHelper
             }
         }
 
-        if (s1.Length > maxZeichen)
+        if (gekuerzt.Length > maxZeichen)
         {
-            s1 = s1.Substring(0, maxZeichen);
-            s1 = s1 + ".";
+            gekuerzt = gekuerzt.Substring(0, maxZeichen);
+            gekuerzt = gekuerzt + ".";
         }
 
-        if (s1.Length >= sVorher.Length)
-            s1 = sVorher;
+        if (gekuerzt.Length >= sVorher.Length)
+            gekuerzt = sVorher;
 
-        return s1;
+        return gekuerzt;
     }
 
 
