@@ -244,15 +244,15 @@ public class Verhandlungen
 
 	public int getSponsorMonatsgehaelter()
 	{
-		int num = 0;
+		int summe = 0;
 		for (int i = 0; i < 5; i++)
 		{
 			if (m_Sponsorvertraege[i] != null && m_Sponsorvertraege[i].istGueltig())
 			{
-				num += m_Sponsorvertraege[i].getIntWertVonFeld(VertragsWert.VertragsWertTyp.monatlicheGSumme);
+				summe += m_Sponsorvertraege[i].getIntWertVonFeld(VertragsWert.VertragsWertTyp.monatlicheGSumme);
 			}
 		}
-		return num;
+		return summe;
 	}
 
 	public int getBeraterMonatskosten(int welcher)
@@ -290,15 +290,15 @@ public class Verhandlungen
 
 	public int getSponsorPokalPraemie()
 	{
-		int num = 0;
+		int summe = 0;
 		for (int i = 0; i < 5; i++)
 		{
 			if (m_Sponsorvertraege[i] != null && m_Sponsorvertraege[i].istGueltig())
 			{
-				num += m_Sponsorvertraege[i].getIntWertVonFeld(VertragsWert.VertragsWertTyp.pokalsiegPraem);
+				summe += m_Sponsorvertraege[i].getIntWertVonFeld(VertragsWert.VertragsWertTyp.pokalsiegPraem);
 			}
 		}
-		return num;
+		return summe;
 	}
 
 	public void clearNextVereinsVertrag()
@@ -709,42 +709,42 @@ public class Verhandlungen
 
 	public int countAktiveVereinsverhandlungen()
 	{
-		int num = 0;
+		int anzahl = 0;
 		foreach (KeyValuePair<string, Vereinsverhandlung> eintrag in m_Vereinsverhandlungen)
 		{
 			Vereinsverhandlung value = eintrag.Value;
 			if (value.getStatus() == Verhandlung.Verhandlungsstatus.aktiv || value.getStatus() == Verhandlung.Verhandlungsstatus.akzteptiert)
 			{
-				num++;
+				anzahl++;
 			}
 		}
-		return num;
+		return anzahl;
 	}
 
 	public int countLaufendeVereinsverhandlungen()
 	{
-		int num = 0;
+		int anzahl = 0;
 		foreach (KeyValuePair<string, Vereinsverhandlung> eintrag in m_Vereinsverhandlungen)
 		{
 			if (eintrag.Value.getStatus() == Verhandlung.Verhandlungsstatus.aktiv)
 			{
-				num++;
+				anzahl++;
 			}
 		}
-		return num;
+		return anzahl;
 	}
 
 	public int countAktiveLeihverhandlungen()
 	{
-		int num = 0;
+		int anzahl = 0;
 		foreach (KeyValuePair<string, Leihangebot> eintrag in m_Leihangebote)
 		{
 			if (eintrag.Value.m_gueltig)
 			{
-				num++;
+				anzahl++;
 			}
 		}
-		return num;
+		return anzahl;
 	}
 
 	/// <summary>
@@ -753,28 +753,28 @@ public class Verhandlungen
 	/// </summary>
 	public int countLaufendeLeihverhandlungen()
 	{
-		int num = 0;
+		int anzahl = 0;
 		foreach (KeyValuePair<string, Leihangebot> eintrag in m_Leihangebote)
 		{
 			if (eintrag.Value.m_gueltig)
 			{
-				num++;
+				anzahl++;
 			}
 		}
-		return num;
+		return anzahl;
 	}
 
 	public int countAktiveSponsorverhandlungen()
 	{
-		int num = 0;
+		int anzahl = 0;
 		foreach (Sponsorverhandlung verhandlung in m_Sponsorverhandlungen)
 		{
 			if (verhandlung.getStatus() == Verhandlung.Verhandlungsstatus.aktiv || verhandlung.getStatus() == Verhandlung.Verhandlungsstatus.akzteptiert)
 			{
-				num++;
+				anzahl++;
 			}
 		}
-		return num;
+		return anzahl;
 	}
 
 	public int countSponsorverhandlungen()
@@ -784,15 +784,15 @@ public class Verhandlungen
 
 	public int countGeschlosseneSponsorvertraege()
 	{
-		int num = 0;
+		int anzahl = 0;
 		for (int i = 0; i < 5; i++)
 		{
 			if (m_Sponsorvertraege[i] != null && m_Sponsorvertraege[i].istGueltig())
 			{
-				num++;
+				anzahl++;
 			}
 		}
-		return num;
+		return anzahl;
 	}
 
 	public int getFreieSponsorvertragSlots()
@@ -803,15 +803,15 @@ public class Verhandlungen
 
 	public int countAktiveBeraterverhandlungen()
 	{
-		int num = 0;
+		int anzahl = 0;
 		foreach (Beraterverhandlung verhandlung in m_Beraterverhandlungen)
 		{
 			if (verhandlung.getStatus() == Verhandlung.Verhandlungsstatus.aktiv || verhandlung.getStatus() == Verhandlung.Verhandlungsstatus.akzteptiert)
 			{
-				num++;
+				anzahl++;
 			}
 		}
-		return num;
+		return anzahl;
 	}
 
 	public Beraterverhandlung getBeraterverhandlung(int welche)
@@ -983,7 +983,7 @@ public class Verhandlungen
 	/// </summary>
 	public void LeiheAufEinAngebotZurueckstutzen()
 	{
-		int num = 0;
+		int position = 0;
 		if (m_Leihangebote.Keys.Count <= 1)
 		{
 			return;
@@ -992,11 +992,11 @@ public class Verhandlungen
 		foreach (KeyValuePair<string, Leihangebot> eintrag in m_Leihangebote)
 		{
 			Leihangebot value = eintrag.Value;
-			if (num != 0)
+			if (position != 0)
 			{
 				list.Add(value);
 			}
-			num++;
+			position++;
 		}
 		foreach (Leihangebot tempAngebot in list)
 		{
@@ -1040,8 +1040,8 @@ public class Verhandlungen
 	/// </summary>
 	private void AufNeunVereinsVerhandlungenBeschraenken()
 	{
-		int num = m_Vereinsverhandlungen.Count - 9;
-		if (num <= 0)
+		int zuEntfernen = m_Vereinsverhandlungen.Count - 9;
+		if (zuEntfernen <= 0)
 		{
 			return;
 		}
@@ -1049,10 +1049,10 @@ public class Verhandlungen
 		foreach (KeyValuePair<string, Vereinsverhandlung> eintrag in m_Vereinsverhandlungen)
 		{
 			Vereinsverhandlung value = eintrag.Value;
-			if (num > 0)
+			if (zuEntfernen > 0)
 			{
 				list.Add(value);
-				num--;
+				zuEntfernen--;
 			}
 		}
 		foreach (Vereinsverhandlung item in list)
@@ -1184,9 +1184,9 @@ public class Verhandlungen
 	{
 		string name = "";
 		name = neuVerein.GetNamen();
-		int num = Randomizer.Next(3, 10);
+		int gueltigkeit = Randomizer.Next(3, 10);
 		Leihangebot leihangebot = new Leihangebot();
-		leihangebot.InitVerhandlung(neuVerein, (ushort)num);
+		leihangebot.InitVerhandlung(neuVerein, (ushort)gueltigkeit);
 		m_Leihangebote.Add(name, leihangebot);
 		m_LeihangebotReihenfolge.Add(leihAngeboteCounter, name);
 		leihAngeboteCounter++;
@@ -1215,15 +1215,15 @@ public class Verhandlungen
 	{
 		List<Berater> passendeBerater = Game.getNutzer().m_Spielwelt.m_weltPersonal.getPassendeBerater(m_Nutzer.m_NutzerSpieler.getStaerke());
 		Debug.Log(passendeBerater.Count + " Beraterkandidaten");
-		int num = 0;
+		int anzahl = 0;
 		foreach (Berater item in passendeBerater)
 		{
-			if (num >= 6)
+			if (anzahl >= 6)
 			{
 				break;
 			}
-			initBeraterverhandlung(num, item);
-			num++;
+			initBeraterverhandlung(anzahl, item);
+			anzahl++;
 		}
 	}
 
@@ -1240,45 +1240,45 @@ public class Verhandlungen
 		Beraterverhandlung beraterverhandlung = new Beraterverhandlung();
 		Beratervertrag beratervertrag = new Beratervertrag();
 		Beratervertrag beratervertrag2 = new Beratervertrag();
-		int num3 = 0;
-		num3 = Randomizer.Next(BeratervertragCSVReader.minLaufzeitBerater, BeratervertragCSVReader.maxLaufzeitBerater);
-		beratervertrag.setWert(VertragsWert.VertragsWertTyp.laufzeit, num3);
-		beratervertrag2.setWert(VertragsWert.VertragsWertTyp.laufzeit, (int)(num3 * 1.3));
+		int wert = 0;
+		wert = Randomizer.Next(BeratervertragCSVReader.minLaufzeitBerater, BeratervertragCSVReader.maxLaufzeitBerater);
+		beratervertrag.setWert(VertragsWert.VertragsWertTyp.laufzeit, wert);
+		beratervertrag2.setWert(VertragsWert.VertragsWertTyp.laufzeit, (int)(wert * 1.3));
 		// Every staff and sponsor offer reads m_Vereinsvertrag, so generation requires a club
 		// contract.
-		num3 = m_Vereinsvertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.monatlicheGSumme) * Randomizer.Next(20, 30) / 100;
-		beratervertrag.setWert(VertragsWert.VertragsWertTyp.monatlicheGSumme, num3);
-		beratervertrag2.setWert(VertragsWert.VertragsWertTyp.monatlicheGSumme, (int)(num3 * 1.3));
-		num3 = Randomizer.Next(BeratervertragCSVReader.minAnteilHandBerater, BeratervertragCSVReader.maxAnteilHandBerater);
-		beratervertrag.setWert(VertragsWert.VertragsWertTyp.anteilHandgeld, num3);
-		beratervertrag2.setWert(VertragsWert.VertragsWertTyp.anteilHandgeld, (int)(num3 * 1.5));
-		num3 = Randomizer.Next(BeratervertragCSVReader.minAnteilGarantBerater, BeratervertragCSVReader.maxAnteilGarantBerater);
-		beratervertrag.setWert(VertragsWert.VertragsWertTyp.anteilGarantiesumme, num3);
-		beratervertrag2.setWert(VertragsWert.VertragsWertTyp.anteilGarantiesumme, (int)(num3 * 1.5));
-		num3 = Randomizer.Next(BeratervertragCSVReader.minAnteilTitelBerater, BeratervertragCSVReader.maxAnteilTitelBerater);
-		beratervertrag.setWert(VertragsWert.VertragsWertTyp.anteilTitelpraemie, num3);
-		beratervertrag2.setWert(VertragsWert.VertragsWertTyp.anteilTitelpraemie, (int)(num3 * 1.5));
-		num3 = Randomizer.Next(BeratervertragCSVReader.minAnteilSpielBerater, BeratervertragCSVReader.maxAnteilSpielBerater);
-		beratervertrag.setWert(VertragsWert.VertragsWertTyp.anteilSpielpraemie, num3);
-		beratervertrag2.setWert(VertragsWert.VertragsWertTyp.anteilSpielpraemie, (int)(num3 * 1.5));
-		num3 = Randomizer.Next(BeratervertragCSVReader.minKuendigungProzentBerater, BeratervertragCSVReader.maxKuendigungProzentBerater);
-		beratervertrag.setWert(VertragsWert.VertragsWertTyp.kuendigungFuerProzent, num3);
+		wert = m_Vereinsvertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.monatlicheGSumme) * Randomizer.Next(20, 30) / 100;
+		beratervertrag.setWert(VertragsWert.VertragsWertTyp.monatlicheGSumme, wert);
+		beratervertrag2.setWert(VertragsWert.VertragsWertTyp.monatlicheGSumme, (int)(wert * 1.3));
+		wert = Randomizer.Next(BeratervertragCSVReader.minAnteilHandBerater, BeratervertragCSVReader.maxAnteilHandBerater);
+		beratervertrag.setWert(VertragsWert.VertragsWertTyp.anteilHandgeld, wert);
+		beratervertrag2.setWert(VertragsWert.VertragsWertTyp.anteilHandgeld, (int)(wert * 1.5));
+		wert = Randomizer.Next(BeratervertragCSVReader.minAnteilGarantBerater, BeratervertragCSVReader.maxAnteilGarantBerater);
+		beratervertrag.setWert(VertragsWert.VertragsWertTyp.anteilGarantiesumme, wert);
+		beratervertrag2.setWert(VertragsWert.VertragsWertTyp.anteilGarantiesumme, (int)(wert * 1.5));
+		wert = Randomizer.Next(BeratervertragCSVReader.minAnteilTitelBerater, BeratervertragCSVReader.maxAnteilTitelBerater);
+		beratervertrag.setWert(VertragsWert.VertragsWertTyp.anteilTitelpraemie, wert);
+		beratervertrag2.setWert(VertragsWert.VertragsWertTyp.anteilTitelpraemie, (int)(wert * 1.5));
+		wert = Randomizer.Next(BeratervertragCSVReader.minAnteilSpielBerater, BeratervertragCSVReader.maxAnteilSpielBerater);
+		beratervertrag.setWert(VertragsWert.VertragsWertTyp.anteilSpielpraemie, wert);
+		beratervertrag2.setWert(VertragsWert.VertragsWertTyp.anteilSpielpraemie, (int)(wert * 1.5));
+		wert = Randomizer.Next(BeratervertragCSVReader.minKuendigungProzentBerater, BeratervertragCSVReader.maxKuendigungProzentBerater);
+		beratervertrag.setWert(VertragsWert.VertragsWertTyp.kuendigungFuerProzent, wert);
 		// With a zero termination rate, the demand contract gets an explicit 0 only on a roll
 		// below 5 of 0–19. Otherwise its field stays unset.
-		if (num3 == 0)
+		if (wert == 0)
 		{
-			num3 = Randomizer.Next(0, 20);
-			if (num3 < 5)
+			wert = Randomizer.Next(0, 20);
+			if (wert < 5)
 			{
 				beratervertrag2.setWert(VertragsWert.VertragsWertTyp.kuendigungFuerProzent, 0);
 			}
 		}
 		else
 		{
-			beratervertrag2.setWert(VertragsWert.VertragsWertTyp.kuendigungFuerProzent, num3);
+			beratervertrag2.setWert(VertragsWert.VertragsWertTyp.kuendigungFuerProzent, wert);
 			// A non-zero termination rate overwrites the offered guarantee share with 1.5 × that
 			// rate, replacing the value set above.
-			beratervertrag.setWert(VertragsWert.VertragsWertTyp.anteilGarantiesumme, (int)(num3 * 1.5));
+			beratervertrag.setWert(VertragsWert.VertragsWertTyp.anteilGarantiesumme, (int)(wert * 1.5));
 		}
 		beratervertrag.m_Berater = tempBerater;
 		beratervertrag2.m_Berater = tempBerater;
@@ -1290,15 +1290,15 @@ public class Verhandlungen
 	private void initFitnessTrainerverhandlungen()
 	{
 		List<FitnessTrainer> passendeFitnessTrainer = Game.getNutzer().m_Spielwelt.m_weltPersonal.getPassendeFitnessTrainer(m_Nutzer.m_NutzerSpieler.getStaerke());
-		int num = 0;
+		int anzahl = 0;
 		foreach (FitnessTrainer item in passendeFitnessTrainer)
 		{
-			if (num >= 6)
+			if (anzahl >= 6)
 			{
 				break;
 			}
-			initFitnessTrainerverhandlung(num, item);
-			num++;
+			initFitnessTrainerverhandlung(anzahl, item);
+			anzahl++;
 		}
 	}
 
@@ -1307,11 +1307,11 @@ public class Verhandlungen
 		BeratervertragCSVReader.readFitnessTrainerCSV((int)tempTrainer.getKompetenzStufe());
 		Randomizer.Next(BeratervertragCSVReader.minKompetenzFitnessTrainer, BeratervertragCSVReader.maxKompetenzFitnessTrainer);
 		FitnessTrainervertrag fitnessTrainervertrag = new FitnessTrainervertrag();
-		int num3 = 0;
-		num3 = Randomizer.Next(BeratervertragCSVReader.minLaufzeitFitnessTrainer, BeratervertragCSVReader.maxLaufzeitFitnessTrainer);
-		fitnessTrainervertrag.setWert(VertragsWert.VertragsWertTyp.laufzeit, num3);
-		num3 = m_Vereinsvertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.monatlicheGSumme) * Randomizer.Next(10, 20) / 100;
-		fitnessTrainervertrag.setWert(VertragsWert.VertragsWertTyp.monatlicheGSumme, num3);
+		int wert = 0;
+		wert = Randomizer.Next(BeratervertragCSVReader.minLaufzeitFitnessTrainer, BeratervertragCSVReader.maxLaufzeitFitnessTrainer);
+		fitnessTrainervertrag.setWert(VertragsWert.VertragsWertTyp.laufzeit, wert);
+		wert = m_Vereinsvertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.monatlicheGSumme) * Randomizer.Next(10, 20) / 100;
+		fitnessTrainervertrag.setWert(VertragsWert.VertragsWertTyp.monatlicheGSumme, wert);
 		fitnessTrainervertrag.m_Trainer = tempTrainer;
 		m_FitnessTrainerAngebote.Add(fitnessTrainervertrag);
 	}
@@ -1319,15 +1319,15 @@ public class Verhandlungen
 	private void initPhysioverhandlungen()
 	{
 		List<Physio> passendePhysios = Game.getNutzer().m_Spielwelt.m_weltPersonal.getPassendePhysios(m_Nutzer.m_NutzerSpieler.getStaerke());
-		int num = 0;
+		int anzahl = 0;
 		foreach (Physio item in passendePhysios)
 		{
-			if (num >= 6)
+			if (anzahl >= 6)
 			{
 				break;
 			}
-			initPhysioverhandlung(num, item);
-			num++;
+			initPhysioverhandlung(anzahl, item);
+			anzahl++;
 		}
 	}
 
@@ -1336,11 +1336,11 @@ public class Verhandlungen
 		BeratervertragCSVReader.readPhysioCSV((int)tempPhysio.getKompetenzStufe());
 		Randomizer.Next(BeratervertragCSVReader.minKompetenzPhysio, BeratervertragCSVReader.maxKompetenzPhysio);
 		Physiovertrag physiovertrag = new Physiovertrag();
-		int num3 = 0;
-		num3 = Randomizer.Next(BeratervertragCSVReader.minLaufzeitPhysio, BeratervertragCSVReader.maxLaufzeitPhysio);
-		physiovertrag.setWert(VertragsWert.VertragsWertTyp.laufzeit, num3);
-		num3 = m_Vereinsvertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.monatlicheGSumme) * Randomizer.Next(10, 20) / 100;
-		physiovertrag.setWert(VertragsWert.VertragsWertTyp.monatlicheGSumme, num3);
+		int wert = 0;
+		wert = Randomizer.Next(BeratervertragCSVReader.minLaufzeitPhysio, BeratervertragCSVReader.maxLaufzeitPhysio);
+		physiovertrag.setWert(VertragsWert.VertragsWertTyp.laufzeit, wert);
+		wert = m_Vereinsvertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.monatlicheGSumme) * Randomizer.Next(10, 20) / 100;
+		physiovertrag.setWert(VertragsWert.VertragsWertTyp.monatlicheGSumme, wert);
 		physiovertrag.m_Physio = tempPhysio;
 		m_PhysioAngebote.Add(physiovertrag);
 	}
@@ -1348,15 +1348,15 @@ public class Verhandlungen
 	private void initPersonalCoachverhandlungen()
 	{
 		List<PersonalCoach> passendePersonalCoaches = Game.getNutzer().m_Spielwelt.m_weltPersonal.getPassendePersonalCoaches(m_Nutzer.m_NutzerSpieler.getStaerke());
-		int num = 0;
+		int anzahl = 0;
 		foreach (PersonalCoach item in passendePersonalCoaches)
 		{
-			if (num >= 6)
+			if (anzahl >= 6)
 			{
 				break;
 			}
-			initPersonalCoachverhandlung(num, item);
-			num++;
+			initPersonalCoachverhandlung(anzahl, item);
+			anzahl++;
 		}
 	}
 
@@ -1365,11 +1365,11 @@ public class Verhandlungen
 		BeratervertragCSVReader.readPersonalCoachCSV((int)tempCoach.getKompetenzStufe());
 		Randomizer.Next(BeratervertragCSVReader.minKompetenzPersonalCoach, BeratervertragCSVReader.maxKompetenzPersonalCoach);
 		PersonalCoachvertrag personalCoachvertrag = new PersonalCoachvertrag();
-		int num3 = 0;
-		num3 = Randomizer.Next(BeratervertragCSVReader.minLaufzeitPersonalCoach, BeratervertragCSVReader.maxLaufzeitPersonalCoach);
-		personalCoachvertrag.setWert(VertragsWert.VertragsWertTyp.laufzeit, num3);
-		num3 = m_Vereinsvertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.monatlicheGSumme) * Randomizer.Next(10, 20) / 100;
-		personalCoachvertrag.setWert(VertragsWert.VertragsWertTyp.monatlicheGSumme, num3);
+		int wert = 0;
+		wert = Randomizer.Next(BeratervertragCSVReader.minLaufzeitPersonalCoach, BeratervertragCSVReader.maxLaufzeitPersonalCoach);
+		personalCoachvertrag.setWert(VertragsWert.VertragsWertTyp.laufzeit, wert);
+		wert = m_Vereinsvertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.monatlicheGSumme) * Randomizer.Next(10, 20) / 100;
+		personalCoachvertrag.setWert(VertragsWert.VertragsWertTyp.monatlicheGSumme, wert);
 		personalCoachvertrag.m_PersonalCoach = tempCoach;
 		m_PersonalCoachAngebote.Add(personalCoachvertrag);
 	}
@@ -1381,17 +1381,17 @@ public class Verhandlungen
 	public void initSponsorVerhandlungen()
 	{
 		List<Sponsor> passendeSponsoren = Game.getNutzer().m_Spielwelt.m_Firmen.getPassendeSponsoren(m_Nutzer.m_NutzerSpieler.getStaerke());
-		int num = 0;
+		int anzahl = 0;
 		foreach (Sponsor item in passendeSponsoren)
 		{
-			if (num >= 6)
+			if (anzahl >= 6)
 			{
 				break;
 			}
 			if (!bereitsGesponsort(item))
 			{
 				initSponsorverhandlung(item);
-				num++;
+				anzahl++;
 			}
 		}
 	}
@@ -1419,153 +1419,153 @@ public class Verhandlungen
 		Sponsorverhandlung sponsorverhandlung = new Sponsorverhandlung();
 		Sponsorvertrag sponsorvertrag = new Sponsorvertrag();
 		Sponsorvertrag sponsorvertrag2 = new Sponsorvertrag();
-		int num = 0;
+		int wert = 0;
 		Enums.Finanzstatus it = (Enums.Finanzstatus)tempSponsor.m_Finanzstatus;
 		SponsorvertragCSVReader.readSponsorCSV(tempSponsor.m_Finanzstatus);
 		// +1 makes the maximum from the CSV inclusive.
-		num = Randomizer.Next(SponsorvertragCSVReader.sponsorMinLaufzeit, SponsorvertragCSVReader.sponsorMaxLaufzeit + 1);
-		sponsorvertrag.setWert(VertragsWert.VertragsWertTyp.laufzeit, num);
-		sponsorvertrag2.setWert(VertragsWert.VertragsWertTyp.laufzeit, num);
-		num = Randomizer.Next(SponsorvertragCSVReader.sponsorMinZeitFuerTermine, SponsorvertragCSVReader.sponsorMaxZeitFuerTermine + 1);
-		sponsorvertrag.setWert(VertragsWert.VertragsWertTyp.zeitFuerTermine, num);
-		sponsorvertrag2.setWert(VertragsWert.VertragsWertTyp.zeitFuerTermine, num);
-		int num2 = m_Vereinsvertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.monatlicheGSumme) * Randomizer.Next(10, 20) / 100;
-		int num3 = 100;
+		wert = Randomizer.Next(SponsorvertragCSVReader.sponsorMinLaufzeit, SponsorvertragCSVReader.sponsorMaxLaufzeit + 1);
+		sponsorvertrag.setWert(VertragsWert.VertragsWertTyp.laufzeit, wert);
+		sponsorvertrag2.setWert(VertragsWert.VertragsWertTyp.laufzeit, wert);
+		wert = Randomizer.Next(SponsorvertragCSVReader.sponsorMinZeitFuerTermine, SponsorvertragCSVReader.sponsorMaxZeitFuerTermine + 1);
+		sponsorvertrag.setWert(VertragsWert.VertragsWertTyp.zeitFuerTermine, wert);
+		sponsorvertrag2.setWert(VertragsWert.VertragsWertTyp.zeitFuerTermine, wert);
+		int basisGehalt = m_Vereinsvertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.monatlicheGSumme) * Randomizer.Next(10, 20) / 100;
+		int prozent = 100;
 		switch (it)
 		{
 		case Enums.Finanzstatus.einzelhaendler:
-			num3 = 70;
+			prozent = 70;
 			break;
 		case Enums.Finanzstatus.lokalesUnternehmen:
-			num3 = 75;
+			prozent = 75;
 			break;
 		case Enums.Finanzstatus.regionalesUnternehmen:
-			num3 = 80;
+			prozent = 80;
 			break;
 		case Enums.Finanzstatus.mittelstaendler:
-			num3 = 90;
+			prozent = 90;
 			break;
 		case Enums.Finanzstatus.grosserMittelstaendler:
-			num3 = 100;
+			prozent = 100;
 			break;
 		case Enums.Finanzstatus.grossesUnternehmen:
-			num3 = 105;
+			prozent = 105;
 			break;
 		case Enums.Finanzstatus.Konzern:
-			num3 = 110;
+			prozent = 110;
 			break;
 		case Enums.Finanzstatus.grosserKonzern:
-			num3 = 120;
+			prozent = 120;
 			break;
 		case Enums.Finanzstatus.weltweiterKonzern:
-			num3 = 130;
+			prozent = 130;
 			break;
 		case Enums.Finanzstatus.globalPlayer:
-			num3 = 140;
+			prozent = 140;
 			break;
 		}
-		num = num3 * num2 / 100;
-		sponsorvertrag.setWert(VertragsWert.VertragsWertTyp.monatlicheGSumme, num);
-		sponsorvertrag2.setWert(VertragsWert.VertragsWertTyp.monatlicheGSumme, num);
+		wert = prozent * basisGehalt / 100;
+		sponsorvertrag.setWert(VertragsWert.VertragsWertTyp.monatlicheGSumme, wert);
+		sponsorvertrag2.setWert(VertragsWert.VertragsWertTyp.monatlicheGSumme, wert);
 		int vertragsWert = m_Vereinsvertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.handgeld);
 		// A sponsor signing fee is offered only when the club contract has one. Its amount is
 		// based on a new salary roll, not on the club fee.
 		if (vertragsWert != 0)
 		{
 			vertragsWert = m_Vereinsvertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.monatlicheGSumme) * Randomizer.Next(10, 20) / 100;
-			num = num3 * vertragsWert / 100;
+			wert = prozent * vertragsWert / 100;
 		}
 		else
 		{
-			num = 0;
+			wert = 0;
 		}
-		sponsorvertrag.setWert(VertragsWert.VertragsWertTyp.handgeld, num);
-		sponsorvertrag2.setWert(VertragsWert.VertragsWertTyp.handgeld, num);
+		sponsorvertrag.setWert(VertragsWert.VertragsWertTyp.handgeld, wert);
+		sponsorvertrag2.setWert(VertragsWert.VertragsWertTyp.handgeld, wert);
 		// The follower requirement scales with reach. Lower tiers have a rising chance of 0, which
 		// means no requirement: 10 %, 20 %, 30 %, 50 %, then 70 %.
-		int num4 = 0;
+		int followerAnforderung = 0;
 		switch (m_Nutzer.m_NutzerSpieler.GetFollowerStufe())
 		{
 		case Enums.FollowerStufe.legionen:
-			num4 = Randomizer.Next(5, 7);
+			followerAnforderung = Randomizer.Next(5, 7);
 			break;
 		case Enums.FollowerStufe.ganzeHorden:
-			num4 = Randomizer.Next(5, 6);
+			followerAnforderung = Randomizer.Next(5, 6);
 			break;
 		case Enums.FollowerStufe.vieleFans:
-			num4 = Randomizer.Next(4, 6);
+			followerAnforderung = Randomizer.Next(4, 6);
 			break;
 		case Enums.FollowerStufe.hoehereAnzahl:
 		{
-			num = Randomizer.Next(0, 10);
-			if (num < 1)
+			wert = Randomizer.Next(0, 10);
+			if (wert < 1)
 			{
-				num4 = 0;
+				followerAnforderung = 0;
 			}
 			else
 			{
-				num4 = Randomizer.Next(3, 6);
+				followerAnforderung = Randomizer.Next(3, 6);
 			}
 			break;
 		}
 		case Enums.FollowerStufe.normal:
 		{
-			num = Randomizer.Next(0, 10);
-			if (num < 2)
+			wert = Randomizer.Next(0, 10);
+			if (wert < 2)
 			{
-				num4 = 0;
+				followerAnforderung = 0;
 			}
 			else
 			{
-				num4 = Randomizer.Next(3, 6);
+				followerAnforderung = Randomizer.Next(3, 6);
 			}
 			break;
 		}
 		case Enums.FollowerStufe.bescheideneAnzahl:
 		{
-			num = Randomizer.Next(0, 10);
-			if (num < 3)
+			wert = Randomizer.Next(0, 10);
+			if (wert < 3)
 			{
-				num4 = 0;
+				followerAnforderung = 0;
 			}
 			else
 			{
-				num4 = Randomizer.Next(3, 6);
+				followerAnforderung = Randomizer.Next(3, 6);
 			}
 			break;
 		}
 		case Enums.FollowerStufe.kleineGruppen:
 		{
-			num = Randomizer.Next(0, 10);
-			if (num < 5)
+			wert = Randomizer.Next(0, 10);
+			if (wert < 5)
 			{
-				num4 = 0;
+				followerAnforderung = 0;
 			}
 			else
 			{
-				num4 = Randomizer.Next(3, 5);
+				followerAnforderung = Randomizer.Next(3, 5);
 			}
 			break;
 		}
 		case Enums.FollowerStufe.einPaarWenige:
 		{
-			num = Randomizer.Next(0, 10);
-			if (num < 7)
+			wert = Randomizer.Next(0, 10);
+			if (wert < 7)
 			{
-				num4 = 0;
+				followerAnforderung = 0;
 			}
 			else
 			{
-				num4 = Randomizer.Next(1, 3);
+				followerAnforderung = Randomizer.Next(1, 3);
 			}
 			break;
 		}
 		case Enums.FollowerStufe.keineFollower:
-			num4 = 0;
+			followerAnforderung = 0;
 			break;
 		}
-		sponsorvertrag.setWert(VertragsWert.VertragsWertTyp.followerStufe, num4);
-		sponsorvertrag2.setWert(VertragsWert.VertragsWertTyp.followerStufe, num4);
+		sponsorvertrag.setWert(VertragsWert.VertragsWertTyp.followerStufe, followerAnforderung);
+		sponsorvertrag2.setWert(VertragsWert.VertragsWertTyp.followerStufe, followerAnforderung);
 		sponsorvertrag.m_Sponsor = tempSponsor;
 		sponsorvertrag2.m_Sponsor = tempSponsor;
 		sponsorverhandlung.InitVerhandlung(sponsorvertrag, sponsorvertrag2);
@@ -1579,35 +1579,35 @@ public class Verhandlungen
 	/// </summary>
 	public void initEheverhandlung(int anspruchshaltung, string frauName)
 	{
-		int num = 50;
-		int num2 = 51;
-		int num3 = 50;
-		int num4 = 51;
-		int num5 = 2;
-		int num6 = 3;
+		int minUnterhalt = 50;
+		int maxUnterhalt = 51;
+		int minAusgleich = 50;
+		int maxAusgleich = 51;
+		int minUnterstuetzung = 2;
+		int maxUnterstuetzung = 3;
 		if (anspruchshaltung != -1)
 		{
 			VerlobtevertragCSVReader.readVerlobteCSV(anspruchshaltung);
-			num = VerlobtevertragCSVReader.verlobteMinUnterhalt;
-			num2 = VerlobtevertragCSVReader.verlobteMaxUnterhalt + 1;
-			num3 = VerlobtevertragCSVReader.verlobteMinAusgleich;
-			num4 = VerlobtevertragCSVReader.verlobteMaxAusgleich + 1;
-			num5 = VerlobtevertragCSVReader.verlobteMinUnterstuetzung;
-			num6 = VerlobtevertragCSVReader.verlobteMaxUnterstuetzung + 1;
+			minUnterhalt = VerlobtevertragCSVReader.verlobteMinUnterhalt;
+			maxUnterhalt = VerlobtevertragCSVReader.verlobteMaxUnterhalt + 1;
+			minAusgleich = VerlobtevertragCSVReader.verlobteMinAusgleich;
+			maxAusgleich = VerlobtevertragCSVReader.verlobteMaxAusgleich + 1;
+			minUnterstuetzung = VerlobtevertragCSVReader.verlobteMinUnterstuetzung;
+			maxUnterstuetzung = VerlobtevertragCSVReader.verlobteMaxUnterstuetzung + 1;
 		}
 		Eheverhandlung eheverhandlung = new Eheverhandlung();
 		Ehevertrag ehevertrag = new Ehevertrag();
 		Ehevertrag ehevertrag2 = new Ehevertrag();
-		int num7 = 0;
-		num7 = Randomizer.Next(num, num2);
-		ehevertrag.setWert(VertragsWert.VertragsWertTyp.unterhaltMonat, num7);
-		ehevertrag2.setWert(VertragsWert.VertragsWertTyp.unterhaltMonat, num7);
-		num7 = Randomizer.Next(num3, num4);
-		ehevertrag.setWert(VertragsWert.VertragsWertTyp.ausgleichRegelung, num7);
-		ehevertrag2.setWert(VertragsWert.VertragsWertTyp.ausgleichRegelung, num7);
-		num7 = Randomizer.Next(num5, num6);
-		ehevertrag.setWert(VertragsWert.VertragsWertTyp.socialMediaUnterstuetz, num7);
-		ehevertrag2.setWert(VertragsWert.VertragsWertTyp.socialMediaUnterstuetz, num7);
+		int wert = 0;
+		wert = Randomizer.Next(minUnterhalt, maxUnterhalt);
+		ehevertrag.setWert(VertragsWert.VertragsWertTyp.unterhaltMonat, wert);
+		ehevertrag2.setWert(VertragsWert.VertragsWertTyp.unterhaltMonat, wert);
+		wert = Randomizer.Next(minAusgleich, maxAusgleich);
+		ehevertrag.setWert(VertragsWert.VertragsWertTyp.ausgleichRegelung, wert);
+		ehevertrag2.setWert(VertragsWert.VertragsWertTyp.ausgleichRegelung, wert);
+		wert = Randomizer.Next(minUnterstuetzung, maxUnterstuetzung);
+		ehevertrag.setWert(VertragsWert.VertragsWertTyp.socialMediaUnterstuetz, wert);
+		ehevertrag2.setWert(VertragsWert.VertragsWertTyp.socialMediaUnterstuetz, wert);
 		eheverhandlung.InitVerhandlung(ehevertrag, ehevertrag2);
 		eheverhandlung.verlobteName = frauName;
 		m_Eheverhandlung = eheverhandlung;
@@ -1652,8 +1652,8 @@ public class Verhandlungen
 		{
 			if (m_Sponsorvertraege[i] != null && m_Sponsorvertraege[i].istGueltig())
 			{
-				int num = m_Sponsorvertraege[i].getIntWertVonFeld(VertragsWert.VertragsWertTyp.monatlicheGSumme) * neuprozent / 100;
-				m_Sponsorvertraege[i].setWert(VertragsWert.VertragsWertTyp.monatlicheGSumme, num);
+				int neuesGehalt = m_Sponsorvertraege[i].getIntWertVonFeld(VertragsWert.VertragsWertTyp.monatlicheGSumme) * neuprozent / 100;
+				m_Sponsorvertraege[i].setWert(VertragsWert.VertragsWertTyp.monatlicheGSumme, neuesGehalt);
 			}
 		}
 	}
@@ -1765,20 +1765,20 @@ public class Verhandlungen
 	/// </summary>
 	public uint getVereinsZeitaufwand()
 	{
-		uint num = 0u;
+		uint zeitaufwand = 0u;
 		if (m_Vereinsvertrag != null && m_Vereinsvertrag.istGueltig())
 		{
 			switch (m_Vereinsvertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.zeitFuerTermine))
 			{
 			case 0:
-				num += 4u;
+				zeitaufwand += 4u;
 				break;
 			case 1:
-				num += 2u;
+				zeitaufwand += 2u;
 				break;
 			}
 		}
-		return num;
+		return zeitaufwand;
 	}
 
 	/// <summary>
@@ -2084,11 +2084,11 @@ public class Verhandlungen
 		for (int i = 0; i < 5; i++)
 		{
 			// All five sponsor slots get a fresh object, so after a load no slot is null; a slot
-			// whose flag was false holds an empty contract that must count as invalid through
+			// whose vorhanden was false holds an empty contract that must count as invalid through
 			// istGueltig.
-			bool flag = Convert.ToBoolean(LoadClass.LadeByte("hatSponsorvertrag"));
+			bool vorhanden = Convert.ToBoolean(LoadClass.LadeByte("hatSponsorvertrag"));
 			m_Sponsorvertraege[i] = new Sponsorvertrag();
-			if (flag)
+			if (vorhanden)
 			{
 				m_Sponsorvertraege[i].Load(obAlles, vers);
 			}
