@@ -76,19 +76,19 @@ public static class HF
 		_ = new UnityEngine.Rect();
 		// If Screen.height and native_height are both integers, this is integer division, so the
 		// scale is truncated (for example 1080/768 gives 1, not 1.406).
-		float num = UnityEngine.Screen.height / GUI_Token.native_height;
-		float num2 = UnityEngine.Screen.width / GUI_Token.native_width;
+		float skalaY = UnityEngine.Screen.height / GUI_Token.native_height;
+		float skalaX = UnityEngine.Screen.width / GUI_Token.native_width;
 		_ = UnityEngine.Input.mousePosition;
 		// Input.mousePosition has its origin at the bottom left, while GUI rects start at the top
 		// left; this flips y to match the GUI rect.
-		float num3 = UnityEngine.Mathf.Abs(UnityEngine.Input.mousePosition.y - (float)UnityEngine.Screen.height);
+		float mausY = UnityEngine.Mathf.Abs(UnityEngine.Input.mousePosition.y - (float)UnityEngine.Screen.height);
 		UnityEngine.Rect result = default(UnityEngine.Rect);
-		result.x = r.x * num2;
-		result.y = r.y * num;
-		result.width = r.width * num2;
-		result.height = r.height * num;
+		result.x = r.x * skalaX;
+		result.y = r.y * skalaY;
+		result.width = r.width * skalaX;
+		result.height = r.height * skalaY;
 		// Uses strict comparisons, so a pointer exactly on an edge is outside.
-		if (num3 > result.y && num3 < result.y + result.height)
+		if (mausY > result.y && mausY < result.y + result.height)
 		{
 			return true;
 		}
@@ -102,16 +102,16 @@ public static class HF
 	public static bool MausRect(UnityEngine.Rect r)
 	{
 		_ = new UnityEngine.Rect();
-		float num = UnityEngine.Screen.height / GUI_Token.native_height;
-		float num2 = UnityEngine.Screen.width / GUI_Token.native_width;
+		float skalaY = UnityEngine.Screen.height / GUI_Token.native_height;
+		float skalaX = UnityEngine.Screen.width / GUI_Token.native_width;
 		float x = UnityEngine.Input.mousePosition.x;
-		float num3 = UnityEngine.Mathf.Abs(UnityEngine.Input.mousePosition.y - (float)UnityEngine.Screen.height);
+		float mausY = UnityEngine.Mathf.Abs(UnityEngine.Input.mousePosition.y - (float)UnityEngine.Screen.height);
 		UnityEngine.Rect result = default(UnityEngine.Rect);
-		result.x = r.x * num2;
-		result.y = r.y * num;
-		result.width = r.width * num2;
-		result.height = r.height * num;
-		if (x > result.x && x < result.x + result.width && num3 > result.y && num3 < result.y + result.height)
+		result.x = r.x * skalaX;
+		result.y = r.y * skalaY;
+		result.width = r.width * skalaX;
+		result.height = r.height * skalaY;
+		if (x > result.x && x < result.x + result.width && mausY > result.y && mausY < result.y + result.height)
 		{
 			return true;
 		}
@@ -125,13 +125,13 @@ public static class HF
 	{
 		_ = new UnityEngine.Rect();
 		float x = UnityEngine.Input.mousePosition.x;
-		float num = UnityEngine.Mathf.Abs(UnityEngine.Input.mousePosition.y - (float)UnityEngine.Screen.height);
+		float mausY = UnityEngine.Mathf.Abs(UnityEngine.Input.mousePosition.y - (float)UnityEngine.Screen.height);
 		UnityEngine.Rect result = default(UnityEngine.Rect);
 		result.x = r.x;
 		result.y = r.y;
 		result.width = r.width;
 		result.height = r.height;
-		if (x > result.x && x < result.x + result.width && num > result.y && num < result.y + result.height)
+		if (x > result.x && x < result.x + result.width && mausY > result.y && mausY < result.y + result.height)
 		{
 			return true;
 		}
@@ -154,7 +154,7 @@ public static class HF
 	public static string FormatGTZKurz(uint Text, int zusatzzeichen = 0, bool Kommazahl = false, bool tausenderKuerzen = false)
 	{
 		string result = "";
-		float num = Text;
+		float wert = Text;
 		if (Text < 1000000)
 		{
 			if (tausenderKuerzen)
@@ -163,8 +163,8 @@ public static class HF
 				{
 					// Exactly 1000 is not above the threshold, so it takes the grouped path
 					// instead of this short form.
-					num = (float)Text / 1000f;
-					result = num.ToString("0.00") + " " + Sprache.Text(1616);
+					wert = (float)Text / 1000f;
+					result = wert.ToString("0.00") + " " + Sprache.Text(1616);
 				}
 				else
 				{
@@ -178,13 +178,13 @@ public static class HF
 		}
 		else if (Text < 1000000000)
 		{
-			num = (float)Text / 1000000f;
-			result = num.ToString("0.00") + " " + Sprache.Text(1375);
+			wert = (float)Text / 1000000f;
+			result = wert.ToString("0.00") + " " + Sprache.Text(1375);
 		}
 		else
 		{
-			num = (float)Text / 1E+09f;
-			result = num.ToString("0.00") + " " + Sprache.Text(1928);
+			wert = (float)Text / 1E+09f;
+			result = wert.ToString("0.00") + " " + Sprache.Text(1928);
 		}
 		return result;
 	}
@@ -415,17 +415,17 @@ public static class HF
 	public static string Verschl(string was)
 	{
 		string text = "";
-		string text2 = "";
-		string text3 = "";
-		int num = 0;
+		string ziffern = "";
+		string gedreht = "";
+		int code = 0;
 		for (int i = 0; i < was.Length; i++)
 		{
-			num = was[i];
-			num += 12;
-			text2 = $"{num:D3}";
+			code = was[i];
+			code += 12;
+			ziffern = $"{num:D3}";
 			// The rotation moves the last digit to the front; Entschl must undo this exact order.
-			text3 = text2.Substring(2, 1) + text2.Substring(0, 1) + text2.Substring(1, 1);
-			text += text3;
+			gedreht = ziffern.Substring(2, 1) + ziffern.Substring(0, 1) + ziffern.Substring(1, 1);
+			text += gedreht;
 		}
 		return text;
 	}
@@ -433,17 +433,17 @@ public static class HF
 	public static string VerschlInt(int wasint)
 	{
 		string text = "";
-		string text2 = "";
-		string text3 = "";
-		int num = 0;
-		string text4 = wasint.ToString();
-		for (int i = 0; i < text4.Length; i++)
+		string ziffern = "";
+		string gedreht = "";
+		int code = 0;
+		string zahlText = wasint.ToString();
+		for (int i = 0; i < zahlText.Length; i++)
 		{
-			num = text4[i];
-			num += 12;
-			text2 = $"{num:D3}";
-			text3 = text2.Substring(2, 1) + text2.Substring(0, 1) + text2.Substring(1, 1);
-			text += text3;
+			code = zahlText[i];
+			code += 12;
+			ziffern = $"{num:D3}";
+			gedreht = ziffern.Substring(2, 1) + ziffern.Substring(0, 1) + ziffern.Substring(1, 1);
+			text += gedreht;
 		}
 		return text;
 	}
@@ -457,14 +457,14 @@ public static class HF
 	{
 		string text = "";
 		// The length division is already integer division, so Round has no effect.
-		int num = (int)UnityEngine.Mathf.Round(was.Length / 3);
-		int num2 = 0;
-		for (int i = 0; i < num; i++)
+		int gruppen = (int)UnityEngine.Mathf.Round(was.Length / 3);
+		int code = 0;
+		for (int i = 0; i < gruppen; i++)
 		{
 			_ = was[i];
-			num2 = int.Parse(was.Substring(i * 3 + 1, 1) + was.Substring(i * 3 + 2, 1) + was.Substring(i * 3, 1));
-			num2 -= 12;
-			text += System.Convert.ToChar(num2);
+			code = int.Parse(was.Substring(i * 3 + 1, 1) + was.Substring(i * 3 + 2, 1) + was.Substring(i * 3, 1));
+			code -= 12;
+			text += System.Convert.ToChar(code);
 		}
 		return text;
 	}
@@ -476,14 +476,14 @@ public static class HF
 	public static int EntschlInt(string was)
 	{
 		string text = "";
-		int num = (int)UnityEngine.Mathf.Round(was.Length / 3);
-		int num2 = 0;
-		for (int i = 0; i < num; i++)
+		int gruppen = (int)UnityEngine.Mathf.Round(was.Length / 3);
+		int code = 0;
+		for (int i = 0; i < gruppen; i++)
 		{
 			_ = was[i];
-			num2 = int.Parse(was.Substring(i * 3 + 1, 1) + was.Substring(i * 3 + 2, 1) + was.Substring(i * 3, 1));
-			num2 -= 12;
-			text += System.Convert.ToChar(num2);
+			code = int.Parse(was.Substring(i * 3 + 1, 1) + was.Substring(i * 3 + 2, 1) + was.Substring(i * 3, 1));
+			code -= 12;
+			text += System.Convert.ToChar(code);
 		}
 		return int.Parse(text);
 	}
@@ -511,13 +511,13 @@ public static class HF
 	public static UnityEngine.Rect MakeRelativRect(UnityEngine.Rect Rectin)
 	{
 		_ = new UnityEngine.Rect();
-		float num = UnityEngine.Screen.height / GUI_Token.native_height;
-		float num2 = UnityEngine.Screen.width / GUI_Token.native_width;
+		float skalaY = UnityEngine.Screen.height / GUI_Token.native_height;
+		float skalaX = UnityEngine.Screen.width / GUI_Token.native_width;
 		UnityEngine.Rect result = default(UnityEngine.Rect);
-		result.xMin = Rectin.xMin * num2;
-		result.xMax = Rectin.xMax * num2;
-		result.yMin = Rectin.yMin * num;
-		result.yMax = Rectin.yMax * num;
+		result.xMin = Rectin.xMin * skalaX;
+		result.xMax = Rectin.xMax * skalaX;
+		result.yMin = Rectin.yMin * skalaY;
+		result.yMax = Rectin.yMax * skalaY;
 		return result;
 	}
 
@@ -538,26 +538,26 @@ public static class HF
 	/// </summary>
 	public static string getZeitFormatiert(int sekunden)
 	{
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
+		int rest = 0;
+		int minutenTeil = 0;
+		int stundenTeil = 0;
 		string text = "";
-		num = sekunden;
-		if (num >= 3600)
+		rest = sekunden;
+		if (rest >= 3600)
 		{
-			num3 = num / 3600;
-			num -= 3600 * num3;
-			text = text + num3 + ":";
+			stundenTeil = rest / 3600;
+			rest -= 3600 * stundenTeil;
+			text = text + stundenTeil + ":";
 		}
-		if (num >= 60)
+		if (rest >= 60)
 		{
-			num2 = num / 60;
-			num -= 60 * num2;
-			text = ((num3 <= 0 || num2 >= 10) ? (text + num2 + ":") : (text + "0" + num2 + ":"));
+			minutenTeil = rest / 60;
+			rest -= 60 * minutenTeil;
+			text = ((stundenTeil <= 0 || minutenTeil >= 10) ? (text + minutenTeil + ":") : (text + "0" + minutenTeil + ":"));
 		}
 		// Pads seconds whenever an hour or minute field is present, so 3600 becomes "1:0" because
 		// no minute field is emitted.
-		text = ((num3 <= 0 && num2 <= 0 || num >= 10) ? (text + num) : (text + "0" + num));
+		text = ((stundenTeil <= 0 && minutenTeil <= 0 || rest >= 10) ? (text + rest) : (text + "0" + rest));
 		return text;
 	}
 }
