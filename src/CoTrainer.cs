@@ -111,70 +111,70 @@ public class CoTrainer
 		string stringVonTag = Zeit.GetDatum(m_TrnGeburtstag, null).Day.ToString();
 		string stringVonMonat = Zeit.GetDatum(m_TrnGeburtstag, null).Month.ToString();
 		string stringVonJahr = Zeit.GetDatum(m_TrnGeburtstag, null).Year.ToString();
-		string str = "";
+		string datum = "";
 		if (Zeit.GetDatum(m_TrnGeburtstag, null).Day < 10)
 		{
-			str = str + "0" + stringVonTag + "-";
+			datum = datum + "0" + stringVonTag + "-";
 		}
 		else
 		{
-			str = str + stringVonTag + "-";
+			datum = datum + stringVonTag + "-";
 		}
 		if (Zeit.GetDatum(m_TrnGeburtstag, null).Month < 10)
 		{
-			str = str + "0" + stringVonMonat + "-" + stringVonJahr;
+			datum = datum + "0" + stringVonMonat + "-" + stringVonJahr;
 		}
 		else
 		{
-			str = str + stringVonMonat + "-" + stringVonJahr;
+			datum = datum + stringVonMonat + "-" + stringVonJahr;
 		}
 		// Drops the first two year digits so the suffix is a two-digit year: "05-03-1978" becomes
 		// "05-03-78".
-		str = str.Remove(str.Length - 4, 2);
-		string text = (m_TrnVorname + "-" + m_TrnName).Replace("ä", "ae").Replace("ü", "ue")
+		datum = datum.Remove(datum.Length - 4, 2);
+		string dateiname = (m_TrnVorname + "-" + m_TrnName).Replace("ä", "ae").Replace("ü", "ue")
 			.Replace("ö", "oe")
 			.Replace("ß", "ss")
-			.Replace(" ", "-") + "-" + str;
+			.Replace(" ", "-") + "-" + datum;
 		for (int i = 0; i < count; i++)
 		{
-			string text2 = ".png";
+			string endung = ".png";
 			for (int j = 0; j < 2; j++)
 			{
 				switch (j)
 				{
 				case 0:
-					text2 = ".png";
+					endung = ".png";
 					break;
 				case 1:
-					text2 = ".jpg";
+					endung = ".jpg";
 					break;
 				}
-				if ((text + text2).ToLower() == GUI_Token.instance.trainerbilderToken.TrainerBilderNamen[i].ToLower())
+				if ((dateiname + endung).ToLower() == GUI_Token.instance.trainerbilderToken.TrainerBilderNamen[i].ToLower())
 				{
 					return GUI_Token.instance.trainerbilderToken.TrainerBilder[i];
 				}
 			}
 		}
-		string str2 = Zeit.GetDatum(m_TrnGeburtstag, null).Month.ToString();
+		string monat = Zeit.GetDatum(m_TrnGeburtstag, null).Month.ToString();
 		// DayOfWeek runs Sunday=0..Saturday=6, so the +1 gives 1..7 in the file name.
-		string text3 = ((int)(Zeit.GetDatum(m_TrnGeburtstag, null).DayOfWeek + 1)).ToString();
-		text = "foto_" + text3 + "_" + str2;
+		string wochentag = ((int)(Zeit.GetDatum(m_TrnGeburtstag, null).DayOfWeek + 1)).ToString();
+		dateiname = "foto_" + wochentag + "_" + monat;
 		count = GUI_Token.instance.trainerbilderToken.GeneratedBilderNamen.Count;
 		for (int k = 0; k < count; k++)
 		{
-			string text4 = ".png";
+			string endung = ".png";
 			for (int l = 0; l < 2; l++)
 			{
 				switch (l)
 				{
 				case 0:
-					text4 = ".png";
+					endung = ".png";
 					break;
 				case 1:
-					text4 = ".jpg";
+					endung = ".jpg";
 					break;
 				}
-				if ((text + text4).ToLower() == GUI_Token.instance.trainerbilderToken.GeneratedBilderNamen[k].ToLower())
+				if ((dateiname + endung).ToLower() == GUI_Token.instance.trainerbilderToken.GeneratedBilderNamen[k].ToLower())
 				{
 					return GUI_Token.instance.trainerbilderToken.GeneratedBilder[k];
 				}
@@ -182,23 +182,23 @@ public class CoTrainer
 		}
 		// Last fallback uses month 1 with the same weekday, for months that have no generated
 		// image.
-		text = "foto_" + text3 + "_1";
+		dateiname = "foto_" + wochentag + "_1";
 		count = GUI_Token.instance.trainerbilderToken.GeneratedBilderNamen.Count;
 		for (int m = 0; m < count; m++)
 		{
-			string text5 = ".png";
+			string endung = ".png";
 			for (int n = 0; n < 2; n++)
 			{
 				switch (n)
 				{
 				case 0:
-					text5 = ".png";
+					endung = ".png";
 					break;
 				case 1:
-					text5 = ".jpg";
+					endung = ".jpg";
 					break;
 				}
-				if ((text + text5).ToLower() == GUI_Token.instance.trainerbilderToken.GeneratedBilderNamen[m].ToLower())
+				if ((dateiname + endung).ToLower() == GUI_Token.instance.trainerbilderToken.GeneratedBilderNamen[m].ToLower())
 				{
 					return GUI_Token.instance.trainerbilderToken.GeneratedBilder[m];
 				}
@@ -226,9 +226,9 @@ public class CoTrainer
 	/// </summary>
 	public string getEinstellungsString()
 	{
-		int num = (m_TrnKomp_Einstellung >> 4) & 0xF;
+		int einstellung = (m_TrnKomp_Einstellung >> 4) & 0xF;
 		string result = "";
-		switch (num)
+		switch (einstellung)
 		{
 		case 1:
 			result = Sprache.Text(142);
@@ -257,44 +257,44 @@ public class CoTrainer
 
 	/// <summary>
 	/// Rolls and stores the match-day mood. Lower competence and certain attitudes raise the
-	/// threshold num4; the roll falls into three bands of 20 points each, otherwise no mood.
+	/// threshold schwelle; the roll falls into three bands of 20 points each, otherwise no mood.
 	/// </summary>
 	public Enums.TrainerStimmung getTrainerStimmung()
 	{
 		Enums.TrainerStimmung trainerStimmung = Enums.TrainerStimmung.keine;
-		int num = m_TrnKomp_Einstellung & 0xF;
-		int num2 = 0;
-		// num3 is the attitude nibble itself, 0 to 15; values above 7 leave num2 at 0.
-		int num3 = (m_TrnKomp_Einstellung >> 4) & 0xF;
-		if (num3 <= 1 || num3 == 7)
+		int kompetenz = m_TrnKomp_Einstellung & 0xF;
+		int zuschlag = 0;
+		// einstellung is the attitude nibble itself, 0 to 15; values above 7 leave zuschlag at 0.
+		int einstellung = (m_TrnKomp_Einstellung >> 4) & 0xF;
+		if (einstellung <= 1 || einstellung == 7)
 		{
-			num2 = 0;
+			zuschlag = 0;
 		}
-		else if (num3 == 3 || num3 == 4)
+		else if (einstellung == 3 || einstellung == 4)
 		{
-			num2 = 10;
+			zuschlag = 10;
 		}
-		else if (num3 == 6 || num3 == 2)
+		else if (einstellung == 6 || einstellung == 2)
 		{
-			num2 = 20;
+			zuschlag = 20;
 		}
-		else if (num3 == 5)
+		else if (einstellung == 5)
 		{
-			num2 = 30;
+			zuschlag = 30;
 		}
-		// Example: competence 5, num2 0 gives (100-5+0)/2 = 47, so roll below 7 is nachgefuehl,
+		// Example: competence 5, zuschlag 0 gives (100-5+0)/2 = 47, so roll below 7 is nachgefuehl,
 		// below 27 mutig, below 47 vorsichtig, otherwise keine.
-		int num4 = (100 - num + num2) / 2;
+		int schwelle = (100 - kompetenz + zuschlag) / 2;
 		int zufall = RandN.GetZufall(100);
-		if (num4 - 40 > zufall)
+		if (schwelle - 40 > zufall)
 		{
 			trainerStimmung = Enums.TrainerStimmung.nachgefuehl;
 		}
-		else if (num4 - 20 > zufall)
+		else if (schwelle - 20 > zufall)
 		{
 			trainerStimmung = Enums.TrainerStimmung.mutig;
 		}
-		else if (num4 > zufall)
+		else if (schwelle > zufall)
 		{
 			trainerStimmung = Enums.TrainerStimmung.vorsichtig;
 		}
@@ -420,12 +420,12 @@ public class CoTrainer
 	/// </summary>
 	public void JahrestrainingCoTrainer(MannschaftsKalender m_mannschaftsKalender, bool Saisonbeginn = false)
 	{
-		int num = 0;
-		num = ((!Saisonbeginn) ? (Main.instance.GetSpielewelt().weltKalender.getAktWochenNummer() - 1) : 0);
-		while (num < 52)
+		int wochenNummer = 0;
+		wochenNummer = ((!Saisonbeginn) ? (Main.instance.GetSpielewelt().weltKalender.getAktWochenNummer() - 1) : 0);
+		while (wochenNummer < 52)
 		{
-			WochenTrainingCotrainer(num, Saisonbeginn, m_mannschaftsKalender);
-			num++;
+			WochenTrainingCotrainer(wochenNummer, Saisonbeginn, m_mannschaftsKalender);
+			wochenNummer++;
 		}
 	}
 
@@ -440,13 +440,13 @@ public class CoTrainer
 		// changes every later roll.
 		RandN.Int(10);
 		int montagsVerschiebung = woche * 7 + Main.instance.GetSpielewelt().weltKalender.montagsVerschiebung;
-		bool flag = false;
+		bool spielfreieWoche = false;
 		if (woche < Main.instance.GetSpielewelt().weltKalender.getAktWochenNummer())
 		{
 			return;
 		}
 		TrainingsTag tempTrainingstag = new TrainingsTag();
-		flag = m_mannschaftsKalender.istSpielfreieWoche(woche);
+		spielfreieWoche = m_mannschaftsKalender.istSpielfreieWoche(woche);
 		for (int i = 0; i < 7; i++)
 		{
 			// Days past the end of the team calendar are ignored, which happens in the last week
@@ -467,16 +467,16 @@ public class CoTrainer
 				m_mannschaftsKalender.SetTermin(tempTrainingstag, montagsVerschiebung + i);
 				continue;
 			}
-			bool flag2 = false;
+			bool trainingsfrei = false;
 			if (m_mannschaftsKalender.istNachSpieltag(montagsVerschiebung + i) && (wochentag == 0 || wochentag == 6))
 			{
-				flag2 = true;
+				trainingsfrei = true;
 			}
-			if (flag && wochentag == 0)
+			if (spielfreieWoche && wochentag == 0)
 			{
-				flag2 = true;
+				trainingsfrei = true;
 			}
-			if (!flag2)
+			if (!trainingsfrei)
 			{
 				tempTrainingstag = new TrainingsTag();
 				planeTrainingstag(tempTrainingstag);
@@ -492,20 +492,20 @@ public class CoTrainer
 	private void planeTrainingstag(TrainingsTag tempTrainingstag)
 	{
 		tempTrainingstag.TrainingstagBereinigen();
-		int num = RandN.Randomizer.Next(1, 24);
-		tempTrainingstag.AddTrainingseinheit((Trainingseinheit.TrainingsEinheitTyp)num);
+		int einheitTyp = RandN.Randomizer.Next(1, 24);
+		tempTrainingstag.AddTrainingseinheit((Trainingseinheit.TrainingsEinheitTyp)einheitTyp);
 		if (RandN.Randomizer.Next(0, 10) > SC_SettingTraining.wahrscheinlichkeitsGrenzeZweiteTrainingsEinheit)
 		{
-			num = RandN.Randomizer.Next(1, 24);
-			tempTrainingstag.AddTrainingseinheit((Trainingseinheit.TrainingsEinheitTyp)num);
+			einheitTyp = RandN.Randomizer.Next(1, 24);
+			tempTrainingstag.AddTrainingseinheit((Trainingseinheit.TrainingsEinheitTyp)einheitTyp);
 			if (RandN.Randomizer.Next(0, 10) > SC_SettingTraining.wahrscheinlichkeitsGrenzeDritteTrainingsEinheit)
 			{
-				num = RandN.Randomizer.Next(1, 24);
-				tempTrainingstag.AddTrainingseinheit((Trainingseinheit.TrainingsEinheitTyp)num);
+				einheitTyp = RandN.Randomizer.Next(1, 24);
+				tempTrainingstag.AddTrainingseinheit((Trainingseinheit.TrainingsEinheitTyp)einheitTyp);
 				if (RandN.Randomizer.Next(0, 10) > SC_SettingTraining.wahrscheinlichkeitsGrenzeVierteTrainingsEinheit)
 				{
-					num = RandN.Randomizer.Next(1, 24);
-					tempTrainingstag.AddTrainingseinheit((Trainingseinheit.TrainingsEinheitTyp)num);
+					einheitTyp = RandN.Randomizer.Next(1, 24);
+					tempTrainingstag.AddTrainingseinheit((Trainingseinheit.TrainingsEinheitTyp)einheitTyp);
 				}
 			}
 		}
@@ -518,8 +518,8 @@ public class CoTrainer
 	private void planeAbschlusstraining(TrainingsTag tempTrainingstag)
 	{
 		tempTrainingstag.TrainingstagBereinigen();
-		int num = RandN.Randomizer.Next(1, 24);
-		tempTrainingstag.AddTrainingseinheit((Trainingseinheit.TrainingsEinheitTyp)num);
+		int einheitTyp = RandN.Randomizer.Next(1, 24);
+		tempTrainingstag.AddTrainingseinheit((Trainingseinheit.TrainingsEinheitTyp)einheitTyp);
 		tempTrainingstag.AddTrainingseinheit(Trainingseinheit.TrainingsEinheitTyp.Trainingsspiel);
 		tempTrainingstag.AddTrainingseinheit(Trainingseinheit.TrainingsEinheitTyp.frei);
 		tempTrainingstag.AddTrainingseinheit(Trainingseinheit.TrainingsEinheitTyp.frei);
@@ -530,11 +530,11 @@ public class CoTrainer
 	/// </summary>
 	public void TrainerSympathieNullstellen()
 	{
-		int num = m_mannschaft.m_Kader.GetSize();
-		for (int i = 0; i < num; i++)
+		int kaderGroesse = m_mannschaft.m_Kader.GetSize();
+		for (int i = 0; i < kaderGroesse; i++)
 		{
-			int num2 = RandN.Int(4);
-			m_mannschaft.m_Kader.GetAt(i).SetSympathieTrainer(0, 46 + (m_mannschaft.m_coTrainer.m_TrnKomp_Einstellung & 0xF) + num2);
+			int bonus = RandN.Int(4);
+			m_mannschaft.m_Kader.GetAt(i).SetSympathieTrainer(0, 46 + (m_mannschaft.m_coTrainer.m_TrnKomp_Einstellung & 0xF) + bonus);
 		}
 	}
 
@@ -725,8 +725,8 @@ public class CoTrainer
 				}
 				if (aufstellungsSlot.belegt)
 				{
-					float num = aufstellungsSlot.getNote();
-					if (item.spielStats.m_Note < num)
+					float slotNote = aufstellungsSlot.getNote();
+					if (item.spielStats.m_Note < slotNote)
 					{
 						list2.Remove(aufstellungsSlot.m_spieler);
 						aufstellungsSlot.m_spieler = item;
@@ -794,12 +794,12 @@ public class CoTrainer
 		}
 		else
 		{
-			int num = pFeld.getStaerke() - kdraussen.getStaerke();
-			if (num < -2)
+			int differenz = pFeld.getStaerke() - kdraussen.getStaerke();
+			if (differenz < -2)
 			{
 				result = Enums.TrainerUrteil.unverdient;
 			}
-			else if (num <= 5)
+			else if (differenz <= 5)
 			{
 				result = Enums.TrainerUrteil.knapp;
 			}
