@@ -183,8 +183,8 @@ public class iPadDialog_Komm : PopDialog
 
     public void InitSkills()
     {
-        int num = 0;
-        int num2 = 0;
+        int anzahl = 0;
+        int faehigkeitsID = 0;
         skill1 = Game.getcurrentPlayer().m_NutzerSpieler.m_SPSkill;
         skill2 = Game.getcurrentPlayer().m_NutzerSpieler.m_SPSkill2;
         // m_SPSkill3 is 1-based on the player, so 0 there becomes -1 here, which matches no entry
@@ -196,13 +196,13 @@ public class iPadDialog_Komm : PopDialog
         // leaving 0,1,3,4,5,7,8,9,10,11,12.
         for (int i = 0; i < 13; i++)
         {
-            num2 = i;
-            if (num2 + 1 != skill1 && num2 + 1 != skill2)
+            faehigkeitsID = i;
+            if (faehigkeitsID + 1 != skill1 && faehigkeitsID + 1 != skill2)
             {
                 // Writing is unguarded: if skill1 equals skill2 or either lies outside 1..13, more
                 // than 11 IDs survive and this index runs past the 11-element array.
-                faehigkeitsIDs[num] = num2;
-                num++;
+                faehigkeitsIDs[anzahl] = faehigkeitsID;
+                anzahl++;
             }
         }
         // Toggles and texts depend on the IDs just computed, so they are refreshed only after the
@@ -259,17 +259,17 @@ public class iPadDialog_Komm : PopDialog
 
     /// <summary>
     /// Lays out the fixed-skill rows, the 11 trainable-skill rows with their bars, descriptions and
-    /// toggles, and the headings. Label rows step by num4, which is 1.1 times the height of
+    /// toggles, and the headings. Label rows step by zeilenSchritt, which is 1.1 times the height of
     /// Positions[85] (the bar height), not of Positions[86]. Example: a bar height of 20 gives a
     /// step of 22.
     /// </summary>
     private void SetFortschrittsleisten()
     {
-        int num = (int)iPadDialog.Positions[85].height;
-        int num2 = (int)((float)num * 1.1f);
+        int leistenHoehe = (int)iPadDialog.Positions[85].height;
+        int leistenSchritt = (int)((float)leistenHoehe * 1.1f);
         UnityEngine.Rect position = iPadDialog.Positions[85];
-        int num3 = (int)iPadDialog.Positions[86].height;
-        int num4 = (int)((float)num * 1.1f);
+        int zeilenHoehe = (int)iPadDialog.Positions[86].height;
+        int zeilenSchritt = (int)((float)leistenHoehe * 1.1f);
         UnityEngine.Rect position2 = iPadDialog.Positions[91];
         UnityEngine.Rect position3 = iPadDialog.Positions[86];
 
@@ -333,9 +333,9 @@ public class iPadDialog_Komm : PopDialog
         fixFaehigkeitenUeberschriften[0].m_Alligment = UnityEngine.TextAnchor.MiddleLeft;
         fixFaehigkeitenUeberschriften[0].m_Farbe = Enums.Farbe.weiss;
         fixFaehigkeitenUeberschriften[0].m_Fontgr = 20;
-        // The second fixed-skill row sits one step below the first and is num3 high.
-        position2.y += num4;
-        position2.yMax = position2.y + num3;
+        // The second fixed-skill row sits one step below the first and is zeilenHoehe high.
+        position2.y += zeilenSchritt;
+        position2.yMax = position2.y + zeilenHoehe;
         if (fixFaehigkeitenUeberschriften[1] == null)
         {
             fixFaehigkeitenUeberschriften[1] = new Label();
@@ -352,8 +352,8 @@ public class iPadDialog_Komm : PopDialog
         fixFaehigkeitenBeschreibung[0].m_Alligment = UnityEngine.TextAnchor.MiddleLeft;
         fixFaehigkeitenBeschreibung[0].m_Farbe = Enums.Farbe.weiss;
         fixFaehigkeitenBeschreibung[0].m_Fontgr = 20;
-        position4.y += num4;
-        position4.yMax = position4.y + num3;
+        position4.y += zeilenSchritt;
+        position4.yMax = position4.y + zeilenHoehe;
         if (fixFaehigkeitenBeschreibung[1] == null)
         {
             fixFaehigkeitenBeschreibung[1] = new Label();
@@ -384,8 +384,8 @@ public class iPadDialog_Komm : PopDialog
             faehigkeitenFortschrittAnzeige[i].m_Max = 100;
             faehigkeitenFortschrittAnzeige[i].m_Pos = position;
             faehigkeitenFortschrittAnzeige[i].Aufruf();
-            position.y += num2;
-            position.yMax = position.y + num;
+            position.y += leistenSchritt;
+            position.yMax = position.y + leistenHoehe;
             if (faehigkeitenUeberschriften[i] == null)
             {
                 faehigkeitenUeberschriften[i] = new Label();
@@ -394,8 +394,8 @@ public class iPadDialog_Komm : PopDialog
             faehigkeitenUeberschriften[i].m_Alligment = UnityEngine.TextAnchor.MiddleLeft;
             faehigkeitenUeberschriften[i].m_Farbe = Enums.Farbe.weiss;
             faehigkeitenUeberschriften[i].m_Fontgr = 20;
-            position3.y += num4;
-            position3.yMax = position3.y + num3;
+            position3.y += zeilenSchritt;
+            position3.yMax = position3.y + zeilenHoehe;
         }
         for (int j = 0; j < 11; j++)
         {
@@ -407,15 +407,15 @@ public class iPadDialog_Komm : PopDialog
             faehigkeitenBeschreibung[j].m_Alligment = UnityEngine.TextAnchor.MiddleLeft;
             faehigkeitenBeschreibung[j].m_Farbe = Enums.Farbe.weiss;
             faehigkeitenBeschreibung[j].m_Fontgr = 20;
-            position5.y += num4;
-            position5.yMax = position5.y + num3;
+            position5.y += zeilenSchritt;
+            position5.yMax = position5.y + zeilenHoehe;
             if (faehigkeitsToggles[j] == null)
             {
                 faehigkeitsToggles[j] = new Toggle();
             }
             faehigkeitsToggles[j].m_Pos = position6;
-            position6.y += num4;
-            position6.yMax = position6.y + num3;
+            position6.y += zeilenSchritt;
+            position6.yMax = position6.y + zeilenHoehe;
         }
         if (spartenUeberschriften[0] == null)
         {
@@ -767,14 +767,14 @@ public class iPadDialog_Komm : PopDialog
     public override bool Paint()
     {
         UnityEngine.GUI.DrawTexture(iPadDialog.Positions[83], guiToken.Boxen[11]);
-        int num = AuswahlMenue.Paint();
-        if (num >= 0)
+        int auswahl = AuswahlMenue.Paint();
+        if (auswahl >= 0)
         {
-            if (num != page)
+            if (auswahl != page)
             {
                 iPadDialog.PopUpSichtbar = false;
             }
-            page = num;
+            page = auswahl;
         }
         switch (page)
         {
@@ -847,10 +847,10 @@ public class iPadDialog_Komm : PopDialog
 
     public void PaintAktionen()
     {
-        int num = NaviAktionen.Paint();
-        if (num >= 0)
+        int auswahl = NaviAktionen.Paint();
+        if (auswahl >= 0)
         {
-            ButtonSelektiert = num;
+            ButtonSelektiert = auswahl;
             KlickEvent(2);
         }
     }
@@ -873,9 +873,9 @@ public class iPadDialog_Komm : PopDialog
         // Row backgrounds step by 1.01 times their own height, independently of the 1.1 step used
         // for the labels in the layout.
         UnityEngine.Rect position = iPadDialog.Positions[94];
-        int num = (int)iPadDialog.Positions[94].height;
-        int num2 = (int)((float)num * 1.01f);
-        bool flag = false;
+        int zeilenHoehe = (int)iPadDialog.Positions[94].height;
+        int zeilenSchritt = (int)((float)zeilenHoehe * 1.01f);
+        bool toggleGeklickt = false;
         for (int k = 0; k < 11; k++)
         {
             // Toggles are painted only for skills below 100 progress, so a finished skill cannot
@@ -888,19 +888,19 @@ public class iPadDialog_Komm : PopDialog
                 Game.getcurrentPlayer().m_SPSkill3 = (byte)(faehigkeitsIDs[k] + 1);
                 trainingsSkill3 = faehigkeitsIDs[k];
                 UpdateToggles();
-                flag = true;
+                toggleGeklickt = true;
             }
             faehigkeitenBeschreibung[k].Paint();
             UnityEngine.GUI.DrawTexture(position, GUI_Token_Elemente.instance.BackgroundsVorSpiel[11]);
-            position.y += num2;
-            position.yMax = position.y + num;
+            position.y += zeilenSchritt;
+            position.yMax = position.y + zeilenHoehe;
             faehigkeitenFortschrittAnzeige[k].Paint();
             faehigkeitenUeberschriften[k].Paint();
         }
         // This runs every repaint: unless a toggle was clicked during this very frame, the chosen
         // training skill is reset to 0 and trainingsSkill3 to 0. A selection therefore survives
         // only the frame in which it was made.
-        if (!flag)
+        if (!toggleGeklickt)
         {
             Game.getcurrentPlayer().m_SPSkill3 = 0;
             trainingsSkill3 = 0;
@@ -933,16 +933,16 @@ public class iPadDialog_Komm : PopDialog
             iPadDialog_Aktion.GetInstance().dasResult = nAktionResult;
             Wirk_H.aktSpieler = Game.nutzer[Game.currentPlayer - 1].m_NutzerSpieler;
             Wirk_H.GetWarscheinlichkeiten(nAktionResult);
-            int num = nAktionen.m_Zeitkosten;
+            int zeitkosten = nAktionen.m_Zeitkosten;
             // Time is deducted as a byte, so this assumes time costs fit in 0..255.
-            Game.getcurrentPlayer().m_Zeitbudget -= (byte)num;
+            Game.getcurrentPlayer().m_Zeitbudget -= (byte)zeitkosten;
             Zeiteintrag zeiteintrag = new Zeiteintrag();
             ushort tag = Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Tag;
             ushort monat = Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Monat;
             ushort jahr = (ushort)Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Jahr;
             // Logs the booking in the player's schedule under the current game date, with each
             // effect type and its result.
-            zeiteintrag.initZeiteintrag(1003, num, (int)nAktionen.m_Kosten, tag, monat, jahr);
+            zeiteintrag.initZeiteintrag(1003, zeitkosten, (int)nAktionen.m_Kosten, tag, monat, jahr);
             zeiteintrag.WirkungsTyp.Clear();
             zeiteintrag.WirkungsGrad.Clear();
             int count = nAktionResult.m_Wirkung.Count;
