@@ -197,13 +197,13 @@ public class PCDialog_Statistik_Pokal : PopDialog
         // With both the club world cup and the supercup active, 6 is the club world cup, 7 the
         // supercup, 8 to 7+Count the continental cups, and 8+Count the VTTests. Example: with 3
         // continental cups, 8-10 are cups and 11 is VTTests.
-        int num1 = 8 + aktiveEuropapokale.Count;
+        int vtTestsIndex = 8 + aktiveEuropapokale.Count;
         if (aktiveEuropapokale.Count > this.ButtonSelektiert - 8)
         {
           this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - 8];
           return;
         }
-        if (this.ButtonSelektiert == num1)
+        if (this.ButtonSelektiert == vtTestsIndex)
         {
           this.pPokal = this.pKontinent.m_VTTests;
           return;
@@ -223,13 +223,13 @@ public class PCDialog_Statistik_Pokal : PopDialog
       else
       {
         // Without the supercup the continental cups start at 7 and VTTests sits at 7+Count.
-        int num2 = 7 + aktiveEuropapokale.Count;
+        int vtTestsIndex = 7 + aktiveEuropapokale.Count;
         if (aktiveEuropapokale.Count > this.ButtonSelektiert - 7)
         {
           this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - 7];
           return;
         }
-        if (this.ButtonSelektiert == num2)
+        if (this.ButtonSelektiert == vtTestsIndex)
         {
           this.pPokal = this.pKontinent.m_VTTests;
           return;
@@ -248,13 +248,13 @@ public class PCDialog_Statistik_Pokal : PopDialog
       {
         // Same shift as with only the club world cup, except slot 6 holds the continental
         // supercup.
-        int num3 = 7 + aktiveEuropapokale.Count;
+        int vtTestsIndex = 7 + aktiveEuropapokale.Count;
         if (aktiveEuropapokale.Count > this.ButtonSelektiert - 7)
         {
           this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - 7];
           return;
         }
-        if (this.ButtonSelektiert == num3)
+        if (this.ButtonSelektiert == vtTestsIndex)
         {
           this.pPokal = this.pKontinent.m_VTTests;
           return;
@@ -269,10 +269,10 @@ public class PCDialog_Statistik_Pokal : PopDialog
       // before.
       if (this.ButtonSelektiert < 6)
         return;
-      int num4 = 6 + aktiveEuropapokale.Count;
+      int vtTestsIndex = 6 + aktiveEuropapokale.Count;
       if (aktiveEuropapokale.Count > this.ButtonSelektiert - 6)
         this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - 6];
-      else if (this.ButtonSelektiert == num4)
+      else if (this.ButtonSelektiert == vtTestsIndex)
       {
         this.pPokal = this.pKontinent.m_VTTests;
       }
@@ -631,11 +631,11 @@ public class PCDialog_Statistik_Pokal : PopDialog
     dVerein.Clear();
     // Clubs are stored group by group in fixed blocks. Group g covers indices g*size up to
     // (g+1)*size. Example: with 4 clubs per group, group 2 is indices 8-11.
-    int num3 = Gruppe * this.pPokal.m_Gruppenmannschaften;
-    int num4 = num3 + this.pPokal.m_Gruppenmannschaften;
+    int ersterIndex = Gruppe * this.pPokal.m_Gruppenmannschaften;
+    int endIndex = ersterIndex + this.pPokal.m_Gruppenmannschaften;
     if (this.pPokal.m_RundenTeilnehmer[this.pPokal.m_Gruppenphase - 1].dVerein.Count <= 0)
       return;
-    for (int index = num3; index < num4; ++index)
+    for (int index = ersterIndex; index < endIndex; ++index)
       dVerein.Add(this.pPokal.m_RundenTeilnehmer[this.pPokal.m_Gruppenphase - 1].dVerein[index]);
     // CalcRangfolge fills the static lists in Liga_H, and SetLigaTabelle reads them. So this must
     // run before the table rows are built.
@@ -795,17 +795,17 @@ public class PCDialog_Statistik_Pokal : PopDialog
     this.plan.m_Typ = 0;
     this.plan.m_SpaltenInhalt[1] = Tabelle.Inhalt.VereinsWappen;
     this.plan.m_SpaltenInhalt[3] = Tabelle.Inhalt.VereinsWappen;
-    // num holds the last year-day seen. Once the games are sorted by date, a date header row is
+    // letzterJahresTag holds the last year-day seen. Once the games are sorted by date, a date header row is
     // inserted whenever the day rises. Each header adds one to m_Anzahl, so headers and games
     // together are counted for scrolling.
-    int num = 0;
+    int letzterJahresTag = 0;
     // Sorting must happen before the loop, or the same date could get several header rows.
     this.pSpieltag.SortSpieltagDate();
     for (int index = 0; index < this.pSpieltag.m_dSpiele.Count; ++index)
     {
-      if (this.pSpieltag.m_dSpiele[index].jahresTag > num)
+      if (this.pSpieltag.m_dSpiele[index].jahresTag > letzterJahresTag)
       {
-        num = this.pSpieltag.m_dSpiele[index].jahresTag;
+        letzterJahresTag = this.pSpieltag.m_dSpiele[index].jahresTag;
         string datumString = Main.instance.GetSpielewelt().weltKalender.Jahrestag[(int) this.pSpieltag.m_dSpiele[index].jahresTag].GetDatumString(true, false);
         // The "S1O2N" prefix is passed to the plan together with the date text.
         this.plan.m_Spalten1.Add("S1O2N" + datumString);
@@ -823,12 +823,12 @@ public class PCDialog_Statistik_Pokal : PopDialog
         --this.plan.m_Anzahl;
         continue;
       }
-      string str1 = dSpiel.getHeimMannschaft().m_Verein.m_Name;
+      string heimName = dSpiel.getHeimMannschaft().m_Verein.m_Name;
       int spielrundenSieger = Spiel_H.GetSpielrundenSieger(dSpiel);
       // Only finished games show the winner of the tie in capitals: 1 is home, 2 is away.
       if (spielrundenSieger == 1 && dSpiel.m_ArtEnum == PokalSpiel.Spielart.fertig)
-        str1 = str1.ToUpper();
-      this.plan.m_Spalten1.Add(str1);
+        heimName = heimName.ToUpper();
+      this.plan.m_Spalten1.Add(heimName);
       this.plan.m_Spalten2.Add(dSpiel.getHeimMannschaft().m_Verein.m_WappenNr.ToString());
       if (dSpiel.m_ArtEnum == PokalSpiel.Spielart.termin || dSpiel.m_ArtEnum == PokalSpiel.Spielart.grobtermin)
       {
@@ -851,10 +851,10 @@ public class PCDialog_Statistik_Pokal : PopDialog
         else
           this.plan.m_Spalten3.Add(dSpiel.m_HeimTore.ToString() + " : " + dSpiel.m_AuswTore.ToString());
         this.plan.m_Spalten4.Add(dSpiel.getAuswaertsMannschaft().m_Verein.m_WappenNr.ToString());
-        string str2 = dSpiel.getAuswaertsMannschaft().m_Verein.m_Name;
+        string auswaertsName = dSpiel.getAuswaertsMannschaft().m_Verein.m_Name;
         if (spielrundenSieger == 2 && dSpiel.m_ArtEnum == PokalSpiel.Spielart.fertig)
-          str2 = str2.ToUpper();
-        this.plan.m_Spalten5.Add(str2);
+          auswaertsName = auswaertsName.ToUpper();
+        this.plan.m_Spalten5.Add(auswaertsName);
       }
       // This runs for byes too, so it needs getAuswaertsMannschaft to return a team even then.
       if (dSpiel.getAuswaertsMannschaft().m_Verein.istNutzerVerein() || dSpiel.getHeimMannschaft().m_Verein.istNutzerVerein())
@@ -912,19 +912,19 @@ public class PCDialog_Statistik_Pokal : PopDialog
     this.Ueber[4].Paint();
     // A click on a continent or nation rebuilds the screen and ends this frame early. The rest
     // would paint menus that have been replaced.
-    int num1 = this.NaviVertiKontinent.Paint();
-    if (num1 >= 0)
+    int kontinentAuswahl = this.NaviVertiKontinent.Paint();
+    if (kontinentAuswahl >= 0)
     {
-      this.ButtonSelektiertKontinent = num1;
-      this.KlickEvent(num1);
+      this.ButtonSelektiertKontinent = kontinentAuswahl;
+      this.KlickEvent(kontinentAuswahl);
       this.SetSchirm();
       return false;
     }
-    int num2 = this.NaviVertiNation.Paint();
-    if (num2 >= 0)
+    int nationAuswahl = this.NaviVertiNation.Paint();
+    if (nationAuswahl >= 0)
     {
-      this.ButtonSelektiertNation = num2;
-      this.KlickEvent(num2);
+      this.ButtonSelektiertNation = nationAuswahl;
+      this.KlickEvent(nationAuswahl);
       this.SetSchirm();
       // The continent menu is painted once more, so it stays visible in the frame where the nation
       // changed.
@@ -1009,39 +1009,39 @@ public class PCDialog_Statistik_Pokal : PopDialog
 
   public void PaintNavi()
   {
-    int num = this.NaviVerti.Paint();
-    if (num < 0)
+    int auswahl = this.NaviVerti.Paint();
+    if (auswahl < 0)
       return;
     this.NaviVerti.m_Selector = true;
     this.NaviEuro.m_Selector = false;
-    this.ButtonSelektiert = num;
-    this.KlickEvent(num);
+    this.ButtonSelektiert = auswahl;
+    this.KlickEvent(auswahl);
     this.SetSchirm();
   }
 
   public void PaintNaviRel()
   {
-    int num = this.NaviRel.Paint();
-    if (num < 0)
+    int auswahl = this.NaviRel.Paint();
+    if (auswahl < 0)
       return;
     this.NaviVerti.m_Selector = false;
     this.NaviEuro.m_Selector = false;
     this.NaviRel.m_Selector = true;
     // The relegation offset must match the ranges GetCurrentSpieltag checks.
-    this.ButtonSelektiert = 3 + num;
-    this.KlickEvent(num);
+    this.ButtonSelektiert = 3 + auswahl;
+    this.KlickEvent(auswahl);
     this.SetSchirm();
   }
 
   public void PaintNaviEuro()
   {
-    int num = this.NaviEuro.Paint();
-    if (num < 0)
+    int auswahl = this.NaviEuro.Paint();
+    if (auswahl < 0)
       return;
     this.NaviVerti.m_Selector = false;
     this.NaviEuro.m_Selector = true;
-    this.ButtonSelektiert = 6 + num;
-    this.KlickEvent(num);
+    this.ButtonSelektiert = 6 + auswahl;
+    this.KlickEvent(auswahl);
     this.SetSchirm();
   }
 
