@@ -366,24 +366,24 @@ public class MannschaftsratSchirm : PopDialog
         System.Collections.Generic.List<Spieler> list3 = new System.Collections.Generic.List<Spieler>();
         list3.Clear();
         // Only eleven newcomers are read; card 11 is kept for the "..." marker set below.
-        for (int num = 0; num < 11; num++)
+        for (int neulingNr = 0; neulingNr < 11; neulingNr++)
         {
-            list3.Add(tempMannschaft.getNeuling(num));
+            list3.Add(tempMannschaft.getNeuling(neulingNr));
         }
-        for (int num2 = 0; num2 < 11; num2++)
+        for (int neulingNr = 0; neulingNr < 11; neulingNr++)
         {
-            neulingVisitenkarten[num2].Reset();
-            if (num2 < list3.Count && list3[num2] != null)
+            neulingVisitenkarten[neulingNr].Reset();
+            if (neulingNr < list3.Count && list3[neulingNr] != null)
             {
-                if (Game.istNutzerSpieler(list3[num2]))
+                if (Game.istNutzerSpieler(list3[neulingNr]))
                 {
-                    neulingVisitenkarten[num2].istSpieler = true;
+                    neulingVisitenkarten[neulingNr].istSpieler = true;
                 }
-                neulingVisitenkarten[num2].m_PunkteLabelKurzkarte.m_Text = Sprache.Text(583) + ": " + list3[num2].getMannschaftsratPunkte(Game.nutzer[Game.currentPlayer - 1].m_NutzerNextGegner.istLaenderspiel) + " ";
-                neulingVisitenkarten[num2].m_namensLabel.m_Text = list3[num2].GetNameGekuerzt(12);
-                neulingVisitenkarten[num2].m_Portrait = Spieler_H.getSpielerFoto(list3[num2], ref neulingVisitenkarten[num2].realesBild);
-                neulingVisitenkarten[num2].m_PositionsLabel.m_Text = Spieler_H.GettxtPosition(list3[num2].m_HauptPosition);
-                neulingVisitenkarten[num2].m_Spieler = list3[num2];
+                neulingVisitenkarten[neulingNr].m_PunkteLabelKurzkarte.m_Text = Sprache.Text(583) + ": " + list3[neulingNr].getMannschaftsratPunkte(Game.nutzer[Game.currentPlayer - 1].m_NutzerNextGegner.istLaenderspiel) + " ";
+                neulingVisitenkarten[neulingNr].m_namensLabel.m_Text = list3[neulingNr].GetNameGekuerzt(12);
+                neulingVisitenkarten[neulingNr].m_Portrait = Spieler_H.getSpielerFoto(list3[neulingNr], ref neulingVisitenkarten[neulingNr].realesBild);
+                neulingVisitenkarten[neulingNr].m_PositionsLabel.m_Text = Spieler_H.GettxtPosition(list3[neulingNr].m_HauptPosition);
+                neulingVisitenkarten[neulingNr].m_Spieler = list3[neulingNr];
             }
         }
         // Last newcomer card is a fixed "..." placeholder with no player or portrait, so clicking
@@ -2106,22 +2106,22 @@ public class MannschaftsratSchirm : PopDialog
 
     public void PaintNavi()
     {
-        int num = -1;
+        int auswahl = -1;
         switch (m_ratModus)
         {
             case mannschaftsratmodus.popup:
-                num = UnterNaviHori.Paint();
+                auswahl = UnterNaviHori.Paint();
                 break;
             case mannschaftsratmodus.verein:
             case mannschaftsratmodus.nationalteam:
-                num = UnterNaviVerti.Paint();
+                auswahl = UnterNaviVerti.Paint();
                 break;
         }
         // Only a change of tab fires KlickEvent, so clicking the active tab leaves the result
         // popup open.
-        if (num >= 0 && num != seite)
+        if (auswahl >= 0 && auswahl != seite)
         {
-            KlickEvent(num);
+            KlickEvent(auswahl);
         }
     }
 
@@ -2263,10 +2263,10 @@ public class MannschaftsratSchirm : PopDialog
     public void PaintAktionen()
     {
         // Any clicked action is stored and handled immediately as KlickEvent 3 in the same frame.
-        int num = NaviAktionen.Paint();
-        if (num >= 0)
+        int auswahl = NaviAktionen.Paint();
+        if (auswahl >= 0)
         {
-            ButtonSelektiert = num;
+            ButtonSelektiert = auswahl;
             KlickEvent(3);
         }
     }
@@ -2373,17 +2373,17 @@ public class MannschaftsratSchirm : PopDialog
                         Mannschaftsrat_Aktion.GetInstance().dasResult = nAktionResult;
                         // Probabilities are worked out from the result before any cost is booked.
                         Wirk_H.GetWarscheinlichkeiten(nAktionResult);
-                        int num = nAktionen.m_Zeitkosten;
+                        int zeitkosten = nAktionen.m_Zeitkosten;
                         // Cast to byte: the time budget is assumed to fit in 0–255, and the cost
                         // is checked against it above so it cannot go below zero.
-                        Game.getcurrentPlayer().m_Zeitbudget -= (byte)num;
+                        Game.getcurrentPlayer().m_Zeitbudget -= (byte)zeitkosten;
                         Zeiteintrag zeiteintrag = new Zeiteintrag();
                         ushort tag = Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Tag;
                         ushort monat = Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Monat;
                         ushort jahr = (ushort)Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Jahr;
                         // Calendar entry for today with the action's time and cost, shown as
                         // category 1004 in the schedule.
-                        zeiteintrag.initZeiteintrag(1004, num, (int)nAktionen.m_Kosten, tag, monat, jahr);
+                        zeiteintrag.initZeiteintrag(1004, zeitkosten, (int)nAktionen.m_Kosten, tag, monat, jahr);
                         Game.nutzer[Game.currentPlayer - 1].m_nutzerZeitplanung.AddEintrag(zeiteintrag);
                         Game.getcurrentPlayer().AusgabenVerrechnen(nAktionen.m_Kosten, Kalkulation.Kontobewegung.SocialMedia, "");
                         // Blocks this action for m_Zeitsperre so it cannot be repeated at once.
