@@ -90,32 +90,32 @@ public class TrainingsTag : MannschaftsTermin
 	/// </summary>
 	public void CalculateTrainingsAuswirkung(Training_H.Einsatz spielerEinsatz = Training_H.Einsatz.normal, Training_H.TrainingsplanTreue trainingsplanTreue = Training_H.TrainingsplanTreue.genauFolgen, Spieler gefallenschuldner = null, bool mitDebug = false)
 	{
-		int num = getEinsatzBonus(spielerEinsatz);
+		int bonus = getEinsatzBonus(spielerEinsatz);
 		switch (trainingsplanTreue)
 		{
 		case Training_H.TrainingsplanTreue.genauFolgen:
-			num += SC_SettingTraining.genauFolgenBonus;
+			bonus += SC_SettingTraining.genauFolgenBonus;
 			break;
 		case Training_H.TrainingsplanTreue.weitgehendFolgen:
-			num += SC_SettingTraining.weitgehendFolgenBonus;
+			bonus += SC_SettingTraining.weitgehendFolgenBonus;
 			break;
 		case Training_H.TrainingsplanTreue.ziemlichFolgen:
-			num += SC_SettingTraining.ziemlichFolgenBonus;
+			bonus += SC_SettingTraining.ziemlichFolgenBonus;
 			break;
 		case Training_H.TrainingsplanTreue.kaumFolgen:
-			num += SC_SettingTraining.kaumFolgenBonus;
+			bonus += SC_SettingTraining.kaumFolgenBonus;
 			break;
 		case Training_H.TrainingsplanTreue.nichtFolgen:
-			num += SC_SettingTraining.nichtFolgenBonus;
+			bonus += SC_SettingTraining.nichtFolgenBonus;
 			break;
 		}
 		if (gefallenschuldner != null)
 		{
-			num += SC_SettingTraining.gefallenBonus;
+			bonus += SC_SettingTraining.gefallenBonus;
 		}
 		for (int i = 0; i < 4; i++)
 		{
-			trainingsEinheiten[i].CalculateTrainingsAuswirkung(num, gefallenschuldner, mitDebug);
+			trainingsEinheiten[i].CalculateTrainingsAuswirkung(bonus, gefallenschuldner, mitDebug);
 		}
 	}
 
@@ -185,15 +185,15 @@ public class TrainingsTag : MannschaftsTermin
 
 	public int getAnzahlTrainingsEinheiten()
 	{
-		int num = 0;
+		int anzahl = 0;
 		for (int i = 0; i < 4; i++)
 		{
 			if (trainingsEinheiten[i].getTyp() != 0)
 			{
-				num++;
+				anzahl++;
 			}
 		}
-		return num;
+		return anzahl;
 	}
 
 	/// <summary>
@@ -203,26 +203,26 @@ public class TrainingsTag : MannschaftsTermin
 	public TrainingResult getTrainingsResult(sbyte sonderschichtResultat, sbyte Fitnessaenderung, Spieler gefallenSchuldner = null)
 	{
 		TrainingResult trainingResult = new TrainingResult();
-		sbyte b = 0;
+		sbyte summe = 0;
 		for (int i = 0; i < 4; i++)
 		{
 			if (trainingsEinheiten[i].getTyp() != 0)
 			{
 				trainingResult.AddEinheit(i, trainingsEinheiten[i]);
 				trainingResult.SetSchuldner(gefallenSchuldner);
-				b = (sbyte)(b + trainingsEinheiten[i].getResultat());
+				summe = (sbyte)(summe + trainingsEinheiten[i].getResultat());
 			}
 		}
 		trainingResult.m_fitnessAenderung = Fitnessaenderung;
 		Nutzer currentPlayer = Game.getcurrentPlayer();
-		int num = 0;
+		int trainerIndex = 0;
 		NutzerNextGegner nextGegner = Game.getcurrentPlayer().m_NutzerNextGegner;
 		// The first argument to ChangeAufstellungsbonus is 1 before an international match and 0
 		// otherwise; the favour branch instead chooses it by tournament mode.
-		num = ((nextGegner != null && nextGegner.istLaenderspiel) ? 1 : 0);
+		trainerIndex = ((nextGegner != null && nextGegner.istLaenderspiel) ? 1 : 0);
 		if (gefallenSchuldner != null)
 		{
-			b++;
+			summe++;
 			if (Game.IstTurnier())
 			{
 				currentPlayer.m_Sympathie.ChangeAufstellungsbonus(1, 50);
@@ -235,8 +235,8 @@ public class TrainingsTag : MannschaftsTermin
 			}
 		}
 		// The sum is kept in an sbyte, so totals outside -128..127 wrap.
-		b = (sbyte)(b + sonderschichtResultat);
-		trainingResult.m_spielerResultat = b;
+		summe = (sbyte)(summe + sonderschichtResultat);
+		trainingResult.m_spielerResultat = summe;
 		if (gefallenSchuldner != null)
 		{
 			trainingResult.m_bewertungsBonus = 1;
@@ -248,34 +248,34 @@ public class TrainingsTag : MannschaftsTermin
 		TrainingsQualitaet trainingsQualitaet = TrainingsQualitaet.normal;
 		// Below the nichtDeinTag threshold the result is miserabel, unless it reaches the duerftig
 		// threshold and the fitness change is at most 2, in which case it is duerftig.
-		trainingsQualitaet = ((b >= SC_SettingTraining.weltklasseTrainingsTag) ? TrainingsQualitaet.weltklasse : ((b >= SC_SettingTraining.hervorragendTrainingsTag) ? TrainingsQualitaet.hervorragend : ((b >= SC_SettingTraining.superTrainingsTag) ? TrainingsQualitaet.super : ((b >= SC_SettingTraining.normalTrainingsTag) ? TrainingsQualitaet.normal : ((b >= SC_SettingTraining.nichtDeinTagTrainingsTag) ? TrainingsQualitaet.nichtDeinTag : ((b < SC_SettingTraining.duerftigTrainingsTag) ? TrainingsQualitaet.miserabel : ((Fitnessaenderung <= 2) ? TrainingsQualitaet.duerftig : TrainingsQualitaet.miserabel)))))));
-		int num2 = 0;
+		trainingsQualitaet = ((summe >= SC_SettingTraining.weltklasseTrainingsTag) ? TrainingsQualitaet.weltklasse : ((summe >= SC_SettingTraining.hervorragendTrainingsTag) ? TrainingsQualitaet.hervorragend : ((summe >= SC_SettingTraining.superTrainingsTag) ? TrainingsQualitaet.super : ((summe >= SC_SettingTraining.normalTrainingsTag) ? TrainingsQualitaet.normal : ((summe >= SC_SettingTraining.nichtDeinTagTrainingsTag) ? TrainingsQualitaet.nichtDeinTag : ((summe < SC_SettingTraining.duerftigTrainingsTag) ? TrainingsQualitaet.miserabel : ((Fitnessaenderung <= 2) ? TrainingsQualitaet.duerftig : TrainingsQualitaet.miserabel)))))));
+		int aufstellungsBonus = 0;
 		// krank has no case and leaves the lineup bonus at 0.
 		switch (trainingsQualitaet)
 		{
 		case TrainingsQualitaet.weltklasse:
-			num2 = SC_SettingTraining.weltklasseAufstellungsBonus;
+			aufstellungsBonus = SC_SettingTraining.weltklasseAufstellungsBonus;
 			break;
 		case TrainingsQualitaet.hervorragend:
-			num2 = SC_SettingTraining.hervorragendAufstellungsBonus;
+			aufstellungsBonus = SC_SettingTraining.hervorragendAufstellungsBonus;
 			break;
 		case TrainingsQualitaet.super:
-			num2 = SC_SettingTraining.superAufstellungsBonus;
+			aufstellungsBonus = SC_SettingTraining.superAufstellungsBonus;
 			break;
 		case TrainingsQualitaet.normal:
-			num2 = SC_SettingTraining.normalAufstellungsBonus;
+			aufstellungsBonus = SC_SettingTraining.normalAufstellungsBonus;
 			break;
 		case TrainingsQualitaet.nichtDeinTag:
-			num2 = SC_SettingTraining.nichtDeinTagAufstellungsBonus;
+			aufstellungsBonus = SC_SettingTraining.nichtDeinTagAufstellungsBonus;
 			break;
 		case TrainingsQualitaet.duerftig:
-			num2 = SC_SettingTraining.duerftigAufstellungsBonus;
+			aufstellungsBonus = SC_SettingTraining.duerftigAufstellungsBonus;
 			break;
 		case TrainingsQualitaet.miserabel:
-			num2 = SC_SettingTraining.miserabelAufstellungsBonus;
+			aufstellungsBonus = SC_SettingTraining.miserabelAufstellungsBonus;
 			break;
 		}
-		currentPlayer.m_Sympathie.ChangeAufstellungsbonus(num, num2);
+		currentPlayer.m_Sympathie.ChangeAufstellungsbonus(trainerIndex, aufstellungsBonus);
 		trainingResult.m_TrainerZufriedenheit = trainingsQualitaet;
 		return trainingResult;
 	}
