@@ -422,7 +422,7 @@ public static class HF
 		{
 			code = was[i];
 			code += 12;
-			ziffern = $"{num:D3}";
+			ziffern = $"{code:D3}";
 			// The rotation moves the last digit to the front; Entschl must undo this exact order.
 			gedreht = ziffern.Substring(2, 1) + ziffern.Substring(0, 1) + ziffern.Substring(1, 1);
 			text += gedreht;
@@ -441,7 +441,7 @@ public static class HF
 		{
 			code = zahlText[i];
 			code += 12;
-			ziffern = $"{num:D3}";
+			ziffern = $"{code:D3}";
 			gedreht = ziffern.Substring(2, 1) + ziffern.Substring(0, 1) + ziffern.Substring(1, 1);
 			text += gedreht;
 		}
