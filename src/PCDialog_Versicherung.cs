@@ -358,10 +358,10 @@ public class PCDialog_Versicherung : PopDialog
 			{
 				break;
 			}
-			int num = versicherung.m_selbstbeteiligung;
-			if (num >= 0)
+			int selbstbeteiligung = versicherung.m_selbstbeteiligung;
+			if (selbstbeteiligung >= 0)
 			{
-				selbstbeteiligungsMenue.m_Sel = num;
+				selbstbeteiligungsMenue.m_Sel = selbstbeteiligung;
 				selbstbeteiligungsMenue.m_Selector = true;
 			}
 			// Recalculating right after syncing keeps the quoted figures matched to the level now
@@ -382,10 +382,10 @@ public class PCDialog_Versicherung : PopDialog
 			}
 			// For a policy already taken out, the level the player can change is the next-term
 			// value, not the current one.
-			int num = versicherung.m_NextSelbstbeteiligung;
-			if (num >= 0)
+			int selbstbeteiligung = versicherung.m_NextSelbstbeteiligung;
+			if (selbstbeteiligung >= 0)
 			{
-				selbstbeteiligungsMenue.m_Sel = num;
+				selbstbeteiligungsMenue.m_Sel = selbstbeteiligung;
 				selbstbeteiligungsMenue.m_Selector = true;
 			}
 			break;
@@ -460,18 +460,18 @@ public class PCDialog_Versicherung : PopDialog
 		}
 		GUI.DrawTexture(PCDialog.GetInstance().Positions2[16], guiToken.PCBoxen[14]);
 		BoxU.Paint();
-		int num = versicherungTopMenue.Paint();
-		if (num >= 0)
+		int auswahl = versicherungTopMenue.Paint();
+		if (auswahl >= 0)
 		{
-			KlickEvent(num);
+			KlickEvent(auswahl);
 		}
 		buttonUeberschrift.Paint();
-		int num2 = versicherungsanbieterAuswahlMenue.Paint();
-		if (num2 >= 0)
+		int anbieterAuswahl = versicherungsanbieterAuswahlMenue.Paint();
+		if (anbieterAuswahl >= 0)
 		{
 			// On choosing a provider, texts are refreshed before the deductible menu is reset to 0
 			// and re-synced from the newly selected insurance.
-			gewaehlterVersicherer = num2;
+			gewaehlterVersicherer = anbieterAuswahl;
 			SetTexte();
 			selbstbeteiligungsMenue.m_Sel = 0;
 			UpdateSelbstbeteilungsButtons();
@@ -522,8 +522,8 @@ public class PCDialog_Versicherung : PopDialog
 	{
 		Nutzer currentPlayer = Game.getcurrentPlayer();
 		Versicherung versicherung = null;
-		int num = selbstbeteiligungsMenue.Paint();
-		if (num < 0)
+		int selbstbeteiligung = selbstbeteiligungsMenue.Paint();
+		if (selbstbeteiligung < 0)
 		{
 			return;
 		}
@@ -537,8 +537,8 @@ public class PCDialog_Versicherung : PopDialog
 			versicherung = currentPlayer.finanzen.getNichtAbgeschlosseneVersicherung(gewaehlterVersicherer + 1, currentPlayer);
 			if (versicherung != null)
 			{
-				versicherung.m_selbstbeteiligung = num;
-				versicherung.m_NextSelbstbeteiligung = num;
+				versicherung.m_selbstbeteiligung = selbstbeteiligung;
+				versicherung.m_NextSelbstbeteiligung = selbstbeteiligung;
 				versicherung.RecalculateVersicherung(Game.getcurrentPlayer());
 				SetTexte();
 			}
@@ -549,7 +549,7 @@ public class PCDialog_Versicherung : PopDialog
 				versicherung = currentPlayer.finanzen.getAbgeschlosseneVersicherung(gewaehlterVersicherer + 1, currentPlayer);
 				if (versicherung != null)
 				{
-					versicherung.m_NextSelbstbeteiligung = num;
+					versicherung.m_NextSelbstbeteiligung = selbstbeteiligung;
 					SetTexte();
 				}
 			}
