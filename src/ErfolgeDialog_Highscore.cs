@@ -111,10 +111,10 @@ public class ErfolgeDialog_Highscore : PopDialog
 		this.NaviHori.StartB();
 		// 49 is the number of statistics; it must agree with the cases in SetTabelle and the
 		// button labels in SetTexte.
-		int num = 49;
+		int anzahlStatistiken = 49;
 		if (this.NaviVerti == null)
 		{
-			this.NaviVerti = new Button_Menue(num, false);
+			this.NaviVerti = new Button_Menue(anzahlStatistiken, false);
 			this.NaviVerti.m_ScrollAnzeigeElemente = 22;
 			this.NaviVerti.m_Startpos = ErfolgeDialog.Positions[7];
 			this.NaviVerti.m_Startpos.xMax = (float)((int)ErfolgeDialog.Positions[1].xMax);
@@ -123,7 +123,7 @@ public class ErfolgeDialog_Highscore : PopDialog
 		}
 		// The vertical menu gets a separate start position only when all buttons fit without
 		// scrolling; with 22 visible elements and 49 buttons, the scrolling position is used.
-		if (this.NaviVerti.m_ScrollAnzeigeElemente >= num)
+		if (this.NaviVerti.m_ScrollAnzeigeElemente >= anzahlStatistiken)
 		{
 			this.NaviVerti.m_Startpos = ErfolgeDialog.Positions[12];
 		}
@@ -131,8 +131,8 @@ public class ErfolgeDialog_Highscore : PopDialog
 		{
 			this.NaviVerti.m_Startpos = ErfolgeDialog.Positions[7];
 		}
-		this.NaviVerti.m_AnzahlButtons = num;
-		if (num > 0)
+		this.NaviVerti.m_AnzahlButtons = anzahlStatistiken;
+		if (anzahlStatistiken > 0)
 		{
 			this.NaviVerti.m_Abstand = (int)ErfolgeDialog.Positions[7].height;
 			this.NaviVerti.m_Fontgr = 18;
@@ -465,15 +465,15 @@ public class ErfolgeDialog_Highscore : PopDialog
 		}
 		// Only the first row in dictionary enumeration order gets colour status 1; every later row
 		// gets 5.
-		bool flag = true;
+		bool ersteZeile = true;
 		foreach (KeyValuePair<int, ValueTuple<string, int>> keyValuePair in highscoreliste)
 		{
 			// The dictionary key is shown as the rank, so the table shows exactly the ranks the
 			// communicator supplies.
 			this.TabelleHighscore.m_Spalten1.Add(keyValuePair.Key.ToString());
-			if (flag)
+			if (ersteZeile)
 			{
-				flag = false;
+				ersteZeile = false;
 				this.TabelleHighscore.m_ZeilenFarbStatus.Add(1);
 			}
 			else
@@ -603,11 +603,11 @@ public class ErfolgeDialog_Highscore : PopDialog
 		}
 		// Switching list mode reloads only when a different mode is chosen; clicking the current
 		// mode does nothing.
-		int num = this.NaviHori.Paint();
-		if (num != -1 && num != this.SelTabelle)
+		int auswahl = this.NaviHori.Paint();
+		if (auswahl != -1 && auswahl != this.SelTabelle)
 		{
 			this.NaviHori.m_Selector = true;
-			this.SelTabelle = num;
+			this.SelTabelle = auswahl;
 			this.Aufruf();
 			this.SetSchirm();
 		}
@@ -626,12 +626,12 @@ public class ErfolgeDialog_Highscore : PopDialog
 	{
 		if (!Main.instance.steamStatCommunicator.leaderboardIsLoading)
 		{
-			int num = this.NaviVerti.Paint();
+			int auswahl = this.NaviVerti.Paint();
 			// Re-clicking the current statistic does not start a reload.
-			if (num >= 0 && this.highscoreSelektiert != num)
+			if (auswahl >= 0 && this.highscoreSelektiert != auswahl)
 			{
 				this.NaviVerti.m_Selector = true;
-				this.highscoreSelektiert = num;
+				this.highscoreSelektiert = auswahl;
 				this.Aufruf();
 				this.SetSchirm();
 			}
