@@ -112,12 +112,12 @@ public class CharakterButton : Bildbutton
 	private void calcPositions()
 	{
 		Rect rect = m_Pos;
-		int num = (int)m_Pos.width;
+		int breite = (int)m_Pos.width;
 		EigenschaftenLabels[0].m_Pos = rect;
 		// The second label sits one full width to the right of the first, so the clickable area is
 		// twice m_Pos.width.
-		rect.x += num;
-		rect.xMax = rect.x + num;
+		rect.x += breite;
+		rect.xMax = rect.x + breite;
 		EigenschaftenLabels[1].m_Pos = rect;
 		klickbereich = m_Pos;
 		klickbereich.x = EigenschaftenLabels[0].m_Pos.x;
@@ -135,10 +135,10 @@ public class CharakterButton : Bildbutton
 	{
 		charaPfeilPos = m_Pos;
 		// The marker width comes from the row height: a height of 54 gives 19 px.
-		int num = (int)(charaPfeilPos.height / 2.77f);
-		int num2 = 0;
-		int num3 = 0;
-		num3 = Mathf.Abs(charakterWert);
+		int pfeilBreite = (int)(charaPfeilPos.height / 2.77f);
+		int verschiebung = 0;
+		int betrag = 0;
+		betrag = Mathf.Abs(charakterWert);
 		charaPfeilFarbe = 0;
 		// Values of -70 or lower use bar colour 2, values of 70 or higher colour 1, and everything
 		// else colour 0.
@@ -152,14 +152,14 @@ public class CharakterButton : Bildbutton
 		}
 		if (charakterWert > 0)
 		{
-			num2 = -(int)(m_Pos.width * (float)num3) / 100;
+			verschiebung = -(int)(m_Pos.width * (float)betrag) / 100;
 		}
 		else if (charakterWert < 0)
 		{
-			num2 = (int)(m_Pos.width * (float)num3) / 100;
+			verschiebung = (int)(m_Pos.width * (float)betrag) / 100;
 		}
-		charaPfeilPos.x = m_Pos.xMax - (float)(num / 2) + (float)num2;
-		charaPfeilPos.xMax = charaPfeilPos.x + (float)num;
+		charaPfeilPos.x = m_Pos.xMax - (float)(pfeilBreite / 2) + (float)verschiebung;
+		charaPfeilPos.xMax = charaPfeilPos.x + (float)pfeilBreite;
 	}
 
 	internal void SetEigenschaftenInfos(sbyte charakterFortschritt, byte charakterTyp)
