@@ -93,15 +93,15 @@ public class Stadion
 		int i;
 		for (i = 0; i < 12; i++)
 		{
-			int num = 0;
-			int num2 = Stadion_H.s_HallentypAufbauPos[i];
-			int num3 = Stadion_H.s_HallentypAufbauPos[i + 1];
-			while (num2 < num3)
+			int kapazitaet = 0;
+			int pos = Stadion_H.s_HallentypAufbauPos[i];
+			int endPos = Stadion_H.s_HallentypAufbauPos[i + 1];
+			while (pos < endPos)
 			{
-				num += Stadion_H.s_intPlatzanzahl[(int)Stadion_H.s_HallentypAufbau[num2]];
-				num2++;
+				kapazitaet += Stadion_H.s_intPlatzanzahl[(int)Stadion_H.s_HallentypAufbau[pos]];
+				pos++;
 			}
-			if (Zuschauer < num)
+			if (Zuschauer < kapazitaet)
 			{
 				return i;
 			}
@@ -121,13 +121,13 @@ public class Stadion
 
 	public int Miete(bool Umzug = false)
 	{
-		int num = 0;
+		int versatz = 0;
 		if (Umzug)
 		{
-			num = 1;
+			versatz = 1;
 		}
 		// GetHallentyp returns -1, so the index is 0, or 1 with Umzug.
-		return (int)Stadion_H.s_HallentypMiete[GetHallentyp() + num];
+		return (int)Stadion_H.s_HallentypMiete[GetHallentyp() + versatz];
 	}
 
 	public bool Validate()
