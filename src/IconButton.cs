@@ -66,21 +66,21 @@ public class IconButton
 	{
 		Event current = Event.current;
 		Configuration();
-		bool flag = false;
+		bool mausDrueber = false;
 		// m_gestrecht chooses between HF.MausRect and HF.MausRectohne for the hover test.
 		if (m_gestrecht)
 		{
 			if (HF.MausRect(m_Pos))
 			{
-				flag = true;
+				mausDrueber = true;
 			}
 		}
 		else if (HF.MausRectohne(m_Pos))
 		{
-			flag = true;
+			mausDrueber = true;
 		}
 		Texture texture;
-		if (flag || m_selektiert)
+		if (mausDrueber || m_selektiert)
 		{
 			texture = guiToken.Icon_hover[m_Typ];
 		}
@@ -126,20 +126,20 @@ public class IconButton
 	{
 		Configuration();
 		bool result = false;
-		bool flag = false;
+		bool mausDrueber = false;
 		if (m_gestrecht)
 		{
 			if (HF.MausRect(m_Pos))
 			{
-				flag = true;
+				mausDrueber = true;
 			}
 		}
 		else if (HF.MausRectohne(m_Pos))
 		{
-			flag = true;
+			mausDrueber = true;
 		}
 		Texture texture;
-		if (flag || m_selektiert)
+		if (mausDrueber || m_selektiert)
 		{
 			texture = guiToken.Icon_hover[m_Typ];
 		}
@@ -157,7 +157,7 @@ public class IconButton
 				result = true;
 			}
 		}
-		else if (Input.GetMouseButtonUp(0) & flag && Time.realtimeSinceStartup > m_Klicktime)
+		else if (Input.GetMouseButtonUp(0) & mausDrueber && Time.realtimeSinceStartup > m_Klicktime)
 		{
 			m_Klicktime = Time.realtimeSinceStartup + m_KlickIntervall;
 			result = true;
