@@ -1064,15 +1064,15 @@ public class Main_Grafik : MonoBehaviour
 	/// </summary>
 	public static void KlickEvent(int welches)
 	{
-		// flag marks the office Ailton area or tournament mode on the office screen without a
+		// eingabeSperreIgnorieren marks the office Ailton area or tournament mode on the office screen without a
 		// video; there the usual input blocks are ignored so the continue button can close the
 		// overlay.
-		bool flag = false;
+		bool eingabeSperreIgnorieren = false;
 		if ((Grafik_Buero.currentBereich == Grafik_Buero.Schirme.Ailton || Game.IstTurnier()) && Main_Grafik.instance.currentSpielSchirm == Main_Grafik.SpielSchirme.Grafik_Buero && Main_Grafik.instance.currentPopSchirm != Main_Grafik.PopSchirme.Video)
 		{
-			flag = true;
+			eingabeSperreIgnorieren = true;
 		}
-		if (!flag)
+		if (!eingabeSperreIgnorieren)
 		{
 			if (Main_Grafik.BlockMainScreenInput)
 			{
@@ -1093,7 +1093,7 @@ public class Main_Grafik : MonoBehaviour
 		case 1:
 			// In the flagged state, continue first tears down the office overlay and clears the
 			// pop-up, then still runs WeiterButtonKlick.
-			if (flag)
+			if (eingabeSperreIgnorieren)
 			{
 				if (Main_Grafik.BlockMainScreenInput && Game.IstTurnier())
 				{
@@ -1274,8 +1274,8 @@ public class Main_Grafik : MonoBehaviour
 	{
 		Nutzer nutzer = Game.getNutzer();
 		Rect rect = Main_Grafik.instance.Positions[2];
-		bool flag = false;
-		Texture2D vereinswappen = Wappen_Token.GetVereinswappen(nutzer.m_SpielVerein, ref flag);
+		bool istNational = false;
+		Texture2D vereinswappen = Wappen_Token.GetVereinswappen(nutzer.m_SpielVerein, ref istNational);
 		Rect rect2 = rect;
 		if (vereinswappen != null)
 		{
