@@ -11,17 +11,17 @@ internal class SpielerSortName : IComparer<Spieler>
 
 	public int Compare(Spieler c1, Spieler c2)
 	{
-		int num = 0;
-		bool flag = SpielerSortName.typ == SpielerSortName.NamenTyp.Vorname;
-		if (flag)
+		int ergebnis = 0;
+		bool nachVorname = SpielerSortName.typ == SpielerSortName.NamenTyp.Vorname;
+		if (nachVorname)
 		{
-			num = c1.m_Vorname.CompareTo(c2.m_Vorname);
+			ergebnis = c1.m_Vorname.CompareTo(c2.m_Vorname);
 		}
 		else
 		{
-			num = c1.m_Name.CompareTo(c2.m_Name);
+			ergebnis = c1.m_Name.CompareTo(c2.m_Name);
 		}
-		return num;
+		return ergebnis;
 	}
 
 	public enum NamenTyp
