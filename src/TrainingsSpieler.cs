@@ -668,10 +668,10 @@ public class TrainingsSpieler
     /// </summary>
     public void UrlaubsEnde()
     {
-        var num = (ushort) (Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Welttag - 1);
-        if (Urlaub_H.sommerurlaubEndTag.Welttag == num)
+        var gestern = (ushort) (Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Welttag - 1);
+        if (Urlaub_H.sommerurlaubEndTag.Welttag == gestern)
             Game.getcurrentPlayer().UrlaubStornieren(0);
-        else if (Urlaub_H.winterurlaubEndTag.Welttag == num)
+        else if (Urlaub_H.winterurlaubEndTag.Welttag == gestern)
             Game.getcurrentPlayer().UrlaubStornieren(1);
         this.m_Status = SpielerStatus.aktiv;
     }
