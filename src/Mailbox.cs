@@ -55,7 +55,7 @@ public class Mailbox
 		int aktTag = Main.instance.GetSpielewelt().weltKalender.m_aktTag;
 		List<Mail> list = new List<Mail>();
 		list.Clear();
-		bool flag = false;
+		bool entfernt = false;
 		foreach (Mail mail in this.m_Mails)
 		{
 			int mailTag = mail.m_MailTag;
@@ -64,7 +64,7 @@ public class Mailbox
 			if (aktTag - mailTag > Einstellungen.instance.mailVerwahrDauer)
 			{
 				list.Add(mail);
-				flag = true;
+				entfernt = true;
 			}
 		}
 		// Removal happens in a second pass because the list cannot change while it is being
@@ -73,7 +73,7 @@ public class Mailbox
 		{
 			this.m_Mails.Remove(item);
 		}
-		if (flag)
+		if (entfernt)
 		{
 			// The dialog selection is reset only when mails were actually removed, since positions
 			// may have shifted.
@@ -110,11 +110,11 @@ public class Mailbox
 	public void Load(int vers = 0)
 	{
 		this.m_Mails.Clear();
-		int num = LoadClass.LadeByte("m_Mails.Count");
+		int anzahl = LoadClass.LadeByte("m_Mails.Count");
 		// A single Mail object is reused for every entry; receiveMail copies its fields into a new
 		// Mail each time.
 		Mail mail = new Mail();
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < anzahl; i++)
 		{
 			mail.Load(vers);
 			// Loading goes through receiveMail, so every loaded mail ends up marked as new again.
