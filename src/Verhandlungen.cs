@@ -1926,9 +1926,9 @@ public class Verhandlungen
 
 	private void SaveBeraterVerhandlungen(bool obAlles, int vers = 0)
 	{
-		byte b = 0;
-		b = LoadClass.SaveByteAnzahl(m_Beraterverhandlungen.Count);
-		for (int i = 0; i < b; i++)
+		byte anzahl = 0;
+		anzahl = LoadClass.SaveByteAnzahl(m_Beraterverhandlungen.Count);
+		for (int i = 0; i < anzahl; i++)
 		{
 			m_Beraterverhandlungen[i].Save(obAlles, vers);
 		}
@@ -1936,9 +1936,9 @@ public class Verhandlungen
 
 	private void SaveFitnesstrainerVerhandlungen(bool obAlles, int vers = 0)
 	{
-		byte b = 0;
-		b = LoadClass.SaveByteAnzahl(m_FitnessTrainerAngebote.Count);
-		for (int i = 0; i < b; i++)
+		byte anzahl = 0;
+		anzahl = LoadClass.SaveByteAnzahl(m_FitnessTrainerAngebote.Count);
+		for (int i = 0; i < anzahl; i++)
 		{
 			m_FitnessTrainerAngebote[i].Save(obAlles, vers);
 		}
@@ -1946,9 +1946,9 @@ public class Verhandlungen
 
 	private void SavePhysioVerhandlungen(bool obAlles, int vers = 0)
 	{
-		byte b = 0;
-		b = LoadClass.SaveByteAnzahl(m_PhysioAngebote.Count);
-		for (int i = 0; i < b; i++)
+		byte anzahl = 0;
+		anzahl = LoadClass.SaveByteAnzahl(m_PhysioAngebote.Count);
+		for (int i = 0; i < anzahl; i++)
 		{
 			m_PhysioAngebote[i].Save(obAlles, vers);
 		}
@@ -1956,9 +1956,9 @@ public class Verhandlungen
 
 	private void SavePersonalcoachVerhandlungen(bool obAlles, int vers = 0)
 	{
-		byte b = 0;
-		b = LoadClass.SaveByteAnzahl(m_PersonalCoachAngebote.Count);
-		for (int i = 0; i < b; i++)
+		byte anzahl = 0;
+		anzahl = LoadClass.SaveByteAnzahl(m_PersonalCoachAngebote.Count);
+		for (int i = 0; i < anzahl; i++)
 		{
 			m_PersonalCoachAngebote[i].Save(obAlles, vers);
 		}
@@ -1966,9 +1966,9 @@ public class Verhandlungen
 
 	private void SaveSponsorVerhandlungen(bool obAlles, int vers = 0)
 	{
-		byte b = 0;
-		b = LoadClass.SaveByteAnzahl(m_Sponsorverhandlungen.Count);
-		for (int i = 0; i < b; i++)
+		byte anzahl = 0;
+		anzahl = LoadClass.SaveByteAnzahl(m_Sponsorverhandlungen.Count);
+		for (int i = 0; i < anzahl; i++)
 		{
 			m_Sponsorverhandlungen[i].Save(obAlles, vers);
 		}
@@ -1998,9 +1998,9 @@ public class Verhandlungen
 	/// </summary>
 	private void SaveVereinsVerhandlungen(bool obAlles, int vers = 0)
 	{
-		byte b = 0;
-		b = LoadClass.SaveByteAnzahl(m_Vereinsverhandlungen.Count);
-		for (int i = 0; i < b; i++)
+		byte anzahl = 0;
+		anzahl = LoadClass.SaveByteAnzahl(m_Vereinsverhandlungen.Count);
+		for (int i = 0; i < anzahl; i++)
 		{
 			// ElementAt walks the dictionary on every call, so saving costs quadratic time. The
 			// list is capped near ten entries, so this stays small.
