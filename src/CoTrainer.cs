@@ -590,20 +590,20 @@ public class CoTrainer
 	/// <summary>
 	/// Fills the eleven in three passes: players at their main position, then at their secondary
 	/// position, then anyone left, where the user's own player may only go to striker positions. A
-	/// taken slot changes hands only when the newcomer has strictly higher coach strength; list2
+	/// taken slot changes hands only when the newcomer has strictly higher coach strength; vergeben
 	/// keeps a player in at most one slot. Injured players are left out.
 	/// </summary>
 	public static void PositionenIdealBesetzen(MannschaftsAufstellung mannschaftsAufstellung, Enums.Aufstellung wahlSystem, int maxKadergroesse, List<Spieler> tempKader, int nutzerSpielerBonus, bool istPokal = false, bool istLaenderspiel = false, int PTyp = 0)
 	{
-		List<Spieler> list = new List<Spieler>();
-		list.Clear();
-		List<Spieler> list2 = new List<Spieler>();
-		list2.Clear();
+		List<Spieler> kandidaten = new List<Spieler>();
+		kandidaten.Clear();
+		List<Spieler> vergeben = new List<Spieler>();
+		vergeben.Clear();
 		foreach (Spieler tempKader2 in tempKader)
 		{
 			if (tempKader2.m_Verletzung == 0)
 			{
-				list.Add(tempKader2);
+				kandidaten.Add(tempKader2);
 			}
 		}
 		mannschaftsAufstellung.LoescheAufstellung();
@@ -616,9 +616,9 @@ public class CoTrainer
 		}
 		foreach (KaderAufstellungsSlot aufstellungsSlot in mannschaftsAufstellung.m_aufstellungsSlots)
 		{
-			foreach (Spieler item in list)
+			foreach (Spieler item in kandidaten)
 			{
-				if (item.GetPosEnum() != aufstellungsSlot.m_Position || list2.Contains(item))
+				if (item.GetPosEnum() != aufstellungsSlot.m_Position || vergeben.Contains(item))
 				{
 					continue;
 				}
@@ -627,47 +627,47 @@ public class CoTrainer
 					byte coachStaerkeAufPos = Spieler_H.getCoachStaerkeAufPos(aufstellungsSlot.m_spieler, aufstellungsSlot.m_Position, nutzerSpielerBonus, istPokal, istLaenderspiel, PTyp);
 					if (Spieler_H.getCoachStaerkeAufPos(item, aufstellungsSlot.m_Position, nutzerSpielerBonus, istPokal, istLaenderspiel, PTyp) > coachStaerkeAufPos)
 					{
-						list2.Remove(aufstellungsSlot.m_spieler);
+						vergeben.Remove(aufstellungsSlot.m_spieler);
 						aufstellungsSlot.m_spieler = item;
-						list2.Add(item);
+						vergeben.Add(item);
 					}
 				}
 				else
 				{
 					aufstellungsSlot.m_spieler = item;
-					list2.Add(item);
+					vergeben.Add(item);
 				}
 			}
 		}
 		foreach (KaderAufstellungsSlot aufstellungsSlot2 in mannschaftsAufstellung.m_aufstellungsSlots)
 		{
-			foreach (Spieler item2 in list)
+			foreach (Spieler item2 in kandidaten)
 			{
-				if (item2.GetNPosEnum() != Enums.Spielfeldposition.keine && item2.GetNPosEnum() == aufstellungsSlot2.m_Position && !list2.Contains(item2))
+				if (item2.GetNPosEnum() != Enums.Spielfeldposition.keine && item2.GetNPosEnum() == aufstellungsSlot2.m_Position && !vergeben.Contains(item2))
 				{
 					if (aufstellungsSlot2.belegt)
 					{
 						byte coachStaerkeAufPos2 = Spieler_H.getCoachStaerkeAufPos(aufstellungsSlot2.m_spieler, aufstellungsSlot2.m_Position, nutzerSpielerBonus, istPokal, istLaenderspiel, PTyp);
 						if (Spieler_H.getCoachStaerkeAufPos(item2, aufstellungsSlot2.m_Position, nutzerSpielerBonus, istPokal, istLaenderspiel, PTyp) > coachStaerkeAufPos2)
 						{
-							list2.Remove(aufstellungsSlot2.m_spieler);
+							vergeben.Remove(aufstellungsSlot2.m_spieler);
 							aufstellungsSlot2.m_spieler = item2;
-							list2.Add(item2);
+							vergeben.Add(item2);
 						}
 					}
 					else
 					{
 						aufstellungsSlot2.m_spieler = item2;
-						list2.Add(item2);
+						vergeben.Add(item2);
 					}
 				}
 			}
 		}
 		foreach (KaderAufstellungsSlot aufstellungsSlot3 in mannschaftsAufstellung.m_aufstellungsSlots)
 		{
-			foreach (Spieler item3 in list)
+			foreach (Spieler item3 in kandidaten)
 			{
-				if (list2.Contains(item3) || (Game.istNutzerSpieler(item3) && !Spieler_H.PositionistStuerner(aufstellungsSlot3.m_Position)))
+				if (vergeben.Contains(item3) || (Game.istNutzerSpieler(item3) && !Spieler_H.PositionistStuerner(aufstellungsSlot3.m_Position)))
 				{
 					continue;
 				}
@@ -676,15 +676,15 @@ public class CoTrainer
 					byte coachStaerkeAufPos3 = Spieler_H.getCoachStaerkeAufPos(aufstellungsSlot3.m_spieler, aufstellungsSlot3.m_Position, nutzerSpielerBonus, istPokal, istLaenderspiel, PTyp);
 					if (Spieler_H.getCoachStaerkeAufPos(item3, aufstellungsSlot3.m_Position, nutzerSpielerBonus, istPokal, istLaenderspiel, PTyp) > coachStaerkeAufPos3)
 					{
-						list2.Remove(aufstellungsSlot3.m_spieler);
+						vergeben.Remove(aufstellungsSlot3.m_spieler);
 						aufstellungsSlot3.m_spieler = item3;
-						list2.Add(item3);
+						vergeben.Add(item3);
 					}
 				}
 				else
 				{
 					aufstellungsSlot3.m_spieler = item3;
-					list2.Add(item3);
+					vergeben.Add(item3);
 				}
 			}
 		}
@@ -696,10 +696,10 @@ public class CoTrainer
 	/// </summary>
 	public static void PositionenNachNoteBesetzen(MannschaftsAufstellung mannschaftsAufstellung, Enums.Aufstellung wahlSystem, int maxKadergroesse, List<Spieler> tempKader)
 	{
-		List<Spieler> list = new List<Spieler>();
-		list.Clear();
-		List<Spieler> list2 = new List<Spieler>();
-		list2.Clear();
+		List<Spieler> kandidaten = new List<Spieler>();
+		kandidaten.Clear();
+		List<Spieler> vergeben = new List<Spieler>();
+		vergeben.Clear();
 		mannschaftsAufstellung.LoescheAufstellung();
 		mannschaftsAufstellung.AufstellungWaehlen(wahlSystem);
 		KaderAufstellungsSlot kaderAufstellungsSlot = new KaderAufstellungsSlot(Enums.Spielfeldposition.ZentralerStuermer);
@@ -712,14 +712,14 @@ public class CoTrainer
 		{
 			if (tempKader2.m_Verletzung == 0)
 			{
-				list.Add(tempKader2);
+				kandidaten.Add(tempKader2);
 			}
 		}
 		foreach (KaderAufstellungsSlot aufstellungsSlot in mannschaftsAufstellung.m_aufstellungsSlots)
 		{
-			foreach (Spieler item in list)
+			foreach (Spieler item in kandidaten)
 			{
-				if (!Spieler_H.PasstPosition(aufstellungsSlot.m_Position, item.GetPosEnum()) || list2.Contains(item))
+				if (!Spieler_H.PasstPosition(aufstellungsSlot.m_Position, item.GetPosEnum()) || vergeben.Contains(item))
 				{
 					continue;
 				}
@@ -728,15 +728,15 @@ public class CoTrainer
 					float slotNote = aufstellungsSlot.getNote();
 					if (item.spielStats.m_Note < slotNote)
 					{
-						list2.Remove(aufstellungsSlot.m_spieler);
+						vergeben.Remove(aufstellungsSlot.m_spieler);
 						aufstellungsSlot.m_spieler = item;
-						list2.Add(item);
+						vergeben.Add(item);
 					}
 				}
 				else
 				{
 					aufstellungsSlot.m_spieler = item;
-					list2.Add(item);
+					vergeben.Add(item);
 				}
 			}
 		}
@@ -820,28 +820,28 @@ public class CoTrainer
 		mannschaftsAufstellung.LoescheErsatzbank();
 		// Bench size is the squad limit minus the eleven starters.
 		mannschaftsAufstellung.ErsatzbankVorbereiten(maxKadergroesse - 11);
-		List<Spieler> list = new List<Spieler>();
-		list.Clear();
-		List<Spieler> list2 = new List<Spieler>();
-		list2.Clear();
+		List<Spieler> kandidaten = new List<Spieler>();
+		kandidaten.Clear();
+		List<Spieler> vergeben = new List<Spieler>();
+		vergeben.Clear();
 		KaderAufstellungsSlot kaderAufstellungsSlot = new KaderAufstellungsSlot(Enums.Spielfeldposition.ZentralerStuermer);
 		for (int i = 0; i < 11; i++)
 		{
 			kaderAufstellungsSlot = mannschaftsAufstellung.getAufstellungsInfo(i);
 			if (kaderAufstellungsSlot.belegt)
 			{
-				list2.Add(kaderAufstellungsSlot.m_spieler);
+				vergeben.Add(kaderAufstellungsSlot.m_spieler);
 			}
 		}
 		if (NutzerBonus < -50)
 		{
-			list2.Add(Game.getcurrentPlayer().m_NutzerSpieler);
+			vergeben.Add(Game.getcurrentPlayer().m_NutzerSpieler);
 		}
 		foreach (Spieler tempKader2 in tempKader)
 		{
 			if (tempKader2.m_Verletzung == 0)
 			{
-				list.Add(tempKader2);
+				kandidaten.Add(tempKader2);
 			}
 		}
 		for (int j = 0; j < 12; j++)
@@ -855,9 +855,9 @@ public class CoTrainer
 			{
 				continue;
 			}
-			foreach (Spieler item2 in list)
+			foreach (Spieler item2 in kandidaten)
 			{
-				if (list2.Contains(item2))
+				if (vergeben.Contains(item2))
 				{
 					continue;
 				}
@@ -866,15 +866,15 @@ public class CoTrainer
 					byte coachStaerkeAufPos = Spieler_H.getCoachStaerkeAufPos(item.m_spieler, item.m_Position, nutzerSpielerBonus, istPokal, istLaenderspiel, PTyp);
 					if (Spieler_H.getCoachStaerkeAufPos(item2, item.m_Position, nutzerSpielerBonus, istPokal, istLaenderspiel, PTyp) > coachStaerkeAufPos)
 					{
-						list2.Remove(item.m_spieler);
+						vergeben.Remove(item.m_spieler);
 						item.m_spieler = item2;
-						list2.Add(item2);
+						vergeben.Add(item2);
 					}
 				}
 				else
 				{
 					item.m_spieler = item2;
-					list2.Add(item2);
+					vergeben.Add(item2);
 				}
 			}
 		}
@@ -884,9 +884,9 @@ public class CoTrainer
 			{
 				continue;
 			}
-			foreach (Spieler item4 in list)
+			foreach (Spieler item4 in kandidaten)
 			{
-				if (list2.Contains(item4))
+				if (vergeben.Contains(item4))
 				{
 					continue;
 				}
@@ -895,15 +895,15 @@ public class CoTrainer
 					byte coachStaerkeAufPos2 = Spieler_H.getCoachStaerkeAufPos(item3.m_spieler, item3.m_Position, nutzerSpielerBonus, istPokal, istLaenderspiel, PTyp);
 					if (Spieler_H.getCoachStaerkeAufPos(item4, item3.m_Position, nutzerSpielerBonus, istPokal, istLaenderspiel, PTyp) > coachStaerkeAufPos2)
 					{
-						list2.Remove(item3.m_spieler);
+						vergeben.Remove(item3.m_spieler);
 						item3.m_spieler = item4;
-						list2.Add(item4);
+						vergeben.Add(item4);
 					}
 				}
 				else
 				{
 					item3.m_spieler = item4;
-					list2.Add(item4);
+					vergeben.Add(item4);
 				}
 			}
 		}
