@@ -2084,7 +2084,7 @@ public class Verhandlungen
 		for (int i = 0; i < 5; i++)
 		{
 			// All five sponsor slots get a fresh object, so after a load no slot is null; a slot
-			// whose vorhanden was false holds an empty contract that must count as invalid through
+			// whose flag was false holds an empty contract that must count as invalid through
 			// istGueltig.
 			bool vorhanden = Convert.ToBoolean(LoadClass.LadeByte("hatSponsorvertrag"));
 			m_Sponsorvertraege[i] = new Sponsorvertrag();
