@@ -317,73 +317,73 @@ public class MannschaftsratSchirm : PopDialog
                 ratVisitenkarten[j].m_Spieler = mannschaftsraete[j];
             }
         }
-        System.Collections.Generic.List<Spieler> list = new System.Collections.Generic.List<Spieler>();
-        list.Clear();
+        System.Collections.Generic.List<Spieler> gestandene = new System.Collections.Generic.List<Spieler>();
+        gestandene.Clear();
         for (int k = 0; k < 6; k++)
         {
-            list.Add(tempMannschaft.getGestandeneSpieler(k));
+            gestandene.Add(tempMannschaft.getGestandeneSpieler(k));
         }
         for (int l = 0; l < 6; l++)
         {
             gestandeneSpielerVisitenkarten[l].Reset();
-            if (l < list.Count && list[l] != null)
+            if (l < gestandene.Count && gestandene[l] != null)
             {
-                if (Game.istNutzerSpieler(list[l]))
+                if (Game.istNutzerSpieler(gestandene[l]))
                 {
                     gestandeneSpielerVisitenkarten[l].istSpieler = true;
                 }
                 // Short cards write points to m_PunkteLabelKurzkarte, whereas captain and council
                 // cards use m_PunkteLabel; names are cut to 12 characters instead of 14.
-                gestandeneSpielerVisitenkarten[l].m_PunkteLabelKurzkarte.m_Text = Sprache.Text(583) + ": " + list[l].getMannschaftsratPunkte(Game.nutzer[Game.currentPlayer - 1].m_NutzerNextGegner.istLaenderspiel) + " ";
-                gestandeneSpielerVisitenkarten[l].m_namensLabel.m_Text = list[l].GetNameGekuerzt(12);
-                gestandeneSpielerVisitenkarten[l].m_Portrait = Spieler_H.getSpielerFoto(list[l], ref gestandeneSpielerVisitenkarten[l].realesBild);
-                gestandeneSpielerVisitenkarten[l].m_PositionsLabel.m_Text = Spieler_H.GettxtPosition(list[l].m_HauptPosition);
-                gestandeneSpielerVisitenkarten[l].m_Spieler = list[l];
+                gestandeneSpielerVisitenkarten[l].m_PunkteLabelKurzkarte.m_Text = Sprache.Text(583) + ": " + gestandene[l].getMannschaftsratPunkte(Game.nutzer[Game.currentPlayer - 1].m_NutzerNextGegner.istLaenderspiel) + " ";
+                gestandeneSpielerVisitenkarten[l].m_namensLabel.m_Text = gestandene[l].GetNameGekuerzt(12);
+                gestandeneSpielerVisitenkarten[l].m_Portrait = Spieler_H.getSpielerFoto(gestandene[l], ref gestandeneSpielerVisitenkarten[l].realesBild);
+                gestandeneSpielerVisitenkarten[l].m_PositionsLabel.m_Text = Spieler_H.GettxtPosition(gestandene[l].m_HauptPosition);
+                gestandeneSpielerVisitenkarten[l].m_Spieler = gestandene[l];
             }
         }
-        System.Collections.Generic.List<Spieler> list2 = new System.Collections.Generic.List<Spieler>();
-        list2.Clear();
+        System.Collections.Generic.List<Spieler> kameraden = new System.Collections.Generic.List<Spieler>();
+        kameraden.Clear();
         for (int m = 0; m < 10; m++)
         {
-            list2.Add(tempMannschaft.getMannschaftskamerad(m));
+            kameraden.Add(tempMannschaft.getMannschaftskamerad(m));
         }
         for (int n = 0; n < 10; n++)
         {
             kameradVisitenkarten[n].Reset();
-            if (n < list2.Count && list2[n] != null)
+            if (n < kameraden.Count && kameraden[n] != null)
             {
-                if (Game.istNutzerSpieler(list2[n]))
+                if (Game.istNutzerSpieler(kameraden[n]))
                 {
                     kameradVisitenkarten[n].istSpieler = true;
                 }
-                kameradVisitenkarten[n].m_PunkteLabelKurzkarte.m_Text = Sprache.Text(583) + ": " + list2[n].getMannschaftsratPunkte(Game.nutzer[Game.currentPlayer - 1].m_NutzerNextGegner.istLaenderspiel) + " ";
-                kameradVisitenkarten[n].m_namensLabel.m_Text = list2[n].GetNameGekuerzt(12);
-                kameradVisitenkarten[n].m_Portrait = Spieler_H.getSpielerFoto(list2[n], ref kameradVisitenkarten[n].realesBild);
-                kameradVisitenkarten[n].m_PositionsLabel.m_Text = Spieler_H.GettxtPosition(list2[n].m_HauptPosition);
-                kameradVisitenkarten[n].m_Spieler = list2[n];
+                kameradVisitenkarten[n].m_PunkteLabelKurzkarte.m_Text = Sprache.Text(583) + ": " + kameraden[n].getMannschaftsratPunkte(Game.nutzer[Game.currentPlayer - 1].m_NutzerNextGegner.istLaenderspiel) + " ";
+                kameradVisitenkarten[n].m_namensLabel.m_Text = kameraden[n].GetNameGekuerzt(12);
+                kameradVisitenkarten[n].m_Portrait = Spieler_H.getSpielerFoto(kameraden[n], ref kameradVisitenkarten[n].realesBild);
+                kameradVisitenkarten[n].m_PositionsLabel.m_Text = Spieler_H.GettxtPosition(kameraden[n].m_HauptPosition);
+                kameradVisitenkarten[n].m_Spieler = kameraden[n];
             }
         }
-        System.Collections.Generic.List<Spieler> list3 = new System.Collections.Generic.List<Spieler>();
-        list3.Clear();
+        System.Collections.Generic.List<Spieler> neulinge = new System.Collections.Generic.List<Spieler>();
+        neulinge.Clear();
         // Only eleven newcomers are read; card 11 is kept for the "..." marker set below.
         for (int neulingNr = 0; neulingNr < 11; neulingNr++)
         {
-            list3.Add(tempMannschaft.getNeuling(neulingNr));
+            neulinge.Add(tempMannschaft.getNeuling(neulingNr));
         }
         for (int neulingNr = 0; neulingNr < 11; neulingNr++)
         {
             neulingVisitenkarten[neulingNr].Reset();
-            if (neulingNr < list3.Count && list3[neulingNr] != null)
+            if (neulingNr < neulinge.Count && neulinge[neulingNr] != null)
             {
-                if (Game.istNutzerSpieler(list3[neulingNr]))
+                if (Game.istNutzerSpieler(neulinge[neulingNr]))
                 {
                     neulingVisitenkarten[neulingNr].istSpieler = true;
                 }
-                neulingVisitenkarten[neulingNr].m_PunkteLabelKurzkarte.m_Text = Sprache.Text(583) + ": " + list3[neulingNr].getMannschaftsratPunkte(Game.nutzer[Game.currentPlayer - 1].m_NutzerNextGegner.istLaenderspiel) + " ";
-                neulingVisitenkarten[neulingNr].m_namensLabel.m_Text = list3[neulingNr].GetNameGekuerzt(12);
-                neulingVisitenkarten[neulingNr].m_Portrait = Spieler_H.getSpielerFoto(list3[neulingNr], ref neulingVisitenkarten[neulingNr].realesBild);
-                neulingVisitenkarten[neulingNr].m_PositionsLabel.m_Text = Spieler_H.GettxtPosition(list3[neulingNr].m_HauptPosition);
-                neulingVisitenkarten[neulingNr].m_Spieler = list3[neulingNr];
+                neulingVisitenkarten[neulingNr].m_PunkteLabelKurzkarte.m_Text = Sprache.Text(583) + ": " + neulinge[neulingNr].getMannschaftsratPunkte(Game.nutzer[Game.currentPlayer - 1].m_NutzerNextGegner.istLaenderspiel) + " ";
+                neulingVisitenkarten[neulingNr].m_namensLabel.m_Text = neulinge[neulingNr].GetNameGekuerzt(12);
+                neulingVisitenkarten[neulingNr].m_Portrait = Spieler_H.getSpielerFoto(neulinge[neulingNr], ref neulingVisitenkarten[neulingNr].realesBild);
+                neulingVisitenkarten[neulingNr].m_PositionsLabel.m_Text = Spieler_H.GettxtPosition(neulinge[neulingNr].m_HauptPosition);
+                neulingVisitenkarten[neulingNr].m_Spieler = neulinge[neulingNr];
             }
         }
         // Last newcomer card is a fixed "..." placeholder with no player or portrait, so clicking
