@@ -232,9 +232,9 @@ public class Grafik_Spielwoche
                         }
                     }
                     // 0 means nothing was clicked and 99 means the popup was closed. Any other
-                    // value is a 1-based answer index, so t1 - 1 indexes m_Results.
-                    int t1 = this.ereignisPopup.Paint();
-                    switch (t1)
+                    // value is a 1-based answer index, so antwort - 1 indexes m_Results.
+                    int antwort = this.ereignisPopup.Paint();
+                    switch (antwort)
                     {
                         case 0:
                             {
@@ -251,7 +251,7 @@ public class Grafik_Spielwoche
                         default:
                             {
                                 //Wirkung erkennen
-                                NAktionResult dasResult = akEvent.m_Results[t1 - 1];
+                                NAktionResult dasResult = akEvent.m_Results[antwort - 1];
                                 Wirk_H.GetWarscheinlichkeiten(dasResult);
                                 this.ereignisPopup.dasResult = dasResult;
 
@@ -284,9 +284,9 @@ public class Grafik_Spielwoche
                     infoText = infoText + Sprache.Text(281) + " : " + Game.getcurrentPlayer().m_NutzerSpieler.m_Ausfalldauer.ToString() + " " + Sprache.Text(196);
                     this.infoPopup.setText(infoText);
                     this.infoPopup.setUeberschrift(Game.getcurrentPlayer().GetNamen() + " " + Sprache.Text(291));
-                    int d1 = this.infoPopup.Paint(false);
+                    int infoErgebnis = this.infoPopup.Paint(false);
                     // The developer turbo flag confirms the illness notice without a click.
-                    if (d1 == 1 || TestBott.entwicklerTurbo)
+                    if (infoErgebnis == 1 || TestBott.entwicklerTurbo)
                     {
                         Main.instance.GetSpielewelt().weltKalender.weekStateMachine.getSpielerTagStatemachine().KrankheitAbgeschlossen();
                         return;
@@ -356,13 +356,13 @@ public class Grafik_Spielwoche
                     if (Main.instance.GetSpielewelt().weltKalender.getAktWochentag(true) == 6 && Main.instance.GetSpielewelt().weltKalender.weekStateMachine.sonntagAbend)
                     {
                         this.SonntagWeiterButton.m_Text = Sprache.Text(43) + " " + Game.currentPlayer.ToString() + " " + Sprache.Text(288);
-                        int i1 = Main.instance.GetSpielewelt().weltKalender.getAktWochenNummer();
+                        int wochenNummer = Main.instance.GetSpielewelt().weltKalender.getAktWochenNummer();
                         if (!Main.instance.GetSpielewelt().weltKalender.weekStateMachine.isRunning())
                         {
                             UnityEngine.GUI.DrawTexture(StopButtonRect, GUI_Token.instance.EinzelButtonRahmen);
                             // In turbo mode the button auto-advances, except when the week number
                             // is 0.
-                            if (this.SonntagWeiterButton.Paint() || (TestBott.entwicklerTurbo && i1 != 0))
+                            if (this.SonntagWeiterButton.Paint() || (TestBott.entwicklerTurbo && wochenNummer != 0))
                             {
                                 KlickEvent(5);
                                 return;
@@ -373,11 +373,11 @@ public class Grafik_Spielwoche
                     else if (Main.instance.GetSpielewelt().weltKalender.getAktWochentag(false) < 7)
                     {
                         this.WeiterButton.m_Text = Sprache.Text(43) + " " + Game.currentPlayer.ToString() + " " + Sprache.Text(288);
-                        int i2 = Main.instance.GetSpielewelt().weltKalender.getAktWochenNummer();
+                        int wochenNummer = Main.instance.GetSpielewelt().weltKalender.getAktWochenNummer();
                         if (!Main.instance.GetSpielewelt().weltKalender.weekStateMachine.isRunning())
                         {
                             UnityEngine.GUI.DrawTexture(standartButtonRect, GUI_Token.instance.DoppelButtonRahmen);
-                            if (this.WeiterButton.Paint() || (TestBott.entwicklerTurbo && i2 != 0))
+                            if (this.WeiterButton.Paint() || (TestBott.entwicklerTurbo && wochenNummer != 0))
                             {
                                 KlickEvent(3);
                             }
