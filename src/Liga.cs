@@ -313,19 +313,19 @@ public class Liga
 
 	public float GetStaerkeDurchschnitt()
 	{
-		int num = 0;
-		float num2 = 0f;
+		int index = 0;
+		float summe = 0f;
 		int count = m_Mannschaften.Count;
-		for (num = 0; num < count; num++)
+		for (index = 0; index < count; index++)
 		{
-			Verein verein = m_Mannschaften[num];
-			num2 += (float)verein.m_mannschaft.GetStaerkeDurchschnitt();
+			Verein verein = m_Mannschaften[index];
+			summe += (float)verein.m_mannschaft.GetStaerkeDurchschnitt();
 		}
 		if (count == 0)
 		{
 			count = 1;
 		}
-		return num2 /= (float)count;
+		return summe /= (float)count;
 	}
 
 	/// <summary>
@@ -389,15 +389,15 @@ public class Liga
 			}
 			if (m_Auf_PO_Teilnehmer + m_Abs_PO_Teilnehmer > m_Mannschaften.Count)
 			{
-				int num = m_Auf_PO_Teilnehmer + m_Abs_PO_Teilnehmer - m_Mannschaften.Count;
-				num -= m_Auf_PO_Teilnehmer;
-				if (num < 0)
+				int ueberschuss = m_Auf_PO_Teilnehmer + m_Abs_PO_Teilnehmer - m_Mannschaften.Count;
+				ueberschuss -= m_Auf_PO_Teilnehmer;
+				if (ueberschuss < 0)
 				{
-					m_Auf_PO_Teilnehmer -= (byte)(num + m_Auf_PO_Teilnehmer);
+					m_Auf_PO_Teilnehmer -= (byte)(ueberschuss + m_Auf_PO_Teilnehmer);
 				}
 				else
 				{
-					m_Abs_PO_Teilnehmer -= (byte)num;
+					m_Abs_PO_Teilnehmer -= (byte)ueberschuss;
 					m_Auf_PO_Teilnehmer = 0;
 				}
 			}
@@ -477,7 +477,7 @@ public class Liga
 		}
 		Validate();
 		int num = 0;
-		int num2 = 0;
+		int spielerIndex = 0;
 		int count = m_Mannschaften.Count;
 		// Requires at least one entry in m_TabellenplatzAlt. Each entry is a 1-based index into
 		// m_Mannschaften.
@@ -511,9 +511,9 @@ public class Liga
 		{
 			Verein verein3 = m_Mannschaften[i];
 			int count3 = verein3.m_mannschaft.m_Kader.Count;
-			for (num2 = 0; num2 < count3; num2++)
+			for (spielerIndex = 0; spielerIndex < count3; spielerIndex++)
 			{
-				Spieler spieler = verein3.m_mannschaft.m_Kader[num2];
+				Spieler spieler = verein3.m_mannschaft.m_Kader[spielerIndex];
 				spieler.spielerVertrag.GetGehaltsVorstellung(ref iGehalt, ref iBindungsPraemie, ref num, GetSpieltageAnzahl(true, true, true), Verein_H.obSpielmannschaft(verein3), Spielstart: true);
 				if (spieler.m_Lieblingsvereine[0] == 0)
 				{
@@ -535,30 +535,30 @@ public class Liga
 	/// </summary>
 	public int GetSpieltageAnzahl(bool Liga, bool Aufstieg, bool Abstieg)
 	{
-		int num = 0;
-		int num2 = 0;
+		int ligaSpieltage = 0;
+		int playoffSpieltage = 0;
 		if (Liga)
 		{
 			// Rounds the club count up to an even number, because an odd field needs a bye each
 			// round. For example, 18 clubs give 17 matchdays per round, 17 clubs also give 17, and
 			// with 2 rounds that is 34.
-			num += (m_Mannschaften.Count + 1 & -2) - 1;
-			num *= m_Spielrunden;
+			ligaSpieltage += (m_Mannschaften.Count + 1 & -2) - 1;
+			ligaSpieltage *= m_Spielrunden;
 		}
 		if (Aufstieg && (m_LigaAttribute & 0x20u) != 0 && m_Playoffs.Count > 0)
 		{
 			Pokal pokal = m_Playoffs[0];
-			num2 += pokal.GetSpieltageAnzahl(pokal.m_Runden);
+			playoffSpieltage += pokal.GetSpieltageAnzahl(pokal.m_Runden);
 		}
 		if (Abstieg && (m_LigaAttribute & 4u) != 0 && m_Playoffs.Count > 0)
 		{
 			Pokal pokal2 = m_Playoffs[m_Playoffs.Count - 1];
-			if (num2 < pokal2.GetSpieltageAnzahl(pokal2.m_Runden))
+			if (playoffSpieltage < pokal2.GetSpieltageAnzahl(pokal2.m_Runden))
 			{
-				num2 = pokal2.GetSpieltageAnzahl(pokal2.m_Runden);
+				playoffSpieltage = pokal2.GetSpieltageAnzahl(pokal2.m_Runden);
 			}
 		}
-		return num + num2;
+		return ligaSpieltage + playoffSpieltage;
 	}
 
 	public LigaSpieltag getSpieltagZumSpiel(LigaSpiel checkSpiel)
@@ -582,20 +582,20 @@ public class Liga
 	/// </summary>
 	public int GetErwPlatz(Verein pMannschaft)
 	{
-		int num = 1;
-		int num2 = 0;
-		int num3 = 0;
-		float num4 = pMannschaft.m_mannschaft.GetMannschaftsWert();
-		num2 = 0;
-		num3 = m_Mannschaften.GetSize();
-		for (; num2 < num3; num2++)
+		int platz = 1;
+		int index = 0;
+		int anzahl = 0;
+		float wert = pMannschaft.m_mannschaft.GetMannschaftsWert();
+		index = 0;
+		anzahl = m_Mannschaften.GetSize();
+		for (; index < anzahl; index++)
 		{
-			if (m_Mannschaften.GetAt(num2).m_mannschaft.GetMannschaftsWert() > num4)
+			if (m_Mannschaften.GetAt(index).m_mannschaft.GetMannschaftsWert() > wert)
 			{
-				num++;
+				platz++;
 			}
 		}
-		return num;
+		return platz;
 	}
 
 	public int GetMaxPos()
@@ -633,21 +633,21 @@ public class Liga
 	/// </summary>
 	public int GetTabellenplatzAlt(Verein pMannschaft)
 	{
-		int num = m_Mannschaften.GetSize() / 2;
-		int num2 = 0;
+		int platz = m_Mannschaften.GetSize() / 2;
+		int index = 0;
 		int size = m_TabellenplatzAlt.GetSize();
-		num2 = 0;
-		while (num2 < size)
+		index = 0;
+		while (index < size)
 		{
-			if (m_TabellenplatzAlt.GetAt(num2) > size || m_TabellenplatzAlt.GetAt(num2) == 0 || m_Mannschaften.GetAt(m_TabellenplatzAlt.GetAt(num2) - 1) != pMannschaft)
+			if (m_TabellenplatzAlt.GetAt(index) > size || m_TabellenplatzAlt.GetAt(index) == 0 || m_Mannschaften.GetAt(m_TabellenplatzAlt.GetAt(index) - 1) != pMannschaft)
 			{
-				num2++;
+				index++;
 				continue;
 			}
-			num = num2 + 1;
+			platz = index + 1;
 			break;
 		}
-		return num;
+		return platz;
 	}
 
 	/// <summary>
@@ -773,13 +773,13 @@ public class Liga
 	/// </summary>
 	public Verein GetRelTeilnehmer(int i, bool laufend = true)
 	{
-		int num = m_Absteiger - i;
+		int platzVonUnten = m_Absteiger - i;
 		Liga_H.CalcRangfolge(m_Mannschaften);
 		if (laufend)
 		{
-			return Liga_H.s_Rangfolge.GetAt(Liga_H.s_Rangfolge.Count - 1 - num);
+			return Liga_H.s_Rangfolge.GetAt(Liga_H.s_Rangfolge.Count - 1 - platzVonUnten);
 		}
-		return m_Mannschaften.GetAt(m_TabellenplatzAlt.GetAt(m_TabellenplatzAlt.Count - 1 - num) - 1);
+		return m_Mannschaften.GetAt(m_TabellenplatzAlt.GetAt(m_TabellenplatzAlt.Count - 1 - platzVonUnten) - 1);
 	}
 
 	/// <summary>
@@ -790,41 +790,41 @@ public class Liga
 	public Verein GetDerbyGegner(Verein pEinstellteam, bool Erster)
 	{
 		Verein verein = null;
-		int num = 0;
-		int num2 = 0;
-		num2 = m_Mannschaften.GetSize();
-		int num3 = 10000000;
-		int num4 = 1000000;
-		int num5 = 1000000;
-		int num6 = 0;
-		int num7 = 0;
-		num = 0;
-		while (num < num2)
+		int index = 0;
+		int anzahl = 0;
+		anzahl = m_Mannschaften.GetSize();
+		int entfernung = 10000000;
+		int kleinsteEntfernung = 1000000;
+		int zweitkleinsteEntfernung = 1000000;
+		int naechsterIndex = 0;
+		int zweitnaechsterIndex = 0;
+		index = 0;
+		while (index < anzahl)
 		{
-			verein = m_Mannschaften.GetAt(num);
+			verein = m_Mannschaften.GetAt(index);
 			if (verein != pEinstellteam)
 			{
-				num3 = GetEntfernung(pEinstellteam, verein);
-				if (num3 <= num4)
+				entfernung = GetEntfernung(pEinstellteam, verein);
+				if (entfernung <= kleinsteEntfernung)
 				{
-					num5 = num4;
-					num7 = num6;
-					num4 = num3;
-					num6 = num;
+					zweitkleinsteEntfernung = kleinsteEntfernung;
+					zweitnaechsterIndex = naechsterIndex;
+					kleinsteEntfernung = entfernung;
+					naechsterIndex = index;
 				}
-				else if (num3 <= num5)
+				else if (entfernung <= zweitkleinsteEntfernung)
 				{
-					num5 = num3;
-					num7 = num;
+					zweitkleinsteEntfernung = entfernung;
+					zweitnaechsterIndex = index;
 				}
 			}
-			num++;
+			index++;
 		}
 		if (Erster)
 		{
-			return m_Mannschaften.GetAt(num6);
+			return m_Mannschaften.GetAt(naechsterIndex);
 		}
-		return m_Mannschaften.GetAt(num7);
+		return m_Mannschaften.GetAt(zweitnaechsterIndex);
 	}
 
 	/// <summary>
@@ -833,13 +833,13 @@ public class Liga
 	/// </summary>
 	public int GetEntfernung(Verein pEinstellteam, Verein pMannschaft)
 	{
-		int num = pEinstellteam.m_Position & 0xFF;
-		int num2 = (pEinstellteam.m_Position >> 8) & 0xFF;
-		int num3 = pMannschaft.m_Position & 0xFF;
-		int num4 = (pMannschaft.m_Position >> 8) & 0xFF;
-		int num5 = Math.Abs(num - num3);
-		int num6 = Math.Abs(num2 - num4);
-		return num5 + num6;
+		int einstellteamX = pEinstellteam.m_Position & 0xFF;
+		int einstellteamY = (pEinstellteam.m_Position >> 8) & 0xFF;
+		int mannschaftX = pMannschaft.m_Position & 0xFF;
+		int mannschaftY = (pMannschaft.m_Position >> 8) & 0xFF;
+		int abstandX = Math.Abs(einstellteamX - mannschaftX);
+		int abstandY = Math.Abs(einstellteamY - mannschaftY);
+		return abstandX + abstandY;
 	}
 
 	/// <summary>
@@ -850,19 +850,19 @@ public class Liga
 	public int GetTabellenplatz(Verein pMannschaft)
 	{
 		int Nummer = 0;
-		int num = 0;
-		int num2 = 0;
+		int index = 0;
+		int anzahl = 0;
 		ObTeilnehmer(pMannschaft, ref Nummer);
 		Liga_H.CalcRangfolge(m_Mannschaften);
-		num2 = Liga_H.s_Rangfolge.GetSize();
-		num = 0;
-		while (num < num2)
+		anzahl = Liga_H.s_Rangfolge.GetSize();
+		index = 0;
+		while (index < anzahl)
 		{
-			if (Liga_H.s_Rangfolge.GetAt(num) == pMannschaft)
+			if (Liga_H.s_Rangfolge.GetAt(index) == pMannschaft)
 			{
-				return num + 1;
+				return index + 1;
 			}
-			num++;
+			index++;
 		}
 		return 0;
 	}
@@ -887,12 +887,12 @@ public class Liga
 		// sort keeps the comparer's order only among full ties. Only the top scorer is awarded,
 		// and only when Preisverleihung is set.
 		list = list.OrderByDescending((Spieler x) => x.stats.m_Saisontore).ThenByDescending((Spieler x) => x.stats.m_SaisonAssists).ToList();
-		int num = 100;
+		int anzahl = 100;
 		if (list.Count <= 100)
 		{
-			num = list.Count;
+			anzahl = list.Count;
 		}
-		for (int k = 0; k < num; k++)
+		for (int k = 0; k < anzahl; k++)
 		{
 			if (k == 0 && Preisverleihung)
 			{
@@ -928,12 +928,12 @@ public class Liga
 		SpielerSortWerte comparer = new SpielerSortWerte();
 		SpielerSortWerte.typ = SpielerSortWerte.SpielerwerteTyp.Assists;
 		list.Sort(comparer);
-		int num = 100;
+		int anzahl = 100;
 		if (list.Count <= 100)
 		{
-			num = list.Count;
+			anzahl = list.Count;
 		}
-		for (int k = 0; k < num; k++)
+		for (int k = 0; k < anzahl; k++)
 		{
 			m_AssistsListe.Add(list[k]);
 		}
@@ -942,12 +942,12 @@ public class Liga
 	public void CalcAllstar(bool mitStateintrag)
 	{
 		m_Allstar.Clear();
-		List<Spieler> list = new List<Spieler>();
-		List<Spieler> list2 = new List<Spieler>();
-		List<Spieler> list3 = new List<Spieler>();
-		List<Spieler> list4 = new List<Spieler>();
-		List<Spieler> list5 = new List<Spieler>();
-		List<Spieler> list6 = new List<Spieler>();
+		List<Spieler> torwarte = new List<Spieler>();
+		List<Spieler> innenverteidiger = new List<Spieler>();
+		List<Spieler> aussenverteidigerLinks = new List<Spieler>();
+		List<Spieler> aussenverteidigerRechts = new List<Spieler>();
+		List<Spieler> mittelfeld = new List<Spieler>();
+		List<Spieler> stuermer = new List<Spieler>();
 		for (int i = 0; i < m_Mannschaften.Count; i++)
 		{
 			Verein verein = m_Mannschaften[i];
@@ -957,53 +957,53 @@ public class Liga
 				spieler.getStaerke();
 				if (spieler.m_HauptPosition == 0)
 				{
-					list.Add(spieler);
+					torwarte.Add(spieler);
 				}
 				if (spieler.m_HauptPosition == 1)
 				{
-					list2.Add(spieler);
+					innenverteidiger.Add(spieler);
 				}
 				if (spieler.m_HauptPosition == 2)
 				{
-					list3.Add(spieler);
+					aussenverteidigerLinks.Add(spieler);
 				}
 				if (spieler.m_HauptPosition == 3)
 				{
-					list4.Add(spieler);
+					aussenverteidigerRechts.Add(spieler);
 				}
 				if (spieler.m_HauptPosition == 4)
 				{
-					list5.Add(spieler);
+					mittelfeld.Add(spieler);
 				}
 				if (spieler.m_HauptPosition == 7 || spieler.m_HauptPosition == 8 || spieler.m_HauptPosition == 6 || spieler.m_HauptPosition == 5)
 				{
-					list6.Add(spieler);
+					stuermer.Add(spieler);
 				}
 			}
 		}
 		// Builds the all-star side from position groups: 1 from group 0, up to 2 from group 1, 1
 		// each from groups 2 and 3, and up to 3 each from group 4 and groups 5 to 8.
-		m_Allstar.Add(Welt_H.GetAllstar(list));
-		int num = 2;
-		if (list2.Count <= 2)
+		m_Allstar.Add(Welt_H.GetAllstar(torwarte));
+		int anzahl = 2;
+		if (innenverteidiger.Count <= 2)
 		{
-			num = list2.Count;
+			anzahl = innenverteidiger.Count;
 		}
-		m_Allstar.AddRange(Welt_H.GetAllstars(list2, num));
-		m_Allstar.Add(Welt_H.GetAllstar(list3));
-		m_Allstar.Add(Welt_H.GetAllstar(list4));
-		num = 3;
-		if (list5.Count <= 3)
+		m_Allstar.AddRange(Welt_H.GetAllstars(innenverteidiger, anzahl));
+		m_Allstar.Add(Welt_H.GetAllstar(aussenverteidigerLinks));
+		m_Allstar.Add(Welt_H.GetAllstar(aussenverteidigerRechts));
+		anzahl = 3;
+		if (mittelfeld.Count <= 3)
 		{
-			num = list5.Count;
+			anzahl = mittelfeld.Count;
 		}
-		m_Allstar.AddRange(Welt_H.GetAllstars(list5, num));
-		num = 3;
-		if (list6.Count <= 3)
+		m_Allstar.AddRange(Welt_H.GetAllstars(mittelfeld, anzahl));
+		anzahl = 3;
+		if (stuermer.Count <= 3)
 		{
-			num = list6.Count;
+			anzahl = stuermer.Count;
 		}
-		m_Allstar.AddRange(Welt_H.GetAllstars(list6, num));
+		m_Allstar.AddRange(Welt_H.GetAllstars(stuermer, anzahl));
 		// Without mitStateintrag, the side is only computed and no player statistics or scores
 		// change.
 		if (!mitStateintrag)
@@ -1124,24 +1124,24 @@ public class Liga
 			SpielerSortWerte.typ = SpielerSortWerte.SpielerwerteTyp.Staerke;
 		}
 		list.Sort(comparer);
-		List<Spieler> list2 = list;
+		List<Spieler> sortiert = list;
 		// For list 3, average grades are sorted in ascending order, lower being better, and
 		// players with a grade of 6 or more are dropped, so this list can hold fewer than 100
 		// entries.
 		if (Welche == 3)
 		{
-			list2 = list.OrderBy((Spieler x) => x.stats.GetNotenschnitt()).ThenByDescending((Spieler x) => x.m_Staerke).ToList();
+			sortiert = list.OrderBy((Spieler x) => x.stats.GetNotenschnitt()).ThenByDescending((Spieler x) => x.m_Staerke).ToList();
 		}
-		int num = 100;
-		if (list2.Count <= 100)
+		int anzahl = 100;
+		if (sortiert.Count <= 100)
 		{
-			num = list2.Count;
+			anzahl = sortiert.Count;
 		}
-		for (int k = 0; k < num; k++)
+		for (int k = 0; k < anzahl; k++)
 		{
-			if (Welche != 3 || list2[k].stats.GetNotenschnitt() < 6f)
+			if (Welche != 3 || sortiert[k].stats.GetNotenschnitt() < 6f)
 			{
-				m_Statistik.Add(list2[k]);
+				m_Statistik.Add(sortiert[k]);
 			}
 		}
 	}
@@ -1163,20 +1163,20 @@ public class Liga
 		SpielerSortWerte comparer = new SpielerSortWerte();
 		SpielerSortWerte.typ = SpielerSortWerte.SpielerwerteTyp.Staerke;
 		list.Sort(comparer);
-		int num = Wieviele;
+		int anzahl = Wieviele;
 		if (list.Count <= Wieviele)
 		{
-			num = list.Count;
+			anzahl = list.Count;
 		}
 		else
 		{
-			// Trims the list to the requested size before re-sorting. num keeps this size, so the
+			// Trims the list to the requested size before re-sorting. anzahl keeps this size, so the
 			// loop later cannot run past the list.
-			list.RemoveRange(num, list.Count - num);
+			list.RemoveRange(anzahl, list.Count - anzahl);
 		}
 		list.Sort(comparer);
 		list = list.OrderByDescending((Spieler x) => x.m_Staerke).ThenBy((Spieler x) => x.stats.GetNotenschnitt()).ToList();
-		for (int k = 0; k < num; k++)
+		for (int k = 0; k < anzahl; k++)
 		{
 			// Players with a strength of 0 or less are skipped. Player of the year is awarded only
 			// in the top league, to the first entry, and that entry gets no award if it is
@@ -1205,40 +1205,40 @@ public class Liga
 
 	public bool ObTeilnehmer(object pMannschaft, ref int Nummer)
 	{
-		int num = 0;
-		int num2 = 0;
-		num = 0;
-		num2 = m_Mannschaften.GetSize();
-		while (num < num2)
+		int index = 0;
+		int anzahl = 0;
+		index = 0;
+		anzahl = m_Mannschaften.GetSize();
+		while (index < anzahl)
 		{
-			if (m_Mannschaften.GetAt(num) == pMannschaft)
+			if (m_Mannschaften.GetAt(index) == pMannschaft)
 			{
-				Nummer = num;
+				Nummer = index;
 				return true;
 			}
-			num++;
+			index++;
 		}
 		return false;
 	}
 
 	public int GetEtatDurchschnitt()
 	{
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
-		num = 0;
-		num3 = 0;
-		num2 = m_Mannschaften.GetSize();
-		for (; num < num2; num++)
+		int index = 0;
+		int anzahl = 0;
+		int summe = 0;
+		index = 0;
+		summe = 0;
+		anzahl = m_Mannschaften.GetSize();
+		for (; index < anzahl; index++)
 		{
-			Verein verein = m_Mannschaften.GetAt(num);
-			num3 += verein.GetEtat();
+			Verein verein = m_Mannschaften.GetAt(index);
+			summe += verein.GetEtat();
 		}
-		if (num2 == 0)
+		if (anzahl == 0)
 		{
-			num2 = 1;
+			anzahl = 1;
 		}
-		return num3 / num2;
+		return summe / anzahl;
 	}
 
 	public IEnumerator LoadFill()
@@ -1267,10 +1267,10 @@ public class Liga
 			Verein verein2 = Liga_H.s_Rangfolge.GetAt(i2);
 			if (verein2 != null)
 			{
-				int num = Liga_H.getArrayPos(this, verein2);
+				int position = Liga_H.getArrayPos(this, verein2);
 				// Stores 1-based positions of clubs in m_Mannschaften, in ranking order. Any club
 				// that cannot be found is left out, so the stored table can be shorter.
-				m_TabellenplatzAlt.Add((byte)(num + 1));
+				m_TabellenplatzAlt.Add((byte)(position + 1));
 				verein2.SaisonendeStatsSchreiben(i2);
 			}
 			else
@@ -1290,11 +1290,11 @@ public class Liga
 		}
 		JahrestrainingLiga();
 		Spieltagemischen();
-		int num = 0;
+		int index = 0;
 		int size = m_Mannschaften.GetSize();
-		for (num = 0; num < size; num++)
+		for (index = 0; index < size; index++)
 		{
-			m_Mannschaften.GetAt(num).Saisonstart(Spielbeginn);
+			m_Mannschaften.GetAt(index).Saisonstart(Spielbeginn);
 		}
 		m_aktSpieltag = 1;
 		if (!Game.IstTurnier())
@@ -1443,12 +1443,12 @@ public class Liga
 		{
 			return false;
 		}
-		int num = prevPrevSpieltag.CheckGespielt(mitUmstellen);
-		if (num == 2)
+		int status = prevPrevSpieltag.CheckGespielt(mitUmstellen);
+		if (status == 2)
 		{
 			return false;
 		}
-		if (num == 1)
+		if (status == 1)
 		{
 			return true;
 		}
@@ -1484,9 +1484,9 @@ public class Liga
 		}
 		List<Verein> list = new List<Verein>();
 		list.RemoveAll((Verein _) => true);
-		int num = RandN.Int(m_Mannschaften.GetSize());
-		Verein item = m_Mannschaften.GetAt(num);
-		int i = num;
+		int startIndex = RandN.Int(m_Mannschaften.GetSize());
+		Verein item = m_Mannschaften.GetAt(startIndex);
+		int i = startIndex;
 		list.Add(item);
 		if (i < m_Mannschaften.GetSize())
 		{
@@ -1498,11 +1498,11 @@ public class Liga
 			}
 		}
 		i = 0;
-		if (num <= 0)
+		if (startIndex <= 0)
 		{
 			return;
 		}
-		for (; i < num; i++)
+		for (; i < startIndex; i++)
 		{
 			item = m_Mannschaften.GetAt(i);
 			list.Add(item);
@@ -1691,12 +1691,12 @@ public class Liga
 			VereinSortWerte.typ = VereinSortWerte.VereinwerteTyp.Follower;
 		}
 		list.Sort(comparer);
-		int num = 100;
+		int anzahl = 100;
 		if (list.Count <= 100)
 		{
-			num = list.Count;
+			anzahl = list.Count;
 		}
-		for (int j = 0; j < num; j++)
+		for (int j = 0; j < anzahl; j++)
 		{
 			m_TeamStatistik.Add(list[j]);
 		}
