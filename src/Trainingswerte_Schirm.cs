@@ -78,7 +78,7 @@ public class Trainingswerte_Schirm : Schirm
         var height = (int)Positions[34].height;
         // Cards are spaced at 1.1 times their height, leaving a 10% gap. For example, a height of
         // 50 gives a step of 55.
-        int num = (int)(height * 1.1d);
+        int abstand = (int)(height * 1.1d);
         for (var index = 0; index < 4; ++index)
         {
             gefallenKarten[index] = new SpielerGefallenVisitenkarte();
@@ -86,7 +86,7 @@ public class Trainingswerte_Schirm : Schirm
             GefallenDragElement[index] = new TrainingsDragElement();
             // Only the y position advances, so all four cards share the x position and width of
             // Positions[34].
-            Position.y = Position.y + num;
+            Position.y = Position.y + abstand;
             // Setting yMax after y keeps the height fixed; setting y alone would stretch the rect.
             Position.yMax = Position.y + height;
         }
@@ -331,11 +331,11 @@ public class Trainingswerte_Schirm : Schirm
         var position1 = Positions[31];
         // Column step between weekday slots, taken as the distance from Positions[31].x to
         // Positions[42].x.
-        var num1 = (int)(Positions[42].x - (double)position1.x);
+        var spaltenAbstand = (int)(Positions[42].x - (double)position1.x);
         EinsatzDropBereich.m_Typ = 1;
         if (grafik == null)
             grafik = Grafik_Spielwoche.GetInstance();
-        var num2 = Main.instance.GetSpielewelt().weltKalender.AktWocheGetWelttagNummer(0);
+        var ersterTag = Main.instance.GetSpielewelt().weltKalender.AktWocheGetWelttagNummer(0);
         for (var index = 0; index < 7; ++index)
         {
             var tag = Main.instance.GetSpielewelt().weltKalender.AktWocheGetWelttagNummer(index);
@@ -344,7 +344,7 @@ public class Trainingswerte_Schirm : Schirm
                 EinsatzDropBereich.AddDropRectList(position1, index);
             // The x step is applied for every weekday, including skipped ones, so each slot lies
             // in its weekday's column.
-            position1.x = position1.x + num1;
+            position1.x = position1.x + spaltenAbstand;
             position1.xMax = position1.x + Positions[31].width;
         }
 
@@ -386,10 +386,10 @@ public class Trainingswerte_Schirm : Schirm
         var position1 = gefallenKarten[0].m_Pos;
         // Handle geometry as fractions of the card height. For example, a card 100 high gives a
         // handle 167 wide and 29 high, placed 96 to the right and 11 down from the card's corner.
-        var num1 = (int)(position1.height * 0.11f);
-        var num2 = (int)(position1.height * 0.96f);
-        var num3 = (int)(position1.height * 0.29f);
-        var num4 = (int)(position1.height * 1.67f);
+        var griffOben = (int)(position1.height * 0.11f);
+        var griffLinks = (int)(position1.height * 0.96f);
+        var griffHoehe = (int)(position1.height * 0.29f);
+        var griffBreite = (int)(position1.height * 1.67f);
         if (grafik == null)
             grafik = Grafik_Spielwoche.GetInstance();
         var tag = Main.instance.GetSpielewelt().weltKalender.AktWocheGetWelttagNummer(0);
@@ -397,7 +397,7 @@ public class Trainingswerte_Schirm : Schirm
         GefallenDropBereich.StartDropBereichList();
         GefallenDropBereich.m_Pos = Positions[35];
         var position3 = Positions[36];
-        var num5 = (int)(Positions[43].x - (double)position3.x);
+        var spaltenAbstand = (int)(Positions[43].x - (double)position3.x);
         GefallenDropBereich.m_Typ = 0;
         for (var index = 0; index < 7; ++index)
         {
@@ -406,7 +406,7 @@ public class Trainingswerte_Schirm : Schirm
             if (Game.getcurrentPlayer().m_TrainingsSpieler.m_mannschaftsKalender
                     .istAbschlussTrainingsTag(tag))
                 GefallenDropBereich.AddDropRectList(position3, index);
-            position3.x = position3.x + num5;
+            position3.x = position3.x + spaltenAbstand;
             // The width comes from Positions[31], the effort slot, while the x step comes from
             // Positions[36] and Positions[43].
             position3.xMax = position3.x + Positions[31].width;
@@ -428,10 +428,10 @@ public class Trainingswerte_Schirm : Schirm
         for (var index = 0; index < 4; ++index)
         {
             position1 = gefallenKarten[index].m_Pos;
-            position2.x = position1.x + num2;
-            position2.xMax = position2.x + num4;
-            position2.y = position1.y + num1;
-            position2.yMax = position2.y + num3;
+            position2.x = position1.x + griffLinks;
+            position2.xMax = position2.x + griffBreite;
+            position2.y = position1.y + griffOben;
+            position2.yMax = position2.y + griffHoehe;
             GefallenDragElement[index].m_Farbe = 3;
             GefallenDragElement[index].m_index = index;
             GefallenDragElement[index].SetPos(position2, true, -1, "");
@@ -472,10 +472,10 @@ public class Trainingswerte_Schirm : Schirm
         SonderschichtDropBereich.StartDropBereichList();
         SonderschichtDropBereich.m_Pos = Positions[35];
         var position2 = Positions[36];
-        var num1 = (int)(Positions[43].x - (double)position2.x);
+        var spaltenAbstand = (int)(Positions[43].x - (double)position2.x);
         if (grafik == null)
             grafik = Grafik_Spielwoche.GetInstance();
-        var num2 = Main.instance.GetSpielewelt().weltKalender.AktWocheGetWelttagNummer(0);
+        var ersterTag = Main.instance.GetSpielewelt().weltKalender.AktWocheGetWelttagNummer(0);
         for (var index = 0; index < 7; ++index)
         {
             var tag = Main.instance.GetSpielewelt().weltKalender.AktWocheGetWelttagNummer(index);
@@ -483,7 +483,7 @@ public class Trainingswerte_Schirm : Schirm
                     .istTrainingsTag(tag) && !Game.getcurrentPlayer().m_TrainingsSpieler.m_mannschaftsKalender
                     .istAbschlussTrainingsTag(tag))
                 SonderschichtDropBereich.AddDropRectList(position2, index);
-            position2.x = position2.x + num1;
+            position2.x = position2.x + spaltenAbstand;
             position2.xMax = position2.x + Positions[36].width;
         }
 
@@ -722,16 +722,16 @@ public class Trainingswerte_Schirm : Schirm
         if (Game.getcurrentPlayer().m_NutzerSpieler.m_Ausfalldauer > 0)
         {
             Info_Klick.m_Farbe = Enums.Farbe.schwarz;
-            var str1 = Sprache.Text2(122) + ": " +
+            var dauerAnfang = Sprache.Text2(122) + ": " +
                        Game.getcurrentPlayer().m_NutzerSpieler.m_Ausfalldauer + " ";
             // One day uses the singular word (747); any other count uses the plural (196).
-            var str2 = Game.getcurrentPlayer().m_NutzerSpieler.m_Ausfalldauer <= 1
-                ? str1 + Sprache.Text(747)
-                : str1 + Sprache.Text(196);
+            var dauerText = Game.getcurrentPlayer().m_NutzerSpieler.m_Ausfalldauer <= 1
+                ? dauerAnfang + Sprache.Text(747)
+                : dauerAnfang + Sprache.Text(196);
             var label2 = Info_Klick;
             label2.m_Text = label2.m_Text + " - " + Sprache.Text(194) + "/" + Sprache.Text(290) + ": " +
                             Verletzung_H.getAusfallgrundName(Game.getcurrentPlayer().m_NutzerSpieler.m_Verletzung) +
-                            " - " + str2;
+                            " - " + dauerText;
         }
         else
         {
@@ -792,8 +792,8 @@ public class Trainingswerte_Schirm : Schirm
     /// </summary>
     public void Paint()
     {
-        int num1 = Main.instance.GetSpielewelt().weltKalender.getAktWochentag(true);
-        int num2 = Main.instance.GetSpielewelt().weltKalender.getAktWochenNummer();
+        int aktWochentag = Main.instance.GetSpielewelt().weltKalender.getAktWochentag(true);
+        int aktWochenNummer = Main.instance.GetSpielewelt().weltKalender.getAktWochenNummer();
         int montagsVerschiebung = Main.instance.GetSpielewelt().weltKalender.montagsVerschiebung;
         WeltTag welttagByWeek = Main.instance.GetSpielewelt().weltKalender.getWoche().getTag(grafik.selectedDay);
         SpielerTagStatemachine.SpielerTagState spielerSubState =
@@ -804,25 +804,25 @@ public class Trainingswerte_Schirm : Schirm
                 grafik.PaintButtons();
                 break;
             case SpielerTagStatemachine.SpielerTagState.urlaubswirkung:
-                // num3 is the booked holiday, where 0 means none booked. num4 is its quality. Days
+                // gebuchterUrlaub is the booked holiday, where 0 means none booked. urlaubsQuali is its quality. Days
                 // outside both holiday periods keep 0.
-                int num3 = 0;
-                int num4 = 0;
+                int gebuchterUrlaub = 0;
+                int urlaubsQuali = 0;
                 if (Urlaub_H.tagLiegtInSommerurlaubZeit(welttagByWeek) ||
                     Urlaub_H.tagLiegtInZweiterSommerurlaubZeit(welttagByWeek))
                 {
-                    num3 = Game.getcurrentPlayer().getGebuchterUrlaub(0);
-                    num4 = Game.getcurrentPlayer().getGebuchterUrlaubQuali(0);
+                    gebuchterUrlaub = Game.getcurrentPlayer().getGebuchterUrlaub(0);
+                    urlaubsQuali = Game.getcurrentPlayer().getGebuchterUrlaubQuali(0);
                 }
                 else if (Urlaub_H.tagLiegtInWinterurlaubZeit(welttagByWeek))
                 {
-                    num3 = Game.getcurrentPlayer().getGebuchterUrlaub(1);
-                    num4 = Game.getcurrentPlayer().getGebuchterUrlaubQuali(1);
+                    gebuchterUrlaub = Game.getcurrentPlayer().getGebuchterUrlaub(1);
+                    urlaubsQuali = Game.getcurrentPlayer().getGebuchterUrlaubQuali(1);
                 }
 
                 GUI.matrix = Matrix4x4.identity;
                 Rect position4 = new Rect(0.0f, 0.0f, (float)Screen.width, (float)Screen.height);
-                if (num3 == 0)
+                if (gebuchterUrlaub == 0)
                     GUI.DrawTexture(position4, (Texture)Urlaubsbilder_Token.instance.Urlaubshintergruende[0]);
                 else
                     GUI.DrawTexture(position4, (Texture)Urlaubsbilder_Token.instance.ankunftHintergrund);
@@ -830,7 +830,7 @@ public class Trainingswerte_Schirm : Schirm
                 var E_text1 = Sprache.Text(270);
                 E_text1 += "\n";
                 // The booked index is passed minus one, so no booking becomes -1.
-                E_text1 += Urlaub_H.getResultSTring(num3 - 1, num4);
+                E_text1 += Urlaub_H.getResultSTring(gebuchterUrlaub - 1, urlaubsQuali);
                 infoPopup.setText(E_text1);
                 infoPopup.setUeberschrift(Sprache.Text(269));
                 // The developer turbo closes the popup without a click.
@@ -961,8 +961,8 @@ public class Trainingswerte_Schirm : Schirm
                 {
                     // A true return means the notification was closed, and KlickEvent(21) then
                     // finishes planning for the day.
-                    bool flag = currentPlayer2.m_NutzerNotification.paintNotificationPopup(currentPlayer2);
-                    if (flag)
+                    bool geschlossen = currentPlayer2.m_NutzerNotification.paintNotificationPopup(currentPlayer2);
+                    if (geschlossen)
                         KlickEvent(21);
                 }
 
@@ -980,15 +980,15 @@ public class Trainingswerte_Schirm : Schirm
         if (Game.getcurrentPlayer().m_NutzerSpieler.m_Ausfalldauer > 0)
         {
             Info_Klick.m_Farbe = Enums.Farbe.schwarz;
-            string str1 = Sprache.Text2(122) + ": " +
+            string dauerAnfang = Sprache.Text2(122) + ": " +
                           Game.getcurrentPlayer().m_NutzerSpieler.m_Ausfalldauer + " ";
-            string str2 = Game.getcurrentPlayer().m_NutzerSpieler.m_Ausfalldauer <= 1
-                ? str1 + Sprache.Text(747)
-                : str1 + Sprache.Text(196);
+            string dauerText = Game.getcurrentPlayer().m_NutzerSpieler.m_Ausfalldauer <= 1
+                ? dauerAnfang + Sprache.Text(747)
+                : dauerAnfang + Sprache.Text(196);
             Label label2 = Info_Klick;
             label2.m_Text = label2.m_Text + " - " + Sprache.Text(194) + "/" + Sprache.Text(290) + ": " +
                             Verletzung_H.getAusfallgrundName(Game.getcurrentPlayer().m_NutzerSpieler.m_Verletzung) +
-                            " - " + str2;
+                            " - " + dauerText;
         }
         else if (Main.instance.GetSpielewelt().weltKalender.weekStateMachine.getSpielerSubState() ==
                  SpielerTagStatemachine.SpielerTagState.urlaubswirkung)
@@ -1033,7 +1033,7 @@ public class Trainingswerte_Schirm : Schirm
                 {
                     // During training effect, the current weekday shows today's result. Earlier
                     // training days show the diary, and later ones show the plan.
-                    if (grafik.selectedDay == num1)
+                    if (grafik.selectedDay == aktWochentag)
                     {
                         PaintTrainingsResultat();
                         break;
@@ -1042,7 +1042,7 @@ public class Trainingswerte_Schirm : Schirm
                     if (Game.getcurrentPlayer().m_TrainingsSpieler.m_mannschaftsKalender
                         .istTrainingsTag(welttagByWeek.Welttag))
                     {
-                        if (grafik.selectedDay > num1)
+                        if (grafik.selectedDay > aktWochentag)
                             PaintTrainingsPlanung();
                         else
                             PaintTrainingsTagebuch();
@@ -1062,7 +1062,7 @@ public class Trainingswerte_Schirm : Schirm
                     {
                         // In the planning state, today still counts as plannable because of >=.
                         // This differs from the training-effect branch above.
-                        if (grafik.selectedDay >= num1)
+                        if (grafik.selectedDay >= aktWochentag)
                             PaintTrainingsPlanung();
                         else
                             PaintTrainingsTagebuch();
@@ -1070,7 +1070,7 @@ public class Trainingswerte_Schirm : Schirm
                     else if (Game.getcurrentPlayer().m_TrainingsSpieler.m_mannschaftsKalender.istSpieltag(
                                  welttagByWeek.Welttag))
                     {
-                        if (grafik.selectedDay >= num1)
+                        if (grafik.selectedDay >= aktWochentag)
                             PaintSpielVorschau();
                         else
                             PaintSpielResultat();
@@ -1157,25 +1157,25 @@ public class Trainingswerte_Schirm : Schirm
             {
                 GUI.matrix = Matrix4x4.identity;
                 Rect screenRect = new Rect(0.0f, 0.0f, (float)Screen.width, (float)Screen.height);
-                int num = 0;
+                int bildIndex = 0;
                 if (Urlaub_H.tagLiegtInSommerurlaubZeit(Main.instance.GetSpielewelt().weltKalender.getAktJahrestag()) ||
                     Urlaub_H.tagLiegtInZweiterSommerurlaubZeit(Main.instance.GetSpielewelt().weltKalender
                         .getAktJahrestag()))
                 {
                     // Index 0 of sommerurlaub or winterurlaub selects the holiday picture. Image 0
                     // is drawn first as a base.
-                    num = Game.getcurrentPlayer().sommerurlaub[0];
+                    bildIndex = Game.getcurrentPlayer().sommerurlaub[0];
                     GUI.DrawTexture(screenRect, (Texture)Urlaubsbilder_Token.instance.Urlaubshintergruende[0]);
                 }
                 else
                 {
-                    num = Game.getcurrentPlayer().winterurlaub[0];
+                    bildIndex = Game.getcurrentPlayer().winterurlaub[0];
                     GUI.DrawTexture(screenRect, (Texture)Urlaubsbilder_Token.instance.Urlaubshintergruende[0]);
                 }
 
                 // An index past the end of the picture array falls back to image 0.
-                if (Urlaubsbilder_Token.instance.Urlaubshintergruende.Length > num)
-                    GUI.DrawTexture(screenRect, (Texture)Urlaubsbilder_Token.instance.Urlaubshintergruende[num]);
+                if (Urlaubsbilder_Token.instance.Urlaubshintergruende.Length > bildIndex)
+                    GUI.DrawTexture(screenRect, (Texture)Urlaubsbilder_Token.instance.Urlaubshintergruende[bildIndex]);
                 else
                     GUI.DrawTexture(screenRect, (Texture)Urlaubsbilder_Token.instance.Urlaubshintergruende[0]);
                 GUI_Token.PMatrix(true);
@@ -1213,10 +1213,10 @@ public class Trainingswerte_Schirm : Schirm
         }
 
         GUI.DrawTexture(Positions[29], (Texture)GUI_Token.instance.calBackground);
-        int num1 = grafik.PaintKalender();
+        int geklickterTag = grafik.PaintKalender();
         // PaintKalender returns the clicked day, or -1 when no day was clicked.
-        if (num1 != -1)
-            KlickEvent(19, num1);
+        if (geklickterTag != -1)
+            KlickEvent(19, geklickterTag);
         grafik.PaintButtons();
     }
 
@@ -1233,8 +1233,8 @@ public class Trainingswerte_Schirm : Schirm
         letzteChancePopup.setUeberschrift(Sprache.Text(245));
         // 1 means the club is kept: a new contract and the turn passes on. 2 means the player
         // gives up. Any other value keeps the popup open.
-        var num = letzteChancePopup.Paint(false);
-        if (num == 1)
+        var auswahl = letzteChancePopup.Paint(false);
+        if (auswahl == 1)
         {
             Game.getcurrentPlayer().vereinslos = false;
             Game.getcurrentPlayer().m_Verhandlungen.initVereinsVertrag(Game.getcurrentPlayer().m_SpielVerein, false, 1);
@@ -1242,7 +1242,7 @@ public class Trainingswerte_Schirm : Schirm
         }
         else
         {
-            if (num != 2)
+            if (auswahl != 2)
                 return;
             // With several participants, only this one is removed. The game ends only when nobody
             // is left. A single participant ends the game directly.
@@ -1316,12 +1316,12 @@ public class Trainingswerte_Schirm : Schirm
 
         // These pass with interaction off, so placed markers remain visible on the calendar in
         // every planning tab. Dragging is handled only by the tab-specific method below.
-        int num = -1;
+        int geloeschtesElement = -1;
         for (var index1 = 0; index1 < 5; ++index1)
-            EinsatzDragElement[index1].Paint(out num, true, false);
+            EinsatzDragElement[index1].Paint(out geloeschtesElement, true, false);
         for (var index1 = 0; index1 < 15; ++index1)
-            SonderschichtDragElement[index1].Paint(out num, true, false);
-        GefallenDragContainer.Paint(out num, true, false);
+            SonderschichtDragElement[index1].Paint(out geloeschtesElement, true, false);
+        GefallenDragContainer.Paint(out geloeschtesElement, true, false);
         switch (planungsmodus)
         {
             case 0:
@@ -1466,25 +1466,25 @@ public class Trainingswerte_Schirm : Schirm
             m_wochenTag = -1;
             // Paint returns the weekday the element was dropped on, or -1 when nothing was
             // dropped.
-            int num = EinsatzDragElement[index].Paint(out m_wochenTag, false, false);
-            if (num != -1)
+            int zielTag = EinsatzDragElement[index].Paint(out m_wochenTag, false, false);
+            if (zielTag != -1)
             {
                 switch (index)
                 {
                     case 0:
-                        trainingsSpieler.setTrainingsEinsatz(Training_H.Einsatz.sparflamme, num);
+                        trainingsSpieler.setTrainingsEinsatz(Training_H.Einsatz.sparflamme, zielTag);
                         continue;
                     case 1:
-                        trainingsSpieler.setTrainingsEinsatz(Training_H.Einsatz.wenig, num);
+                        trainingsSpieler.setTrainingsEinsatz(Training_H.Einsatz.wenig, zielTag);
                         continue;
                     case 2:
-                        trainingsSpieler.setTrainingsEinsatz(Training_H.Einsatz.normal, num);
+                        trainingsSpieler.setTrainingsEinsatz(Training_H.Einsatz.normal, zielTag);
                         continue;
                     case 3:
-                        trainingsSpieler.setTrainingsEinsatz(Training_H.Einsatz.hoch, num);
+                        trainingsSpieler.setTrainingsEinsatz(Training_H.Einsatz.hoch, zielTag);
                         continue;
                     case 4:
-                        trainingsSpieler.setTrainingsEinsatz(Training_H.Einsatz.allesGeben, num);
+                        trainingsSpieler.setTrainingsEinsatz(Training_H.Einsatz.allesGeben, zielTag);
                         continue;
                     default:
                         continue;
@@ -1495,10 +1495,10 @@ public class Trainingswerte_Schirm : Schirm
         for (var index = 0; index < 15; ++index)
         {
             m_wochenTag = -1;
-            int num = SonderschichtDragElement[index].Paint(out m_wochenTag, false, false);
+            int zielTag = SonderschichtDragElement[index].Paint(out m_wochenTag, false, false);
             // The target day is read from the element's m_wochenTag, not from the out value.
             int m_wochenTag1 = SonderschichtDragElement[index].m_wochenTag;
-            if (num != -1)
+            if (zielTag != -1)
                 switch (index)
                 {
                     case 0:
@@ -1575,22 +1575,22 @@ public class Trainingswerte_Schirm : Schirm
     }
 
     /// <summary>
-    /// num2 is the number of visible focus fields for the treue level: 1, 1, 2, 2 or 3, with a
+    /// schwerpunktAnzahl is the number of visible focus fields for the treue level: 1, 1, 2, 2 or 3, with a
     /// matching background.
     /// </summary>
     private void PaintTreuePlanung()
     {
         TrainingsSpieler m_TrainingsSpieler = Game.getcurrentPlayer().m_TrainingsSpieler;
-        int num1 = (int)m_TrainingsSpieler.getTrainingsplanTreue();
-        int num2 = 1;
-        switch ((Training_H.TrainingsplanTreue)num1)
+        int treueStufe = (int)m_TrainingsSpieler.getTrainingsplanTreue();
+        int schwerpunktAnzahl = 1;
+        switch ((Training_H.TrainingsplanTreue)treueStufe)
         {
             case Training_H.TrainingsplanTreue.genauFolgen:
                 this.ErsterSchwerpunktUeberschriftLabel.m_Text =
                     Sprache.Text(246) + ": " +
                     Training_Text.getTrainingswertTypAsString(m_TrainingsSpieler.getWochenschwerpunkt(0)) + " (" +
                     Sprache.Text(247) + ")";
-                num2 = 1;
+                schwerpunktAnzahl = 1;
                 this.treuePlanungBox.m_Bild = GUI_Token.instance.treueplanungsHintergrund1SP;
                 this.treuePlanungBox.m_Pos = this.Positions[12];
                 break;
@@ -1599,7 +1599,7 @@ public class Trainingswerte_Schirm : Schirm
                     Sprache.Text(246) + ": " +
                     Training_Text.getTrainingswertTypAsString(m_TrainingsSpieler.getWochenschwerpunkt(0)) + " (2 " +
                     Sprache.Text(248) + ")";
-                num2 = 1;
+                schwerpunktAnzahl = 1;
                 this.treuePlanungBox.m_Bild = GUI_Token.instance.treueplanungsHintergrund1SP;
                 this.treuePlanungBox.m_Pos = this.Positions[12];
                 break;
@@ -1611,7 +1611,7 @@ public class Trainingswerte_Schirm : Schirm
                 this.ZweiterSchwerpunktUeberschriftLabel.m_Text = Sprache.Text(249) + ": " +
                     Training_Text.getTrainingswertTypAsString(m_TrainingsSpieler.getWochenschwerpunkt(1)) + " (" +
                     Sprache.Text(247) + ")";
-                num2 = 2;
+                schwerpunktAnzahl = 2;
                 this.treuePlanungBox.m_Bild = GUI_Token.instance.treueplanungsHintergrund2SP;
                 this.treuePlanungBox.m_Pos = this.Positions[23];
                 break;
@@ -1624,7 +1624,7 @@ public class Trainingswerte_Schirm : Schirm
                     Sprache.Text(249) + ": " +
                     Training_Text.getTrainingswertTypAsString(m_TrainingsSpieler.getWochenschwerpunkt(1)) + " (2 " +
                     Sprache.Text(248) + ")";
-                num2 = 2;
+                schwerpunktAnzahl = 2;
                 this.treuePlanungBox.m_Bild = GUI_Token.instance.treueplanungsHintergrund2SP;
                 this.treuePlanungBox.m_Pos = this.Positions[23];
                 break;
@@ -1641,7 +1641,7 @@ public class Trainingswerte_Schirm : Schirm
                     Sprache.Text(250) + ": " +
                     Training_Text.getTrainingswertTypAsString(m_TrainingsSpieler.getWochenschwerpunkt(2)) + " (" +
                     Sprache.Text(247) + ")";
-                num2 = 3;
+                schwerpunktAnzahl = 3;
                 this.treuePlanungBox.m_Bild = GUI_Token.instance.treueplanungsHintergrund3SP;
                 this.treuePlanungBox.m_Pos = this.Positions[24];
                 break;
@@ -1659,12 +1659,12 @@ public class Trainingswerte_Schirm : Schirm
         }
         else
         {
-            this.treueLabel.m_Text = Training_Text.getTreueText((Training_H.TrainingsplanTreue)num1);
+            this.treueLabel.m_Text = Training_Text.getTreueText((Training_H.TrainingsplanTreue)treueStufe);
             this.treueLabel.Paint();
-            if (num2 > 1)
+            if (schwerpunktAnzahl > 1)
             {
                 this.ZweiterSchwerpunktUeberschriftLabel.Paint();
-                if (num2 > 2)
+                if (schwerpunktAnzahl > 2)
                     this.DritterSchwerpunktUeberschriftLabel.Paint();
             }
         }
@@ -1678,14 +1678,14 @@ public class Trainingswerte_Schirm : Schirm
         this.schwerpunktSelektfelder[0].m_Wert = this.schwerpunktSelektfelder[0].PaintSync(ref refZahl);
         if (refZahl != 0)
             m_TrainingsSpieler.setWochenschwerpunkt(0, (byte)this.schwerpunktSelektfelder[0].m_Wert);
-        if (num2 <= 1)
+        if (schwerpunktAnzahl <= 1)
             return;
         this.ZweiterSchwerpunktUeberschriftLabel.Paint();
         refZahl = 0;
         this.schwerpunktSelektfelder[1].m_Wert = this.schwerpunktSelektfelder[1].PaintSync(ref refZahl);
         if (refZahl != 0)
             m_TrainingsSpieler.setWochenschwerpunkt(1, (byte)this.schwerpunktSelektfelder[1].m_Wert);
-        if (num2 <= 2)
+        if (schwerpunktAnzahl <= 2)
             return;
         this.DritterSchwerpunktUeberschriftLabel.Paint();
         refZahl = 0;
@@ -1874,7 +1874,7 @@ public class Trainingswerte_Schirm : Schirm
 
     private void PaintAbschlussTrainingPlanungDrag()
     {
-        bool flag = false;
+        bool geaendert = false;
         int m_wochenTag = -1;
         // Without any favour debtors, no drag handling happens and nothing is refreshed.
         if (Game.getcurrentPlayer().m_Sympathie.getGefallenSchuldner().Count != 0)
@@ -1895,7 +1895,7 @@ public class Trainingswerte_Schirm : Schirm
                     }
                 }
 
-                flag = true;
+                geaendert = true;
             }
 
             for (var welches = 0; welches < 4; ++welches)
@@ -1910,7 +1910,7 @@ public class Trainingswerte_Schirm : Schirm
                     {
                         Game.getcurrentPlayer().m_Sympathie.GefallenVormerken(gefallenKarten[welches].m_Spieler,
                             (uint)position, GefallenDragElement[welches].m_wochenTag);
-                        flag = true;
+                        geaendert = true;
                         for (var index = 0; index < 4; ++index)
                         {
                             if (gefallenKarten[index].m_Spieler != null)
@@ -1925,12 +1925,12 @@ public class Trainingswerte_Schirm : Schirm
                     }
 
                     if (m_wochenTag != -1)
-                        flag = true;
+                        geaendert = true;
                 }
             }
         }
 
-        if (!flag)
+        if (!geaendert)
             return;
         // vorbelegung true re-places favours on past days too, so none disappear after an edit.
         UpdateGefallenDragFelder(true);
