@@ -403,19 +403,19 @@ public class Spiel
 	public void GenerateElferDrehbuch()
 	{
 		ElferDrehbuch.Clear();
-		bool flag = true;
+		bool heimAmZug = true;
 		for (int i = 0; i < SC_SettingSpiel.MaxDrebuchEintraege; i++)
 		{
 			MatchEvent matchEvent = new MatchEvent(30f * (float)i / (float)SC_SettingSpiel.MaxDrebuchEintraege);
-			if (flag)
+			if (heimAmZug)
 			{
 				matchEvent.Ballbesitz = MatchEvent.SpielBallbesitz.Heim;
-				flag = false;
+				heimAmZug = false;
 			}
 			else
 			{
 				matchEvent.Ballbesitz = MatchEvent.SpielBallbesitz.Gast;
-				flag = true;
+				heimAmZug = true;
 			}
 			ElferDrehbuch.Add(matchEvent);
 		}
@@ -535,14 +535,14 @@ public class Spiel
 	/// </summary>
 	private bool obEvent(MatchEvent Event, int Heimstaerke, int Gaststarke)
 	{
-		int num = 0;
-		int num2 = Mathf.Abs(Heimstaerke - Gaststarke);
-		num = 50;
-		int num3 = RandN.Int(100);
-		int num4 = RandN.Int(10000);
-		if (num3 > num)
+		int grenze = 0;
+		int differenz = Mathf.Abs(Heimstaerke - Gaststarke);
+		grenze = 50;
+		int wurf = RandN.Int(100);
+		int eventWurf = RandN.Int(10000);
+		if (wurf > grenze)
 		{
-			if (num4 > 9750)
+			if (eventWurf > 9750)
 			{
 				if (Event.Ballbesitz == MatchEvent.SpielBallbesitz.Heim && m_HeimSchwalbe < 2)
 				{
@@ -561,7 +561,7 @@ public class Spiel
 					return true;
 				}
 			}
-			if (num4 > 9500)
+			if (eventWurf > 9500)
 			{
 				if (Event.Ballbesitz == MatchEvent.SpielBallbesitz.Heim && m_HeimEntscheidung <= 1)
 				{
@@ -580,7 +580,7 @@ public class Spiel
 					return true;
 				}
 			}
-			if (num4 > 9250)
+			if (eventWurf > 9250)
 			{
 				if (Event.Ballbesitz == MatchEvent.SpielBallbesitz.Heim && m_HeimAbseits <= 2)
 				{
@@ -686,14 +686,14 @@ public class Spiel
 		}
 		// Tagesform sets the spread of the day form. For example, Tagesform 20 gives 90..109%
 		// before the home bonus.
-		float num = 100 - SC_SettingSpiel.Tagesform / 2 + UnityEngine.Random.Range(0, SC_SettingSpiel.Tagesform);
-		num += (float)SC_SettingSpiel.HeimBonus;
-		float num2 = (float)(100 - SC_SettingSpiel.Tagesform / 2) + UnityEngine.Random.Range(0, SC_SettingSpiel.Tagesform);
-		float num3 = tempHeimStaerke * (num / 100f);
-		float num4 = tempGastStaerke * (num2 / 100f);
-		int num5 = (int)num3;
-		int num6 = (int)num4;
-		int num7 = 0;
+		float heimTagesform = 100 - SC_SettingSpiel.Tagesform / 2 + UnityEngine.Random.Range(0, SC_SettingSpiel.Tagesform);
+		heimTagesform += (float)SC_SettingSpiel.HeimBonus;
+		float gastTagesform = (float)(100 - SC_SettingSpiel.Tagesform / 2) + UnityEngine.Random.Range(0, SC_SettingSpiel.Tagesform);
+		float heimStaerkeGesamt = tempHeimStaerke * (heimTagesform / 100f);
+		float gastStaerkeGesamt = tempGastStaerke * (gastTagesform / 100f);
+		int heimStaerke = (int)heimStaerkeGesamt;
+		int gastStaerke = (int)gastStaerkeGesamt;
+		int wechselSlots = 0;
 		List<MatchEvent> list;
 		if (Verl)
 		{
@@ -705,20 +705,20 @@ public class Spiel
 		}
 		for (int i = 0; i < list.Count; i++)
 		{
-			GetBallbesitz(num5, num6, list[i]);
+			GetBallbesitz(heimStaerke, gastStaerke, list[i]);
 			// A substitution slot still counts as a played slot; it only blocks chances and events
 			// in that slot.
 			if (!Verl && sc_wechsel.WechselSlotEintragen(list[i], i))
 			{
-				num7++;
+				wechselSlots++;
 			}
 			else if (!Verl && EventSlotEintragen(list[i], i))
 			{
 				continue;
 			}
-			else if (!obChance(list[i], num5, num6) && !sc_strafe.obStrafe(list[i], num5, num6))
+			else if (!obChance(list[i], heimStaerke, gastStaerke) && !sc_strafe.obStrafe(list[i], heimStaerke, gastStaerke))
 			{
-				obEvent(list[i], num5, num6);
+				obEvent(list[i], heimStaerke, gastStaerke);
 			}
 		}
 		if (m_spielart == SpielSimArt.Drehbuchspiel)
@@ -726,7 +726,7 @@ public class Spiel
 			Deb.Log("Chancen" + m_HeimChancen + ":" + m_GastChancen);
 			Deb.Log("Ballbesitz" + m_HeimBallbesitz + ":" + m_GastBallbesitz);
 			Deb.Log("Fouls" + m_FoulHeim + ":" + m_FoulGast);
-			Deb.Log("Wechselslots" + num7);
+			Deb.Log("Wechselslots" + wechselSlots);
 		}
 	}
 
@@ -736,14 +736,14 @@ public class Spiel
 	/// </summary>
 	public void DrehbuchElferSimulieren()
 	{
-		float num = 100 - SC_SettingSpiel.Tagesform / 2 + UnityEngine.Random.Range(0, SC_SettingSpiel.Tagesform);
-		num += (float)SC_SettingSpiel.HeimBonus;
-		float num2 = (float)(100 - SC_SettingSpiel.Tagesform / 2) + UnityEngine.Random.Range(0, SC_SettingSpiel.Tagesform);
-		float num3 = tempHeimStaerke * (num / 100f);
-		float num4 = tempGastStaerke * (num2 / 100f);
-		int num5 = (int)num3;
-		_ = (int)num4;
-		int num7 = 0;
+		float heimTagesform = 100 - SC_SettingSpiel.Tagesform / 2 + UnityEngine.Random.Range(0, SC_SettingSpiel.Tagesform);
+		heimTagesform += (float)SC_SettingSpiel.HeimBonus;
+		float gastTagesform = (float)(100 - SC_SettingSpiel.Tagesform / 2) + UnityEngine.Random.Range(0, SC_SettingSpiel.Tagesform);
+		float heimStaerkeGesamt = tempHeimStaerke * (heimTagesform / 100f);
+		float gastStaerkeGesamt = tempGastStaerke * (gastTagesform / 100f);
+		int heimStaerke = (int)heimStaerkeGesamt;
+		_ = (int)gastStaerkeGesamt;
+		int wechselSlots = 0;
 		List<MatchEvent> elferDrehbuch = ElferDrehbuch;
 		for (int i = 0; i < elferDrehbuch.Count; i++)
 		{
@@ -762,7 +762,7 @@ public class Spiel
 			Deb.Log("Chancen" + m_HeimChancen + ":" + m_GastChancen);
 			Deb.Log("Ballbesitz" + m_HeimBallbesitz + ":" + m_GastBallbesitz);
 			Deb.Log("Fouls" + m_FoulHeim + ":" + m_FoulGast);
-			Deb.Log("Wechselslots" + num7);
+			Deb.Log("Wechselslots" + wechselSlots);
 		}
 	}
 
@@ -793,26 +793,26 @@ public class Spiel
 		{
 			Ergebnissstatus = 2;
 		}
-		float num = 0f;
+		float note = 0f;
 		foreach (Spieler item in m_HeimKader)
 		{
 			if (item != null)
 			{
 				if (Ergebnissstatus == 1)
 				{
-					num = item.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, NichtVonZeitung: true, 1);
+					note = item.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, NichtVonZeitung: true, 1);
 				}
 				else if (Ergebnissstatus == 0)
 				{
-					num = item.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, NichtVonZeitung: true, 0);
+					note = item.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, NichtVonZeitung: true, 0);
 				}
 				else
 				{
-					num = item.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, NichtVonZeitung: true, 2);
+					note = item.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, NichtVonZeitung: true, 2);
 				}
 				if (!istPokalspiel || Game.IstTurnier())
 				{
-					item.stats.SetNotenschnitt(num);
+					item.stats.SetNotenschnitt(note);
 				}
 			}
 		}
@@ -822,19 +822,19 @@ public class Spiel
 			{
 				if (Ergebnissstatus == 2)
 				{
-					num = item2.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, NichtVonZeitung: true, 1);
+					note = item2.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, NichtVonZeitung: true, 1);
 				}
 				else if (Ergebnissstatus == 0)
 				{
-					num = item2.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, NichtVonZeitung: true, 0);
+					note = item2.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, NichtVonZeitung: true, 0);
 				}
 				else
 				{
-					num = item2.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, NichtVonZeitung: true, 2);
+					note = item2.spielStats.calcNote(Spielende, istPokalspiel, istLaenderspiel, derPokalTyp, NichtVonZeitung: true, 2);
 				}
 				if (!istPokalspiel || Game.IstTurnier())
 				{
-					item2.stats.SetNotenschnitt(num);
+					item2.stats.SetNotenschnitt(note);
 				}
 			}
 		}
@@ -847,8 +847,8 @@ public class Spiel
 	/// </summary>
 	private bool GetBallbesitz(int Heimstaerke, int Gaststarke, MatchEvent Event)
 	{
-		int num = RandN.Int(Heimstaerke + Gaststarke);
-		if (Heimstaerke > num)
+		int wurf = RandN.Int(Heimstaerke + Gaststarke);
+		if (Heimstaerke > wurf)
 		{
 			Event.Ballbesitz = MatchEvent.SpielBallbesitz.Heim;
 			m_HeimBallbesitz++;
@@ -868,18 +868,18 @@ public class Spiel
 	public int GetBallbesitzProzent(bool Heim)
 	{
 		int result = 0;
-		int num = m_HeimBallbesitz + m_GastBallbesitz;
-		if (num == 0)
+		int gesamt = m_HeimBallbesitz + m_GastBallbesitz;
+		if (gesamt == 0)
 		{
-			num = 1;
+			gesamt = 1;
 		}
 		if (Heim)
 		{
-			result = 100 * m_HeimBallbesitz / num;
+			result = 100 * m_HeimBallbesitz / gesamt;
 		}
 		else
 		{
-			result = 100 * m_GastBallbesitz / num;
+			result = 100 * m_GastBallbesitz / gesamt;
 		}
 		return result;
 	}
@@ -891,11 +891,11 @@ public class Spiel
 	/// </summary>
 	private bool obChance(MatchEvent Event, int Heimstaerke, int Gaststarke)
 	{
-		int num = 0;
-		num = Mathf.Abs(Heimstaerke - Gaststarke) / 40;
-		num += 20;
-		num = SC_SettingSpiel.TickerAnzahlChancen * num / 100;
-		if (RandN.Int(100) < num)
+		int wahrscheinlichkeit = 0;
+		wahrscheinlichkeit = Mathf.Abs(Heimstaerke - Gaststarke) / 40;
+		wahrscheinlichkeit += 20;
+		wahrscheinlichkeit = SC_SettingSpiel.TickerAnzahlChancen * wahrscheinlichkeit / 100;
+		if (RandN.Int(100) < wahrscheinlichkeit)
 		{
 			Event.Event = MatchEvent.SpielEvent.Chance;
 			if (Event.Ballbesitz == MatchEvent.SpielBallbesitz.Gast)
