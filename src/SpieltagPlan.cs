@@ -104,12 +104,12 @@ public class SpieltagPlan
 	/// </summary>
 	public int Paint()
 	{
-		int num = 0;
-		int num2 = 0;
+		int ersteZeile = 0;
+		int endZeile = 0;
 		Rect position = m_Pos;
 		Rect position2 = position;
 		Color yellow = Color.black;
-		Rect[] array = new Rect[5];
+		Rect[] spalten = new Rect[5];
 		// Pad highlighting only counts while pad control is on; otherwise the marked index falls
 		// back to zero.
 		if (m_Pad_makiert == 0 || !m_PadSteuerungan)
@@ -117,30 +117,30 @@ public class SpieltagPlan
 			m_Pad_makiert = 0;
 		}
 		position = position2;
-		int num3 = 0;
+		int spaltenSumme = 0;
 		for (int i = 0; i < m_AnzahlSpalten; i++)
 		{
-			num3 += m_SpaltenGroesse[i];
+			spaltenSumme += m_SpaltenGroesse[i];
 		}
-		float num4 = position.xMin;
-		int num5 = m_ScrollAnzeigeElemente;
+		float spaltenX = position.xMin;
+		int sichtbareZeilen = m_ScrollAnzeigeElemente;
 		if (m_ScrollAnzeigeElemente == 0)
 		{
-			num5 = m_Anzahl;
+			sichtbareZeilen = m_Anzahl;
 		}
 		// Row height splits the area evenly over the visible rows, e.g. height 300 with 6 visible
 		// rows gives 50 per row. With no visible count set it uses m_Anzahl, and if that is also
 		// zero the division yields infinity.
-		float num6 = position.height / (float)num5;
+		float zeilenHoehe = position.height / (float)sichtbareZeilen;
 		for (int j = 0; j < m_AnzahlSpalten; j++)
 		{
-			array[j].yMin = position.yMin;
-			array[j].yMax = position.yMin + num6;
-			array[j].xMin = num4;
+			spalten[j].yMin = position.yMin;
+			spalten[j].yMax = position.yMin + zeilenHoehe;
+			spalten[j].xMin = spaltenX;
 			// Column widths are shares of the total width by m_SpaltenGroesse, e.g. sizes 1,2,1
 			// over 400 px give 100, 200, 100, each next column starting one pixel further right.
-			array[j].xMax = array[j].xMin + (float)m_SpaltenGroesse[j] * (position.xMax - position.xMin) / (float)num3;
-			num4 = array[j].xMax + 1f;
+			spalten[j].xMax = spalten[j].xMin + (float)m_SpaltenGroesse[j] * (position.xMax - position.xMin) / (float)spaltenSumme;
+			spaltenX = spalten[j].xMax + 1f;
 		}
 		GUI.skin.label.font = m_Font;
 		GUI.skin.label.fontSize = m_Fontgr;
@@ -168,44 +168,44 @@ public class SpieltagPlan
 			m_Scroll.m_MausradPos = m_Pos;
 			m_Scroll.m_Klicktime = m_Klicktime;
 			m_Scroll.KlickIntervall = KlickIntervall;
-			m_Scroll.ZeilenHoehe = (int)num6;
+			m_Scroll.ZeilenHoehe = (int)zeilenHoehe;
 			// The scroll element gets its state copied in each frame and hands back the new first
 			// visible row.
 			m_Scrollposition = m_Scroll.Paint();
 		}
 		else
 		{
-			position.yMax = position.yMin + 12f + (float)m_Anzahl * num6;
+			position.yMax = position.yMin + 12f + (float)m_Anzahl * zeilenHoehe;
 		}
 		// The six pixel offset places the first row a little below the top of the area.
 		position.yMin += 6f;
-		position.yMax = position.yMin + num6;
+		position.yMax = position.yMin + zeilenHoehe;
 		GUI.skin.button.active.background = guiToken.m_Zeile[m_Typ];
 		if (m_Scrollan)
 		{
-			num = m_Scrollposition;
+			ersteZeile = m_Scrollposition;
 			// Rows from the scroll position up to the visible count are read, so the lists must
 			// hold at least m_Scrollposition plus m_ScrollAnzeigeElemente entries.
-			num2 = num + m_ScrollAnzeigeElemente;
+			endZeile = ersteZeile + m_ScrollAnzeigeElemente;
 		}
 		else
 		{
-			num = 0;
-			num2 = m_Anzahl;
+			ersteZeile = 0;
+			endZeile = m_Anzahl;
 		}
-		int num7 = 0;
-		for (int k = num; k < num2; k++)
+		int farbStatus = 0;
+		for (int k = ersteZeile; k < endZeile; k++)
 		{
 			// Rows without a colour status entry use status zero.
 			if (k < m_ZeilenFarbStatus.Count)
 			{
 				yellow = Color.black;
-				num7 = m_ZeilenFarbStatus[k];
+				farbStatus = m_ZeilenFarbStatus[k];
 			}
 			else
 			{
 				yellow = Color.black;
-				num7 = 0;
+				farbStatus = 0;
 			}
 			if (m_PadSteuerungan && k == m_Auswahl)
 			{
@@ -261,8 +261,8 @@ public class SpieltagPlan
 			position3.yMin = position.yMin;
 			position3.yMax = position.yMax;
 			GUI.DrawTexture(position3, guiToken.SpieltagElemente[0]);
-			position3.xMin = array[0].xMin;
-			position3.xMax = array[0].xMax;
+			position3.xMin = spalten[0].xMin;
+			position3.xMax = spalten[0].xMax;
 			string text = m_Spalten1[k];
 			// Rows whose first column contains the marker are drawn as one indented label spanning
 			// only the first column, with the marker text removed.
@@ -277,40 +277,40 @@ public class SpieltagPlan
 			}
 			else
 			{
-				TabellenZelle(text, position3, 0, yellow, num7);
+				TabellenZelle(text, position3, 0, yellow, farbStatus);
 				if (m_AnzahlSpalten > 1)
 				{
 					text = m_Spalten2[k];
-					position3.xMin = array[1].xMin;
-					position3.xMax = array[1].xMax;
-					TabellenZelle(text, position3, 1, yellow, num7);
+					position3.xMin = spalten[1].xMin;
+					position3.xMax = spalten[1].xMax;
+					TabellenZelle(text, position3, 1, yellow, farbStatus);
 				}
 				if (m_AnzahlSpalten > 2)
 				{
 					text = m_Spalten3[k];
-					position3.xMin = array[2].xMin;
-					position3.xMax = array[2].xMax;
-					TabellenZelle(text, position3, 2, yellow, num7);
+					position3.xMin = spalten[2].xMin;
+					position3.xMax = spalten[2].xMax;
+					TabellenZelle(text, position3, 2, yellow, farbStatus);
 				}
 				// Columns four and five are drawn only for type 0 tables.
 				if (m_AnzahlSpalten > 3 && m_Typ == 0)
 				{
 					text = m_Spalten4[k];
-					position3.xMin = array[3].xMin;
-					position3.xMax = array[3].xMax;
-					TabellenZelle(text, position3, 3, yellow, num7);
+					position3.xMin = spalten[3].xMin;
+					position3.xMax = spalten[3].xMax;
+					TabellenZelle(text, position3, 3, yellow, farbStatus);
 				}
 				if (m_AnzahlSpalten > 4 && m_Typ == 0)
 				{
 					text = m_Spalten5[k];
-					position3.xMin = array[4].xMin;
-					position3.xMax = array[4].xMax;
-					TabellenZelle(text, position3, 4, yellow, num7);
+					position3.xMin = spalten[4].xMin;
+					position3.xMax = spalten[4].xMax;
+					TabellenZelle(text, position3, 4, yellow, farbStatus);
 				}
 			}
 			// Rows advance by their height plus m_Zeilenabstand.
-			position.yMin += num6 + (float)m_Zeilenabstand;
-			position.yMax = position.yMin + num6;
+			position.yMin += zeilenHoehe + (float)m_Zeilenabstand;
+			position.yMax = position.yMin + zeilenHoehe;
 		}
 		// A selection beyond the current row count wraps back to the first row.
 		if (m_selektiert >= m_Anzahl)
@@ -432,11 +432,11 @@ public class SpieltagPlan
 				break;
 			}
 			Rect position = tGroesse;
-			int num = 7;
-			position.xMin += num;
-			position.xMax -= num;
-			position.yMin += num;
-			position.yMax -= num;
+			int rand = 7;
+			position.xMin += rand;
+			position.xMax -= rand;
+			position.yMin += rand;
+			position.yMax -= rand;
 			// Centres a square of the inset height horizontally within the cell.
 			position.xMin += position.width / 2f - position.height / 2f;
 			position.xMax = position.xMin + position.height;
@@ -468,11 +468,11 @@ public class SpieltagPlan
 				break;
 			}
 			Rect position2 = tGroesse;
-			int num = 7;
-			position2.xMin += num;
-			position2.xMax -= num;
-			position2.yMin += num;
-			position2.yMax -= num;
+			int rand = 7;
+			position2.xMin += rand;
+			position2.xMax -= rand;
+			position2.yMin += rand;
+			position2.yMax -= rand;
 			position2.xMin += position2.width / 2f - position2.height / 2f;
 			position2.xMax = tGroesse.xMin + position2.height;
 			Texture2D vereinswappen = Wappen_Token.GetVereinswappen(int.Parse(tempString));
@@ -491,8 +491,8 @@ public class SpieltagPlan
 			// The icon is shifted to centre its left edge; its width stays that of the rest of the
 			// cell.
 			tGroesse.xMin += tGroesse.width / 2f - tGroesse.height / 2f;
-			int num2 = int.Parse(tempString);
-			Texture2D texture2D = guiToken.m_Tendenz[num2];
+			int tendenz = int.Parse(tempString);
+			Texture2D texture2D = guiToken.m_Tendenz[tendenz];
 			if (texture2D != null)
 			{
 				GUI.DrawTexture(tGroesse, texture2D);
