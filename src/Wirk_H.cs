@@ -250,23 +250,23 @@ public class Wirk_H
 	/// </summary>
 	public static NAktionResult GetResult(NAktionen AkAktion)
 	{
-		int num = 0;
+		int summe = 0;
 		if (AkAktion.m_Results.Count == 0)
 		{
 			return null;
 		}
 		for (int i = 0; i < AkAktion.m_Results.Count; i++)
 		{
-			num += AkAktion.m_Results[i].m_Wahrscheinlichkeit;
+			summe += AkAktion.m_Results[i].m_Wahrscheinlichkeit;
 		}
-		int zufall = RandN.GetZufall(num);
+		int zufall = RandN.GetZufall(summe);
 		// The running sum starts at 1 and is compared with >=, so each result's share is shifted
 		// one step against the plain cumulative weights.
-		int num2 = 1;
+		int laufendeSumme = 1;
 		for (int j = 0; j < AkAktion.m_Results.Count; j++)
 		{
-			num2 += AkAktion.m_Results[j].m_Wahrscheinlichkeit;
-			if (num2 >= zufall)
+			laufendeSumme += AkAktion.m_Results[j].m_Wahrscheinlichkeit;
+			if (laufendeSumme >= zufall)
 			{
 				return AkAktion.m_Results[j];
 			}
@@ -299,24 +299,24 @@ public class Wirk_H
 		}
 		// Set for every non-empty result, but nothing in this method uses it.
 		WirkungsZufall = RandN.GetZufall(101);
-		int num = 0;
-		int num2;
-		for (num2 = 0; num2 < AnzahlWirkungen; num2++)
+		int zufallsWert = 0;
+		int index;
+		for (index = 0; index < AnzahlWirkungen; index++)
 		{
-			if (AkResult.m_Wirkung[num2].m_WirkungsWertMin == AkResult.m_Wirkung[num2].m_WirkungsWertMax)
+			if (AkResult.m_Wirkung[index].m_WirkungsWertMin == AkResult.m_Wirkung[index].m_WirkungsWertMax)
 			{
-				m_WirkungWert.Add(AkResult.m_Wirkung[num2].m_WirkungsWertMin);
+				m_WirkungWert.Add(AkResult.m_Wirkung[index].m_WirkungsWertMin);
 				continue;
 			}
-			num = RandN.GetZufallRange(AkResult.m_Wirkung[num2].m_WirkungsWertMin, AkResult.m_Wirkung[num2].m_WirkungsWertMax);
-			m_WirkungWert.Add(num);
+			zufallsWert = RandN.GetZufallRange(AkResult.m_Wirkung[index].m_WirkungsWertMin, AkResult.m_Wirkung[index].m_WirkungsWertMax);
+			m_WirkungWert.Add(zufallsWert);
 		}
-		num2 = 0;
-		while (num2 < AnzahlWirkungen)
+		index = 0;
+		while (index < AnzahlWirkungen)
 		{
-			WirkungAusfuehren(AkResult.m_Wirkung[num2].m_WirkungsArtEnum, m_WirkungWert[num2]);
-			AkResult.m_Wirkung[num2].resultat = m_WirkungWert[num2];
-			num2++;
+			WirkungAusfuehren(AkResult.m_Wirkung[index].m_WirkungsArtEnum, m_WirkungWert[index]);
+			AkResult.m_Wirkung[index].resultat = m_WirkungWert[index];
+			index++;
 		}
 	}
 
