@@ -84,17 +84,17 @@ public class RealeKarriereStartSchirm : Schirm
 			Buttons[0].m_Typ = 8;
 			ConfigSelektfelder();
 			Rect position = Positions[0];
-			int num = (int)position.width;
+			int breite = (int)position.width;
 			// The labels are placed side by side. Each one is the width of Positions[0], and the
 			// step between them is 5% wider, so width 300 gives a step of 315 and a gap of 15.
-			int num2 = (int)((double)num * 1.05);
+			int schritt = (int)((double)breite * 1.05);
 			for (int i = 0; i < 3; i++)
 			{
 				vereinsVerhandlungsInfoLabel[i] = new VereinsInfoLabel();
 				vereinsVerhandlungsInfoLabel[i].m_Pos = position;
 				vereinsVerhandlungsInfoLabel[i].SetBoxPos();
-				position.x += num2;
-				position.xMax = position.x + (float)num;
+				position.x += schritt;
+				position.xMax = position.x + (float)breite;
 			}
 			SetTexte();
 			// Game.currentPlayer is 1-based, and every per-player array here is indexed by
@@ -119,7 +119,7 @@ public class RealeKarriereStartSchirm : Schirm
 			{
 				nation = nationen[i];
 				lowestLiga = nation.getLowestLiga(4);
-				int num = 0;
+				int angenommen = 0;
 				// SetTexte has already dropped nations whose lowest league has fewer than 4 teams,
 				// so this branch is a fallback. It adds one club and sets the counter to 1, and
 				// that breaks the three-per-nation offset used to look up keys.
@@ -137,7 +137,7 @@ public class RealeKarriereStartSchirm : Schirm
 				// not already a key for this player and Game.CheckVergebenStart does not reject
 				// it. The loop ends when three pass or when every club of the league has been drawn.
 				HashSet<string> gezogen = new HashSet<string>();
-				while (num < 3 && gezogen.Count < lowestLiga.m_Mannschaften.Count)
+				while (angenommen < 3 && gezogen.Count < lowestLiga.m_Mannschaften.Count)
 				{
 					verein = lowestLiga.GetRandomVerein();
 					namen = verein.GetNamen();
@@ -146,7 +146,7 @@ public class RealeKarriereStartSchirm : Schirm
 					{
 						vereine[welche].Add(namen, verein);
 						Game.nutzer[welche].m_Verhandlungen.initVereinsverhandlung(verein);
-						num++;
+						angenommen++;
 						mannschaftsCounter[welche]++;
 					}
 				}
@@ -239,12 +239,12 @@ public class RealeKarriereStartSchirm : Schirm
 						// The frame texture extends past the button by 32% of its height above and
 						// below and 8% of its width left and right. For a 200x50 button that is 16
 						// on each side in width and 16 above and below.
-						int num = (int)((double)pos.height * 0.32);
-						int num2 = (int)((double)pos.width * 0.08);
-						pos.x = Buttons[0].m_Pos.x - (float)num2;
-						pos.xMax = Buttons[0].m_Pos.xMax + (float)num2;
-						pos.y = Buttons[0].m_Pos.y - (float)num;
-						pos.yMax = Buttons[0].m_Pos.yMax + (float)num;
+						int rahmenY = (int)((double)pos.height * 0.32);
+						int rahmenX = (int)((double)pos.width * 0.08);
+						pos.x = Buttons[0].m_Pos.x - (float)rahmenX;
+						pos.xMax = Buttons[0].m_Pos.xMax + (float)rahmenX;
+						pos.y = Buttons[0].m_Pos.y - (float)rahmenY;
+						pos.yMax = Buttons[0].m_Pos.yMax + (float)rahmenY;
 						GUI.DrawTexture(pos, GUI_Token.instance.ButtonRahmen);
 						if (Buttons[0].Paint())
 						{
@@ -260,9 +260,9 @@ public class RealeKarriereStartSchirm : Schirm
 								KlickEvent(2);
 							}
 						}
-						int num3 = 0;
-						nationenSelektfeld.PaintSync(ref num3);
-						if (num3 != 0)
+						int richtung = 0;
+						nationenSelektfeld.PaintSync(ref richtung);
+						if (richtung != 0)
 						{
 							NationAenderung();
 						}
@@ -370,8 +370,8 @@ public class RealeKarriereStartSchirm : Schirm
 				// Each nation adds three clubs to the per-player dictionary in nationen order, so
 				// the clubs of the selected nation start at index m_Wert * 3. For example, nation
 				// 2 with the third label gives key index 2 * 3 + 2 = 8.
-				int num = nationenSelektfeld.m_Wert * 3;
-				string text = vereine[Game.currentPlayer - 1].Keys.ElementAt(selectedVerein + num);
+				int startIndex = nationenSelektfeld.m_Wert * 3;
+				string text = vereine[Game.currentPlayer - 1].Keys.ElementAt(selectedVerein + startIndex);
 				vereinsVerhandlungSchirm = VereinsVerhandlungsSchirm.GetInstance();
 				vereinsVerhandlungSchirm.realeKarriere = true;
 				vereinsVerhandlungSchirm.InitSchirm(Game.nutzer[Game.currentPlayer - 1], Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.getVereinsverhandlung(text));
@@ -395,19 +395,19 @@ public class RealeKarriereStartSchirm : Schirm
 		{
 			// This uses the same offset rule as the click handler: three keys per nation, in the
 			// order InitVerhandlungen inserted them into the dictionary.
-			int num = nationenSelektfeld.m_Wert * 3;
+			int startIndex = nationenSelektfeld.m_Wert * 3;
 			Liga lowestLiga = nationen[nationenSelektfeld.m_Wert].getLowestLiga(4);
 			tempLigaName = lowestLiga.m_Name;
 			selectedVerein = 0;
 			string key = "";
-			for (int num2 = 0; num2 < 3; num2++)
+			for (int labelIndex = 0; labelIndex < 3; labelIndex++)
 			{
-				if (num2 >= mannschaftsCounter[Game.currentPlayer - 1])
+				if (labelIndex >= mannschaftsCounter[Game.currentPlayer - 1])
 				{
 					continue;
 				}
-				vereinsVerhandlungsInfoLabel[num2].m_Wappen = Wappen_Token.GetVereinswappen((int)vereine[Game.currentPlayer - 1].Values.ElementAt(num2 + num).m_WappenNr);
-				key = vereine[Game.currentPlayer - 1].Keys.ElementAt(num2 + num);
+				vereinsVerhandlungsInfoLabel[labelIndex].m_Wappen = Wappen_Token.GetVereinswappen((int)vereine[Game.currentPlayer - 1].Values.ElementAt(labelIndex + startIndex).m_WappenNr);
+				key = vereine[Game.currentPlayer - 1].Keys.ElementAt(labelIndex + startIndex);
 				for (int i = 0; i < 11; i++)
 				{
 					// Info slots 0 to 7 map directly to the same indexes. Slots 8, 9 and 10 show
@@ -425,14 +425,14 @@ public class RealeKarriereStartSchirm : Schirm
 					{
 						welches = 12;
 					}
-					vereinsVerhandlungsInfoLabel[num2].m_VereinsText[i] = Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.getVereinsverhandlung(key).getVereinsInfoString(welches);
+					vereinsVerhandlungsInfoLabel[labelIndex].m_VereinsText[i] = Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.getVereinsverhandlung(key).getVereinsInfoString(welches);
 				}
 				// The second line is replaced with the name of the lowest league of the selected
 				// nation.
-				vereinsVerhandlungsInfoLabel[num2].m_VereinsText[1] = tempLigaName;
+				vereinsVerhandlungsInfoLabel[labelIndex].m_VereinsText[1] = tempLigaName;
 				for (int j = 0; j < 3; j++)
 				{
-					vereinsVerhandlungsInfoLabel[num2].m_VerhandlungsText[j] = Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.getVereinsverhandlung(key).getVerhandlungsInfoString(j);
+					vereinsVerhandlungsInfoLabel[labelIndex].m_VerhandlungsText[j] = Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.getVereinsverhandlung(key).getVerhandlungsInfoString(j);
 				}
 			}
 		}
