@@ -34,10 +34,10 @@ public class InputSelectfeld
 		set
 		{
 			this.selectTyp = value;
-			int num = this.selectTyp;
+			int typ = this.selectTyp;
 			// For both spinner types the arrow images are swapped so the left button shows the
 			// down arrow and the right one the up arrow.
-			if (num == 3 || num == 4)
+			if (typ == 3 || typ == 4)
 			{
 				this.hochButton.m_Bild = this.guiToken.runterButtonUnrund;
 				this.hochButton.m_Bild_h = this.guiToken.runterButtonUnrund_h;
@@ -260,8 +260,8 @@ public class InputSelectfeld
 					{
 						this.hiddenValue = this.intWertBegrenzen(this.hiddenValue);
 						this.m_intWert = this.hiddenValue;
-						string text = HF.FormatGTZ(this.m_intWert, 0, false);
-						this.mitteTextfeld.m_Text = text;
+						string wertText = HF.FormatGTZ(this.m_intWert, 0, false);
+						this.mitteTextfeld.m_Text = wertText;
 					}
 					else
 					{
@@ -269,8 +269,8 @@ public class InputSelectfeld
 						this.m_floatWert = this.hiddenFloatValue;
 						// The float is truncated to a whole number for the edit text, so
 						// fractional digits are dropped when editing starts.
-						string text2 = HF.FormatGTZ((long)this.m_floatWert, 0, false);
-						this.mitteTextfeld.m_Text = text2;
+						string wertText = HF.FormatGTZ((long)this.m_floatWert, 0, false);
+						this.mitteTextfeld.m_Text = wertText;
 					}
 				}
 			}
@@ -278,36 +278,36 @@ public class InputSelectfeld
 			{
 				klicked = false;
 			}
-			int num = this.PaintPfeile(ref richtung);
-			this.UpdateKlickbar(num, richtung, klicked);
-			return num;
+			int rausSprung = this.PaintPfeile(ref richtung);
+			this.UpdateKlickbar(rausSprung, richtung, klicked);
+			return rausSprung;
 		}
-		bool flag = false;
-		this.mitteTextfeld.m_Text = this.mitteTextfeld.PaintCheck(ref flag);
+		bool enterGedrueckt = false;
+		this.mitteTextfeld.m_Text = this.mitteTextfeld.PaintCheck(ref enterGedrueckt);
 		if (!this.m_MakeFloat)
 		{
-			int num2 = 0;
+			int eingabeWert = 0;
 			// Unparsable text leaves the last committed value unchanged, so partial input such as
 			// "-" does not reset it.
-			if (int.TryParse(this.mitteTextfeld.m_Text, out num2))
+			if (int.TryParse(this.mitteTextfeld.m_Text, out eingabeWert))
 			{
-				num2 = this.intWertBegrenzen(num2);
-				this.m_intWert = num2;
+				eingabeWert = this.intWertBegrenzen(eingabeWert);
+				this.m_intWert = eingabeWert;
 				this.hiddenValue = this.m_intWert;
 			}
 		}
 		else
 		{
-			float num3 = 0f;
-			if (float.TryParse(this.mitteTextfeld.m_Text, out num3))
+			float eingabeWert = 0f;
+			if (float.TryParse(this.mitteTextfeld.m_Text, out eingabeWert))
 			{
-				num3 = this.floatWertBegrenzen(num3);
-				this.m_floatWert = num3;
+				eingabeWert = this.floatWertBegrenzen(eingabeWert);
+				this.m_floatWert = eingabeWert;
 				this.hiddenFloatValue = this.m_floatWert;
 			}
 		}
-		// The text field signals completion through flag; commit and return the -999 sentinel.
-		if (flag)
+		// The text field signals completion through enterGedrueckt; commit and return the -999 sentinel.
+		if (enterGedrueckt)
 		{
 			this.ResetKlickmodus();
 			this.UpdateKlickbar(-999, richtung, klicked);
@@ -428,12 +428,12 @@ public class InputSelectfeld
 	/// </summary>
 	protected int PaintPfeile(ref int richtung)
 	{
-		float num = 0f;
+		float scrollWert = 0f;
 		// The wheel only counts while the mouse is over the widget, so one scroll does not move
 		// every spinner on screen.
 		if (HF.MausRect(this.m_Pos))
 		{
-			num = Input.GetAxis("Mouse ScrollWheel");
+			scrollWert = Input.GetAxis("Mouse ScrollWheel");
 		}
 		int typ = this.m_Typ;
 		if (typ == 3 || typ == 4)
@@ -550,7 +550,7 @@ public class InputSelectfeld
 			// steps upward, the opposite of the left button.
 			if (Time.realtimeSinceStartup > this.m_Klicktime)
 			{
-				if (num > 0f)
+				if (scrollWert > 0f)
 				{
 					if (!Main_Grafik.BlockMainScreenInput || this.m_Ebene > 0)
 					{
@@ -570,7 +570,7 @@ public class InputSelectfeld
 						richtung = 1;
 					}
 				}
-				else if (num < 0f && (!Main_Grafik.BlockMainScreenInput || this.m_Ebene > 0))
+				else if (scrollWert < 0f && (!Main_Grafik.BlockMainScreenInput || this.m_Ebene > 0))
 				{
 					this.m_Klicktime = Time.realtimeSinceStartup + this.m_KlickIntervall;
 					if (!this.m_MakeFloat)
