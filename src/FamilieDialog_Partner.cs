@@ -139,10 +139,10 @@ public class FamilieDialog_Partner : PopDialog
 			instance.dAktion.Paint();
 			return;
 		}
-		int num = NaviAktionen.Paint();
-		if (num >= 0)
+		int auswahl = NaviAktionen.Paint();
+		if (auswahl >= 0)
 		{
-			ButtonSelektiert = num;
+			ButtonSelektiert = auswahl;
 			KlickEvent(5);
 		}
 	}
@@ -553,17 +553,17 @@ public class FamilieDialog_Partner : PopDialog
 			// The product is taken in long so that wealth times percent cannot overflow int before
 			// dividing by 100; for example 3,000,000 at 40 gives 1,200,000. Only the final
 			// quotient is cast back to int.
-			int num = (int)((long)pNutzer.GetVermoegen() * (long)ehevertrag2.getIntWertVonFeld(VertragsWert.VertragsWertTyp.ausgleichRegelung) / 100L);
+			int ausgleichsBetrag = (int)((long)pNutzer.GetVermoegen() * (long)ehevertrag2.getIntWertVonFeld(VertragsWert.VertragsWertTyp.ausgleichRegelung) / 100L);
 			// This product stays in int, so monthly income times percent must fit in int before
 			// the division; 50,000 at 25 gives 12,500 per month.
-			int num2 = pNutzer.m_Verhandlungen.getMonatlicheEinnahmen() * ehevertrag2.getIntWertVonFeld(VertragsWert.VertragsWertTyp.unterhaltMonat) / 100;
+			int unterhaltBetrag = pNutzer.m_Verhandlungen.getMonatlicheEinnahmen() * ehevertrag2.getIntWertVonFeld(VertragsWert.VertragsWertTyp.unterhaltMonat) / 100;
 			if (ehevertrag2.getIntWertVonFeld(VertragsWert.VertragsWertTyp.ausgleichRegelung) != 0)
 			{
-				str = str + Sprache.Text(1702) + " " + HF.FormatGTZ(num, 0) + " € \n";
+				str = str + Sprache.Text(1702) + " " + HF.FormatGTZ(ausgleichsBetrag, 0) + " € \n";
 			}
 			if (ehevertrag2.getIntWertVonFeld(VertragsWert.VertragsWertTyp.unterhaltMonat) != 0)
 			{
-				str = str + Sprache.Text(1703) + " " + HF.FormatGTZ(num2, 0) + " € \n";
+				str = str + Sprache.Text(1703) + " " + HF.FormatGTZ(unterhaltBetrag, 0) + " € \n";
 			}
 			scheidungsPopup.setText(Sprache.Text(1704) + " " + pNutzer.privatLeben.LP_Name + " " + Sprache.Text(1705) + str);
 			scheidungsPopup.setUeberschrift(Sprache.Text(1706) + " " + pNutzer.privatLeben.LP_Name);
@@ -589,7 +589,7 @@ public class FamilieDialog_Partner : PopDialog
 			case 1:
 				pNutzer.privatLeben.LP_verheiratet = 0;
 				pNutzer.privatLeben.AddExfrau(pNutzer.privatLeben.LP_Nummer, (ushort)ehevertrag2.getIntWertVonFeld(VertragsWert.VertragsWertTyp.unterhaltMonat));
-				pNutzer.AusgabenVerrechnen(num, Kalkulation.Kontobewegung.ausgleichsZahlung, pNutzer.privatLeben.LP_Name);
+				pNutzer.AusgabenVerrechnen(ausgleichsBetrag, Kalkulation.Kontobewegung.ausgleichsZahlung, pNutzer.privatLeben.LP_Name);
 				pNutzer.privatLeben.Trennung(pNutzer);
 				pNutzer.privatLeben.LP_Nummer = 0;
 				SetTexte();
@@ -795,11 +795,11 @@ public class FamilieDialog_Partner : PopDialog
 				FamilieDialog_Aktion.GetInstance().dasResult = result;
 				Wirk_H.aktSpieler = Game.nutzer[Game.currentPlayer - 1].m_NutzerSpieler;
 				Wirk_H.GetWarscheinlichkeiten(result);
-				int num = dieAktion.m_Zeitkosten;
+				int zeitkosten = dieAktion.m_Zeitkosten;
 				// The time cost is cast to byte before subtracting, so a cost above 255 is reduced
 				// modulo 256. When the cost exceeds the budget, the unsigned budget wraps to a
 				// huge value.
-				Game.getcurrentPlayer().m_Zeitbudget -= (byte)num;
+				Game.getcurrentPlayer().m_Zeitbudget -= (byte)zeitkosten;
 				// A budget above 1000 is treated as the result of that wraparound and clamped to
 				// zero. This relies on a real budget never legitimately exceeding 1000.
 				if (Game.getcurrentPlayer().m_Zeitbudget > 1000)
@@ -810,12 +810,12 @@ public class FamilieDialog_Partner : PopDialog
 				ushort monatstag = Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Tag;
 				ushort monat = Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Monat;
 				ushort jahr = (ushort)Main.instance.GetSpielewelt().weltKalender.getAktJahrestag().Jahr;
-				zeiteintrag.initZeiteintrag(1003, num, (int)dieAktion.m_Kosten, monatstag, monat, jahr);
-				int num2 = 0;
+				zeiteintrag.initZeiteintrag(1003, zeitkosten, (int)dieAktion.m_Kosten, monatstag, monat, jahr);
+				int wirkungAnzahl = 0;
 				zeiteintrag.WirkungsTyp.Clear();
 				zeiteintrag.WirkungsGrad.Clear();
-				num2 = result.m_Wirkung.Count;
-				for (int i = 0; i < num2; i++)
+				wirkungAnzahl = result.m_Wirkung.Count;
+				for (int i = 0; i < wirkungAnzahl; i++)
 				{
 					zeiteintrag.WirkungsTyp.Add((uint)result.m_Wirkung[i].m_WirkungsArtEnum);
 					zeiteintrag.WirkungsGrad.Add((float)result.m_Wirkung[i].resultat);
