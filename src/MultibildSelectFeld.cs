@@ -20,21 +20,21 @@ public class MultibildSelectFeld
 			Rect pos = this.selectPos;
 			// Each step button is a square-ish strip 0.71 of the field height wide, e.g. height 40
 			// gives 28 pixels.
-			int num = (int)((double)((int)this.selectPos.height) * 0.71);
+			int buttonBreite = (int)((double)((int)this.selectPos.height) * 0.71);
 			if (this.runterButton == null)
 			{
 				this.runterButton = new Bildbutton();
 			}
 			pos = this.selectPos;
-			pos.xMax = pos.x + (float)num;
+			pos.xMax = pos.x + (float)buttonBreite;
 			this.runterButton.m_Pos = pos;
 			if (this.hochButton == null)
 			{
 				this.hochButton = new Bildbutton();
 			}
 			pos = this.selectPos;
-			pos.x = this.selectPos.xMax - (float)num;
-			pos.xMax = pos.x + (float)num;
+			pos.x = this.selectPos.xMax - (float)buttonBreite;
+			pos.xMax = pos.x + (float)buttonBreite;
 			this.hochButton.m_Pos = pos;
 		}
 	}
@@ -78,38 +78,38 @@ public class MultibildSelectFeld
 			this.m_TextLabel.m_Text = this.m_Text[this.m_Auswahl];
 		}
 		this.m_TextLabel.Paint();
-		int num = this.m_Auswahl;
+		int neueAuswahl = this.m_Auswahl;
 		if (this.hochButton.Paint())
 		{
-			num++;
+			neueAuswahl++;
 		}
 		if (this.runterButton.Paint())
 		{
-			num--;
+			neueAuswahl--;
 		}
 		if (this.m_Ueberrolllen)
 		{
-			if (num < 0)
+			if (neueAuswahl < 0)
 			{
-				num = this.m_MaxWert;
+				neueAuswahl = this.m_MaxWert;
 			}
-			if (num > this.m_MaxWert)
+			if (neueAuswahl > this.m_MaxWert)
 			{
-				num = 0;
+				neueAuswahl = 0;
 			}
 		}
 		else
 		{
-			if (num < 0)
+			if (neueAuswahl < 0)
 			{
-				num = 0;
+				neueAuswahl = 0;
 			}
-			if (num > this.m_MaxWert)
+			if (neueAuswahl > this.m_MaxWert)
 			{
-				num = this.m_MaxWert;
+				neueAuswahl = this.m_MaxWert;
 			}
 		}
-		this.m_Auswahl = num;
+		this.m_Auswahl = neueAuswahl;
 		// The neighbours always wrap around, even when selection clamps, so the first image shows
 		// the last as its predecessor.
 		int i = this.m_Auswahl + 1;
@@ -141,7 +141,7 @@ public class MultibildSelectFeld
 		{
 			GUI.DrawTexture(this.m_BildPos, this.m_Bild[this.m_Auswahl]);
 		}
-		return num;
+		return neueAuswahl;
 	}
 
 	private Rect selectPos;
