@@ -24,30 +24,30 @@ public class VerlobtevertragCSVReader : CSVReader
         string ordner = Application.dataPath + "/../welt/Config/Verhandlungen/" +"Verlobte/";
         // This first read sets the fallback. A welche outside 0 to 3 matches no case and keeps
         // anspruchslos.csv, which also means that file is read twice for case 0.
-        string[][] array = readCSV(ordner+"anspruchslos.csv");
+        string[][] tabelle = readCSV(ordner+"anspruchslos.csv");
         switch(welche)
         {
             case 0:
-                array = readCSV(ordner + "anspruchslos.csv");
+                tabelle = readCSV(ordner + "anspruchslos.csv");
                 break;
             case 1:
-                array = readCSV(ordner + "normal.csv");
+                tabelle = readCSV(ordner + "normal.csv");
                 break;
             case 2:
-                array = readCSV(ordner + "anspruchsvoll.csv");
+                tabelle = readCSV(ordner + "anspruchsvoll.csv");
                 break;
             case 3:
-                array = readCSV(ordner + "sehrAnspruchsvoll.csv");
+                tabelle = readCSV(ordner + "sehrAnspruchsvoll.csv");
                 break;
         }
         // Rows 0 to 6 hold one value each in column 1, in the order of the fields below.
-        anspruchVerlobte = int.Parse(array[0][1]);
-        verlobteMinUnterhalt = int.Parse(array[1][1]);
-        verlobteMaxUnterhalt = int.Parse(array[2][1]);
-        verlobteMinAusgleich = int.Parse(array[3][1]);
-        verlobteMaxAusgleich = int.Parse(array[4][1]);
-        verlobteMinUnterstuetzung = int.Parse(array[5][1]);
-        verlobteMaxUnterstuetzung = int.Parse(array[6][1]);
+        anspruchVerlobte = int.Parse(tabelle[0][1]);
+        verlobteMinUnterhalt = int.Parse(tabelle[1][1]);
+        verlobteMaxUnterhalt = int.Parse(tabelle[2][1]);
+        verlobteMinAusgleich = int.Parse(tabelle[3][1]);
+        verlobteMaxAusgleich = int.Parse(tabelle[4][1]);
+        verlobteMinUnterstuetzung = int.Parse(tabelle[5][1]);
+        verlobteMaxUnterstuetzung = int.Parse(tabelle[6][1]);
     }
 
     
