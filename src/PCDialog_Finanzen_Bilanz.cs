@@ -363,34 +363,34 @@ public class PCDialog_Finanzen_Bilanz : PopDialog
 		Label label42 = sollLabel;
 		label42.m_Text = label42.m_Text + "\n\n" + HF.FormatGTZ(pNutzer.kalkulation.getAusgaben(Kalkulation.Ausgaben.Oeffentlichkeit)) + " €";
 		// Totals are truncated to int before comparison and subtraction.
-		int num = (int)pNutzer.kalkulation.GetEinnahmen();
-		int num2 = (int)pNutzer.kalkulation.GetAusgaben();
+		int einnahmen = (int)pNutzer.kalkulation.GetEinnahmen();
+		int ausgaben = (int)pNutzer.kalkulation.GetAusgaben();
 		Label label43 = captionLabel;
 		label43.m_Text = label43.m_Text + "\n\n\n" + Sprache.Text(1467);
 		Label label44 = habenLabel;
-		label44.m_Text = label44.m_Text + "\n\n\n" + HF.FormatGTZ(num) + " €";
+		label44.m_Text = label44.m_Text + "\n\n\n" + HF.FormatGTZ(einnahmen) + " €";
 		Label label45 = sollLabel;
-		label45.m_Text = label45.m_Text + "\n\n\n" + HF.FormatGTZ(num2) + " €";
+		label45.m_Text = label45.m_Text + "\n\n\n" + HF.FormatGTZ(ausgaben) + " €";
 		// The result row shows the difference in the column that won. Example: income 50000 and
 		// expenses 30000 put 20000 in the income column with "-" under expenses. When both totals
 		// are equal, no result row is appended.
-		if (num > num2)
+		if (einnahmen > ausgaben)
 		{
 			Label label46 = captionLabel;
 			label46.m_Text = label46.m_Text + "\n\n\n" + Sprache.Text(1294);
 			Label label47 = habenLabel;
-			label47.m_Text = label47.m_Text + "\n\n\n" + HF.FormatGTZ(num - num2) + " €";
+			label47.m_Text = label47.m_Text + "\n\n\n" + HF.FormatGTZ(einnahmen - ausgaben) + " €";
 			Label label48 = sollLabel;
 			label48.m_Text = label48.m_Text + "\n\n\n-";
 		}
-		else if (num2 > num)
+		else if (ausgaben > einnahmen)
 		{
 			Label label49 = captionLabel;
 			label49.m_Text = label49.m_Text + "\n\n\n" + Sprache.Text(1468);
 			Label label50 = habenLabel;
 			label50.m_Text = label50.m_Text + "\n\n\n-";
 			Label label51 = sollLabel;
-			label51.m_Text = label51.m_Text + "\n\n\n" + HF.FormatGTZ(num2 - num) + " €";
+			label51.m_Text = label51.m_Text + "\n\n\n" + HF.FormatGTZ(ausgaben - einnahmen) + " €";
 		}
 		// The assets block uses its own caption and value labels, filled row by row in the same
 		// parallel way.
@@ -441,10 +441,10 @@ public class PCDialog_Finanzen_Bilanz : PopDialog
 		}
 		// The menu is painted last and returns the clicked button index or a negative value; a new
 		// page is therefore drawn from the next Paint on.
-		int num = kontoJahrMenue.Paint();
-		if (num >= 0)
+		int auswahl = kontoJahrMenue.Paint();
+		if (auswahl >= 0)
 		{
-			anzeigeSeite = num;
+			anzeigeSeite = auswahl;
 		}
 		// Always returns false.
 		return false;
