@@ -34,8 +34,8 @@ public class LaptopDialog_Verkaufen : PopDialog
 		// The car count is read from m_Garage[0] and cached here; PaintMainScreen and UpdateAuto
 		// rely on this cached value, so it goes stale if the garage changes without another call
 		// to Aufruf.
-		int num = this.AnzahlAutos = Game.getcurrentPlayer().m_Garage[0].AnzahlAutos();
-		if (num > 0)
+		int autoAnzahl = this.AnzahlAutos = Game.getcurrentPlayer().m_Garage[0].AnzahlAutos();
+		if (autoAnzahl > 0)
 		{
 			// The selector takes its arrow and field positions from the laptop layout (slots 14 to
 			// 16), so LaptopDialog must already be laid out.
@@ -102,7 +102,7 @@ public class LaptopDialog_Verkaufen : PopDialog
 		}
 		// Row spacing in pixels. Rows 0 to 3 stack under position 17/18 and rows 4 to 7 under
 		// 27/28, so row 5 sits 30 px below the top of the second column.
-		int num = 30;
+		int zeilenAbstand = 30;
 		for (int i = 0; i < 8; i++)
 		{
 			this.AutoInfoWas[i] = new Label();
@@ -111,7 +111,7 @@ public class LaptopDialog_Verkaufen : PopDialog
 			if (i <= 3)
 			{
 				this.AutoInfoWas[i].m_Pos = LaptopDialog.GetInstance().Positions[17];
-				this.AutoInfoWas[i].m_Pos.yMin += (float)(num * i);
+				this.AutoInfoWas[i].m_Pos.yMin += (float)(zeilenAbstand * i);
 				// yMax is set again from the height because raising yMin alone would shrink the
 				// rect; each row keeps the base height.
 				this.AutoInfoWas[i].m_Pos.yMax = this.AutoInfoWas[i].m_Pos.yMin + LaptopDialog.GetInstance().Positions[17].height;
@@ -119,7 +119,7 @@ public class LaptopDialog_Verkaufen : PopDialog
 			else
 			{
 				this.AutoInfoWas[i].m_Pos = LaptopDialog.GetInstance().Positions[27];
-				this.AutoInfoWas[i].m_Pos.yMin += (float)(num * (i - 4));
+				this.AutoInfoWas[i].m_Pos.yMin += (float)(zeilenAbstand * (i - 4));
 				this.AutoInfoWas[i].m_Pos.yMax = this.AutoInfoWas[i].m_Pos.yMin + LaptopDialog.GetInstance().Positions[27].height;
 			}
 			this.AutoInfoWas[i].m_Alligment = TextAnchor.MiddleLeft;
@@ -129,13 +129,13 @@ public class LaptopDialog_Verkaufen : PopDialog
 			if (i <= 3)
 			{
 				this.AutoInfoWert[i].m_Pos = LaptopDialog.GetInstance().Positions[18];
-				this.AutoInfoWert[i].m_Pos.yMin += (float)(num * i);
+				this.AutoInfoWert[i].m_Pos.yMin += (float)(zeilenAbstand * i);
 				this.AutoInfoWert[i].m_Pos.yMax = this.AutoInfoWert[i].m_Pos.yMin + LaptopDialog.GetInstance().Positions[18].height;
 			}
 			else
 			{
 				this.AutoInfoWert[i].m_Pos = LaptopDialog.GetInstance().Positions[28];
-				this.AutoInfoWert[i].m_Pos.yMin += (float)(num * (i - 4));
+				this.AutoInfoWert[i].m_Pos.yMin += (float)(zeilenAbstand * (i - 4));
 				this.AutoInfoWert[i].m_Pos.yMax = this.AutoInfoWert[i].m_Pos.yMin + LaptopDialog.GetInstance().Positions[28].height;
 			}
 			this.AutoInfoWert[i].m_Alligment = TextAnchor.MiddleLeft;
@@ -180,12 +180,12 @@ public class LaptopDialog_Verkaufen : PopDialog
 	{
 		if (this.AnzahlAutos > 0)
 		{
-			int num = 0;
-			this.autoSelect.Paint(ref num);
+			int richtung = 0;
+			this.autoSelect.Paint(ref richtung);
 			// UpdateAuto runs every frame so the shown car follows the selector even when the
 			// arrows report no change.
 			this.UpdateAuto();
-			if (num != 0)
+			if (richtung != 0)
 			{
 				this.getAutoInfos(this.choosenAuto);
 			}
