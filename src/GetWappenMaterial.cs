@@ -18,12 +18,12 @@ public class GetWappenMaterial : MonoBehaviour
     {
         if (GetWappenMaterial.instance != null && GetWappenMaterial.instance.WappenMat != null)
         {
-            bool flag;
+            bool nationalWappen;
             // During a tournament the club crest is shown even where National is set.
             if (!GetWappenMaterial.instance.National || Game.IstTurnier())
             {
-                flag = false;
-                GetWappenMaterial.instance.WappenMat.mainTexture = Wappen_Token.GetVereinswappen(Game.nutzer[Game.currentPlayer - 1].m_SpielVerein, ref flag);
+                nationalWappen = false;
+                GetWappenMaterial.instance.WappenMat.mainTexture = Wappen_Token.GetVereinswappen(Game.nutzer[Game.currentPlayer - 1].m_SpielVerein, ref nationalWappen);
             }
             else
             {
@@ -41,11 +41,11 @@ public class GetWappenMaterial : MonoBehaviour
     {
         if (this.WappenMat != null)
         {
-            bool flag;
+            bool nationalWappen;
             if (!this.National || Game.IstTurnier())
             {
-                flag = false;
-                this.WappenMat.mainTexture = Wappen_Token.GetVereinswappen(Game.nutzer[Game.currentPlayer - 1].m_SpielVerein, ref flag);
+                nationalWappen = false;
+                this.WappenMat.mainTexture = Wappen_Token.GetVereinswappen(Game.nutzer[Game.currentPlayer - 1].m_SpielVerein, ref nationalWappen);
             }
             else
             {

@@ -27,13 +27,13 @@ public class GetWappenMaterialTrikot : MonoBehaviour
                 }
             }
 
-            bool flag;
+            bool nationalWappen;
             // National is written on the static instance but read back from it too, so this
             // object's own flag is not the one used.
             if (!GetWappenMaterialTrikot.instance.National || Game.IstTurnier())
             {
-                flag = false;
-                this.WappenMat.mainTexture = Wappen_Token.GetVereinswappen(Game.nutzer[Game.currentPlayer - 1].m_SpielVerein, ref flag);
+                nationalWappen = false;
+                this.WappenMat.mainTexture = Wappen_Token.GetVereinswappen(Game.nutzer[Game.currentPlayer - 1].m_SpielVerein, ref nationalWappen);
             }
             else
             {
