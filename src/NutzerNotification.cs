@@ -36,13 +36,13 @@ public class NutzerNotification
 		}
 		if (wie == NutzerNotification.notificationArt.nurMail || wie == NutzerNotification.notificationArt.mailUndPopup)
 		{
-			string[] array = new string[3];
-			array[0] = ueberschrift;
-			array[1] = absender;
-			array[2] = text;
+			string[] mailInfo = new string[3];
+			mailInfo[0] = ueberschrift;
+			mailInfo[1] = absender;
+			mailInfo[2] = text;
 			// Type 11 expects subject, sender and body at indices 0, 1 and 2, matching the order
 			// used in Mail_Text.
-			wer.m_Mailbox.receiveMail(11u, array, -99, 999u, true);
+			wer.m_Mailbox.receiveMail(11u, mailInfo, -99, 999u, true);
 		}
 		if (wie == NutzerNotification.notificationArt.nurPopup || wie == NutzerNotification.notificationArt.mailUndPopup || wie == NutzerNotification.notificationArt.anrufUndPopup)
 		{
