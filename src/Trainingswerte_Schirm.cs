@@ -899,7 +899,7 @@ public class Trainingswerte_Schirm : Schirm
                     if (!Main.instance.GetSpielewelt().weltKalender.weekStateMachine.getSpielerTagStatemachine()
                             .gehaltsPopupGesehen)
                         break;
-                    var strArray3 = new[]
+                    var mailInfo = new[]
                     {
                         Sprache.Text(282),
                         Game.getcurrentPlayer().m_SpielVerein != null
@@ -909,7 +909,7 @@ public class Trainingswerte_Schirm : Schirm
                     };
                     // The mail gets the salary heading, the short club name (or text 125 without a
                     // club) and the full salary text.
-                    Game.getcurrentPlayer().m_Mailbox.receiveMail(11U, strArray3,
+                    Game.getcurrentPlayer().m_Mailbox.receiveMail(11U, mailInfo,
                         -99, 999U, true);
                     KlickEvent(18);
                 }
