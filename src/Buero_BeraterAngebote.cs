@@ -52,18 +52,18 @@ public class Buero_BeraterAngebote : Schirm
 		// must be loaded before any button or card is placed.
 		Buero_BeraterAngebote.LoadPositons();
 		// The token may already be set on a later SetSchirm call. It is only fetched when missing.
-		bool flag = this.guiToken == null;
-		if (flag)
+		bool tokenFehlt = this.guiToken == null;
+		if (tokenFehlt)
 		{
 			this.guiToken = GUI_Token.instance;
 		}
-		bool flag2 = this.grafik == null;
-		if (flag2)
+		bool grafikFehlt = this.grafik == null;
+		if (grafikFehlt)
 		{
 			this.grafik = Grafik_Buero.GetInstance();
 		}
-		bool flag3 = this.beraterFunktionenButtons == null;
-		if (flag3)
+		bool funktionenFehlen = this.beraterFunktionenButtons == null;
+		if (funktionenFehlen)
 		{
 			// The menu is created once and kept on later calls. Only its layout is reapplied, so
 			// its current selection survives a re-setup.
@@ -80,16 +80,16 @@ public class Buero_BeraterAngebote : Schirm
 		this.beraterFunktionenButtons.m_Fontgr = 18;
 		this.beraterFunktionenButtons.StartB();
 		// StartB may leave no selection (negative). The first button is forced as the default.
-		bool flag4 = this.beraterFunktionenButtons.m_Sel < 0;
-		if (flag4)
+		bool keineFunktionGewaehlt = this.beraterFunktionenButtons.m_Sel < 0;
+		if (keineFunktionGewaehlt)
 		{
 			this.beraterFunktionenButtons.m_Sel = 0;
 		}
 		// The function menu shows no persistent selection marker, while the category menu below
 		// does, so the active category stays highlighted.
 		this.beraterFunktionenButtons.m_Selector = false;
-		bool flag5 = this.beraterKategorieButtons == null;
-		if (flag5)
+		bool kategorienFehlen = this.beraterKategorieButtons == null;
+		if (kategorienFehlen)
 		{
 			this.beraterKategorieButtons = new Button_Menue(4, false);
 			this.beraterKategorieButtons.m_AnzahlButtons = 4;
@@ -101,8 +101,8 @@ public class Buero_BeraterAngebote : Schirm
 		this.beraterKategorieButtons.m_Abstand += 4;
 		this.beraterKategorieButtons.m_Fontgr = 18;
 		this.beraterKategorieButtons.StartB();
-		bool flag6 = this.beraterKategorieButtons.m_Sel < 0;
-		if (flag6)
+		bool keineKategorieGewaehlt = this.beraterKategorieButtons.m_Sel < 0;
+		if (keineKategorieGewaehlt)
 		{
 			this.beraterKategorieButtons.m_Sel = 0;
 		}
@@ -114,8 +114,8 @@ public class Buero_BeraterAngebote : Schirm
 
 	private void InitButtons()
 	{
-		bool flag = this.guiToken == null;
-		if (flag)
+		bool tokenFehlt = this.guiToken == null;
+		if (tokenFehlt)
 		{
 			this.guiToken = GUI_Token.instance;
 		}
@@ -123,12 +123,12 @@ public class Buero_BeraterAngebote : Schirm
 		this.beendenButton.m_Pos = this.Positions[3];
 		this.beendenButton.m_Ebene = 1;
 		this.beendenButton.m_Typ = 28;
-		Rect rect = this.Positions[1];
-		Rect rect2 = this.Positions[2];
+		Rect posLinks = this.Positions[1];
+		Rect posRechts = this.Positions[2];
 		// Applicant cards use the height of Positions[1]. Rows advance by 1.2 times that height;
 		// with a height of 100 each row starts 120 lower, leaving a 20 pixel gap.
-		int num = (int)this.Positions[1].height;
-		int num2 = (int)((double)num * 1.2);
+		int kartenHoehe = (int)this.Positions[1].height;
+		int zeilenAbstand = (int)((double)kartenHoehe * 1.2);
 		this.angestellterBeraterKarte = new BeraterVisitenkarte(0);
 		this.angestellterBeraterKarte.m_Pos = this.Positions[6];
 		this.angestellertFitnessTrainerKarte = new BeraterVisitenkarte(0);
@@ -158,26 +158,26 @@ public class Buero_BeraterAngebote : Schirm
 			this.FitnessTrainerKarten[i] = new BeraterVisitenkarte(0);
 			this.personalCoachKarten[i] = new BeraterVisitenkarte(0);
 			this.physioKarten[i] = new BeraterVisitenkarte(0);
-			bool flag2 = i % 2 == 0;
-			if (flag2)
+			bool linkeSpalte = i % 2 == 0;
+			if (linkeSpalte)
 			{
-				this.beraterKarten[i].m_Pos = rect;
-				this.FitnessTrainerKarten[i].m_Pos = rect;
-				this.personalCoachKarten[i].m_Pos = rect;
-				this.physioKarten[i].m_Pos = rect;
-				// Moving y keeps the size, and setting yMax then pins the height back to num, so
+				this.beraterKarten[i].m_Pos = posLinks;
+				this.FitnessTrainerKarten[i].m_Pos = posLinks;
+				this.personalCoachKarten[i].m_Pos = posLinks;
+				this.physioKarten[i].m_Pos = posLinks;
+				// Moving y keeps the size, and setting yMax then pins the height back to kartenHoehe, so
 				// every card in a column has the same height.
-				rect.y += (float)num2;
-				rect.yMax = rect.y + (float)num;
+				posLinks.y += (float)zeilenAbstand;
+				posLinks.yMax = posLinks.y + (float)kartenHoehe;
 			}
 			else
 			{
-				this.beraterKarten[i].m_Pos = rect2;
-				this.FitnessTrainerKarten[i].m_Pos = rect2;
-				this.personalCoachKarten[i].m_Pos = rect2;
-				this.physioKarten[i].m_Pos = rect2;
-				rect2.y += (float)num2;
-				rect2.yMax = rect2.y + (float)num;
+				this.beraterKarten[i].m_Pos = posRechts;
+				this.FitnessTrainerKarten[i].m_Pos = posRechts;
+				this.personalCoachKarten[i].m_Pos = posRechts;
+				this.physioKarten[i].m_Pos = posRechts;
+				posRechts.y += (float)zeilenAbstand;
+				posRechts.yMax = posRechts.y + (float)kartenHoehe;
 			}
 		}
 		this.beraterTagLabel = new Label();
@@ -230,39 +230,39 @@ public class Buero_BeraterAngebote : Schirm
 		for (int j = 0; j < Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.countAktiveBeraterverhandlungen(); j++)
 		{
 			Beraterverhandlung beraterverhandlung = Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.getBeraterverhandlung(j);
-			bool flag = beraterverhandlung != null;
-			if (flag)
+			bool verhandlungDa = beraterverhandlung != null;
+			if (verhandlungDa)
 			{
 				Beratervertrag beratervertrag = (Beratervertrag)beraterverhandlung.getVertragspartnerZielvertrag();
-				bool flag2 = beratervertrag != null;
-				if (flag2)
+				bool vertragDa = beratervertrag != null;
+				if (vertragDa)
 				{
 					Berater berater = beratervertrag.m_Berater;
 					// An applicant whom Welt_Personal reports as already taken keeps a hidden
 					// card, even while the offer is still counted as active.
-					bool flag3 = !Welt_Personal.beraterVergeben(berater);
-					if (flag3)
+					bool beraterFrei = !Welt_Personal.beraterVergeben(berater);
+					if (beraterFrei)
 					{
-						bool flag4 = j < this.beraterKarten.Length;
-						if (flag4)
+						bool kartePasst = j < this.beraterKarten.Length;
+						if (kartePasst)
 						{
 							this.beraterKarten[j].m_Portrait = BeraterBilderToken.instance.beraterBilder[(int)berater.getAussehen()];
 							// The contract term field is multiplied by 12 before it is handed to
 							// getInfoString. A value of 2 becomes 24, on the same scale as the
 							// m_RestLaufzeitMonate used for hired staff below.
-							int num = beratervertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.laufzeit) * 12;
+							int laufzeitMonate = beratervertrag.getIntWertVonFeld(VertragsWert.VertragsWertTyp.laufzeit) * 12;
 							// Only advisor cards add the negotiation info string, because advisors
 							// go through a full negotiation screen instead of a simple accept
 							// prompt.
-							this.beraterKarten[j].m_infoLabel.m_Text = berater.getInfoString(true, num) + "\n" + beraterverhandlung.getVertragsKostenString() + "\n" + beraterverhandlung.getVertragsInfoString(true);
+							this.beraterKarten[j].m_infoLabel.m_Text = berater.getInfoString(true, laufzeitMonate) + "\n" + beraterverhandlung.getVertragsKostenString() + "\n" + beraterverhandlung.getVertragsInfoString(true);
 							this.beraterKarten[j].m_namensLabel.m_Text = berater.getName();
 							this.beraterKarten[j].visible = true;
 						}
 					}
 					else
 					{
-						bool flag5 = j < this.beraterKarten.Length;
-						if (flag5)
+						bool kartePasst = j < this.beraterKarten.Length;
+						if (kartePasst)
 						{
 							this.beraterKarten[j].visible = false;
 						}
@@ -270,8 +270,8 @@ public class Buero_BeraterAngebote : Schirm
 				}
 				else
 				{
-					bool flag6 = j < this.beraterKarten.Length;
-					if (flag6)
+					bool kartePasst = j < this.beraterKarten.Length;
+					if (kartePasst)
 					{
 						this.beraterKarten[j].visible = false;
 					}
@@ -279,8 +279,8 @@ public class Buero_BeraterAngebote : Schirm
 			}
 			else
 			{
-				bool flag7 = j < this.beraterKarten.Length;
-				if (flag7)
+				bool kartePasst = j < this.beraterKarten.Length;
+				if (kartePasst)
 				{
 					this.beraterKarten[j].visible = false;
 				}
@@ -289,27 +289,27 @@ public class Buero_BeraterAngebote : Schirm
 		for (int k = 0; k < Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.countAktiveFitnessverhandlungen(); k++)
 		{
 			FitnessTrainervertrag fitnessTrainerAngebot = Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.getFitnessTrainerAngebot(k);
-			bool flag8 = fitnessTrainerAngebot != null;
-			if (flag8)
+			bool angebotDa = fitnessTrainerAngebot != null;
+			if (angebotDa)
 			{
 				FitnessTrainer trainer = fitnessTrainerAngebot.m_Trainer;
-				bool flag9 = !Welt_Personal.fitnessTrainerVergeben(trainer);
-				if (flag9)
+				bool trainerFrei = !Welt_Personal.fitnessTrainerVergeben(trainer);
+				if (trainerFrei)
 				{
-					bool flag10 = k < this.FitnessTrainerKarten.Length;
-					if (flag10)
+					bool kartePasst = k < this.FitnessTrainerKarten.Length;
+					if (kartePasst)
 					{
 						this.FitnessTrainerKarten[k].m_Portrait = BeraterBilderToken.instance.fitnessTrainerBilder[(int)trainer.getAussehen()];
-						int num2 = fitnessTrainerAngebot.getIntWertVonFeld(VertragsWert.VertragsWertTyp.laufzeit) * 12;
-						this.FitnessTrainerKarten[k].m_infoLabel.m_Text = trainer.getInfoString(true, num2) + "\n" + fitnessTrainerAngebot.getVertragsKostenString();
+						int laufzeitMonate = fitnessTrainerAngebot.getIntWertVonFeld(VertragsWert.VertragsWertTyp.laufzeit) * 12;
+						this.FitnessTrainerKarten[k].m_infoLabel.m_Text = trainer.getInfoString(true, laufzeitMonate) + "\n" + fitnessTrainerAngebot.getVertragsKostenString();
 						this.FitnessTrainerKarten[k].m_namensLabel.m_Text = trainer.getName();
 						this.FitnessTrainerKarten[k].visible = true;
 					}
 				}
 				else
 				{
-					bool flag11 = k < this.FitnessTrainerKarten.Length;
-					if (flag11)
+					bool kartePasst = k < this.FitnessTrainerKarten.Length;
+					if (kartePasst)
 					{
 						this.FitnessTrainerKarten[k].visible = false;
 					}
@@ -317,8 +317,8 @@ public class Buero_BeraterAngebote : Schirm
 			}
 			else
 			{
-				bool flag12 = k < this.FitnessTrainerKarten.Length;
-				if (flag12)
+				bool kartePasst = k < this.FitnessTrainerKarten.Length;
+				if (kartePasst)
 				{
 					this.FitnessTrainerKarten[k].visible = false;
 				}
@@ -327,27 +327,27 @@ public class Buero_BeraterAngebote : Schirm
 		for (int l = 0; l < Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.countAktivePersonalCoachVerhandlungen(); l++)
 		{
 			PersonalCoachvertrag personalCoachAngebot = Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.getPersonalCoachAngebot(l);
-			bool flag13 = personalCoachAngebot != null;
-			if (flag13)
+			bool angebotDa = personalCoachAngebot != null;
+			if (angebotDa)
 			{
 				PersonalCoach personalCoach = personalCoachAngebot.m_PersonalCoach;
-				bool flag14 = !Welt_Personal.personalCoachVergeben(personalCoach);
-				if (flag14)
+				bool coachFrei = !Welt_Personal.personalCoachVergeben(personalCoach);
+				if (coachFrei)
 				{
-					bool flag15 = l < this.personalCoachKarten.Length;
-					if (flag15)
+					bool kartePasst = l < this.personalCoachKarten.Length;
+					if (kartePasst)
 					{
 						this.personalCoachKarten[l].m_Portrait = BeraterBilderToken.instance.personalCoachBilder[(int)personalCoach.getAussehen()];
-						int num3 = personalCoachAngebot.getIntWertVonFeld(VertragsWert.VertragsWertTyp.laufzeit) * 12;
-						this.personalCoachKarten[l].m_infoLabel.m_Text = personalCoach.getInfoString(true, num3) + "\n" + personalCoachAngebot.getVertragsKostenString();
+						int laufzeitMonate = personalCoachAngebot.getIntWertVonFeld(VertragsWert.VertragsWertTyp.laufzeit) * 12;
+						this.personalCoachKarten[l].m_infoLabel.m_Text = personalCoach.getInfoString(true, laufzeitMonate) + "\n" + personalCoachAngebot.getVertragsKostenString();
 						this.personalCoachKarten[l].m_namensLabel.m_Text = personalCoach.getName();
 						this.personalCoachKarten[l].visible = true;
 					}
 				}
 				else
 				{
-					bool flag16 = l < this.personalCoachKarten.Length;
-					if (flag16)
+					bool kartePasst = l < this.personalCoachKarten.Length;
+					if (kartePasst)
 					{
 						this.personalCoachKarten[l].visible = false;
 					}
@@ -355,8 +355,8 @@ public class Buero_BeraterAngebote : Schirm
 			}
 			else
 			{
-				bool flag17 = l < this.personalCoachKarten.Length;
-				if (flag17)
+				bool kartePasst = l < this.personalCoachKarten.Length;
+				if (kartePasst)
 				{
 					this.personalCoachKarten[l].visible = false;
 				}
@@ -365,27 +365,27 @@ public class Buero_BeraterAngebote : Schirm
 		for (int m = 0; m < Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.countAktivePhysioverhandlungen(); m++)
 		{
 			Physiovertrag physioAngebot = Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.getPhysioAngebot(m);
-			bool flag18 = physioAngebot != null;
-			if (flag18)
+			bool angebotDa = physioAngebot != null;
+			if (angebotDa)
 			{
 				Physio physio = physioAngebot.m_Physio;
-				bool flag19 = !Welt_Personal.physioVergeben(physio);
-				if (flag19)
+				bool physioFrei = !Welt_Personal.physioVergeben(physio);
+				if (physioFrei)
 				{
-					bool flag20 = m < this.physioKarten.Length;
-					if (flag20)
+					bool kartePasst = m < this.physioKarten.Length;
+					if (kartePasst)
 					{
 						this.physioKarten[m].m_Portrait = BeraterBilderToken.instance.physioBilder[(int)physio.getAussehen()];
-						int num4 = physioAngebot.getIntWertVonFeld(VertragsWert.VertragsWertTyp.laufzeit) * 12;
-						this.physioKarten[m].m_infoLabel.m_Text = physio.getInfoString(true, num4) + "\n" + physioAngebot.getVertragsKostenString();
+						int laufzeitMonate = physioAngebot.getIntWertVonFeld(VertragsWert.VertragsWertTyp.laufzeit) * 12;
+						this.physioKarten[m].m_infoLabel.m_Text = physio.getInfoString(true, laufzeitMonate) + "\n" + physioAngebot.getVertragsKostenString();
 						this.physioKarten[m].m_namensLabel.m_Text = physio.getName();
 						this.physioKarten[m].visible = true;
 					}
 				}
 				else
 				{
-					bool flag21 = m < this.physioKarten.Length;
-					if (flag21)
+					bool kartePasst = m < this.physioKarten.Length;
+					if (kartePasst)
 					{
 						this.physioKarten[m].visible = false;
 					}
@@ -393,8 +393,8 @@ public class Buero_BeraterAngebote : Schirm
 			}
 			else
 			{
-				bool flag22 = m < this.physioKarten.Length;
-				if (flag22)
+				bool kartePasst = m < this.physioKarten.Length;
+				if (kartePasst)
 				{
 					this.physioKarten[m].visible = false;
 				}
@@ -402,20 +402,20 @@ public class Buero_BeraterAngebote : Schirm
 		}
 		// A hired card is only filled while that staff member exists. Paint checks the same null
 		// condition before drawing the card, so an empty position is never drawn.
-		bool flag23 = nutzer.angestellte.m_Berater != null;
-		if (flag23)
+		bool hatBerater = nutzer.angestellte.m_Berater != null;
+		if (hatBerater)
 		{
-			Berater berater2 = nutzer.angestellte.m_Berater;
-			this.angestellterBeraterKarte.m_Portrait = BeraterBilderToken.instance.beraterBilder[(int)berater2.getAussehen()];
-			this.angestellterBeraterKarte.m_infoLabel.m_Text = berater2.getInfoString(true, berater2.m_RestLaufzeitMonate);
+			Berater angestellterBerater = nutzer.angestellte.m_Berater;
+			this.angestellterBeraterKarte.m_Portrait = BeraterBilderToken.instance.beraterBilder[(int)angestellterBerater.getAussehen()];
+			this.angestellterBeraterKarte.m_infoLabel.m_Text = angestellterBerater.getInfoString(true, angestellterBerater.m_RestLaufzeitMonate);
 			// getBeraterMonatskosten takes a slot index: 0 advisor, 1 fitness trainer, 2 physio, 3
 			// personal coach. The physio comes before the personal coach here, unlike the category
 			// button order.
 			this.angestellterBeraterKarte.m_infoLabel.m_Text += "\n" + HF.FormatGTZ(nutzer.m_Verhandlungen.getBeraterMonatskosten(0), 0, false) + " €";
-			this.angestellterBeraterKarte.m_namensLabel.m_Text = berater2.getName();
+			this.angestellterBeraterKarte.m_namensLabel.m_Text = angestellterBerater.getName();
 		}
-		bool flag24 = nutzer.angestellte.m_FitnessTrainer != null;
-		if (flag24)
+		bool hatFitnessTrainer = nutzer.angestellte.m_FitnessTrainer != null;
+		if (hatFitnessTrainer)
 		{
 			FitnessTrainer fitnessTrainer = nutzer.angestellte.m_FitnessTrainer;
 			this.angestellertFitnessTrainerKarte.m_Portrait = BeraterBilderToken.instance.fitnessTrainerBilder[(int)fitnessTrainer.getAussehen()];
@@ -423,23 +423,23 @@ public class Buero_BeraterAngebote : Schirm
 			this.angestellertFitnessTrainerKarte.m_infoLabel.m_Text += "\n" + HF.FormatGTZ(nutzer.m_Verhandlungen.getBeraterMonatskosten(1), 0, false) + " €";
 			this.angestellertFitnessTrainerKarte.m_namensLabel.m_Text = fitnessTrainer.getName();
 		}
-		bool flag25 = nutzer.angestellte.m_Physio != null;
-		if (flag25)
+		bool hatPhysio = nutzer.angestellte.m_Physio != null;
+		if (hatPhysio)
 		{
-			Physio physio2 = nutzer.angestellte.m_Physio;
-			this.angestellterPhysioKarte.m_Portrait = BeraterBilderToken.instance.physioBilder[(int)physio2.getAussehen()];
-			this.angestellterPhysioKarte.m_infoLabel.m_Text = physio2.getInfoString(true, physio2.m_RestLaufzeitMonate);
+			Physio angestellterPhysio = nutzer.angestellte.m_Physio;
+			this.angestellterPhysioKarte.m_Portrait = BeraterBilderToken.instance.physioBilder[(int)angestellterPhysio.getAussehen()];
+			this.angestellterPhysioKarte.m_infoLabel.m_Text = angestellterPhysio.getInfoString(true, angestellterPhysio.m_RestLaufzeitMonate);
 			this.angestellterPhysioKarte.m_infoLabel.m_Text += "\n" + HF.FormatGTZ(nutzer.m_Verhandlungen.getBeraterMonatskosten(2), 0, false) + " €";
-			this.angestellterPhysioKarte.m_namensLabel.m_Text = physio2.getName();
+			this.angestellterPhysioKarte.m_namensLabel.m_Text = angestellterPhysio.getName();
 		}
-		bool flag26 = nutzer.angestellte.m_PersonalCoach != null;
-		if (flag26)
+		bool hatPersonalCoach = nutzer.angestellte.m_PersonalCoach != null;
+		if (hatPersonalCoach)
 		{
-			PersonalCoach personalCoach2 = nutzer.angestellte.m_PersonalCoach;
-			this.angestellertPersonalCoachKarte.m_Portrait = BeraterBilderToken.instance.personalCoachBilder[(int)personalCoach2.getAussehen()];
-			this.angestellertPersonalCoachKarte.m_infoLabel.m_Text = personalCoach2.getInfoString(true, personalCoach2.m_RestLaufzeitMonate);
+			PersonalCoach angestellterCoach = nutzer.angestellte.m_PersonalCoach;
+			this.angestellertPersonalCoachKarte.m_Portrait = BeraterBilderToken.instance.personalCoachBilder[(int)angestellterCoach.getAussehen()];
+			this.angestellertPersonalCoachKarte.m_infoLabel.m_Text = angestellterCoach.getInfoString(true, angestellterCoach.m_RestLaufzeitMonate);
 			this.angestellertPersonalCoachKarte.m_infoLabel.m_Text += "\n" + HF.FormatGTZ(nutzer.m_Verhandlungen.getBeraterMonatskosten(3), 0, false) + " €";
-			this.angestellertPersonalCoachKarte.m_namensLabel.m_Text = personalCoach2.getName();
+			this.angestellertPersonalCoachKarte.m_namensLabel.m_Text = angestellterCoach.getName();
 		}
 		// Button texts are reassigned on every refresh so that they follow the current language.
 		this.beraterFunktionenButtons.button[0].m_Text = Sprache.Text(343);
@@ -460,15 +460,15 @@ public class Buero_BeraterAngebote : Schirm
 
 	public void Paint()
 	{
-		bool flag = this.guiToken == null;
-		if (flag)
+		bool tokenFehlt = this.guiToken == null;
+		if (tokenFehlt)
 		{
 			this.guiToken = GUI_Token.instance;
 		}
 		// While a negotiation runs, only the negotiation screen is drawn. The list and its buttons
 		// take no clicks.
-		bool flag2 = !this.verhandlungAktiv;
-		if (flag2)
+		bool listeAnzeigen = !this.verhandlungAktiv;
+		if (listeAnzeigen)
 		{
 			GUI.DrawTexture(this.Positions[0], this.guiToken.m_BewerbungsMappe);
 			this.bewerbungUeberschriftLabel.Paint();
@@ -476,23 +476,23 @@ public class Buero_BeraterAngebote : Schirm
 			Nutzer nutzer = Game.nutzer[Game.currentPlayer - 1];
 			// Clicking a hired card only records which staff member is selected. The selection
 			// persists across frames until a dismissal clears it.
-			bool flag3 = nutzer.angestellte.m_Berater != null && this.angestellterBeraterKarte.Paint(0);
-			if (flag3)
+			bool beraterGeklickt = nutzer.angestellte.m_Berater != null && this.angestellterBeraterKarte.Paint(0);
+			if (beraterGeklickt)
 			{
 				this.beraterWahl = Buero_BeraterAngebote.WahlTyp.Berater;
 			}
-			bool flag4 = nutzer.angestellte.m_FitnessTrainer != null && this.angestellertFitnessTrainerKarte.Paint(0);
-			if (flag4)
+			bool fitnessGeklickt = nutzer.angestellte.m_FitnessTrainer != null && this.angestellertFitnessTrainerKarte.Paint(0);
+			if (fitnessGeklickt)
 			{
 				this.beraterWahl = Buero_BeraterAngebote.WahlTyp.FitnessTrainer;
 			}
-			bool flag5 = nutzer.angestellte.m_Physio != null && this.angestellterPhysioKarte.Paint(0);
-			if (flag5)
+			bool physioGeklickt = nutzer.angestellte.m_Physio != null && this.angestellterPhysioKarte.Paint(0);
+			if (physioGeklickt)
 			{
 				this.beraterWahl = Buero_BeraterAngebote.WahlTyp.Physio;
 			}
-			bool flag6 = nutzer.angestellte.m_PersonalCoach != null && this.angestellertPersonalCoachKarte.Paint(0);
-			if (flag6)
+			bool coachGeklickt = nutzer.angestellte.m_PersonalCoach != null && this.angestellertPersonalCoachKarte.Paint(0);
+			if (coachGeklickt)
 			{
 				this.beraterWahl = Buero_BeraterAngebote.WahlTyp.PersonalCoach;
 			}
@@ -528,8 +528,8 @@ public class Buero_BeraterAngebote : Schirm
 			{
 				for (int i = 0; i < 6; i++)
 				{
-					bool flag7 = this.beraterKarten[i].Paint(0);
-					if (flag7)
+					bool karteGeklickt = this.beraterKarten[i].Paint(0);
+					if (karteGeklickt)
 					{
 						this.selectedBewerber = i;
 						this.KlickEvent(1);
@@ -541,8 +541,8 @@ public class Buero_BeraterAngebote : Schirm
 			{
 				for (int j = 0; j < 6; j++)
 				{
-					bool flag8 = this.FitnessTrainerKarten[j].Paint(0);
-					if (flag8)
+					bool karteGeklickt = this.FitnessTrainerKarten[j].Paint(0);
+					if (karteGeklickt)
 					{
 						this.selectedBewerber = j;
 						this.KlickEvent(1);
@@ -554,8 +554,8 @@ public class Buero_BeraterAngebote : Schirm
 			{
 				for (int k = 0; k < 6; k++)
 				{
-					bool flag9 = this.personalCoachKarten[k].Paint(0);
-					if (flag9)
+					bool karteGeklickt = this.personalCoachKarten[k].Paint(0);
+					if (karteGeklickt)
 					{
 						this.selectedBewerber = k;
 						this.KlickEvent(1);
@@ -567,8 +567,8 @@ public class Buero_BeraterAngebote : Schirm
 			{
 				for (int l = 0; l < 6; l++)
 				{
-					bool flag10 = this.physioKarten[l].Paint(0);
-					if (flag10)
+					bool karteGeklickt = this.physioKarten[l].Paint(0);
+					if (karteGeklickt)
 					{
 						this.selectedBewerber = l;
 						this.KlickEvent(1);
@@ -578,32 +578,32 @@ public class Buero_BeraterAngebote : Schirm
 			}
 			}
 			GUI.DrawTexture(this.Positions[4], this.guiToken.m_BeendenButtonHintergrund);
-			bool flag11 = this.beendenButton.Paint();
-			if (flag11)
+			bool beendenGeklickt = this.beendenButton.Paint();
+			if (beendenGeklickt)
 			{
 				this.KlickEvent(2);
 			}
-			int num = -1;
+			int knopf = -1;
 			// WahlTyp.nichts is 0, so any selection passes. Dismiss and extend only appear once a
 			// hired card is chosen.
-			bool flag12 = this.beraterWahl > Buero_BeraterAngebote.WahlTyp.nichts;
-			if (flag12)
+			bool personalGewaehlt = this.beraterWahl > Buero_BeraterAngebote.WahlTyp.nichts;
+			if (personalGewaehlt)
 			{
-				num = this.beraterFunktionenButtons.Paint();
-				bool flag13 = num >= 0;
-				if (flag13)
+				knopf = this.beraterFunktionenButtons.Paint();
+				bool funktionGeklickt = knopf >= 0;
+				if (funktionGeklickt)
 				{
 					// Function button 0 becomes event 7 (dismiss) and button 1 becomes event 8
 					// (extend).
-					this.KlickEvent(num + 7);
+					this.KlickEvent(knopf + 7);
 				}
 			}
-			num = this.beraterKategorieButtons.Paint();
-			bool flag14 = num >= 0;
-			if (flag14)
+			knopf = this.beraterKategorieButtons.Paint();
+			bool kategorieGeklickt = knopf >= 0;
+			if (kategorieGeklickt)
 			{
 				// Category button n becomes event n + 3, so events 3 to 6 switch the page.
-				this.KlickEvent(num + 3);
+				this.KlickEvent(knopf + 3);
 			}
 		}
 		else
@@ -631,8 +631,8 @@ public class Buero_BeraterAngebote : Schirm
 	{
 		// Clicks are dropped while the office blocks popups or the general popup is already open.
 		// This keeps a second prompt from overwriting the one awaiting an answer.
-		bool flag = this.grafik.PopUpBlocker() || Main_Grafik.instance.currentPopSchirm == Main_Grafik.PopSchirme.Allgemein;
-		if (!flag)
+		bool blockiert = this.grafik.PopUpBlocker() || Main_Grafik.instance.currentPopSchirm == Main_Grafik.PopSchirme.Allgemein;
+		if (!blockiert)
 		{
 			Nutzer nutzer = Game.nutzer[Game.currentPlayer - 1];
 			switch (welches)
@@ -849,11 +849,11 @@ public class Buero_BeraterAngebote : Schirm
 	/// </summary>
 	public static void RePaintEbene()
 	{
-		bool flag = Buero_BeraterAngebote.instance.kuendigungsModus;
-		if (flag)
+		bool kuendigen = Buero_BeraterAngebote.instance.kuendigungsModus;
+		if (kuendigen)
 		{
 			Nutzer nutzer = Game.nutzer[Game.currentPlayer - 1];
-			bool flag2 = Buero_BeraterAngebote.instance.verlModus;
+			bool verlaengern = Buero_BeraterAngebote.instance.verlModus;
 			bool bestaetigt = Main_Grafik.instance.AllgemeinPopSchirm.m_KlickEvent == 1;
 			// A prompt that was closed without a confirm ends both modes.
 			if (!bestaetigt && Main_Grafik.instance.currentPopSchirm != Main_Grafik.PopSchirme.Allgemein)
@@ -863,11 +863,11 @@ public class Buero_BeraterAngebote : Schirm
 			}
 			// The extension branch runs only on a confirm, which it consumes. It calls LaufzeitVerl
 			// and clears both flags whether it succeeds or fails.
-			if (flag2 && bestaetigt)
+			if (verlaengern && bestaetigt)
 			{
 				Main_Grafik.instance.AllgemeinPopSchirm.m_KlickEvent = 0;
-				bool flag3 = Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.LaufzeitVerl(Buero_BeraterAngebote.instance.beraterWahl);
-				if (flag3)
+				bool verlaengert = Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.LaufzeitVerl(Buero_BeraterAngebote.instance.beraterWahl);
+				if (verlaengert)
 				{
 					Buero_BeraterAngebote.instance.kuendigungsModus = false;
 					Buero_BeraterAngebote.instance.verlModus = false;
@@ -880,14 +880,14 @@ public class Buero_BeraterAngebote : Schirm
 					Buero_BeraterAngebote.instance.verlModus = false;
 				}
 			}
-			else if (!flag2)
+			else if (!verlaengern)
 			{
 				// A value of 1 in m_KlickEvent means the popup was confirmed. Any other value
 				// leaves dismissal mode pending while the popup is still open.
-				bool flag4 = Main_Grafik.instance.AllgemeinPopSchirm.m_KlickEvent == 1;
-				if (flag4)
+				bool kuendigungBestaetigt = Main_Grafik.instance.AllgemeinPopSchirm.m_KlickEvent == 1;
+				if (kuendigungBestaetigt)
 				{
-					int num = 0;
+					int abfindung = 0;
 					string text = "";
 					switch (Buero_BeraterAngebote.instance.beraterWahl)
 					{
@@ -897,25 +897,25 @@ public class Buero_BeraterAngebote : Schirm
 						Buero_BeraterAngebote.instance.beraterWahl = Buero_BeraterAngebote.WahlTyp.nichts;
 						// The severance is read before the contract is ended, so the charge
 						// reflects the contract being dismissed.
-						num = nutzer.m_Verhandlungen.getKuendigungsKosten(Vertrag.VertragsTyp.physiovertrag);
+						abfindung = nutzer.m_Verhandlungen.getKuendigungsKosten(Vertrag.VertragsTyp.physiovertrag);
 						text = nutzer.m_Verhandlungen.PhysioVertragKuendigen();
 						Buero_BeraterAngebote.instance.kuendigungsModus = false;
 						break;
 					case Buero_BeraterAngebote.WahlTyp.PersonalCoach:
 						Buero_BeraterAngebote.instance.beraterWahl = Buero_BeraterAngebote.WahlTyp.nichts;
-						num = nutzer.m_Verhandlungen.getKuendigungsKosten(Vertrag.VertragsTyp.personalcoachvertrag);
+						abfindung = nutzer.m_Verhandlungen.getKuendigungsKosten(Vertrag.VertragsTyp.personalcoachvertrag);
 						text = nutzer.m_Verhandlungen.PersonalCoachVertragKuendigen();
 						Buero_BeraterAngebote.instance.kuendigungsModus = false;
 						break;
 					case Buero_BeraterAngebote.WahlTyp.Berater:
 						Buero_BeraterAngebote.instance.beraterWahl = Buero_BeraterAngebote.WahlTyp.nichts;
-						num = nutzer.m_Verhandlungen.getKuendigungsKosten(Vertrag.VertragsTyp.beratervertrag);
+						abfindung = nutzer.m_Verhandlungen.getKuendigungsKosten(Vertrag.VertragsTyp.beratervertrag);
 						text = nutzer.m_Verhandlungen.BeratervertragKuendigen();
 						Buero_BeraterAngebote.instance.kuendigungsModus = false;
 						break;
 					case Buero_BeraterAngebote.WahlTyp.FitnessTrainer:
 						Buero_BeraterAngebote.instance.beraterWahl = Buero_BeraterAngebote.WahlTyp.nichts;
-						num = nutzer.m_Verhandlungen.getKuendigungsKosten(Vertrag.VertragsTyp.fitnesstrainervertrag);
+						abfindung = nutzer.m_Verhandlungen.getKuendigungsKosten(Vertrag.VertragsTyp.fitnesstrainervertrag);
 						text = nutzer.m_Verhandlungen.FitnesTrainerVertragKuendigen();
 						Buero_BeraterAngebote.instance.kuendigungsModus = false;
 						break;
@@ -923,7 +923,7 @@ public class Buero_BeraterAngebote : Schirm
 					// The severance is charged with the text returned by the dismissal call as the
 					// booking text. If beraterWahl matched no case, 0 and an empty text are
 					// charged.
-					nutzer.AusgabenVerrechnen(num, Kalkulation.Kontobewegung.beraterkuendigung, text);
+					nutzer.AusgabenVerrechnen(abfindung, Kalkulation.Kontobewegung.beraterkuendigung, text);
 					// The confirm is consumed so it cannot trigger again on the next repaint
 					// event.
 					Main_Grafik.instance.AllgemeinPopSchirm.m_KlickEvent = 0;
@@ -946,8 +946,8 @@ public class Buero_BeraterAngebote : Schirm
 		{
 		case Buero_BeraterAngebote.Seite.FitnessTrainer:
 		{
-			bool flag5 = Main_Grafik.instance.AllgemeinPopSchirm.m_KlickEvent == 1;
-			if (flag5)
+			bool angenommen = Main_Grafik.instance.AllgemeinPopSchirm.m_KlickEvent == 1;
+			if (angenommen)
 			{
 				// The confirm is reset before the contract is set, so a repeated event cannot hire
 				// twice.
@@ -959,8 +959,8 @@ public class Buero_BeraterAngebote : Schirm
 		}
 		case Buero_BeraterAngebote.Seite.PersonalCoach:
 		{
-			bool flag6 = Main_Grafik.instance.AllgemeinPopSchirm.m_KlickEvent == 1;
-			if (flag6)
+			bool angenommen = Main_Grafik.instance.AllgemeinPopSchirm.m_KlickEvent == 1;
+			if (angenommen)
 			{
 				Main_Grafik.instance.AllgemeinPopSchirm.m_KlickEvent = 0;
 				Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.setVertrag(Vertrag.VertragsTyp.personalcoachvertrag, Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.getPersonalCoachAngebot(Buero_BeraterAngebote.instance.selectedBewerber), false);
@@ -970,8 +970,8 @@ public class Buero_BeraterAngebote : Schirm
 		}
 		case Buero_BeraterAngebote.Seite.Physio:
 		{
-			bool flag7 = Main_Grafik.instance.AllgemeinPopSchirm.m_KlickEvent == 1;
-			if (flag7)
+			bool angenommen = Main_Grafik.instance.AllgemeinPopSchirm.m_KlickEvent == 1;
+			if (angenommen)
 			{
 				Main_Grafik.instance.AllgemeinPopSchirm.m_KlickEvent = 0;
 				Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.setVertrag(Vertrag.VertragsTyp.physiovertrag, Game.nutzer[Game.currentPlayer - 1].m_Verhandlungen.getPhysioAngebot(Buero_BeraterAngebote.instance.selectedBewerber), false);
