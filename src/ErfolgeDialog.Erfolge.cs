@@ -210,12 +210,12 @@ public class ErfolgeDialog_Erfolge : PopDialog
         Ueber[5].m_Farbe = Enums.Farbe.weiss;
         Ueber[5].m_Fontgr = 18;
         Ueber[5].m_BGImage = GUI_Token.instance.LabelBG[1];
-        // num is the number of rows in this list, and SetTexte fills exactly this many buttons.
+        // zeilenNational is the number of rows in this list, and SetTexte fills exactly this many buttons.
         // The button count and the texts must change together.
-        int num = 7;
+        int zeilenNational = 7;
         if (VereinNationalNaviVerti == null)
         {
-            VereinNationalNaviVerti = new Button_Menue(num, mitDebug: false);
+            VereinNationalNaviVerti = new Button_Menue(zeilenNational, mitDebug: false);
             VereinNationalNaviVerti.m_ScrollAnzeigeElemente = 10;
             VereinNationalNaviVerti.m_Startpos = ErfolgeDialog.Positions[31];
             VereinNationalNaviVerti.m_Startpos.xMax = (int)ErfolgeDialog.Positions[1].xMax;
@@ -224,7 +224,7 @@ public class ErfolgeDialog_Erfolge : PopDialog
         }
         // Which layout slot is used depends on whether the visible row count reaches the button
         // count. For example, 10 visible rows against 7 buttons picks slot 32.
-        if (VereinNationalNaviVerti.m_ScrollAnzeigeElemente >= num)
+        if (VereinNationalNaviVerti.m_ScrollAnzeigeElemente >= zeilenNational)
         {
             VereinNationalNaviVerti.m_Startpos = ErfolgeDialog.Positions[32];
         }
@@ -232,7 +232,7 @@ public class ErfolgeDialog_Erfolge : PopDialog
         {
             VereinNationalNaviVerti.m_Startpos = ErfolgeDialog.Positions[31];
         }
-        VereinNationalNaviVerti.m_AnzahlButtons = num;
+        VereinNationalNaviVerti.m_AnzahlButtons = zeilenNational;
         VereinNationalNaviVerti.m_Abstand = (int)ErfolgeDialog.Positions[31].height;
         VereinNationalNaviVerti.m_Fontgr = 18;
         VereinNationalNaviVerti.StartB();
@@ -247,17 +247,17 @@ public class ErfolgeDialog_Erfolge : PopDialog
         VereinNationalNaviVerti.m_Scroll.m_MausradPos.xMin = VereinNationalNaviVerti.m_Startpos.xMin;
         VereinNationalNaviVerti.m_ScrollTyp = 6;
         VereinNationalNaviVerti.m_Scroll.KlickIntervall = 2f;
-        int num2 = 11;
+        int zeilenInternational = 11;
         if (VereinInternationalNaviVerti == null)
         {
-            VereinInternationalNaviVerti = new Button_Menue(num2, mitDebug: false);
+            VereinInternationalNaviVerti = new Button_Menue(zeilenInternational, mitDebug: false);
             VereinInternationalNaviVerti.m_ScrollAnzeigeElemente = 4;
             VereinInternationalNaviVerti.m_Startpos = ErfolgeDialog.Positions[22];
             VereinInternationalNaviVerti.m_Startpos.xMax = (int)ErfolgeDialog.Positions[1].xMax;
             VereinInternationalNaviVerti.m_ButtonTyp = 60;
             VereinInternationalNaviVerti.m_Typ = Bildbutton_Menue.MENUETYP.Vertical;
         }
-        if (VereinInternationalNaviVerti.m_ScrollAnzeigeElemente >= num2)
+        if (VereinInternationalNaviVerti.m_ScrollAnzeigeElemente >= zeilenInternational)
         {
             VereinInternationalNaviVerti.m_Startpos = ErfolgeDialog.Positions[24];
         }
@@ -265,7 +265,7 @@ public class ErfolgeDialog_Erfolge : PopDialog
         {
             VereinInternationalNaviVerti.m_Startpos = ErfolgeDialog.Positions[22];
         }
-        VereinInternationalNaviVerti.m_AnzahlButtons = num2;
+        VereinInternationalNaviVerti.m_AnzahlButtons = zeilenInternational;
         VereinInternationalNaviVerti.m_Abstand = (int)ErfolgeDialog.Positions[22].height;
         VereinInternationalNaviVerti.m_Fontgr = 18;
         VereinInternationalNaviVerti.StartB();
@@ -277,17 +277,17 @@ public class ErfolgeDialog_Erfolge : PopDialog
         VereinInternationalNaviVerti.m_Scroll.m_MausradPos.xMin = VereinInternationalNaviVerti.m_Startpos.xMin;
         VereinInternationalNaviVerti.m_ScrollTyp = 6;
         VereinInternationalNaviVerti.m_Scroll.KlickIntervall = 2f;
-        int num3 = 4;
+        int zeilenNationalteam = 4;
         if (NationalteamNaviVerti == null)
         {
-            NationalteamNaviVerti = new Button_Menue(num3, mitDebug: false);
+            NationalteamNaviVerti = new Button_Menue(zeilenNationalteam, mitDebug: false);
             NationalteamNaviVerti.m_ScrollAnzeigeElemente = 4;
             NationalteamNaviVerti.m_Startpos = ErfolgeDialog.Positions[25];
             NationalteamNaviVerti.m_Startpos.xMax = (int)ErfolgeDialog.Positions[1].xMax;
             NationalteamNaviVerti.m_ButtonTyp = 60;
             NationalteamNaviVerti.m_Typ = Bildbutton_Menue.MENUETYP.Vertical;
         }
-        if (NationalteamNaviVerti.m_ScrollAnzeigeElemente >= num3)
+        if (NationalteamNaviVerti.m_ScrollAnzeigeElemente >= zeilenNationalteam)
         {
             NationalteamNaviVerti.m_Startpos = ErfolgeDialog.Positions[27];
         }
@@ -295,7 +295,7 @@ public class ErfolgeDialog_Erfolge : PopDialog
         {
             NationalteamNaviVerti.m_Startpos = ErfolgeDialog.Positions[25];
         }
-        NationalteamNaviVerti.m_AnzahlButtons = num3;
+        NationalteamNaviVerti.m_AnzahlButtons = zeilenNationalteam;
         NationalteamNaviVerti.m_Abstand = (int)ErfolgeDialog.Positions[25].height;
         NationalteamNaviVerti.m_Fontgr = 18;
         NationalteamNaviVerti.StartB();
@@ -307,17 +307,17 @@ public class ErfolgeDialog_Erfolge : PopDialog
         NationalteamNaviVerti.m_Scroll.m_MausradPos.xMin = NationalteamNaviVerti.m_Startpos.xMin;
         NationalteamNaviVerti.m_ScrollTyp = 6;
         NationalteamNaviVerti.m_Scroll.KlickIntervall = 2f;
-        int num4 = 2;
+        int zeilenSonstige = 2;
         if (SonstigeNaviVerti == null)
         {
-            SonstigeNaviVerti = new Button_Menue(num4, mitDebug: false);
+            SonstigeNaviVerti = new Button_Menue(zeilenSonstige, mitDebug: false);
             SonstigeNaviVerti.m_ScrollAnzeigeElemente = 4;
             SonstigeNaviVerti.m_Startpos = ErfolgeDialog.Positions[28];
             SonstigeNaviVerti.m_Startpos.xMax = (int)ErfolgeDialog.Positions[1].xMax;
             SonstigeNaviVerti.m_ButtonTyp = 60;
             SonstigeNaviVerti.m_Typ = Bildbutton_Menue.MENUETYP.Vertical;
         }
-        if (SonstigeNaviVerti.m_ScrollAnzeigeElemente >= num4)
+        if (SonstigeNaviVerti.m_ScrollAnzeigeElemente >= zeilenSonstige)
         {
             SonstigeNaviVerti.m_Startpos = ErfolgeDialog.Positions[30];
         }
@@ -325,7 +325,7 @@ public class ErfolgeDialog_Erfolge : PopDialog
         {
             SonstigeNaviVerti.m_Startpos = ErfolgeDialog.Positions[28];
         }
-        SonstigeNaviVerti.m_AnzahlButtons = num4;
+        SonstigeNaviVerti.m_AnzahlButtons = zeilenSonstige;
         SonstigeNaviVerti.m_Abstand = (int)ErfolgeDialog.Positions[28].height;
         SonstigeNaviVerti.m_Fontgr = 18;
         SonstigeNaviVerti.StartB();
@@ -374,13 +374,13 @@ public class ErfolgeDialog_Erfolge : PopDialog
     /// </summary>
     private void SetInfos()
     {
-        // num is the trophy media index for the chosen entry. It stays 0 if the selected value
+        // pokalIndex is the trophy media index for the chosen entry. It stays 0 if the selected value
         // matches no case, and that then selects media slot 0.
-        int num = 0;
+        int pokalIndex = 0;
         // This keeps the index from before this call, so the final check can tell whether the
         // shown trophy actually changed.
         int anzeigePokal = AnzeigePokal;
-        int num2 = 0;
+        int titelAnzahl = 0;
         string text = "";
         Nutzer currentPlayer = Game.getcurrentPlayer();
         // Only the first group whose selection is not -99 is evaluated. The paint handlers set the
@@ -391,20 +391,20 @@ public class ErfolgeDialog_Erfolge : PopDialog
             switch (VereinNationalPokalSelektiert)
             {
                 case 0:
-                    num = 23;
+                    pokalIndex = 23;
                     // Each row maps to a fixed history slot and media index. For example, row 0
                     // reads slot 0 and shows media 23 by default.
-                    num2 = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(0);
-                    if (num2 != 0)
+                    titelAnzahl = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(0);
+                    if (titelAnzahl != 0)
                     {
                         // A nonzero count shows the number of wins. Zero falls back to a localized
                         // text instead of "0".
-                        text = num2.ToString() ?? "";
+                        text = titelAnzahl.ToString() ?? "";
                         erfolgInfoLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(0);
                         erfolgInfoLabel.m_ZweitText = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(0, NameOrJahrOderWoertlich: false);
                         if (currentPlayer.m_NutzerKarriereHistorie.warJemalsMeisterErsteLigaDeutschland())
                         {
-                            num = 0;
+                            pokalIndex = 0;
                         }
                     }
                     else
@@ -418,16 +418,16 @@ public class ErfolgeDialog_Erfolge : PopDialog
                     erfolgAnzahlLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelName(0) + "\n" + text;
                     break;
                 case 1:
-                    num = 22;
-                    num2 = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(13);
-                    if (num2 != 0)
+                    pokalIndex = 22;
+                    titelAnzahl = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(13);
+                    if (titelAnzahl != 0)
                     {
-                        text = num2.ToString() ?? "";
+                        text = titelAnzahl.ToString() ?? "";
                         erfolgInfoLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(13);
                         erfolgInfoLabel.m_ZweitText = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(13, NameOrJahrOderWoertlich: false);
                         if (currentPlayer.m_NutzerKarriereHistorie.warJemalsTorjaegerErsteLigaDeutschland())
                         {
-                            num = 15;
+                            pokalIndex = 15;
                         }
                     }
                     else
@@ -439,11 +439,11 @@ public class ErfolgeDialog_Erfolge : PopDialog
                     erfolgAnzahlLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelName(13) + "\n" + text;
                     break;
                 case 2:
-                    num = 1;
-                    num2 = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(1);
-                    if (num2 != 0)
+                    pokalIndex = 1;
+                    titelAnzahl = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(1);
+                    if (titelAnzahl != 0)
                     {
-                        text = num2.ToString() ?? "";
+                        text = titelAnzahl.ToString() ?? "";
                         erfolgInfoLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(1);
                         erfolgInfoLabel.m_ZweitText = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(1, NameOrJahrOderWoertlich: false);
                     }
@@ -456,11 +456,11 @@ public class ErfolgeDialog_Erfolge : PopDialog
                     erfolgAnzahlLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelName(1) + "\n" + text;
                     break;
                 case 3:
-                    num = 3;
-                    num2 = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(2);
-                    if (num2 != 0)
+                    pokalIndex = 3;
+                    titelAnzahl = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(2);
+                    if (titelAnzahl != 0)
                     {
-                        text = num2.ToString() ?? "";
+                        text = titelAnzahl.ToString() ?? "";
                         erfolgInfoLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(2);
                         erfolgInfoLabel.m_ZweitText = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(2, NameOrJahrOderWoertlich: false);
                     }
@@ -473,11 +473,11 @@ public class ErfolgeDialog_Erfolge : PopDialog
                     erfolgAnzahlLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelName(2) + "\n" + text;
                     break;
                 case 4:
-                    num = 2;
-                    num2 = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(6);
-                    if (num2 != 0)
+                    pokalIndex = 2;
+                    titelAnzahl = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(6);
+                    if (titelAnzahl != 0)
                     {
-                        text = num2.ToString() ?? "";
+                        text = titelAnzahl.ToString() ?? "";
                         erfolgInfoLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(6);
                         erfolgInfoLabel.m_ZweitText = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(6, NameOrJahrOderWoertlich: false);
                     }
@@ -490,11 +490,11 @@ public class ErfolgeDialog_Erfolge : PopDialog
                     erfolgAnzahlLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelName(6) + "\n" + text;
                     break;
                 case 5:
-                    num = 13;
-                    num2 = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(14);
-                    if (num2 != 0)
+                    pokalIndex = 13;
+                    titelAnzahl = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(14);
+                    if (titelAnzahl != 0)
                     {
-                        text = num2.ToString() ?? "";
+                        text = titelAnzahl.ToString() ?? "";
                         erfolgInfoLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(14);
                         erfolgInfoLabel.m_ZweitText = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(14, NameOrJahrOderWoertlich: false);
                     }
@@ -507,11 +507,11 @@ public class ErfolgeDialog_Erfolge : PopDialog
                     erfolgAnzahlLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelName(14) + "\n" + text;
                     break;
                 case 6:
-                    num = 25;
-                    num2 = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(15);
-                    if (num2 != 0)
+                    pokalIndex = 25;
+                    titelAnzahl = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(15);
+                    if (titelAnzahl != 0)
                     {
-                        text = num2.ToString() ?? "";
+                        text = titelAnzahl.ToString() ?? "";
                         erfolgInfoLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(15);
                         erfolgInfoLabel.m_ZweitText = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(15, NameOrJahrOderWoertlich: false);
                     }
@@ -539,11 +539,11 @@ public class ErfolgeDialog_Erfolge : PopDialog
             switch (VereinInternationalPokalSelektiert)
             {
                 case 0:
-                    num = 3;
-                    num2 = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(7);
-                    if (num2 != 0)
+                    pokalIndex = 3;
+                    titelAnzahl = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(7);
+                    if (titelAnzahl != 0)
                     {
-                        text = num2.ToString() ?? "";
+                        text = titelAnzahl.ToString() ?? "";
                         erfolgInfoLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(7);
                         erfolgInfoLabel.m_ZweitText = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(7, NameOrJahrOderWoertlich: false);
                     }
@@ -556,11 +556,11 @@ public class ErfolgeDialog_Erfolge : PopDialog
                     erfolgAnzahlLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelName(7) + "\n" + text;
                     break;
                 case 1:
-                    num = 4;
-                    num2 = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(3);
-                    if (num2 != 0)
+                    pokalIndex = 4;
+                    titelAnzahl = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(3);
+                    if (titelAnzahl != 0)
                     {
-                        text = num2.ToString() ?? "";
+                        text = titelAnzahl.ToString() ?? "";
                         erfolgInfoLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(3);
                         erfolgInfoLabel.m_ZweitText = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(3, NameOrJahrOderWoertlich: false);
                     }
@@ -573,11 +573,11 @@ public class ErfolgeDialog_Erfolge : PopDialog
                     erfolgAnzahlLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelName(3) + "\n" + text;
                     break;
                 case 2:
-                    num = 5;
-                    num2 = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(4);
-                    if (num2 != 0)
+                    pokalIndex = 5;
+                    titelAnzahl = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(4);
+                    if (titelAnzahl != 0)
                     {
-                        text = num2.ToString() ?? "";
+                        text = titelAnzahl.ToString() ?? "";
                         erfolgInfoLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(4);
                         erfolgInfoLabel.m_ZweitText = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(4, NameOrJahrOderWoertlich: false);
                     }
@@ -590,11 +590,11 @@ public class ErfolgeDialog_Erfolge : PopDialog
                     erfolgAnzahlLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelName(4) + "\n" + text;
                     break;
                 case 3:
-                    num = 6;
-                    num2 = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(5);
-                    if (num2 != 0)
+                    pokalIndex = 6;
+                    titelAnzahl = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(5);
+                    if (titelAnzahl != 0)
                     {
-                        text = num2.ToString() ?? "";
+                        text = titelAnzahl.ToString() ?? "";
                         erfolgInfoLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(5);
                         erfolgInfoLabel.m_ZweitText = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(5, NameOrJahrOderWoertlich: false);
                     }
@@ -609,18 +609,18 @@ public class ErfolgeDialog_Erfolge : PopDialog
                 // This entry has no history lookup. Both labels are cleared so no text from the
                 // previous selection stays visible.
                 case 4:
-                    num = 24;
+                    pokalIndex = 24;
                     text = "";
                     erfolgAnzahlLabel.m_Text = text;
                     erfolgInfoLabel.m_Text = "";
                     erfolgInfoLabel.m_ZweitText = "";
                     break;
                 case 5:
-                    num = 21;
-                    num2 = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(16);
-                    if (num2 != 0)
+                    pokalIndex = 21;
+                    titelAnzahl = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(16);
+                    if (titelAnzahl != 0)
                     {
-                        text = num2.ToString() ?? "";
+                        text = titelAnzahl.ToString() ?? "";
                         erfolgInfoLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(16);
                         erfolgInfoLabel.m_ZweitText = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(16, NameOrJahrOderWoertlich: false);
                     }
@@ -633,11 +633,11 @@ public class ErfolgeDialog_Erfolge : PopDialog
                     erfolgAnzahlLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelName(16) + "\n" + text;
                     break;
                 case 6:
-                    num = 14;
-                    num2 = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(17);
-                    if (num2 != 0)
+                    pokalIndex = 14;
+                    titelAnzahl = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(17);
+                    if (titelAnzahl != 0)
                     {
-                        text = num2.ToString() ?? "";
+                        text = titelAnzahl.ToString() ?? "";
                         erfolgInfoLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(17);
                         erfolgInfoLabel.m_ZweitText = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(17, NameOrJahrOderWoertlich: false);
                     }
@@ -652,18 +652,18 @@ public class ErfolgeDialog_Erfolge : PopDialog
                 // This entry sets only the media index. Both labels are cleared so no text from
                 // the previous selection stays visible.
                 case 7:
-                    num = 8;
+                    pokalIndex = 8;
                     text = "";
                     erfolgAnzahlLabel.m_Text = text;
                     erfolgInfoLabel.m_Text = "";
                     erfolgInfoLabel.m_ZweitText = "";
                     break;
                 case 8:
-                    num = 16;
-                    num2 = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(18);
-                    if (num2 != 0)
+                    pokalIndex = 16;
+                    titelAnzahl = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(18);
+                    if (titelAnzahl != 0)
                     {
-                        text = num2.ToString() ?? "";
+                        text = titelAnzahl.ToString() ?? "";
                         erfolgInfoLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(18);
                         erfolgInfoLabel.m_ZweitText = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(18, NameOrJahrOderWoertlich: false);
                     }
@@ -676,11 +676,11 @@ public class ErfolgeDialog_Erfolge : PopDialog
                     erfolgAnzahlLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelName(18) + "\n" + text;
                     break;
                 case 9:
-                    num = 12;
-                    num2 = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(19);
-                    if (num2 != 0)
+                    pokalIndex = 12;
+                    titelAnzahl = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(19);
+                    if (titelAnzahl != 0)
                     {
-                        text = num2.ToString() ?? "";
+                        text = titelAnzahl.ToString() ?? "";
                         erfolgInfoLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(19);
                         erfolgInfoLabel.m_ZweitText = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(19, NameOrJahrOderWoertlich: false);
                     }
@@ -693,11 +693,11 @@ public class ErfolgeDialog_Erfolge : PopDialog
                     erfolgAnzahlLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelName(19) + "\n" + text;
                     break;
                 case 10:
-                    num = 25;
-                    num2 = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(20);
-                    if (num2 != 0)
+                    pokalIndex = 25;
+                    titelAnzahl = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(20);
+                    if (titelAnzahl != 0)
                     {
-                        text = num2.ToString() ?? "";
+                        text = titelAnzahl.ToString() ?? "";
                         erfolgInfoLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(20);
                         erfolgInfoLabel.m_ZweitText = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(20, NameOrJahrOderWoertlich: false);
                     }
@@ -723,11 +723,11 @@ public class ErfolgeDialog_Erfolge : PopDialog
             switch (NationalteamPokalSelektiert)
             {
                 case 0:
-                    num = 10;
-                    num2 = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(9);
-                    if (num2 != 0)
+                    pokalIndex = 10;
+                    titelAnzahl = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(9);
+                    if (titelAnzahl != 0)
                     {
-                        text = num2.ToString() ?? "";
+                        text = titelAnzahl.ToString() ?? "";
                         erfolgInfoLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(9);
                         erfolgInfoLabel.m_ZweitText = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(9, NameOrJahrOderWoertlich: false);
                     }
@@ -740,11 +740,11 @@ public class ErfolgeDialog_Erfolge : PopDialog
                     erfolgAnzahlLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelName(9) + "\n" + text;
                     break;
                 case 1:
-                    num = 9;
-                    num2 = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(8);
-                    if (num2 != 0)
+                    pokalIndex = 9;
+                    titelAnzahl = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(8);
+                    if (titelAnzahl != 0)
                     {
-                        text = num2.ToString() ?? "";
+                        text = titelAnzahl.ToString() ?? "";
                         erfolgInfoLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(8);
                         erfolgInfoLabel.m_ZweitText = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(8, NameOrJahrOderWoertlich: false);
                     }
@@ -757,11 +757,11 @@ public class ErfolgeDialog_Erfolge : PopDialog
                     erfolgAnzahlLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelName(8) + "\n" + text;
                     break;
                 case 2:
-                    num = 11;
-                    num2 = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(10);
-                    if (num2 != 0)
+                    pokalIndex = 11;
+                    titelAnzahl = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(10);
+                    if (titelAnzahl != 0)
                     {
-                        text = num2.ToString() ?? "";
+                        text = titelAnzahl.ToString() ?? "";
                         erfolgInfoLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(10);
                         erfolgInfoLabel.m_ZweitText = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(10, NameOrJahrOderWoertlich: false);
                     }
@@ -777,11 +777,11 @@ public class ErfolgeDialog_Erfolge : PopDialog
                     // This entry combines two history slots, 11 and 12. Their counts and info
                     // texts are joined. For example, 1 plus 2 shows 3. The heading uses only the
                     // name of slot 11.
-                    num = 20;
-                    num2 = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(11) + currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(12);
-                    if (num2 != 0)
+                    pokalIndex = 20;
+                    titelAnzahl = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(11) + currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(12);
+                    if (titelAnzahl != 0)
                     {
-                        text = num2.ToString() ?? "";
+                        text = titelAnzahl.ToString() ?? "";
                         erfolgInfoLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(11) + currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(12);
                         erfolgInfoLabel.m_ZweitText = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(11, NameOrJahrOderWoertlich: false) + currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(12, NameOrJahrOderWoertlich: false);
                     }
@@ -807,11 +807,11 @@ public class ErfolgeDialog_Erfolge : PopDialog
             switch (SonstigePokalSelektiert)
             {
                 case 0:
-                    num = 17;
-                    num2 = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(21);
-                    if (num2 != 0)
+                    pokalIndex = 17;
+                    titelAnzahl = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(21);
+                    if (titelAnzahl != 0)
                     {
-                        text = num2.ToString() ?? "";
+                        text = titelAnzahl.ToString() ?? "";
                         erfolgInfoLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(21);
                         erfolgInfoLabel.m_ZweitText = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(21, NameOrJahrOderWoertlich: false);
                     }
@@ -824,11 +824,11 @@ public class ErfolgeDialog_Erfolge : PopDialog
                     erfolgAnzahlLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelName(21) + "\n" + text;
                     break;
                 case 1:
-                    num = 18;
-                    num2 = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(22);
-                    if (num2 != 0)
+                    pokalIndex = 18;
+                    titelAnzahl = currentPlayer.m_NutzerKarriereHistorie.getTitelAnzahl(22);
+                    if (titelAnzahl != 0)
                     {
-                        text = num2.ToString() ?? "";
+                        text = titelAnzahl.ToString() ?? "";
                         erfolgInfoLabel.m_Text = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(22);
                         erfolgInfoLabel.m_ZweitText = currentPlayer.m_NutzerKarriereHistorie.getTitelInfo(22, NameOrJahrOderWoertlich: false);
                     }
@@ -851,17 +851,17 @@ public class ErfolgeDialog_Erfolge : PopDialog
         // Only in-range indices below the last video slot are shown as chosen. A larger index
         // falls back to 0, except 25, which is kept because it is drawn as a still picture rather
         // than a video. For example, with 26 videos, 24 is kept, 25 is kept, and 26 becomes 0.
-        if (num < PokaleToken.instance.PokalVideos.Length - 1)
+        if (pokalIndex < PokaleToken.instance.PokalVideos.Length - 1)
         {
-            AnzeigePokal = num;
+            AnzeigePokal = pokalIndex;
         }
-        else if (num != 25)
+        else if (pokalIndex != 25)
         {
             AnzeigePokal = 0;
         }
         else
         {
-            AnzeigePokal = num;
+            AnzeigePokal = pokalIndex;
         }
         // Index 25 never restarts the player, because Paint draws Pokalbilder[25] for it instead
         // of the video. An unchanged index also skips the restart, so the running loop is not
@@ -993,12 +993,12 @@ public class ErfolgeDialog_Erfolge : PopDialog
     /// </summary>
     public void PaintNaviVereinNational()
     {
-        int num = VereinNationalNaviVerti.Paint();
-        if (num >= 0)
+        int zeile = VereinNationalNaviVerti.Paint();
+        if (zeile >= 0)
         {
             VereinNationalNaviVerti.m_Selector = true;
-            VereinNationalPokalSelektiert = num;
-            VereinNationalNaviVerti.m_Sel = num;
+            VereinNationalPokalSelektiert = zeile;
+            VereinNationalNaviVerti.m_Sel = zeile;
             SonstigePokalSelektiert = -99;
             VereinInternationalPokalSelektiert = -99;
             NationalteamPokalSelektiert = -99;
@@ -1011,12 +1011,12 @@ public class ErfolgeDialog_Erfolge : PopDialog
 
     public void PaintNaviVereinKontinental()
     {
-        int num = VereinInternationalNaviVerti.Paint();
-        if (num >= 0)
+        int zeile = VereinInternationalNaviVerti.Paint();
+        if (zeile >= 0)
         {
             VereinInternationalNaviVerti.m_Selector = true;
-            VereinInternationalPokalSelektiert = num;
-            VereinInternationalNaviVerti.m_Sel = num;
+            VereinInternationalPokalSelektiert = zeile;
+            VereinInternationalNaviVerti.m_Sel = zeile;
             VereinNationalPokalSelektiert = -99;
             SonstigePokalSelektiert = -99;
             NationalteamPokalSelektiert = -99;
@@ -1027,12 +1027,12 @@ public class ErfolgeDialog_Erfolge : PopDialog
 
     public void PaintNaviNationalteam()
     {
-        int num = NationalteamNaviVerti.Paint();
-        if (num >= 0)
+        int zeile = NationalteamNaviVerti.Paint();
+        if (zeile >= 0)
         {
             NationalteamNaviVerti.m_Selector = true;
-            NationalteamPokalSelektiert = num;
-            NationalteamNaviVerti.m_Sel = num;
+            NationalteamPokalSelektiert = zeile;
+            NationalteamNaviVerti.m_Sel = zeile;
             VereinNationalPokalSelektiert = -99;
             VereinInternationalPokalSelektiert = -99;
             SonstigePokalSelektiert = -99;
@@ -1043,12 +1043,12 @@ public class ErfolgeDialog_Erfolge : PopDialog
 
     public void PaintNaviSonstige()
     {
-        int num = SonstigeNaviVerti.Paint();
-        if (num >= 0)
+        int zeile = SonstigeNaviVerti.Paint();
+        if (zeile >= 0)
         {
             SonstigeNaviVerti.m_Selector = true;
-            SonstigePokalSelektiert = num;
-            SonstigeNaviVerti.m_Sel = num;
+            SonstigePokalSelektiert = zeile;
+            SonstigeNaviVerti.m_Sel = zeile;
             VereinNationalPokalSelektiert = -99;
             VereinInternationalPokalSelektiert = -99;
             NationalteamPokalSelektiert = -99;
