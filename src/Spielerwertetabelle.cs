@@ -55,12 +55,12 @@ public class Spielerwertetabelle
 	public void SetPos(Rect newPos, bool istTrainig = false)
 	{
 		m_Pos = newPos;
-		int num = (int)(m_Pos.height * 0.165);
+		int wappenSeite = (int)(m_Pos.height * 0.165);
 		wappenPos = m_Pos;
 		wappenPos.x = m_Pos.x + (float)(int)(m_Pos.height * 0.035);
-		wappenPos.xMax = wappenPos.x + (float)num;
+		wappenPos.xMax = wappenPos.x + (float)wappenSeite;
 		wappenPos.y = m_Pos.y + (float)(int)(m_Pos.height * 0.035);
-		wappenPos.yMax = wappenPos.y + (float)num;
+		wappenPos.yMax = wappenPos.y + (float)wappenSeite;
 		spielernamensLabel = new Label();
 		spielernamensLabel.m_Farbe = Enums.Farbe.schwarz;
 		spielernamensLabel.m_Fontgr = 20;
@@ -91,42 +91,42 @@ public class Spielerwertetabelle
 		Rect pos = m_Pos;
 		// The row height is 7% of the height, or 7% of the width when laying out for training. The
 		// first row's bottom edge sits at 43.5% of the width, measured from the top.
-		int num2 = (int)((float)m_Pos.height * 0.07f);
+		int zeilenHoehe = (int)((float)m_Pos.height * 0.07f);
 		if (istTrainig)
 		{
-			num2 = (int)((float)m_Pos.width * 0.07f);
+			zeilenHoehe = (int)((float)m_Pos.width * 0.07f);
 		}
-		pos.y = m_Pos.y + (float)(int)((float)m_Pos.width * 0.435f) - (float)num2;
-		pos.yMax = pos.y + (float)num2;
+		pos.y = m_Pos.y + (float)(int)((float)m_Pos.width * 0.435f) - (float)zeilenHoehe;
+		pos.yMax = pos.y + (float)zeilenHoehe;
 		pos.x = m_Pos.x + (float)(int)((float)m_Pos.width * 0.05f);
 		pos.xMax = pos.x + (float)(int)((float)m_Pos.width * 0.4f);
 		Rect r = pos;
-		r.y = pos.y + (float)(int)((float)num2 * 0.2f);
+		r.y = pos.y + (float)(int)((float)zeilenHoehe * 0.2f);
 		// The value label and bar are each inset by 20% of the height of the cell that contains
 		// them, so a 28-pixel row gives a 23-pixel label and a 19-pixel bar.
-		int num3 = num2 - (int)((float)num2 * 0.2f);
-		r.yMax = r.y + (float)num3;
+		int labelHoehe = zeilenHoehe - (int)((float)zeilenHoehe * 0.2f);
+		r.yMax = r.y + (float)labelHoehe;
 		r.x = pos.xMax;
 		r.xMax = r.x + (float)(int)((float)m_Pos.width / 11.75f);
 		Rect r2 = r;
 		r2.y = r2.y + (float)(int)((float)r.height * 0.2f);
-		int num4 = (int)(r.height - (float)(int)((float)r.height * 0.2f));
-		r2.yMax = r2.y + (float)num4;
+		int balkenHoehe = (int)(r.height - (float)(int)((float)r.height * 0.2f));
+		r2.yMax = r2.y + (float)balkenHoehe;
 		r2.x = r.xMax;
 		r2.xMax = r2.x + (float)(int)((float)m_Pos.width * 0.25f);
 		Rect r3 = r;
 		r3.x = r2.xMax + r.height * 0.1f;
-		r3.xMax = r3.x + (float)num2;
+		r3.xMax = r3.x + (float)zeilenHoehe;
 		r3.y = r.y + r.height * 0.1f;
-		r3.yMax = r3.y + (float)num2 - r.height * 0.1f;
+		r3.yMax = r3.y + (float)zeilenHoehe - r.height * 0.1f;
 		Rect r4 = r;
 		r4.x = r3.xMax;
 		r4.xMax = r4.x + (float)(int)r.width;
 		// The arrow icon is 80% of the symbol cell's height, centred horizontally and offset 10%
 		// from the top.
-		int num5 = (int)(r3.height * 0.8);
-		int num6 = (int)(r3.height * 0.1);
-		int num7 = ((int)r3.width - num5) / 2;
+		int symbolGroesse = (int)(r3.height * 0.8);
+		int symbolAbstandOben = (int)(r3.height * 0.1);
+		int symbolAbstandLinks = ((int)r3.width - symbolGroesse) / 2;
 		// Each row takes the current rectangles and then advances them. The trend symbol and trend
 		// label are copied from r3 and r4 before those are moved, so row i follows the previous
 		// row's y-position and row 0 uses the initial one.
@@ -143,31 +143,31 @@ public class Spielerwertetabelle
 			werteBalken[i].mitWertAnzeige = true;
 			werteBalken[i].m_Schriftfarbe = Enums.Farbe.schwarz;
 			werteBalken[i].werteLabel.m_Pos = r;
-			pos.y += num2;
-			pos.yMax = pos.y + (float)num2;
-			r.y = pos.y + (float)(int)((float)num2 * 0.2f);
-			r.yMax = r.y + (float)num3;
+			pos.y += zeilenHoehe;
+			pos.yMax = pos.y + (float)zeilenHoehe;
+			r.y = pos.y + (float)(int)((float)zeilenHoehe * 0.2f);
+			r.yMax = r.y + (float)labelHoehe;
 			r2.y = r.y + (float)(int)((float)r.height * 0.2f);
-			r2.yMax = r2.y + (float)num4;
+			r2.yMax = r2.y + (float)balkenHoehe;
 			tendenzSymbolRect[i] = r3;
-			tendenzSymbolRect[i].x += num7;
-			tendenzSymbolRect[i].xMax = tendenzSymbolRect[i].x + (float)num5;
-			tendenzSymbolRect[i].y += num6;
-			tendenzSymbolRect[i].yMax = tendenzSymbolRect[i].y + (float)num5;
+			tendenzSymbolRect[i].x += symbolAbstandLinks;
+			tendenzSymbolRect[i].xMax = tendenzSymbolRect[i].x + (float)symbolGroesse;
+			tendenzSymbolRect[i].y += symbolAbstandOben;
+			tendenzSymbolRect[i].yMax = tendenzSymbolRect[i].y + (float)symbolGroesse;
 			r3.y = r.y;
-			r3.yMax = r3.y + (float)num3;
+			r3.yMax = r3.y + (float)labelHoehe;
 			tendenzWertLabel[i] = new Label();
 			tendenzWertLabel[i].m_Farbe = Enums.Farbe.dunkelgrau;
 			tendenzWertLabel[i].m_Fontgr = 18;
 			tendenzWertLabel[i].m_FontStyle = FontStyle.Bold;
 			tendenzWertLabel[i].m_Pos = r4;
 			r4.y = r.y;
-			r4.yMax = r4.y + (float)num3;
+			r4.yMax = r4.y + (float)labelHoehe;
 		}
 		// After the loop, r holds the position one row below the last one, so the range label
 		// lands under the table at 1.5 times the bar height.
 		r2.y = r.y;
-		r2.yMax = r2.y + (float)(int)((float)num4 * 1.5f);
+		r2.yMax = r2.y + (float)(int)((float)balkenHoehe * 1.5f);
 		wertebereichLabel = new Label();
 		wertebereichLabel.m_Text = "0    -     100";
 		wertebereichLabel.m_Farbe = Enums.Farbe.grau;
@@ -577,8 +577,8 @@ public class Spielerwertetabelle
 	public void PaintTorschau(int welcher)
 	{
 		ueberschriften[0].m_Pos = TorschauDialog.Positions[41];
-		int num = (int)TorschauDialog.Positions[41].height;
-		int num2 = 0;
+		int zeilenHoehe = (int)TorschauDialog.Positions[41].height;
+		int differenz = 0;
 		for (int i = 0; i < 15; i++)
 		{
 			ueberschriften[i].Paint();
@@ -594,36 +594,36 @@ public class Spielerwertetabelle
 			switch (welcher)
 			{
 			case 0:
-				num2 = aktuelleWerte[i] - wochenAnfangWerteEins[i];
+				differenz = aktuelleWerte[i] - wochenAnfangWerteEins[i];
 				break;
 			case 1:
-				num2 = aktuelleWerte[i] - wochenAnfangWerteZwei[i];
+				differenz = aktuelleWerte[i] - wochenAnfangWerteZwei[i];
 				break;
 			case 2:
-				num2 = aktuelleWerte[i] - wochenAnfangWerteDrei[i];
+				differenz = aktuelleWerte[i] - wochenAnfangWerteDrei[i];
 				break;
 			case 3:
-				num2 = aktuelleWerte[i] - wochenAnfangWerteVier[i];
+				differenz = aktuelleWerte[i] - wochenAnfangWerteVier[i];
 				break;
 			}
-			if (num2 > 0)
+			if (differenz > 0)
 			{
-				tendenzWertLabel[i].m_Text = "+" + num2.ToString();
+				tendenzWertLabel[i].m_Text = "+" + differenz.ToString();
 			}
 			else
 			{
-				tendenzWertLabel[i].m_Text = num2.ToString();
+				tendenzWertLabel[i].m_Text = differenz.ToString();
 			}
 			tendenzSymbolRect[i] = werteBalken[i].m_Pos;
 			tendenzSymbolRect[i].xMin = werteBalken[i].m_Pos.xMax + 3f;
 			tendenzSymbolRect[i].xMax = tendenzSymbolRect[i].xMin + 30f;
 			// Icon 1 marks no change, icon 0 a gain and icon 2 a loss. The same mapping is used in
 			// Paint.
-			if (num2 == 0)
+			if (differenz == 0)
 			{
 				GUI.DrawTexture(tendenzSymbolRect[i], GUI_Token.instance.prozentRichtungsIcons[1]);
 			}
-			else if (num2 > 0)
+			else if (differenz > 0)
 			{
 				GUI.DrawTexture(tendenzSymbolRect[i], GUI_Token.instance.prozentRichtungsIcons[0]);
 			}
@@ -649,8 +649,8 @@ public class Spielerwertetabelle
 				else
 				{
 					ueberschriften[i + 1].m_Pos = ueberschriften[i].m_Pos;
-					ueberschriften[i + 1].m_Pos.yMin += (float)(num + 3);
-					ueberschriften[i + 1].m_Pos.yMax = ueberschriften[i + 1].m_Pos.yMin + (float)num;
+					ueberschriften[i + 1].m_Pos.yMin += (float)(zeilenHoehe + 3);
+					ueberschriften[i + 1].m_Pos.yMax = ueberschriften[i + 1].m_Pos.yMin + (float)zeilenHoehe;
 				}
 			}
 		}
@@ -670,15 +670,15 @@ public class Spielerwertetabelle
 		}
 		spielernamensLabel.Paint();
 		mannschaftsNamensLabel.Paint();
-		int num = 0;
-		int num2 = 15;
+		int differenz = 0;
+		int zeilenAnzahl = 15;
 		// Goalkeepers use only rows 0 to 9. The values from types 11 to 14 were already moved into
 		// rows 6 to 9.
 		if (m_spielerInfoArt == SpielerinfoDialog.SpielerInfoArt.torwart)
 		{
-			num2 = 10;
+			zeilenAnzahl = 10;
 		}
-		for (int i = 0; i < num2; i++)
+		for (int i = 0; i < zeilenAnzahl; i++)
 		{
 			ueberschriften[i].Paint();
 			werteBalken[i].Paint();
@@ -687,31 +687,31 @@ public class Spielerwertetabelle
 				switch (welcher)
 				{
 				case 0:
-					num = aktuelleWerte[i] - wochenAnfangWerteEins[i];
+					differenz = aktuelleWerte[i] - wochenAnfangWerteEins[i];
 					break;
 				case 1:
-					num = aktuelleWerte[i] - wochenAnfangWerteZwei[i];
+					differenz = aktuelleWerte[i] - wochenAnfangWerteZwei[i];
 					break;
 				case 2:
-					num = aktuelleWerte[i] - wochenAnfangWerteDrei[i];
+					differenz = aktuelleWerte[i] - wochenAnfangWerteDrei[i];
 					break;
 				case 3:
-					num = aktuelleWerte[i] - wochenAnfangWerteVier[i];
+					differenz = aktuelleWerte[i] - wochenAnfangWerteVier[i];
 					break;
 				}
-				if (num > 0)
+				if (differenz > 0)
 				{
-					tendenzWertLabel[i].m_Text = "+" + num.ToString();
+					tendenzWertLabel[i].m_Text = "+" + differenz.ToString();
 				}
 				else
 				{
-					tendenzWertLabel[i].m_Text = num.ToString();
+					tendenzWertLabel[i].m_Text = differenz.ToString();
 				}
-				if (num == 0)
+				if (differenz == 0)
 				{
 					GUI.DrawTexture(tendenzSymbolRect[i], GUI_Token.instance.prozentRichtungsIcons[1]);
 				}
-				else if (num > 0)
+				else if (differenz > 0)
 				{
 					GUI.DrawTexture(tendenzSymbolRect[i], GUI_Token.instance.prozentRichtungsIcons[0]);
 				}
@@ -738,12 +738,12 @@ public class Spielerwertetabelle
 		mannschaftsNamensLabel.m_Alligment = TextAnchor.MiddleLeft;
 		mannschaftsNamensLabel.m_Pos = PosNamen;
 		mannschaftsNamensLabel.Paint();
-		int num = 15;
+		int zeilenAnzahl = 15;
 		if (m_spielerInfoArt == SpielerinfoDialog.SpielerInfoArt.torwart)
 		{
-			num = 10;
+			zeilenAnzahl = 10;
 		}
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < zeilenAnzahl; i++)
 		{
 			ueberschriften[i].Paint();
 			werteBalken[i].Paint();
