@@ -366,77 +366,77 @@ public class DBSprache : UnityEngine.MonoBehaviour
     /// </summary>
     private void LadeDateien()
     {
-        string[][] array = CSVReader.readCSV(Application.dataPath + "/../welt/Language/Database_Replace_Text_Continent.csv");
+        string[][] zeilen = CSVReader.readCSV(Application.dataPath + "/../welt/Language/Database_Replace_Text_Continent.csv");
         // Row 0 is skipped as a header; row i lands at index i - 1 in all six lists, which keeps
         // the lookup index valid for every language.
-        for (int i = 0; i < array.GetLength(0); i++)
+        for (int i = 0; i < zeilen.GetLength(0); i++)
         {
             if (i > 0)
             {
                 // Lists are never cleared, so another Awake would add every row a second time;
                 // lookup still finds the first copy.
-                DBSprache.DB_SpracheD.Add(array[i][0]);
-                DBSprache.DB_SpracheE.Add(array[i][1]);
-                DBSprache.DB_SpracheF.Add(array[i][2]);
-                DBSprache.DB_SpracheS.Add(array[i][3]);
-                DBSprache.DB_SpracheI.Add(array[i][4]);
-                DBSprache.DB_SpracheP.Add(array[i][5]);
+                DBSprache.DB_SpracheD.Add(zeilen[i][0]);
+                DBSprache.DB_SpracheE.Add(zeilen[i][1]);
+                DBSprache.DB_SpracheF.Add(zeilen[i][2]);
+                DBSprache.DB_SpracheS.Add(zeilen[i][3]);
+                DBSprache.DB_SpracheI.Add(zeilen[i][4]);
+                DBSprache.DB_SpracheP.Add(zeilen[i][5]);
             }
         }
         // Country names use the same six-column layout.
-        array = CSVReader.readCSV(Application.dataPath + "/../welt/Language/Database_Replace_Text_Country.csv");
-        for (int j = 0; j < array.GetLength(0); j++)
+        zeilen = CSVReader.readCSV(Application.dataPath + "/../welt/Language/Database_Replace_Text_Country.csv");
+        for (int j = 0; j < zeilen.GetLength(0); j++)
         {
             if (j > 0)
             {
-                DBSprache.DB_LandSpracheD.Add(array[j][0]);
-                DBSprache.DB_LandSpracheE.Add(array[j][1]);
-                DBSprache.DB_LandSpracheF.Add(array[j][2]);
-                DBSprache.DB_LandSpracheS.Add(array[j][3]);
-                DBSprache.DB_LandSpracheI.Add(array[j][4]);
-                DBSprache.DB_LandSpracheP.Add(array[j][5]);
+                DBSprache.DB_LandSpracheD.Add(zeilen[j][0]);
+                DBSprache.DB_LandSpracheE.Add(zeilen[j][1]);
+                DBSprache.DB_LandSpracheF.Add(zeilen[j][2]);
+                DBSprache.DB_LandSpracheS.Add(zeilen[j][3]);
+                DBSprache.DB_LandSpracheI.Add(zeilen[j][4]);
+                DBSprache.DB_LandSpracheP.Add(zeilen[j][5]);
             }
         }
         // Tournament names use the same six-column layout.
-        array = CSVReader.readCSV(Application.dataPath + "/../welt/Language/Database_Replace_Text_Turnier.csv");
-        for (int k = 0; k < array.GetLength(0); k++)
+        zeilen = CSVReader.readCSV(Application.dataPath + "/../welt/Language/Database_Replace_Text_Turnier.csv");
+        for (int k = 0; k < zeilen.GetLength(0); k++)
         {
             if (k > 0)
             {
-                DBSprache.DB_TurnierSpracheD.Add(array[k][0]);
-                DBSprache.DB_TurnierSpracheE.Add(array[k][1]);
-                DBSprache.DB_TurnierSpracheF.Add(array[k][2]);
-                DBSprache.DB_TurnierSpracheS.Add(array[k][3]);
-                DBSprache.DB_TurnierSpracheI.Add(array[k][4]);
-                DBSprache.DB_TurnierSpracheP.Add(array[k][5]);
+                DBSprache.DB_TurnierSpracheD.Add(zeilen[k][0]);
+                DBSprache.DB_TurnierSpracheE.Add(zeilen[k][1]);
+                DBSprache.DB_TurnierSpracheF.Add(zeilen[k][2]);
+                DBSprache.DB_TurnierSpracheS.Add(zeilen[k][3]);
+                DBSprache.DB_TurnierSpracheI.Add(zeilen[k][4]);
+                DBSprache.DB_TurnierSpracheP.Add(zeilen[k][5]);
             }
         }
         // Cup names use the same six-column layout.
-        array = CSVReader.readCSV(Application.dataPath + "/../welt/Language/Database_Replace_Text_Cup.csv");
-        for (int l = 0; l < array.GetLength(0); l++)
+        zeilen = CSVReader.readCSV(Application.dataPath + "/../welt/Language/Database_Replace_Text_Cup.csv");
+        for (int l = 0; l < zeilen.GetLength(0); l++)
         {
             if (l > 0)
             {
-                DBSprache.DB_PokalSpracheD.Add(array[l][0]);
-                DBSprache.DB_PokalSpracheE.Add(array[l][1]);
-                DBSprache.DB_PokalSpracheF.Add(array[l][2]);
-                DBSprache.DB_PokalSpracheS.Add(array[l][3]);
-                DBSprache.DB_PokalSpracheI.Add(array[l][4]);
-                DBSprache.DB_PokalSpracheP.Add(array[l][5]);
+                DBSprache.DB_PokalSpracheD.Add(zeilen[l][0]);
+                DBSprache.DB_PokalSpracheE.Add(zeilen[l][1]);
+                DBSprache.DB_PokalSpracheF.Add(zeilen[l][2]);
+                DBSprache.DB_PokalSpracheS.Add(zeilen[l][3]);
+                DBSprache.DB_PokalSpracheI.Add(zeilen[l][4]);
+                DBSprache.DB_PokalSpracheP.Add(zeilen[l][5]);
             }
         }
         // Stadium names use the same six-column layout.
-        array = CSVReader.readCSV(Application.dataPath + "/../welt/Language/Database_Replace_Text_Stadium.csv");
-        for (int i2 = 0; i2 < array.GetLength(0); i2++)
+        zeilen = CSVReader.readCSV(Application.dataPath + "/../welt/Language/Database_Replace_Text_Stadium.csv");
+        for (int i2 = 0; i2 < zeilen.GetLength(0); i2++)
         {
             if (i2 > 0)
             {
-                DBSprache.DB_StadionSpracheD.Add(array[i2][0]);
-                DBSprache.DB_StadionSpracheE.Add(array[i2][1]);
-                DBSprache.DB_StadionSpracheF.Add(array[i2][2]);
-                DBSprache.DB_StadionSpracheS.Add(array[i2][3]);
-                DBSprache.DB_StadionSpracheI.Add(array[i2][4]);
-                DBSprache.DB_StadionSpracheP.Add(array[i2][5]);
+                DBSprache.DB_StadionSpracheD.Add(zeilen[i2][0]);
+                DBSprache.DB_StadionSpracheE.Add(zeilen[i2][1]);
+                DBSprache.DB_StadionSpracheF.Add(zeilen[i2][2]);
+                DBSprache.DB_StadionSpracheS.Add(zeilen[i2][3]);
+                DBSprache.DB_StadionSpracheI.Add(zeilen[i2][4]);
+                DBSprache.DB_StadionSpracheP.Add(zeilen[i2][5]);
             }
         }
     }
