@@ -55,29 +55,29 @@ public class VerhandlungsEinstellungenCSVReader : CSVReader
     {
         // Each setting file is read by row index, value in column 1; a missing row or a
         // non-integer cell throws and leaves the earlier fields already overwritten.
-        string[][] array = readCSV(Application.dataPath + "/../welt/Config/Verhandlungen/" + "VerhandlungsEinstellung/stur.csv");
+        string[][] zeilen = readCSV(Application.dataPath + "/../welt/Config/Verhandlungen/" + "VerhandlungsEinstellung/stur.csv");
         // The files store row 0 as the "besser/verschl" value, row 1 as "schlechter/verschle" and
         // row 2 as "schlechter/verbess"; this order differs from the field declaration order
         // above.
-        gegenangebotProzentBesserWunschVerschlStur = int.Parse(array[0][1]);
-        gegenangebotProzentSchlechterWunschVerschleStur = int.Parse(array[1][1]);
-        gegenangebotProzentSchlechterWunschVerbessStur = int.Parse(array[2][1]);
+        gegenangebotProzentBesserWunschVerschlStur = int.Parse(zeilen[0][1]);
+        gegenangebotProzentSchlechterWunschVerschleStur = int.Parse(zeilen[1][1]);
+        gegenangebotProzentSchlechterWunschVerbessStur = int.Parse(zeilen[2][1]);
     }
 
     static void readNormalEinstellungCSV()
     {
-        string[][] array = readCSV(Application.dataPath + "/../welt/Config/Verhandlungen/" + "VerhandlungsEinstellung/normal.csv");
-        gegenangebotProzentBesserWunschVerschlNormal = int.Parse(array[0][1]);
-        gegenangebotProzentSchlechterWunschVerschleNormal = int.Parse(array[1][1]);
-        gegenangebotProzentSchlechterWunschVerbessNormal = int.Parse(array[2][1]);
+        string[][] zeilen = readCSV(Application.dataPath + "/../welt/Config/Verhandlungen/" + "VerhandlungsEinstellung/normal.csv");
+        gegenangebotProzentBesserWunschVerschlNormal = int.Parse(zeilen[0][1]);
+        gegenangebotProzentSchlechterWunschVerschleNormal = int.Parse(zeilen[1][1]);
+        gegenangebotProzentSchlechterWunschVerbessNormal = int.Parse(zeilen[2][1]);
     }
 
     static void readSpendabelEinstellungCSV()
     {
-        string[][] array = readCSV(Application.dataPath + "/../welt/Config/Verhandlungen/" + "VerhandlungsEinstellung/spendabel.csv");
-        gegenangebotProzentBesserWunschVerschlSpendabel = int.Parse(array[0][1]);
-        gegenangebotProzentSchlechterWunschVerschleSpendabel = int.Parse(array[1][1]);
-        gegenangebotProzentSchlechterWunschVerbessSpendabel = int.Parse(array[2][1]);
+        string[][] zeilen = readCSV(Application.dataPath + "/../welt/Config/Verhandlungen/" + "VerhandlungsEinstellung/spendabel.csv");
+        gegenangebotProzentBesserWunschVerschlSpendabel = int.Parse(zeilen[0][1]);
+        gegenangebotProzentSchlechterWunschVerschleSpendabel = int.Parse(zeilen[1][1]);
+        gegenangebotProzentSchlechterWunschVerbessSpendabel = int.Parse(zeilen[2][1]);
     }
 
     static void readBeraterAutoPrioritaeten()
@@ -85,30 +85,30 @@ public class VerhandlungsEinstellungenCSVReader : CSVReader
         // Sponsor values come from rows 0 to 5 and club values from rows 6 onward. Rows 11, 12, 15
         // and 17 are never read, so the file must keep them as placeholders for the later indices
         // to line up.
-        string[][] array = readCSV(Application.dataPath + "/../welt/Config/Verhandlungen/" + "VerhandlungsEinstellung/autoverhandlungPrio.csv");
-        garantieSummeSpielraumSponsor = int.Parse(array[0][1]);
-        terminzeitSpielraumSponsor = int.Parse(array[1][1]);
-        handgeldSpielraumSponsor = int.Parse(array[2][1]);
-        laufzeitSpielraumSponsor = int.Parse(array[3][1]);
-        gueltigkeitSpielraumSponsor = int.Parse(array[4][1]);
-        reichweiteSpielraumSponsor = int.Parse(array[5][1]);
+        string[][] zeilen = readCSV(Application.dataPath + "/../welt/Config/Verhandlungen/" + "VerhandlungsEinstellung/autoverhandlungPrio.csv");
+        garantieSummeSpielraumSponsor = int.Parse(zeilen[0][1]);
+        terminzeitSpielraumSponsor = int.Parse(zeilen[1][1]);
+        handgeldSpielraumSponsor = int.Parse(zeilen[2][1]);
+        laufzeitSpielraumSponsor = int.Parse(zeilen[3][1]);
+        gueltigkeitSpielraumSponsor = int.Parse(zeilen[4][1]);
+        reichweiteSpielraumSponsor = int.Parse(zeilen[5][1]);
         //verein
-        laufzeitSpielraumVerein = int.Parse(array[6][1]);
-        terminzeitSpielraumVerein = int.Parse(array[7][1]);
-        garantieSummeSpielraumVerein = int.Parse(array[8][1]);
-        handgeldSpielraumVerein = int.Parse(array[9][1]);
-        gueltigkeitSpielraumVerein = int.Parse(array[10][1]);
+        laufzeitSpielraumVerein = int.Parse(zeilen[6][1]);
+        terminzeitSpielraumVerein = int.Parse(zeilen[7][1]);
+        garantieSummeSpielraumVerein = int.Parse(zeilen[8][1]);
+        handgeldSpielraumVerein = int.Parse(zeilen[9][1]);
+        gueltigkeitSpielraumVerein = int.Parse(zeilen[10][1]);
         // Here the row index jumps from 10 to 13; moving a row in the CSV shifts every value after
         // it.
-        spielPraemieSpielraumVerein = int.Parse(array[13][1]);
-        punktPraemieSpielraumVerein = int.Parse(array[14][1]);
-        torPraemieSpielraumVerein = int.Parse(array[16][1]);
-        kontPokalPraemieSpielraumVerein = int.Parse(array[18][1]);
-        meisterPraemieSpielraumVerein = int.Parse(array[19][1]);
-        pokalsiegPraemieSpielraumVerein = int.Parse(array[20][1]);
-        sonstigeTitelPraemieSpielraumVerein = int.Parse(array[21][1]);
-        automatischVerlaengerungSpielraumVerein = int.Parse(array[22][1]);
-        verlaengerungsOptionSpielraumVerein = int.Parse(array[23][1]);
-        freigabeSpielraumVerein = int.Parse(array[24][1]);
+        spielPraemieSpielraumVerein = int.Parse(zeilen[13][1]);
+        punktPraemieSpielraumVerein = int.Parse(zeilen[14][1]);
+        torPraemieSpielraumVerein = int.Parse(zeilen[16][1]);
+        kontPokalPraemieSpielraumVerein = int.Parse(zeilen[18][1]);
+        meisterPraemieSpielraumVerein = int.Parse(zeilen[19][1]);
+        pokalsiegPraemieSpielraumVerein = int.Parse(zeilen[20][1]);
+        sonstigeTitelPraemieSpielraumVerein = int.Parse(zeilen[21][1]);
+        automatischVerlaengerungSpielraumVerein = int.Parse(zeilen[22][1]);
+        verlaengerungsOptionSpielraumVerein = int.Parse(zeilen[23][1]);
+        freigabeSpielraumVerein = int.Parse(zeilen[24][1]);
     }
 }
