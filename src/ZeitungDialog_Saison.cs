@@ -340,8 +340,8 @@ public class ZeitungDialog_Saison : PopDialog
 	/// </summary>
 	public void SetTexteSeite1()
 	{
-		bool flag = false;
-		bool flag2 = false;
+		bool wappenNat = false;
+		bool fotoReal = false;
 		ZeitungDialog_Saison.torschuetzenkoenigUeberschriftLabel.m_Text = Sprache.Text(1088);
 		ZeitungDialog_Saison.torschuetzenkoenigUeberschriftLabel2.m_Text = Sprache.Text(755) + " " + Zeit.SaisonJahr[0].ToString() + "/" + Zeit.SaisonJahr[1].ToString();
 		// The ticker always shows the current user's own player: league goals first, then season
@@ -379,7 +379,7 @@ public class ZeitungDialog_Saison : PopDialog
 				if (ZeitungDialog_Saison.Sieger[j] != null)
 				{
 					ZeitungDialog_Saison.SiegerName[j].m_Text = ZeitungDialog_Saison.Sieger[j].GetNamenKurz(20);
-					ZeitungDialog_Saison.SiegerWappen[j] = Wappen_Token.GetVereinswappen(ZeitungDialog_Saison.Sieger[j], ref flag);
+					ZeitungDialog_Saison.SiegerWappen[j] = Wappen_Token.GetVereinswappen(ZeitungDialog_Saison.Sieger[j], ref wappenNat);
 				}
 			}
 		}
@@ -393,11 +393,11 @@ public class ZeitungDialog_Saison : PopDialog
 			if (ZeitungDialog_Saison.EhrungSpieler[k] != null)
 			{
 				ZeitungDialog_Saison.EhrungSpielerName[k].m_Text = ZeitungDialog_Saison.EhrungSpieler[k].GetNameGekuerzt(15, false);
-				ZeitungDialog_Saison.EhrungBild[k] = Spieler_H.getSpielerFoto(ZeitungDialog_Saison.EhrungSpieler[k], ref flag2, false);
+				ZeitungDialog_Saison.EhrungBild[k] = Spieler_H.getSpielerFoto(ZeitungDialog_Saison.EhrungSpieler[k], ref fotoReal, false);
 				if (ZeitungDialog_Saison.EhrungVerein[k] != null)
 				{
 					ZeitungDialog_Saison.EhrungVereinText[k].m_Text = ZeitungDialog_Saison.EhrungVerein[k].GetNamenKurz(20);
-					ZeitungDialog_Saison.EhrungWappen[k] = Wappen_Token.GetVereinswappen(ZeitungDialog_Saison.EhrungVerein[k], ref flag);
+					ZeitungDialog_Saison.EhrungWappen[k] = Wappen_Token.GetVereinswappen(ZeitungDialog_Saison.EhrungVerein[k], ref wappenNat);
 				}
 			}
 		}
@@ -409,8 +409,8 @@ public class ZeitungDialog_Saison : PopDialog
 	/// </summary>
 	public void SetTexteSeite2()
 	{
-		bool flag = false;
-		bool flag2 = false;
+		bool wappenNat = false;
+		bool fotoReal = false;
 		this.NaviVerti.button[0].m_Text = Sprache.Text(1098);
 		this.NaviVerti.button[0].m_Ebene = 1;
 		// The league tabs follow the chosen nation's league count. Only the first three get
@@ -443,7 +443,7 @@ public class ZeitungDialog_Saison : PopDialog
 					if (ZeitungDialog_Saison.natSiegerVerein[j] != null)
 					{
 						ZeitungDialog_Saison.natSiegerVereinName[j].m_Text = ZeitungDialog_Saison.natSiegerVerein[j].GetNamenKurz(20);
-						ZeitungDialog_Saison.natSiegerWappen[j] = Wappen_Token.GetVereinswappen(ZeitungDialog_Saison.natSiegerVerein[j], ref flag);
+						ZeitungDialog_Saison.natSiegerWappen[j] = Wappen_Token.GetVereinswappen(ZeitungDialog_Saison.natSiegerVerein[j], ref wappenNat);
 					}
 					else
 					{
@@ -478,7 +478,7 @@ public class ZeitungDialog_Saison : PopDialog
 				}
 				if (ZeitungDialog_Saison.natEhrungSpieler[k] != null)
 				{
-					ZeitungDialog_Saison.natEhrungBild[k] = Spieler_H.getSpielerFoto(ZeitungDialog_Saison.natEhrungSpieler[k], ref flag2, false);
+					ZeitungDialog_Saison.natEhrungBild[k] = Spieler_H.getSpielerFoto(ZeitungDialog_Saison.natEhrungSpieler[k], ref fotoReal, false);
 				}
 			}
 		}
@@ -499,13 +499,13 @@ public class ZeitungDialog_Saison : PopDialog
 	public void SetTexteSeite3()
 	{
 		Welt m_Spielwelt = Game.getcurrentPlayer().m_Spielwelt;
-		bool flag = false;
+		bool wappenNat = false;
 		ZeitungDialog_Saison.TextLabel.m_Text = Sprache.Text(1231);
 		ZeitungDialog_Saison.IntSiegerTitel[1].m_Text = Sprache.Text(1232);
 		if (ZeitungDialog_Saison.IntSieger[0] != null)
 		{
 			ZeitungDialog_Saison.IntSiegerUnterTitel[0].m_Text = ZeitungDialog_Saison.IntSieger[0].GetNamenKurz(30);
-			ZeitungDialog_Saison.IntSiegerWappen[0] = Wappen_Token.GetVereinswappen(ZeitungDialog_Saison.IntSieger[0], ref flag);
+			ZeitungDialog_Saison.IntSiegerWappen[0] = Wappen_Token.GetVereinswappen(ZeitungDialog_Saison.IntSieger[0], ref wappenNat);
 		}
 		// The world ranking leader's flag is looked up in Fahnen by LandID, so every LandID must
 		// be a valid index there.
@@ -1262,15 +1262,15 @@ public class ZeitungDialog_Saison : PopDialog
 			// texture reaches GUI.DrawTexture.
 			GUI.DrawTexture(ZeitungDialog.Positions[81 + n], ZeitungDialog_Saison.EhrungBild[n]);
 		}
-		for (int num = 0; num < 9; num++)
+		for (int pokalNr = 0; pokalNr < 9; pokalNr++)
 		{
-			GUI.DrawTexture(ZeitungDialog.Positions[85 + num], ZeitungDialog_Saison.Pokalbilder[num]);
+			GUI.DrawTexture(ZeitungDialog.Positions[85 + pokalNr], ZeitungDialog_Saison.Pokalbilder[pokalNr]);
 		}
-		for (int num2 = 0; num2 < 4; num2++)
+		for (int ehrungNr = 0; ehrungNr < 4; ehrungNr++)
 		{
-			if (Input.GetMouseButtonUp(1) && HF.MausRect(ZeitungDialog.Positions[81 + num2]) && ZeitungDialog_Saison.EhrungSpieler[num2] != null)
+			if (Input.GetMouseButtonUp(1) && HF.MausRect(ZeitungDialog.Positions[81 + ehrungNr]) && ZeitungDialog_Saison.EhrungSpieler[ehrungNr] != null)
 			{
-				SpielerinfoDialog.GetInstance().pSpieler = ZeitungDialog_Saison.EhrungSpieler[num2];
+				SpielerinfoDialog.GetInstance().pSpieler = ZeitungDialog_Saison.EhrungSpieler[ehrungNr];
 				Main_Grafik.instance.ShowPopUp(Main_Grafik.PopSchirme.Spielerinfo);
 			}
 		}
@@ -1334,11 +1334,11 @@ public class ZeitungDialog_Saison : PopDialog
 			ZeitungDialog_Saison.TabHeadlines[n].Paint();
 		}
 		ZeitungDialog_Saison.natAbschlussTabelle.Paint();
-		for (int num = 0; num < 2; num++)
+		for (int ehrungNr = 0; ehrungNr < 2; ehrungNr++)
 		{
-			if (Input.GetMouseButtonUp(1) && HF.MausRect(ZeitungDialog.Positions[114 + num]) && ZeitungDialog_Saison.natEhrungSpieler[num] != null)
+			if (Input.GetMouseButtonUp(1) && HF.MausRect(ZeitungDialog.Positions[114 + ehrungNr]) && ZeitungDialog_Saison.natEhrungSpieler[ehrungNr] != null)
 			{
-				SpielerinfoDialog.GetInstance().pSpieler = ZeitungDialog_Saison.natEhrungSpieler[num];
+				SpielerinfoDialog.GetInstance().pSpieler = ZeitungDialog_Saison.natEhrungSpieler[ehrungNr];
 				Main_Grafik.instance.ShowPopUp(Main_Grafik.PopSchirme.Spielerinfo);
 			}
 		}
@@ -1452,15 +1452,15 @@ public class ZeitungDialog_Saison : PopDialog
 		this.nationen = Main.instance.GetSpielewelt().GetAlleAktivenNationen(true);
 		this.nationenWahlFeld.Nullstellen();
 		int auswahl = 0;
-		int num = 0;
+		int nationIndex = 0;
 		foreach (Nation nation in this.nationen)
 		{
 			this.nationenWahlFeld.FillArray(this.guiToken.Fahnen[(int)nation.m_LandID], Welt_H.Nationalitaeten[(int)nation.m_LandID].m_Name);
 			if (nation.m_LandID == 33)
 			{
-				auswahl = num;
+				auswahl = nationIndex;
 			}
-			num++;
+			nationIndex++;
 		}
 		if (this.nationenWahlFeld.m_Auswahl < 0 || this.nationenWahlFeld.m_Auswahl >= this.nationen.Count)
 		{
