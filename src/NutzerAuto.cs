@@ -205,17 +205,17 @@ public class NutzerAuto
 
 	public void Wertverlust()
 	{
-		int num = (int)m_Wert;
+		int wert = (int)m_Wert;
 		if (m_AutoTyp > 0)
 		{
 			// Straight-line loss of value per season: a car of 30000 over 4 seasons loses 7500
 			// each season. The value stops at 1, and type 0 is exempt.
-			num -= Kaufpreis[m_AutoTyp] / Nutzungsdauer[m_AutoTyp];
-			if (num < 1)
+			wert -= Kaufpreis[m_AutoTyp] / Nutzungsdauer[m_AutoTyp];
+			if (wert < 1)
 			{
-				num = 1;
+				wert = 1;
 			}
-			m_Wert = (uint)num;
+			m_Wert = (uint)wert;
 		}
 		// The car insurance is recalculated even when the value has not changed.
 		m_Nutzer.finanzen.getVersicherung(3).RecalculateVersicherung(m_Nutzer);
@@ -223,15 +223,15 @@ public class NutzerAuto
 
 	public int AnzahlAutos()
 	{
-		int num = 0;
+		int anzahl = 0;
 		for (int i = 0; i < m_Nutzer.m_Garage.Length; i++)
 		{
 			if (m_Nutzer.m_Garage[i].m_AutoTyp > 0)
 			{
-				num++;
+				anzahl++;
 			}
 		}
-		return num;
+		return anzahl;
 	}
 
 	/// <summary>
@@ -285,39 +285,39 @@ public class NutzerAuto
 		{
 			return 2;
 		}
-		int num = AutoLakieren(m_Nutzer.m_Garage[Slot].m_AutoTyp);
-		if (m_Nutzer.m_Konto < num)
+		int kosten = AutoLakieren(m_Nutzer.m_Garage[Slot].m_AutoTyp);
+		if (m_Nutzer.m_Konto < kosten)
 		{
 			return 1;
 		}
-		m_Nutzer.AusgabenVerrechnen((long)num, Kalkulation.Kontobewegung.Eigentumskaeufe, Sprache.Text(1391));
+		m_Nutzer.AusgabenVerrechnen((long)kosten, Kalkulation.Kontobewegung.Eigentumskaeufe, Sprache.Text(1391));
 		return 0;
 	}
 
 	public int GetAutoVermögen()
 	{
-		uint num = 0u;
+		uint gesamtWert = 0u;
 		for (int i = 0; i < m_Nutzer.m_Garage.Length; i++)
 		{
-			num += m_Nutzer.m_Garage[i].m_Wert;
+			gesamtWert += m_Nutzer.m_Garage[i].m_Wert;
 		}
-		return (int)num;
+		return (int)gesamtWert;
 	}
 
 	public void AutoUmparken(byte choosenAuto)
 	{
 		// Swaps the chosen car with the next one. The last occupied car swaps with slot 0 instead.
-		int num = choosenAuto + 1;
-		int num2 = choosenAuto;
+		int zielSlot = choosenAuto + 1;
+		int quellSlot = choosenAuto;
 		if (choosenAuto + 1 == AnzahlAutos())
 		{
-			num = 0;
-			num2 = choosenAuto;
+			zielSlot = 0;
+			quellSlot = choosenAuto;
 		}
-		NutzerAuto kAuto = m_Nutzer.m_Garage[num2];
-		NutzerAuto kAuto2 = m_Nutzer.m_Garage[num];
-		m_Nutzer.m_Garage[num2] = kAuto2;
-		m_Nutzer.m_Garage[num] = kAuto;
+		NutzerAuto kAuto = m_Nutzer.m_Garage[quellSlot];
+		NutzerAuto kAuto2 = m_Nutzer.m_Garage[zielSlot];
+		m_Nutzer.m_Garage[quellSlot] = kAuto2;
+		m_Nutzer.m_Garage[zielSlot] = kAuto;
 	}
 
 	public static bool MachePruefung(int Vorbereitung)
