@@ -106,12 +106,12 @@ public class PCDialog_Mail : PopDialog
             this.loeschButton.m_Fontgr = 18;
             this.loeschButton.m_Pos = PCDialog.GetInstance().Positions[67];
         }
-        // Caption and header rows are stacked downward from their base rects, each row num pixels
+        // Caption and header rows are stacked downward from their base rects, each row zeilenHoehe pixels
         // high with a 10% step. For a height of 20, rows start at y, y+22 and y+44.
         Rect rect = PCDialog.GetInstance().Positions[61];
-        int num = (int)rect.height;
+        int zeilenHoehe = (int)rect.height;
         // The cast truncates, so a height of 25 gives a step of 27, not 27.5.
-        int num2 = (int)((float)num * 1.1f);
+        int zeilenAbstand = (int)((float)zeilenHoehe * 1.1f);
         Rect rect2 = PCDialog.GetInstance().Positions[69];
         for (int j = 0; j < 3; j++)
         {
@@ -123,8 +123,8 @@ public class PCDialog_Mail : PopDialog
             this.MailCaptionLabel[j].m_Alligment = TextAnchor.UpperLeft;
             this.MailCaptionLabel[j].m_Farbe = Enums.Farbe.weiss;
             this.MailCaptionLabel[j].m_Fontgr = 16;
-            rect.y += (float)num2;
-            rect.yMax = rect.y + (float)num;
+            rect.y += (float)zeilenAbstand;
+            rect.yMax = rect.y + (float)zeilenHoehe;
             if (this.MailHeaderLabel[j] == null)
             {
                 this.MailHeaderLabel[j] = new Label();
@@ -133,8 +133,8 @@ public class PCDialog_Mail : PopDialog
             this.MailHeaderLabel[j].m_Alligment = TextAnchor.UpperLeft;
             this.MailHeaderLabel[j].m_Farbe = Enums.Farbe.weiss;
             this.MailHeaderLabel[j].m_Fontgr = 16;
-            rect2.y += (float)num2;
-            rect2.yMax = rect2.y + (float)num;
+            rect2.y += (float)zeilenAbstand;
+            rect2.yMax = rect2.y + (float)zeilenHoehe;
         }
         // This label is built fresh on every call, unlike the other widgets, which are only
         // created when null.
@@ -154,10 +154,10 @@ public class PCDialog_Mail : PopDialog
     {
         Nutzer nutzer = Game.nutzer[Game.currentPlayer - 1];
         Mail mail = null;
-        int num = nutzer.m_Mailbox.getMailCount();
+        int mailAnzahl = nutzer.m_Mailbox.getMailCount();
         if (this.NaviMails == null)
         {
-            this.NaviMails = new Button_Menue(num, true);
+            this.NaviMails = new Button_Menue(mailAnzahl, true);
             this.NaviMails.m_Startpos = PCDialog.GetInstance().Positions[66];
             this.NaviMails.m_ButtonTyp = 25;
             this.NaviMails.m_Typ = Bildbutton_Menue.MENUETYP.Vertical;
@@ -165,8 +165,8 @@ public class PCDialog_Mail : PopDialog
         else
         {
             this.NaviMails.Nullstellen();
-            this.NaviMails.recreateButtons(num, false);
-            this.NaviMails.ReSet(num, false);
+            this.NaviMails.recreateButtons(mailAnzahl, false);
+            this.NaviMails.ReSet(mailAnzahl, false);
         }
         this.NaviMails.m_Abstand = (int)PCDialog.GetInstance().Positions[66].height;
         this.NaviMails.m_Fontgr = 18;
@@ -350,10 +350,10 @@ public class PCDialog_Mail : PopDialog
         this.BoxU.Paint();
         this.PosteingangUeberschrift.Paint();
         Nutzer nutzer = Game.nutzer[Game.currentPlayer - 1];
-        int num = nutzer.m_Mailbox.getMailCount();
+        int mailAnzahl = nutzer.m_Mailbox.getMailCount();
         // The button list is rebuilt whenever the mailbox count differs from the button count, so
         // mail arriving or leaving while the screen is open is picked up on the next paint.
-        if (num != this.NaviMails.m_AnzahlButtons)
+        if (mailAnzahl != this.NaviMails.m_AnzahlButtons)
         {
             this.UpdateMailButtons();
         }
@@ -369,19 +369,19 @@ public class PCDialog_Mail : PopDialog
         // neither drawn nor clickable.
         if (this.selectedMail != -99 && this.loeschButton.Paint())
         {
-            // num was read before this delete, so the checks below use the count as it was before
-            // removal. For example, deleting the only mail leaves num at 1, k becomes 0, and
+            // mailAnzahl was read before this delete, so the checks below use the count as it was before
+            // removal. For example, deleting the only mail leaves mailAnzahl at 1, k becomes 0, and
             // SetTexte then resets it to -99 because the mailbox is now empty.
             nutzer.m_Mailbox.deleteMail(this.selectedMail);
             // Selection moves to the previous mail. Deleting index 3 selects 2; deleting index 0
             // clamps to 0.
             int k = this.selectedMail;
             k--;
-            if (k < 0 && num > 0)
+            if (k < 0 && mailAnzahl > 0)
             {
                 k = 0;
             }
-            if (num == 0)
+            if (mailAnzahl == 0)
             {
                 k = -99;
             }
