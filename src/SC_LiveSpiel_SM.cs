@@ -537,35 +537,35 @@ public class SC_LiveSpiel_SM : MonoBehaviour
 		{
 			// Each event type first tries to fill in the players involved. If that fails, the
 			// state stays as it is and the event is dropped.
-			bool flag = false;
+			bool spielerGefunden = false;
 			if (dMatchEvent.Art == MatchEvent.SpielEventArt.Entscheidung)
 			{
-				flag = dMatchEvent.FuelleSpielerEntscheidungZufall(this.ablauf.dasSpiel.m_HeimTeam, this.ablauf.dasSpiel.m_GastTeam);
-				if (flag)
+				spielerGefunden = dMatchEvent.FuelleSpielerEntscheidungZufall(this.ablauf.dasSpiel.m_HeimTeam, this.ablauf.dasSpiel.m_GastTeam);
+				if (spielerGefunden)
 				{
 					this.SwitchState(SC_LiveSpiel_SM.LiveSpielState.SpielerEntscheidung);
 				}
 			}
 			else if (dMatchEvent.Art == MatchEvent.SpielEventArt.Schwalbe)
 			{
-				flag = dMatchEvent.FuelleSpielerEntscheidungZufall(this.ablauf.dasSpiel.m_HeimTeam, this.ablauf.dasSpiel.m_GastTeam);
-				if (flag)
+				spielerGefunden = dMatchEvent.FuelleSpielerEntscheidungZufall(this.ablauf.dasSpiel.m_HeimTeam, this.ablauf.dasSpiel.m_GastTeam);
+				if (spielerGefunden)
 				{
 					this.SwitchState(SC_LiveSpiel_SM.LiveSpielState.SchwalbenKontakt);
 				}
 			}
 			else if (dMatchEvent.Art == MatchEvent.SpielEventArt.Zeitspiel)
 			{
-				flag = dMatchEvent.FuelleSpielerZeitspielZufall(this.ablauf.dasSpiel, this.ablauf.dasSpiel.m_HeimTeam, this.ablauf.dasSpiel.m_GastTeam);
-				if (flag)
+				spielerGefunden = dMatchEvent.FuelleSpielerZeitspielZufall(this.ablauf.dasSpiel, this.ablauf.dasSpiel.m_HeimTeam, this.ablauf.dasSpiel.m_GastTeam);
+				if (spielerGefunden)
 				{
 					this.SwitchState(SC_LiveSpiel_SM.LiveSpielState.ZeitspielGelegenheit);
 				}
 			}
 			else if (dMatchEvent.Art == MatchEvent.SpielEventArt.Abseits)
 			{
-				flag = dMatchEvent.FuelleSpielerEntscheidungZufall(this.ablauf.dasSpiel.m_HeimTeam, this.ablauf.dasSpiel.m_GastTeam);
-				if (flag)
+				spielerGefunden = dMatchEvent.FuelleSpielerEntscheidungZufall(this.ablauf.dasSpiel.m_HeimTeam, this.ablauf.dasSpiel.m_GastTeam);
+				if (spielerGefunden)
 				{
 					this.SwitchState(SC_LiveSpiel_SM.LiveSpielState.AbseitsGelegenheit);
 				}
@@ -789,7 +789,7 @@ public class SC_LiveSpiel_SM : MonoBehaviour
 
 	public void ZeitVorspulen()
 	{
-		int num = 10;
+		int schritte = 10;
 		List<MatchEvent> list = new List<MatchEvent>();
 		if (SC_LiveSpiel_SM.Halbzeit < 2)
 		{
@@ -802,11 +802,11 @@ public class SC_LiveSpiel_SM : MonoBehaviour
 		// Fast-forward jumps 10 events ahead, but near the end of the script the pointer is
 		// clamped to Count - 2. For example, with 40 events and the pointer at 33, 33 + 10 >= 39,
 		// so the pointer is set to 38 and the last entries stay in reach.
-		if (this.ablauf.Drehbuchzeiger + num >= list.Count - 1)
+		if (this.ablauf.Drehbuchzeiger + schritte >= list.Count - 1)
 		{
 			this.ablauf.Drehbuchzeiger = list.Count - 2;
 			return;
 		}
-		this.ablauf.Drehbuchzeiger += num;
+		this.ablauf.Drehbuchzeiger += schritte;
 	}
 }
