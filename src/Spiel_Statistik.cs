@@ -166,14 +166,14 @@ public class Spiel_Statistik
         // picked, so index stays 200 and the lookup throws.
         while (list2.Count > 0)
         {
-            int num = 200;
+            int fruehesteMinute = 200;
             int index = 200;
             for (int i = 0; i < list2.Count; i++)
             {
-                if (list2[i].spielStats.m_AuswechselZeit < num)
+                if (list2[i].spielStats.m_AuswechselZeit < fruehesteMinute)
                 {
                     index = i;
-                    num = list2[i].spielStats.m_AuswechselZeit;
+                    fruehesteMinute = list2[i].spielStats.m_AuswechselZeit;
                 }
             }
 
@@ -184,14 +184,14 @@ public class Spiel_Statistik
         // A strict less-than keeps squad order when two players share a minute.
         while (list.Count > 0)
         {
-            int num = 200;
+            int fruehesteMinute = 200;
             int index2 = 200;
             for (int i = 0; i < list.Count; i++)
             {
-                if (list[i].spielStats.m_EinwechselZeit < num)
+                if (list[i].spielStats.m_EinwechselZeit < fruehesteMinute)
                 {
                     index2 = i;
-                    num = list[i].spielStats.m_EinwechselZeit;
+                    fruehesteMinute = list[i].spielStats.m_EinwechselZeit;
                 }
             }
 
@@ -216,13 +216,13 @@ public class Spiel_Statistik
 
         while (list.Count > 0)
         {
-            int num = 200;
+            int fruehesteMinute = 200;
             int index = 200;
             for (int i = 0; i < list.Count; i++)
             {
-                if (list[i].getTorZeitMinute() < num)
+                if (list[i].getTorZeitMinute() < fruehesteMinute)
                 {
-                    num = list[i].getTorZeitMinute();
+                    fruehesteMinute = list[i].getTorZeitMinute();
                     index = i;
                 }
             }
