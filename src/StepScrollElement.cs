@@ -98,7 +98,7 @@ public class StepScrollElement
 		// The gap between buttons and marker is 5 % of the button height, which equals the bar
 		// width.
 		verschiebungsPixel = (int)((double)scrollUpButton.m_Pos.height * 0.05);
-		int num = maxWert - displayedElements;
+		int schrittAnzahl = maxWert - displayedElements;
 		scrollMarker.m_Pos.x = scrollUpButton.m_Pos.x;
 		scrollMarker.m_Pos.xMax = scrollUpButton.m_Pos.xMax;
 		minPos = default(Rect);
@@ -118,7 +118,7 @@ public class StepScrollElement
 		scrollKlickbereich.yMax = maxPos.yMax;
 		// Pixels per step spread the marker travel over the steps, e.g. 200 px over maxWert 14 and
 		// 4 shown gives 20. When maxWert equals displayedElements the divisor is zero.
-		stepPixelHeight = (int)((maxPos.y - minPos.y) / (float)num);
+		stepPixelHeight = (int)((maxPos.y - minPos.y) / (float)schrittAnzahl);
 		scrollMarker.m_Pos.y = scrollUpButton.m_Pos.yMax + (float)(stepPixelHeight * step);
 		scrollMarker.m_Pos.yMax = scrollMarker.m_Pos.y + scrollMarker.m_Pos.width * 1.5f;
 		// The marker is clamped to the ends of its track.
@@ -137,7 +137,7 @@ public class StepScrollElement
 	/// </summary>
 	public bool Paint()
 	{
-		int num = step;
+		int alterStep = step;
 		GUI.DrawTexture(backgroundPosition, GUI_Token.instance.ScrollboxGrau);
 		scrollMarker.Paint();
 		if (dragging)
@@ -200,7 +200,7 @@ public class StepScrollElement
 		}
 		// Layout is rebuilt every frame so the marker follows the new step.
 		recalculatePositions();
-		return num != step;
+		return alterStep != step;
 	}
 
 	/// <summary>
@@ -273,8 +273,8 @@ public class StepScrollElement
 		Rect position = default(Rect);
 		position.x = DragArea.x;
 		position.xMax = DragArea.xMax;
-		int num = maxWert - displayedElements + 1;
-		for (int i = 0; i < num; i++)
+		int stellenAnzahl = maxWert - displayedElements + 1;
+		for (int i = 0; i < stellenAnzahl; i++)
 		{
 			position.y = scrollUpButton.m_Pos.yMax + (float)(stepPixelHeight * i);
 			position.yMax = position.y + scrollMarker.m_Pos.height;
@@ -291,14 +291,14 @@ public class StepScrollElement
 	/// </summary>
 	public bool MausRad()
 	{
-		float num = 0f;
+		float radDrehung = 0f;
 		if (HF.MausRect(m_ScrollArea))
 		{
-			num = Input.GetAxis("Mouse ScrollWheel");
+			radDrehung = Input.GetAxis("Mouse ScrollWheel");
 		}
 		if (Time.realtimeSinceStartup > m_Klicktime)
 		{
-			if (num < 0f)
+			if (radDrehung < 0f)
 			{
 				m_Klicktime = Time.realtimeSinceStartup + m_KlickIntervall;
 				dragging = false;
@@ -308,7 +308,7 @@ public class StepScrollElement
 					step = Mathf.Max(0, maxWert - displayedElements);
 				}
 			}
-			else if (num > 0f)
+			else if (radDrehung > 0f)
 			{
 				m_Klicktime = Time.realtimeSinceStartup + m_KlickIntervall;
 				dragging = false;
