@@ -157,13 +157,13 @@ public class NationalDialog_Aufstellung : PopDialog
 
 	public override bool Paint()
 	{
-		bool flag = true;
+		bool mitHintergrund = true;
 		// The framed background is hidden while the line-up shows its value mode.
 		if (NationalDialog_Aufstellung.dAufstellung != null && NationalDialog_Aufstellung.dAufstellung.aktModus == AufstellungsDialog.anzeigeModus.werte)
 		{
-			flag = false;
+			mitHintergrund = false;
 		}
-		if (flag)
+		if (mitHintergrund)
 		{
 			GUI.DrawTexture(PositionHolder.NationalDialogPos[21], this.guiToken.WimpelBoxen[1]);
 		}
@@ -175,12 +175,12 @@ public class NationalDialog_Aufstellung : PopDialog
 	public void PaintNavi()
 	{
 		// NaviVerti is never created in the shown code.
-		int num = this.NaviVerti.Paint();
-		if (num >= 0)
+		int knopf = this.NaviVerti.Paint();
+		if (knopf >= 0)
 		{
 			this.NaviVerti.m_Selector = true;
-			this.ButtonSelektiert = num;
-			this.KlickEvent(num);
+			this.ButtonSelektiert = knopf;
+			this.KlickEvent(knopf);
 			this.SetSchirm();
 		}
 	}
