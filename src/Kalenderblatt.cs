@@ -52,14 +52,14 @@ public class Kalenderblatt : Bildbutton
 	/// </summary>
 	public bool Paint(int aktTag, int selectedTag)
 	{
-		bool flag = selectedTag == this.wochenTag;
+		bool istAusgewaehlt = selectedTag == this.wochenTag;
 		if (aktTag == this.wochenTag)
 		{
 			this.tagLabel.m_FontStyle = FontStyle.BoldAndItalic;
 			this.trainingsLabel.m_FontStyle = FontStyle.Bold;
 			if (this.wochenTag == 0)
 			{
-				if (flag)
+				if (istAusgewaehlt)
 				{
 					this.m_Bild = GUI_Token.instance.calLeftActiveSelected;
 				}
@@ -70,7 +70,7 @@ public class Kalenderblatt : Bildbutton
 			}
 			else if (this.wochenTag == 6)
 			{
-				if (flag)
+				if (istAusgewaehlt)
 				{
 					this.m_Bild = GUI_Token.instance.calRightActiveSelected;
 				}
@@ -80,7 +80,7 @@ public class Kalenderblatt : Bildbutton
 				}
 				this.tagLabel.m_Farbe = Enums.Farbe.rot;
 			}
-			else if (flag)
+			else if (istAusgewaehlt)
 			{
 				this.m_Bild = GUI_Token.instance.calCenterActiveSelected;
 			}
@@ -95,7 +95,7 @@ public class Kalenderblatt : Bildbutton
 			this.trainingsLabel.m_FontStyle = FontStyle.Normal;
 			if (this.wochenTag == 0)
 			{
-				if (flag)
+				if (istAusgewaehlt)
 				{
 					this.m_Bild = GUI_Token.instance.calLeftSelected;
 				}
@@ -106,7 +106,7 @@ public class Kalenderblatt : Bildbutton
 			}
 			else if (this.wochenTag == 6)
 			{
-				if (flag)
+				if (istAusgewaehlt)
 				{
 					this.m_Bild = GUI_Token.instance.calRightSelected;
 				}
@@ -116,7 +116,7 @@ public class Kalenderblatt : Bildbutton
 				}
 				this.tagLabel.m_Farbe = Enums.Farbe.rot;
 			}
-			else if (flag)
+			else if (istAusgewaehlt)
 			{
 				this.m_Bild = GUI_Token.instance.calCenterSelected;
 			}
