@@ -41,12 +41,12 @@ public class SponsorVisitenkarte : Bildbutton
 		Rect position = m_Pos;
 		// All offsets scale with card width, e.g. width 500 gives a 60 px tall portrait area 240
 		// wide, 10 px from the top and 20 px from the left.
-		int num = (int)((double)m_Pos.width * 0.12);
-		int num2 = (int)((double)m_Pos.width * 0.02);
+		int portraitHoehe = (int)((double)m_Pos.width * 0.12);
+		int abstandOben = (int)((double)m_Pos.width * 0.02);
 		position.x = m_Pos.x + (int)((double)m_Pos.width * 0.04);
-		position.xMax = position.x + (int)((float)num * 4f);
-		position.y = m_Pos.y + (float)num2;
-		position.yMax = position.y + (float)num;
+		position.xMax = position.x + (int)((float)portraitHoehe * 4f);
+		position.y = m_Pos.y + (float)abstandOben;
+		position.yMax = position.y + (float)portraitHoehe;
 		if (m_Portrait != null)
 		{
 			GUI.DrawTexture(position, m_Portrait);
