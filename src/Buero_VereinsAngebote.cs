@@ -252,9 +252,9 @@ public class Buero_VereinsAngebote : Schirm
 		{
 			Vereinsvertrag vereinsvertrag3 = (Vereinsvertrag)vereinsverhandlung.getVertragspartnerZielvertrag();
 			Verein verein2 = vereinsvertrag3.m_Verein;
-			bool flag = false;
+			bool wappenNat = false;
 			vereinsnamensLabel.m_Text = verein2.m_Name;
-			m_Vereinswappen = Wappen_Token.GetVereinswappen(verein2, ref flag);
+			m_Vereinswappen = Wappen_Token.GetVereinswappen(verein2, ref wappenNat);
 			infoLabel.m_Text = Sprache.Text(133) + ": " + vereinsverhandlung.getVereinsInfoString(10);
 			Label label = infoLabel;
 			label.m_Text = label.m_Text + "\n" + Sprache.Text(27) + ": " + vereinsverhandlung.getVereinsInfoString(6);
@@ -370,10 +370,10 @@ public class Buero_VereinsAngebote : Schirm
 	{
 		GUI.DrawTexture(Positions[11], guiToken.m_Vereinsmappe);
 		// Paint returns a negative value when no list button was clicked this frame.
-		int num = vereinsButtons.Paint();
-		if (num >= 0)
+		int knopf = vereinsButtons.Paint();
+		if (knopf >= 0)
 		{
-			selectedVerein = num;
+			selectedVerein = knopf;
 			vereinsButtons.m_Sel = selectedVerein;
 			SetTexte();
 		}
