@@ -101,7 +101,7 @@ public class GedrehtElement
 		GUIUtility.RotateAroundPivot(angle, pivotPoint);
 		bool result = false;
 		Color color = new Color(1f, 1f, 1f, 1f);
-		bool flag = false;
+		bool mausDrueber = false;
 		// Hover is tested against m_PosGedreht, not m_Pos, so that rect has to cover where the
 		// rotated element actually appears on screen.
 		rahmen.m_Pos = m_PosGedreht;
@@ -145,7 +145,7 @@ public class GedrehtElement
 			// The named colours other than white and black set only RGB, so alpha is forced opaque
 			// here for every hover colour.
 			color.a = 1f;
-			flag = true;
+			mausDrueber = true;
 		}
 		else
 		{
@@ -202,7 +202,7 @@ public class GedrehtElement
 		}
 		// The non-short-circuit & still yields true only if both the release and the hover hold;
 		// m_Klicktime stops one release from counting again within m_KlickIntervall.
-		if (Input.GetMouseButtonUp(0) & flag && Time.realtimeSinceStartup > m_Klicktime)
+		if (Input.GetMouseButtonUp(0) & mausDrueber && Time.realtimeSinceStartup > m_Klicktime)
 		{
 			m_Klicktime = Time.realtimeSinceStartup + m_KlickIntervall;
 			result = true;
