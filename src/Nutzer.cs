@@ -3509,17 +3509,17 @@ public class Nutzer
 					if (m_MonatsKrankheitstage > 0)
 					{
 						anzeigestringstart2 = anzeigestringstart2 + "\n" + Sprache.Text(1872) + " " + m_MonatsKrankheitstage + " " + Sprache.Text(1873) + " " + HF.FormatGTZ(vereinsgehalt2 - krankentageGesamt2) + " € " + Sprache.Text(1874);
-						string text = anzeigestringstart2;
-						anzeigestringstart2 = text + "\n" + Sprache.Text(1877) + " " + HF.FormatGTZ(einnahmenKrankentage2) + " € " + Sprache.Text(1878);
+						string anzeigeBisher = anzeigestringstart2;
+						anzeigestringstart2 = anzeigeBisher + "\n" + Sprache.Text(1877) + " " + HF.FormatGTZ(einnahmenKrankentage2) + " € " + Sprache.Text(1878);
 						Versicherung vers2 = finanzen.getVersicherung(0);
 						if (vers2.abgeschlossen == 1 && vers2.abgerechnet == 1)
 						{
-							text = anzeigestringstart2;
-							anzeigestringstart2 = text + "\n" + Sprache.Text(1879) + " " + HF.FormatGTZ(teilTagesgehalt2) + " € " + Sprache.Text(1880);
+							anzeigeBisher = anzeigestringstart2;
+							anzeigestringstart2 = anzeigeBisher + "\n" + Sprache.Text(1879) + " " + HF.FormatGTZ(teilTagesgehalt2) + " € " + Sprache.Text(1880);
 						}
 					}
-					string text2 = anzeigestringstart2;
-					anzeigestringstart2 = text2 + "\n\n" + Sprache.Text(1881) + " " + HF.FormatGTZ(vereinsgehalt2 - krankentageGesamt2 + einnahmenKrankentage2 + teilTagesgehalt2) + " € " + Sprache.Text(1882);
+					string anzeigeVorSumme = anzeigestringstart2;
+					anzeigestringstart2 = anzeigeVorSumme + "\n\n" + Sprache.Text(1881) + " " + HF.FormatGTZ(vereinsgehalt2 - krankentageGesamt2 + einnahmenKrankentage2 + teilTagesgehalt2) + " € " + Sprache.Text(1882);
 					// The insurance payout was already booked above, so it appears in the
 					// displayed total but is not added again here.
 					EinnahmenVerrechnen(vereinsgehalt2 - krankentageGesamt2 + einnahmenKrankentage2, Kalkulation.Kontobewegung.Vereinsgehalt, m_Verhandlungen.getVereinsName());
