@@ -3343,10 +3343,10 @@ public class Nutzer
 					if (m_NutzerHandy.Folgenachricht == 1)
 					{
 						string title = "";
-						string string2 = "";
-						string string3 = "";
-						title = m_NutzerHandy.NichtAngenommen(ref string2, ref string3);
-						m_NutzerNotification.NotifyNutzer(this, NutzerNotification.notificationArt.mailUndPopup, title, string2, string3, "", NutzerNotification.notificationInputZiel.keines, "");
+						string absender = "";
+						string nachricht = "";
+						title = m_NutzerHandy.NichtAngenommen(ref absender, ref nachricht);
+						m_NutzerNotification.NotifyNutzer(this, NutzerNotification.notificationArt.mailUndPopup, title, absender, nachricht, "", NutzerNotification.notificationInputZiel.keines, "");
 					}
 					else
 					{
@@ -3354,11 +3354,11 @@ public class Nutzer
 						{
 							break;
 						}
-						string title2 = "";
-						string string4 = "";
-						string string5 = "";
-						title2 = m_NutzerHandy.NichtAngenommen(ref string4, ref string5);
-						m_NutzerNotification.NotifyNutzer(this, NutzerNotification.notificationArt.mailUndPopup, title2, string4, string5, "", NutzerNotification.notificationInputZiel.keines, "");
+						string title = "";
+						string absender = "";
+						string nachricht = "";
+						title = m_NutzerHandy.NichtAngenommen(ref absender, ref nachricht);
+						m_NutzerNotification.NotifyNutzer(this, NutzerNotification.notificationArt.mailUndPopup, title, absender, nachricht, "", NutzerNotification.notificationInputZiel.keines, "");
 					}
 					break;
 				}
