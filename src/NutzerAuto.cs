@@ -314,10 +314,10 @@ public class NutzerAuto
 			zielSlot = 0;
 			quellSlot = choosenAuto;
 		}
-		NutzerAuto kAuto = m_Nutzer.m_Garage[quellSlot];
-		NutzerAuto kAuto2 = m_Nutzer.m_Garage[zielSlot];
-		m_Nutzer.m_Garage[quellSlot] = kAuto2;
-		m_Nutzer.m_Garage[zielSlot] = kAuto;
+		NutzerAuto quellAuto = m_Nutzer.m_Garage[quellSlot];
+		NutzerAuto zielAuto = m_Nutzer.m_Garage[zielSlot];
+		m_Nutzer.m_Garage[quellSlot] = zielAuto;
+		m_Nutzer.m_Garage[zielSlot] = quellAuto;
 	}
 
 	public static bool MachePruefung(int Vorbereitung)
