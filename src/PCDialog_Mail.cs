@@ -108,33 +108,33 @@ public class PCDialog_Mail : PopDialog
         }
         // Caption and header rows are stacked downward from their base rects, each row zeilenHoehe pixels
         // high with a 10% step. For a height of 20, rows start at y, y+22 and y+44.
-        Rect rect = PCDialog.GetInstance().Positions[61];
-        int zeilenHoehe = (int)rect.height;
+        Rect captionPos = PCDialog.GetInstance().Positions[61];
+        int zeilenHoehe = (int)captionPos.height;
         // The cast truncates, so a height of 25 gives a step of 27, not 27.5.
         int zeilenAbstand = (int)((float)zeilenHoehe * 1.1f);
-        Rect rect2 = PCDialog.GetInstance().Positions[69];
+        Rect headerPos = PCDialog.GetInstance().Positions[69];
         for (int j = 0; j < 3; j++)
         {
             if (this.MailCaptionLabel[j] == null)
             {
                 this.MailCaptionLabel[j] = new Label();
             }
-            this.MailCaptionLabel[j].m_Pos = rect;
+            this.MailCaptionLabel[j].m_Pos = captionPos;
             this.MailCaptionLabel[j].m_Alligment = TextAnchor.UpperLeft;
             this.MailCaptionLabel[j].m_Farbe = Enums.Farbe.weiss;
             this.MailCaptionLabel[j].m_Fontgr = 16;
-            rect.y += (float)zeilenAbstand;
-            rect.yMax = rect.y + (float)zeilenHoehe;
+            captionPos.y += (float)zeilenAbstand;
+            captionPos.yMax = captionPos.y + (float)zeilenHoehe;
             if (this.MailHeaderLabel[j] == null)
             {
                 this.MailHeaderLabel[j] = new Label();
             }
-            this.MailHeaderLabel[j].m_Pos = rect2;
+            this.MailHeaderLabel[j].m_Pos = headerPos;
             this.MailHeaderLabel[j].m_Alligment = TextAnchor.UpperLeft;
             this.MailHeaderLabel[j].m_Farbe = Enums.Farbe.weiss;
             this.MailHeaderLabel[j].m_Fontgr = 16;
-            rect2.y += (float)zeilenAbstand;
-            rect2.yMax = rect2.y + (float)zeilenHoehe;
+            headerPos.y += (float)zeilenAbstand;
+            headerPos.yMax = headerPos.y + (float)zeilenHoehe;
         }
         // This label is built fresh on every call, unlike the other widgets, which are only
         // created when null.
