@@ -127,8 +127,8 @@ public class Spiel_Statistik
         Wechsel = 0;
 
 
-        List<Spieler> list = new List<Spieler>();
-        List<Spieler> list2 = new List<Spieler>();
+        List<Spieler> eingewechselte = new List<Spieler>();
+        List<Spieler> ausgewechselte = new List<Spieler>();
 
         for (int i = 0; i < dKader.Count; i++)
         {
@@ -149,7 +149,7 @@ public class Spiel_Statistik
                 item.spielStats.m_wechsel == Enums.SpielPlatz.wurdausgewechselt && item.spielStats.m_EinwechselNr > 0)
             {
                 Wechsel += 1;
-                list.Add(item);
+                eingewechselte.Add(item);
             }
         }
 
@@ -158,45 +158,45 @@ public class Spiel_Statistik
             item = dKader[i];
             if (item.spielStats.m_wechsel == Enums.SpielPlatz.wurdausgewechselt || item.spielStats.wurdeVerletzt())
             {
-                list2.Add(item);
+                ausgewechselte.Add(item);
             }
         }
 
         // Selection sort by minute with 200 as the start value; a minute of 200 or more is never
         // picked, so index stays 200 and the lookup throws.
-        while (list2.Count > 0)
+        while (ausgewechselte.Count > 0)
         {
             int fruehesteMinute = 200;
             int index = 200;
-            for (int i = 0; i < list2.Count; i++)
+            for (int i = 0; i < ausgewechselte.Count; i++)
             {
-                if (list2[i].spielStats.m_AuswechselZeit < fruehesteMinute)
+                if (ausgewechselte[i].spielStats.m_AuswechselZeit < fruehesteMinute)
                 {
                     index = i;
-                    fruehesteMinute = list2[i].spielStats.m_AuswechselZeit;
+                    fruehesteMinute = ausgewechselte[i].spielStats.m_AuswechselZeit;
                 }
             }
 
-            tAusgewechselt.Add(list2[index]);
-            list2.RemoveAt(index);
+            tAusgewechselt.Add(ausgewechselte[index]);
+            ausgewechselte.RemoveAt(index);
         }
 
         // A strict less-than keeps squad order when two players share a minute.
-        while (list.Count > 0)
+        while (eingewechselte.Count > 0)
         {
             int fruehesteMinute = 200;
-            int index2 = 200;
-            for (int i = 0; i < list.Count; i++)
+            int index = 200;
+            for (int i = 0; i < eingewechselte.Count; i++)
             {
-                if (list[i].spielStats.m_EinwechselZeit < fruehesteMinute)
+                if (eingewechselte[i].spielStats.m_EinwechselZeit < fruehesteMinute)
                 {
-                    index2 = i;
-                    fruehesteMinute = list[i].spielStats.m_EinwechselZeit;
+                    index = i;
+                    fruehesteMinute = eingewechselte[i].spielStats.m_EinwechselZeit;
                 }
             }
 
-            tEingewechselt.Add(list[index2]);
-            list.RemoveAt(index2);
+            tEingewechselt.Add(eingewechselte[index]);
+            eingewechselte.RemoveAt(index);
         }
     }
 
