@@ -1223,19 +1223,19 @@ public class ZeitungDialog_Saison : PopDialog
 			ZeitungDialog_Saison.AllstarLabel[i].Paint();
 		}
 		ZeitungDialog_Saison.SiegerHeadline.Paint();
-		Rect rect = ZeitungDialog.Positions[71];
+		Rect siegerWappenPos = ZeitungDialog.Positions[71];
 		for (int j = 0; j < 5; j++)
 		{
 			ZeitungDialog_Saison.SiegerName[j].Paint();
 			ZeitungDialog_Saison.SiegerTitel[j].Paint();
 			if (ZeitungDialog_Saison.SiegerWappen[j] != null)
 			{
-				GUI.DrawTexture(rect, ZeitungDialog_Saison.SiegerWappen[j]);
+				GUI.DrawTexture(siegerWappenPos, ZeitungDialog_Saison.SiegerWappen[j]);
 			}
 			// Each crest moves down by Positions[70].yMax, which must match the row step used in
 			// SetSchirmSeite1 for the crests to line up.
-			rect.yMin += ZeitungDialog.Positions[70].yMax;
-			rect.yMax += ZeitungDialog.Positions[70].yMax;
+			siegerWappenPos.yMin += ZeitungDialog.Positions[70].yMax;
+			siegerWappenPos.yMax += ZeitungDialog.Positions[70].yMax;
 		}
 		ZeitungDialog_Saison.Ehrungheadline.Paint();
 		for (int k = 0; k < 4; k++)
@@ -1250,13 +1250,13 @@ public class ZeitungDialog_Saison : PopDialog
 		{
 			ZeitungDialog_Saison.EhrungVereinText[m].Paint();
 		}
-		Rect rect2 = ZeitungDialog.Positions[77];
+		Rect ehrungWappenPos = ZeitungDialog.Positions[77];
 		for (int n = 0; n < 4; n++)
 		{
-			rect2 = ZeitungDialog.Positions[77 + n];
+			ehrungWappenPos = ZeitungDialog.Positions[77 + n];
 			if (ZeitungDialog_Saison.EhrungWappen[n] != null)
 			{
-				GUI.DrawTexture(rect2, ZeitungDialog_Saison.EhrungWappen[n]);
+				GUI.DrawTexture(ehrungWappenPos, ZeitungDialog_Saison.EhrungWappen[n]);
 			}
 			// The award photos and trophy images are drawn without a null check, so a missing
 			// texture reaches GUI.DrawTexture.
