@@ -177,19 +177,9 @@ public class PCDialog_Eigene_Pokal : PopDialog
 		this.pKontinent = Game.nutzer[Game.currentPlayer - 1].m_Spielkontinent;
 		this.pNation = Game.nutzer[Game.currentPlayer - 1].m_Spielnation;
 		this.GetAktiveRelegationen();
-		// A missing or deactivated relegation sends the selection back to the first national cup.
+		// A selection past the activated relegations goes back to the first national cup.
 		// pPokal then keeps whatever it held before.
 		if (this.dieRelegationen.Count <= index)
-		{
-			this.ButtonSelektiert = 0;
-			return;
-		}
-		if (this.dieRelegationen[index] == null)
-		{
-			this.ButtonSelektiert = 0;
-			return;
-		}
-		if (!this.dieRelegationen[index].m_Aktiviert)
 		{
 			this.ButtonSelektiert = 0;
 			return;
@@ -208,14 +198,7 @@ public class PCDialog_Eigene_Pokal : PopDialog
 		// and the slot right after the last European cup is m_VTTests. Example: with 3 European
 		// cups, 11 selects m_VTTests.
 		// The index counts only the activated entries of m_Europapokale, as the menu does.
-		List<Pokal> aktiveEuropapokale = new List<Pokal>();
-		for (int i = 0; i < this.pKontinent.m_Europapokale.Count; i++)
-		{
-			if (this.pKontinent.m_Europapokale[i].m_Aktiviert)
-			{
-				aktiveEuropapokale.Add(this.pKontinent.m_Europapokale[i]);
-			}
-		}
+		List<Pokal> aktiveEuropapokale = this.pKontinent.m_Europapokale.FindAll(p => p.m_Aktiviert);
 		if (this.mitClubWM && this.mitSupercup)
 		{
 			if (this.ButtonSelektiert == 6)

@@ -152,10 +152,6 @@ public class PCDialog_Statistik_Pokal : PopDialog
     this.GetAktiveRelegationen();
     if (this.dieRelegationen.Count <= index)
       this.ButtonSelektiert = 0;
-    else if (this.dieRelegationen[index] == null)
-      this.ButtonSelektiert = 0;
-    else if (!this.dieRelegationen[index].m_Aktiviert)
-      this.ButtonSelektiert = 0;
     else
       this.pPokal = this.dieRelegationen[index];
   }
@@ -180,7 +176,7 @@ public class PCDialog_Statistik_Pokal : PopDialog
     // wrong cup.
     this.GetAktiveIntPokale();
     // The continental cups are counted as the menu lists them: the active ones only.
-    List<Pokal> aktiveEuropapokale = this.dienIntPokale.FindAll(p => this.pKontinent.m_Europapokale.Contains(p));
+    List<Pokal> aktiveEuropapokale = this.pKontinent.m_Europapokale.FindAll(p => p.m_Aktiviert);
     if (this.mitClubWM && this.mitSupercup)
     {
       if (this.ButtonSelektiert == 6)
