@@ -12,9 +12,6 @@ public class Beratervertrag : Vertrag
 
     public Berater m_Berater;
 
-    private byte m_GeladenAussehen;
-    private bool m_GeladenWeiblich;
-
     public Beratervertrag()
     {
         m_Vertragstyp = Vertrag.VertragsTyp.beratervertrag;
@@ -64,8 +61,7 @@ public class Beratervertrag : Vertrag
 
         // Save order must mirror Load: base data, then appearance byte, then sex byte; a null
         // advisor writes back the values last loaded.
-        LoadClass.SaveByte(m_Berater != null ? m_Berater.getAussehen() : m_GeladenAussehen);
-        LoadClass.SaveByte(Convert.ToByte(m_Berater != null ? m_Berater.getWeiblich() : m_GeladenWeiblich));
+        SavePerson(m_Berater);
     }
 
     public override void Load(bool ob_alles, int vers = 0)

@@ -11,9 +11,6 @@ public class FitnessTrainervertrag : Vertrag
 
     public FitnessTrainer m_Trainer;
 
-    private byte m_GeladenAussehen;
-    private bool m_GeladenWeiblich;
-
     public FitnessTrainervertrag()
     {
         m_Vertragstyp = Vertrag.VertragsTyp.fitnesstrainervertrag;
@@ -49,8 +46,7 @@ public class FitnessTrainervertrag : Vertrag
         base.Save(ob_alles, vers);
 
         // Save order must mirror Load; a null trainer writes back the values last loaded.
-        LoadClass.SaveByte(m_Trainer != null ? m_Trainer.getAussehen() : m_GeladenAussehen);
-        LoadClass.SaveByte(Convert.ToByte(m_Trainer != null ? m_Trainer.getWeiblich() : m_GeladenWeiblich));
+        SavePerson(m_Trainer);
     }
 
     public override void Load(bool ob_alles, int vers = 0)

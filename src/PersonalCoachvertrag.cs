@@ -11,9 +11,6 @@ public class PersonalCoachvertrag : Vertrag
 
     public PersonalCoach m_PersonalCoach;
 
-    private byte m_GeladenAussehen;
-    private bool m_GeladenWeiblich;
-
     public PersonalCoachvertrag()
     {
         m_Vertragstyp = Vertrag.VertragsTyp.personalcoachvertrag;
@@ -49,8 +46,7 @@ public class PersonalCoachvertrag : Vertrag
         base.Save(ob_alles, vers);
 
         // Save order must mirror Load; a null coach writes the values read by Load.
-        LoadClass.SaveByte(m_PersonalCoach != null ? m_PersonalCoach.getAussehen() : m_GeladenAussehen);
-        LoadClass.SaveByte(Convert.ToByte(m_PersonalCoach != null ? m_PersonalCoach.getWeiblich() : m_GeladenWeiblich));
+        SavePerson(m_PersonalCoach);
     }
 
     public override void Load(bool ob_alles, int vers = 0)

@@ -11,9 +11,6 @@ public class Physiovertrag : Vertrag
 
     public Physio m_Physio;
 
-    private byte m_GeladenAussehen;
-    private bool m_GeladenWeiblich;
-
     public Physiovertrag()
     {
         m_Vertragstyp = Vertrag.VertragsTyp.physiovertrag;
@@ -49,16 +46,7 @@ public class Physiovertrag : Vertrag
         base.Save(ob_alles, vers);
 
         // Save order must mirror Load; a null physio writes back the values last loaded.
-        if (m_Physio != null)
-        {
-            LoadClass.SaveByte(m_Physio.getAussehen());
-            LoadClass.SaveByte(Convert.ToByte(m_Physio.getWeiblich()));
-        }
-        else
-        {
-            LoadClass.SaveByte(m_GeladenAussehen);
-            LoadClass.SaveByte(Convert.ToByte(m_GeladenWeiblich));
-        }
+        SavePerson(m_Physio);
     }
 
     public override void Load(bool ob_alles, int vers = 0)

@@ -31,6 +31,13 @@ public class Vertrag
     /// </summary>
     public Dictionary<VertragsWert.VertragsWertTyp, VertragsWert> vertragsWerte = new Dictionary<VertragsWert.VertragsWertTyp, VertragsWert>();
 
+    /// <summary>
+    /// A staff contract's look and sex of its staff member as Load read them, which SavePerson
+    /// writes back when no staff member was found for them.
+    /// </summary>
+    protected byte m_GeladenAussehen;
+    protected bool m_GeladenWeiblich;
+
     public Vertrag()
     {
         m_Vertragstyp = VertragsTyp.keiner;
@@ -255,6 +262,16 @@ public class Vertrag
             VertragsWert nextWert = vertragsWerte.Values.ElementAt(i);
             nextWert.Save(ob_alles, vers);
         }
+    }
+
+    /// <summary>
+    /// Writes the staff member's look byte, then the sex byte; a member not found on load writes
+    /// back the values that Load read.
+    /// </summary>
+    protected void SavePerson(Berater person)
+    {
+        LoadClass.SaveByte(person != null ? person.getAussehen() : m_GeladenAussehen);
+        LoadClass.SaveByte(Convert.ToByte(person != null ? person.getWeiblich() : m_GeladenWeiblich));
     }
 
     public virtual void Load(bool ob_alles, int vers = 0)
