@@ -97,7 +97,7 @@ public class StringReplacer
         //Feindesname
         if (ergebnis.Contains("FEINDNAME"))
         {
-            List<Spieler> feindesliste = nutzer.m_Sympathie.getAlleFreundeUndFeinde();
+            List<Spieler> feindesliste = nutzer.m_Sympathie.getAlleFeinde();
 
             // Only the first entry of the list is used.
             if (feindesliste.Count > 0)

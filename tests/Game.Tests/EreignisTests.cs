@@ -91,6 +91,19 @@ public class EreignisTests
         Assert.Equal(0, Buero.NeueFehler);
     }
 
+    [Fact]
+    public void DerFeindnameNenntKeinenFreund()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        Spieler mitspieler = n.m_SpielVerein.m_mannschaft.m_Kader.Find(s => !s.Equals(n.m_NutzerSpieler));
+        mitspieler.ChangeUserSympathie(100, Game.currentPlayer - 1);   // a friend; no enemy
+        Assert.Equal("Streit mit FEINDNAME", StringReplacer.replaceKeywords("Streit mit FEINDNAME"));
+        Spieler gegner = n.m_SpielVerein.m_mannschaft.m_Kader.FindLast(s => !s.Equals(n.m_NutzerSpieler));
+        gegner.ChangeUserSympathie(-100, Game.currentPlayer - 1);       // now an enemy too
+        Assert.Equal("Streit mit " + gegner.m_Name, StringReplacer.replaceKeywords("Streit mit FEINDNAME"));
+    }
+
     /// <summary>The y of the first label on screen that reads exactly text.</summary>
     static string ZeileVon(string schirm, string text)
     {
