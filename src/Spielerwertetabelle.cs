@@ -185,6 +185,7 @@ public class Spielerwertetabelle
 		{
 		case Enums.Spielfeldposition.AussenStuermerRechts:
 		case Enums.Spielfeldposition.AussenStuermerLinks:
+		case Enums.Spielfeldposition.HaengendeSpitze:
 		case Enums.Spielfeldposition.ZentralerStuermer:
 		case Enums.Spielfeldposition.Stuermer:
 			m_spielerInfoArt = SpielerinfoDialog.SpielerInfoArt.stuermer;

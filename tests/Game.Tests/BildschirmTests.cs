@@ -44,6 +44,30 @@ public class BildschirmTests
     }
 
     [Fact]
+    public void DieSpielerinfoEinerHaengendenSpitzeNachDerEinesTorwartsZeigtDieWerteEinesStuermers()
+    {
+        Buero.Oeffnen(0, 125);                              // Sport: Verein
+        Sitzung.Klick(Sprache.Text(574));                   // the squad, its goalkeeper first
+        UnityEngine.Rect tabelle = PositionHolder.VereinDialogPos[12];
+        Sitzung.Befehl($"rclickat {tabelle.x + 300} {tabelle.y + 70}");   // the goalkeeper's player info
+        Sitzung.Befehl("frames 5");
+        Sitzung.KlickMitte(SpielerinfoDialog.GetInstance().ExitButton.m_Pos);   // closed again
+        Spieler spitze = VereinDialog_Eigene_Kader.GetInstance().tab.m_Spieler.First(s => s.GetPosEnum() == Enums.Spielfeldposition.HaengendeSpitze);
+        UnityEngine.Rect name = UnityEngine.StandIn.Console.LastFrame.First(d => d.Text == spitze.GetName()).Rect;
+        Sitzung.Befehl($"rclickat {name.x + 5} {name.y + 5}");   // the second striker's player info
+        Sitzung.Befehl("frames 5");
+
+        // All fifteen rows with a striker's headings, the first and the last with his values.
+        var bild = UnityEngine.StandIn.Console.LastFrame;
+        foreach (int typ in new[] { 0, 14 })
+        {
+            UnityEngine.Rect zeile = bild.First(d => d.Text == Training_Text.getTrainingswertTypAsString((TrainingsWert.TrainingsWertTyp)typ)).Rect;
+            Assert.Contains(bild, d => d.Text == spitze.m_Skill[typ].ToString() && d.Rect.x == zeile.xMax && d.Rect.y < zeile.yMax && d.Rect.yMax > zeile.y);
+        }
+        Assert.Equal(0, Buero.NeueFehler);
+    }
+
+    [Fact]
     public void DasErgebnisEinerRatsaktionZeigtSeinenKnopfImDialogbereich()
     {
         Buero.Oeffnen(0, 465);                              // Sport: Mannschaftsrat
