@@ -947,6 +947,7 @@ public class SpielerinfoDialog : PopDialog
                 {
                     case Enums.Spielfeldposition.AussenStuermerRechts:
                     case Enums.Spielfeldposition.AussenStuermerLinks:
+                    case Enums.Spielfeldposition.HaengendeSpitze:
                     case Enums.Spielfeldposition.ZentralerStuermer:
                     case Enums.Spielfeldposition.Stuermer:
                         m_spielerInfoArt = SpielerInfoArt.stuermer;
@@ -981,6 +982,7 @@ public class SpielerinfoDialog : PopDialog
                 {
                     case Enums.Spielfeldposition.AussenStuermerRechts:
                     case Enums.Spielfeldposition.AussenStuermerLinks:
+                    case Enums.Spielfeldposition.HaengendeSpitze:
                     case Enums.Spielfeldposition.ZentralerStuermer:
                     case Enums.Spielfeldposition.Stuermer:
                         m_spielerInfoArt = SpielerInfoArt.stuermer;

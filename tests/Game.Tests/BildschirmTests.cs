@@ -64,6 +64,11 @@ public class BildschirmTests
             UnityEngine.Rect zeile = bild.First(d => d.Text == Training_Text.getTrainingswertTypAsString((TrainingsWert.TrainingsWertTyp)typ)).Rect;
             Assert.Contains(bild, d => d.Text == spitze.m_Skill[typ].ToString() && d.Rect.x == zeile.xMax && d.Rect.y < zeile.yMax && d.Rect.yMax > zeile.y);
         }
+        // His season page lists an outfield player's chances, not a goalkeeper's shots on goal.
+        UnityEngine.Rect tabs = SpielerinfoDialog.Positions[14];
+        Sitzung.Befehl($"clickat {tabs.x + tabs.width * 1.5f} {tabs.center.y}");
+        Sitzung.Befehl("frames 2");
+        Assert.Contains(UnityEngine.StandIn.Console.LastFrame, d => d.Text.StartsWith(Sprache.Text(796) + "\n" + Sprache.Text(797) + "\n" + Sprache.Text(798) + "\n" + Sprache.Text(799)));
         Assert.Equal(0, Buero.NeueFehler);
     }
 
