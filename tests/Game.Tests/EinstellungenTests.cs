@@ -195,4 +195,28 @@ public class EinstellungenTests
         Assert.Contains("  Insurance", schirm);
         Assert.DoesNotContain("Versicherungen", schirm);
     }
+
+    /// <summary>Own music switched on: at the next start the user's song plays (the playlist was shuffled
+    /// before the own songs had loaded).</summary>
+    [Fact]
+    public void EigeneMusikSpieltNachDemNaechstenStart()
+    {
+        string lied = UnityEngine.StandIn.Player.RepositoryRoot + "/Userfiles/Music/Testlied.ogg";
+        System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(lied));
+        System.IO.File.WriteAllBytes(lied, new byte[16000]);
+        try
+        {
+            Starten();
+            string pfad = UnityEngine.StandIn.Player.PersistentDataPath;
+            // The settings' sound page: own music on, closed; the program ended and started again.
+            Sitzung.Klick(Sprache.Text(5));
+            Sitzung.Klick(Sprache.Text(519).ToUpper());
+            Klicken(EinstellungenDialog.Positions[29]);
+            EinstellungenSchliessen();
+            Sitzung.Befehl("click " + Sprache.Text(12));
+            NeuStarten(pfad);
+            Assert.Equal("Testlied", MusicPlayer.instance.m_audioSource.clip?.name);
+        }
+        finally { System.IO.File.Delete(lied); }
+    }
 }
