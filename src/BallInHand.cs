@@ -105,13 +105,15 @@ public class BallInHand : MonoBehaviour
         else
             gObj = GameObject.Find(pn.ToString() + "/spieler_haut");
 
-        // If the mesh is not found, objPlayer stays null and rotHand is left unchanged; LateUpdate
-        // then throws in Update_Ball when it reads objPlayer.
+        // If the mesh is not found, objPlayer stays null and the player is let go again, so
+        // LateUpdate does not reach Update_Ball, which reads objPlayer.
         if (gObj != null)
         {
             objPlayer = gObj;
             Init_Hand(currentHand);
         }
+        else
+            ExitPlayer();
     }
 
     /// <summary>
