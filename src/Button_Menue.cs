@@ -218,9 +218,9 @@ public class Button_Menue
     }
     public int UpdatePadMenu()
     {
-        // Non-vertical menus use the Y stick and vertical ones use the X stick. Deflections above
-        // 0.3 count; smaller ones are ignored.
-        if (m_Typ != Bildbutton_Menue.MENUETYP.Vertical)
+        // Non-horizontal menus use the Y stick and horizontal ones use the X stick. Deflections
+        // above 0.3 count; smaller ones are ignored.
+        if (m_Typ != Bildbutton_Menue.MENUETYP.Horizontal)
         {
             if (Input.GetAxis("PadY") > 0.3F)
             {
