@@ -589,7 +589,7 @@ public class GUI_Token : MonoBehaviour {
         Texture2D tempTexture;
         string url = null;
 
-        // The URL stays null when the file is missing.
+        // A missing file returns null before a request is made with no URL.
         if ( File.Exists ( wo + "/" + was ) )
         {
             if ( Application.platform == RuntimePlatform.OSXPlayer || Application.platform == RuntimePlatform.OSXEditor )
@@ -601,11 +601,15 @@ public class GUI_Token : MonoBehaviour {
                 url = "file://" + dir.FullName + "\\" + was;
             }
         }
+        else
+        {
+            return null;
+        }
 
         WWW www = new WWW ( url );
-        // The existence check is repeated, so a missing file returns null instead of reading a
-        // texture from the null URL. The texture is read without yielding, so it reflects whatever
-        // the request holds at that moment.
+        // The existence check is repeated, so a file removed meanwhile returns null instead of a
+        // texture. The texture is read without yielding, so it reflects whatever the request holds
+        // at that moment.
         if ( File.Exists ( wo + "/" + was ) )
         {
             tempTexture = www.texture;
