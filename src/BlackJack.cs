@@ -191,23 +191,25 @@ public class BlackJack : MonoBehaviour
 
     /// <summary>
     /// Pays out and returns the overall outcome. A win returns twice the stake, a draw returns the
-    /// stake, and a loss pays nothing. Example: with a bet of 10, a win adds 20. A split win
-    /// outranks a draw on the main hand.
+    /// stake, and a loss pays nothing. Example: with a bet of 10, a win adds 20. After a split the
+    /// bet holds both hands' stakes, so each hand is settled on half of it. A split win outranks a
+    /// draw on the main hand.
     /// </summary>
     private Result GetResult()
     {
+        int handBet = splitHand.IsSplit() ? blackJackBets.GetBet() / 2 : blackJackBets.GetBet();
         Result playerResult = GetHandResult(playerHand);
         Result result = Result.LOSE;
         if (playerResult == Result.WIN)
         {
             // The stake was already taken from the balance when it was placed, so adding twice the
-            // bet leaves a net gain equal to the bet.
-            blackJackBets.GetPlayer().AddBalance(blackJackBets.GetBet() * 2);
+            // hand's stake leaves a net gain equal to it.
+            blackJackBets.GetPlayer().AddBalance(handBet * 2);
             result = Result.WIN;
         }
         else if (playerResult == Result.DRAW)
         {
-            blackJackBets.GetPlayer().AddBalance(blackJackBets.GetBet());
+            blackJackBets.GetPlayer().AddBalance(handBet);
             result = Result.DRAW;
         }
         if (splitHand.IsSplit())
@@ -215,12 +217,12 @@ public class BlackJack : MonoBehaviour
             Result splitResult = GetHandResult(splitHand);
             if (splitResult == Result.WIN)
             {
-                blackJackBets.GetPlayer().AddBalance(blackJackBets.GetBet() * 2);
+                blackJackBets.GetPlayer().AddBalance(handBet * 2);
                 result = Result.WIN;
             }
             else if (splitResult == Result.DRAW)
             {
-                blackJackBets.GetPlayer().AddBalance(blackJackBets.GetBet());
+                blackJackBets.GetPlayer().AddBalance(handBet);
                 if (result != Result.WIN)
                 {
                     result = Result.DRAW;

@@ -86,6 +86,30 @@ public class KnoepfeTests
     }
 
     [Fact]
+    public void NachDemTeilenZahltJedeGewonneneHandDenDoppeltenEinsatzIhrerHaelfte()
+    {
+        Nutzer n = InsCasino();
+        Sitzung.Klick("Black Jack");
+        Sitzung.Befehl("frames 200");
+        CardHand spielerHand = GameObject.Find("playerHand").GetComponent<CardHand>();
+        Card karte = spielerHand.GetCards()[0];
+        Sitzung.Klick("Stand");
+        Sitzung.Warten(() => Ergebnis(Sitzung.Bildschirm()) != null);
+        Random.InitState(22);                                // the next deal: two tens, and the dealer loses to both halves
+        Sitzung.Warten(() => spielerHand.GetCards()[0] != karte);
+        long konto = n.m_Konto;
+        Sitzung.Klick("Einsatz +");
+        long einsatz = konto - n.m_Konto;
+        Sitzung.Klick("Split");                              // the same stake once more for the second hand
+        Assert.Equal(konto - 2 * einsatz, n.m_Konto);
+        Sitzung.Klick("Stand");
+        Sitzung.Klick("Stand");
+        Sitzung.Warten(() => Ergebnis(Sitzung.Bildschirm()) != null);
+        Assert.Contains("YOU WIN", Sitzung.Bildschirm());
+        Assert.Equal(konto + 2 * einsatz, n.m_Konto);
+    }
+
+    [Fact]
     public void EinBlackJackImErstenGebenBeiVerstecktemCasinoLaesstDenTischWeiterspielen()
     {
         // The career start loads the casino ahead, whose table deals at once and is hidden then;

@@ -58,7 +58,7 @@ public class MinispielTests : IDisposable
         Assert.True(Hand(10, 11).IsBlackJack());
     }
 
-    /// <summary>Plays out a round with the stake of 10 already placed; returns the result and what the balance gained.</summary>
+    /// <summary>Plays out a round with the stake of 10 already placed (10 more for a split hand); returns the result and what the balance gained.</summary>
     static (BlackJack.Result, int) Runde(CardHand spielerHand, CardHand dealerHand, CardHand splitHand = null)
     {
         CasinoPlayer spieler = Spieler();
@@ -66,6 +66,7 @@ public class MinispielTests : IDisposable
         Setze(einsaetze, "player", spieler);
         Assert.True(spieler.RemoveBalance(10));
         Setze(einsaetze, "bet", 10);
+        if (splitHand != null) Assert.True(einsaetze.DoubleBet());   // a split stakes as much again for its hand
         BlackJack tisch = Neu<BlackJack>();
         Setze(tisch, "blackJackBets", einsaetze);
         Setze(tisch, "playerHand", spielerHand);
