@@ -267,8 +267,8 @@ public class InputSelectfeld
 					{
 						this.hiddenFloatValue = this.floatWertBegrenzen(this.hiddenFloatValue);
 						this.m_floatWert = this.hiddenFloatValue;
-						// The float is truncated to a whole number for the edit text, so
-						// fractional digits are dropped when editing starts.
+						// The float is truncated to a whole number for the edit text; the
+						// value keeps its fractional digits until another number is typed.
 						string wertText = HF.FormatGTZ((long)this.m_floatWert, 0, false);
 						this.mitteTextfeld.m_Text = wertText;
 					}
@@ -299,7 +299,8 @@ public class InputSelectfeld
 		else
 		{
 			float eingabeWert = 0f;
-			if (float.TryParse(this.mitteTextfeld.m_Text, out eingabeWert))
+			// The untouched edit text holds only the whole part of the value, so it is not taken.
+			if (float.TryParse(this.mitteTextfeld.m_Text, out eingabeWert) && eingabeWert != (long)this.m_floatWert)
 			{
 				eingabeWert = this.floatWertBegrenzen(eingabeWert);
 				this.m_floatWert = eingabeWert;

@@ -175,6 +175,22 @@ public class GeldTests
     }
 
     [Fact]
+    public void EinAngeklickterStopkursBehaeltSeineNachkommastelle()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        PrivatTests.Menue(0, Sprache.Text(455));            // PC
+        PrivatTests.Knopf(Sprache.Text(201));               // finances
+        PrivatTests.Knopf(Sprache.Text(1443));              // shares: the market, its first share
+        PrivatTests.Knopf(Sprache.Text(1456));              // buy one, so a stop price can be set
+        UnityEngine.Rect feld = PCDialog.GetInstance().Positions[31];   // the stop price
+        PrivatTests.KlickIn(new UnityEngine.Rect(feld.xMax - feld.height, feld.y, feld.height, feld.height));   // its up arrow: 0.50 €
+        PrivatTests.KlickIn(feld);                          // clicked into, nothing typed
+        PrivatTests.Knopf(Sprache.Text(1454));              // set the stop price
+        Assert.Equal(0.5f, n.aktien.m_KursStop[0]);
+    }
+
+    [Fact]
     public void DieJahresuebersichtZeigtDieGeldanlagen()
     {
         Sitzung.NeueKarriere();
