@@ -426,9 +426,9 @@ public class Liga
 		{
 			m_maxKadergroesse = 12;
 		}
-		else if (m_maxKadergroesse > 14)
+		else if (m_maxKadergroesse > 23)
 		{
-			m_maxKadergroesse = 14;
+			m_maxKadergroesse = 23;
 		}
 		if (m_Rang == 0)
 		{
