@@ -266,22 +266,22 @@ public class Vorraus_H
 			case VorrausArt.aufstellbar:
 				if (istGesperrt(checkNutzer) == false && checkNutzer.m_NutzerSpieler.m_Verletzung == 0)
 				{
-					isTrue = false;
+					isTrue = true;
 				}
 				else
 				{
-					isTrue = true;
+					isTrue = false;
 				}
 				break;
 
 			case VorrausArt.nichtAufstellbar:
 				if (istGesperrt(checkNutzer) || checkNutzer.m_NutzerSpieler.m_Verletzung != 0)
 				{
-					isTrue = false;
+					isTrue = true;
 				}
 				else
 				{
-					isTrue = true;
+					isTrue = false;
 				}
 				break;
 

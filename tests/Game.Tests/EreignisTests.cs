@@ -49,6 +49,18 @@ public class EreignisTests
     }
 
     [Fact]
+    public void EineAktionFuerDenAufstellbarenSpielerWirdDemFittenNutzerAngeboten()
+    {
+        Sitzung.NeueKarriere();
+        // The team council's actions bound to the condition "aufstellbar", as the editor sets it; the user is fit and not suspended.
+        NutzerAktionen.instance.m_Aktionen_MannschaftsHierachieVerein.ForEach(a => a.m_Voraussetzung = (byte)Vorraus_H.VorrausArt.aufstellbar);
+        TutorialDialog.SchirmBlocked = 0;
+        Buero.Menue(0, 465);                                // Mannschaftsrat
+        Sitzung.Klick(Sprache.Text(646));                   // the own standing, with the actions
+        Assert.Contains("In der Kabine das Wort ergreifen", Sitzung.Bildschirm());
+    }
+
+    [Fact]
     public void EinTrainingsereignisKommtUndDieAntwortWirkt()
     {
         Sitzung.NeueKarriere();
