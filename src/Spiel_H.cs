@@ -753,7 +753,7 @@ public class Spiel_H
 
     /// <summary>
     /// Counts injuries from the fouls of each side, with at most two per side. Fouls made by the
-    /// home side injure away players and the reverse. Only the away count ends up in the return
+    /// home side injure away players and the reverse. Both sides' injuries make up the return
     /// value.
     /// </summary>
     public static int GetVerletzung(Spiel dasSpiel)
@@ -788,7 +788,7 @@ public class Spiel_H
                 }
             }
         }
-        return anzahl;
+        return dasSpiel.m_VerletzungHeim + dasSpiel.m_VerletzungGast;
     }
 
     /// <summary>
