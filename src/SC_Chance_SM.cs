@@ -406,7 +406,7 @@ public class SC_Chance_SM :  MonoBehaviour
                                     {
                                         Ticker.GastXGoals += MatchEvent.GetXGoalWert(currentChance.Art);
                                     }
-                                    Spieler_H.ChanceinSpielerEintragen(currentChance.AngriffSp[0], ablauf.dasSpiel.istPokalspiel, ablauf.dasSpiel.istLaenderspiel, ablauf.dasSpiel.derPokalTyp, currentChance);
+                                    Spieler_H.ChanceinSpielerEintragen(currentPlayer.m_NutzerSpieler, ablauf.dasSpiel.istPokalspiel, ablauf.dasSpiel.istLaenderspiel, ablauf.dasSpiel.derPokalTyp, currentChance);
 
                                 }
                             }

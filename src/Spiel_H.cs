@@ -6,14 +6,14 @@ public class Spiel_H
 {
     /// <summary>
     /// Moves a chance from one player to the other, both in the match stats and in the player
-    /// record. The record is removed from anSpieler rather than from vonSpieler.
+    /// record.
     /// </summary>
     public static void ChanceUeberlassen(MatchEvent.SpielEventArt Welche, Spieler vonSpieler, Spieler anSpieler, Spiel dasSpiel, MatchEvent Chance)
     {
         anSpieler.spielStats.AddChance(Welche);
         Spieler_H.ChanceinSpielerEintragen(anSpieler, dasSpiel.istPokalspiel, dasSpiel.istLaenderspiel, dasSpiel.derPokalTyp, Chance);
         vonSpieler.spielStats.RemoveChance(Welche);
-        Spieler_H.ChanceinSpielerRemove(anSpieler, dasSpiel.istPokalspiel, dasSpiel.istLaenderspiel, dasSpiel.derPokalTyp, Chance);
+        Spieler_H.ChanceinSpielerRemove(vonSpieler, dasSpiel.istPokalspiel, dasSpiel.istLaenderspiel, dasSpiel.derPokalTyp, Chance);
     }
 
     /// <summary>

@@ -95,6 +95,32 @@ public class SpielTests
     }
 
     [Fact]
+    public void DieChanceDesNutzersImGezeigtenLigaspielZaehltBeiIhmBisErSieAbgibt()
+    {
+        Sitzung.NeueKarriere();
+        Sitzung.ZumTrainingsplatz();
+        Sitzung.BisZumLigaspiel();
+        Sitzung.Befehl("frames 100");
+        Sitzung.Klick(Sprache.Text(20));
+        Sitzung.Befehl("frames 50");
+        Sitzung.KlickMitte(VorspielDialog.instance.ExitButton.m_Pos);
+        Spieler ich = Game.getcurrentPlayer().m_NutzerSpieler;
+        int chancen = ich.stats.m_Chancen;
+        Sitzung.Befehl("click WeiterButton");                  // the shown match, to the user's first chance
+        SpielAktionDialog entscheidung = Object.FindObjectOfType<SC_Tickerevent_SM>().aktionsDialog;
+        for (int i = 0; i < 20 && Time.timeScale != 0f; i++)   // the match's decisions answered with their first choice
+        {
+            Sitzung.Warten(() => Time.timeScale == 0f || UnityEngine.StandIn.Console.LastFrame.Any(d => d.Rect == entscheidung.OK_Button.m_Pos), 30000);
+            if (Time.timeScale != 0f) Sitzung.KlickMitte(entscheidung.OK_Button.m_Pos);
+        }
+        Assert.Equal(chancen + 1, ich.stats.m_Chancen);
+        Spieler mitspieler = GameStarter.instance.sc_Chance_SM.currentChance.AngriffSp[0];
+        int ihre = mitspieler.stats.m_Chancen;
+        Sitzung.Befehl("click Abgeben");                        // left to a teammate: his, no longer the user's
+        Assert.Equal((chancen, ihre + 1), (ich.stats.m_Chancen, mitspieler.stats.m_Chancen));
+    }
+
+    [Fact]
     public void EinTickerspielNachDemErstenZeigtSeinSpielUndLoggtKeineAusnahme()
     {
         Sitzung.NeueKarriere();
