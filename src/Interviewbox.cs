@@ -258,8 +258,8 @@ public class Interviewbox
 
     public void InitInterviewAngebote(Nutzer m_Nutzer)
     {
-        // Range(0, 5) never exceeds 4, so this block never runs as written.
-        if (UnityEngine.Random.Range(0, 5) > 50)
+        // Roughly a 50% chance each week of an interview offer.
+        if (UnityEngine.Random.Range(0, 100) > 50)
         {
             uint interviewArt = (uint)UnityEngine.Random.Range(0, 3);
             bool neuartig = true;

@@ -91,6 +91,17 @@ public class PresseTests
         Assert.Equal(0, Buero.NeueFehler);
     }
 
+    [Fact]
+    public void AmWochenendeKommenInterviewanfragenMitIhrerMail()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer nutzer = Game.getcurrentPlayer();
+        Sitzung.ZumTrainingsplatz();
+        Sitzung.BisZumLigaspiel();                          // July to September: a week's end brings a request about every other week
+        // Only the weeks' requests come with a mail (type 10).
+        Assert.Contains(Enumerable.Range(0, nutzer.m_Mailbox.getMailCount()), i => nutzer.m_Mailbox.getMailAt(i).m_MailType == 10);
+    }
+
     /// <summary>A new career's PC with an interview request, as a match's press brings it: the press page,
     /// the request's offer, accepted (the first question and its three answers).</summary>
     static Nutzer InterviewAngenommen()
