@@ -35,9 +35,7 @@ public class Mailbox
 
 	public void receiveMail(uint mailTyp, string[] additionalInfo, int newMailTag = -99, uint newMailJahr = 999u, bool obNeu = true)
 	{
-		// Whatever obNeu is passed in, the stored mail is always marked as new.
 		Mail mail = new Mail(mailTyp, additionalInfo, newMailTag, newMailJahr, obNeu);
-		mail.isNew = true;
 		this.m_Mails.Add(mail);
 		this.newMails = true;
 	}
@@ -117,7 +115,7 @@ public class Mailbox
 		for (int i = 0; i < anzahl; i++)
 		{
 			mail.Load(vers);
-			// Loading goes through receiveMail, so every loaded mail ends up marked as new again.
+			// Loading goes through receiveMail, which keeps each loaded mail's read state.
 			this.receiveMail(mail.m_MailType, mail.getAdditionalInfo(), mail.m_MailTag, mail.m_MailJahr, mail.isNew);
 		}
 	}

@@ -136,6 +136,27 @@ public class SpeichernTests
     }
 
     [Fact]
+    public void EineGeleseneMailBleibtNachDemLadenGelesen()
+    {
+        Nutzer n = Buero.Oeffnen(0, 455);                   // Sport: PC
+        Sitzung.KlickMitte(PCDialog.GetInstance().TopNavi.button[(int)Enums.PCmenu.Mail].m_Pos);   // the mail page shows the first mail
+        Assert.False(n.m_Mailbox.getMailAt(0).isNew);
+        Sitzung.KlickMitte(PCDialog.GetInstance().ExitButton.m_Pos);
+        string name = "Test" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        string datei = Speichern(name);
+        try
+        {
+            Laden(name);
+            Mailbox box = Game.getcurrentPlayer().m_Mailbox;
+            Assert.Equal(new[] { false, true }, new[] { box.getMailAt(0).isNew, box.getMailAt(1).isNew });
+        }
+        finally
+        {
+            File.Delete(datei);
+        }
+    }
+
+    [Fact]
     public void DieSchnellspeicherungNenntDieDateiDieSieSchreibt()
     {
         NeueKarriereOhneTutorial();
