@@ -248,6 +248,7 @@ public class Versicherung
 		LoadClass.SaveByte(this.abgeschlossen);
 		LoadClass.SaveByte(this.abgerechnet);
 		LoadClass.SaveInt(this.m_NextSelbstbeteiligung);
+		LoadClass.SaveInt(this.m_selbstbeteiligung);
 	}
 
 	public void Load(int vers = 0)
@@ -256,5 +257,6 @@ public class Versicherung
 		this.abgeschlossen = LoadClass.LadeByte("abgeschlossen");
 		this.abgerechnet = LoadClass.LadeByte("abgerechnet");
 		this.m_NextSelbstbeteiligung = LoadClass.LadeInt("m_NextSelbstbeteiligung");
+		this.m_selbstbeteiligung = LoadClass.LadeInt("m_selbstbeteiligung");
 	}
 }

@@ -157,6 +157,32 @@ public class SpeichernTests
     }
 
     [Fact]
+    public void DieSelbstbeteiligungEinerVersicherungKommtBeimLadenZurueck()
+    {
+        Nutzer n = Buero.Oeffnen(0, 455);                   // Sport: PC
+        Sitzung.KlickMitte(PCDialog.GetInstance().TopNavi.button[(int)Enums.PCmenu.Versicherung].m_Pos);
+        Rect stufen = PCDialog.GetInstance().Positions2[27];   // the deductible's buttons 50, 30, 10, 0 side by side
+        Sitzung.KlickMitte(new Rect(stufen.x + 2 * stufen.width, stufen.y, stufen.width, stufen.height));   // 10 %
+        Sitzung.Klick(Sprache.Text(1528));                  // the first offer taken out
+        Versicherung v = n.finanzen.getAbgeschlosseneVersicherung(1, n);
+        Assert.Equal(10, v.GetSelbstbeteiligung());
+        Sitzung.KlickMitte(PCDialog.GetInstance().ExitButton.m_Pos);
+        string name = "Test" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        string datei = Speichern(name);
+        try
+        {
+            Laden(name);
+            n = Game.getcurrentPlayer();
+            v = n.finanzen.getAbgeschlosseneVersicherung(1, n);
+            Assert.Equal(new[] { 10, 900 }, new[] { v.GetSelbstbeteiligung(), v.berechneVersicherungsAuszahlung(1000) });
+        }
+        finally
+        {
+            File.Delete(datei);
+        }
+    }
+
+    [Fact]
     public void DieSchnellspeicherungNenntDieDateiDieSieSchreibt()
     {
         NeueKarriereOhneTutorial();
