@@ -133,7 +133,8 @@ public static class Sitzung
             Warten(() => !LoadClass.isLoading);
             Befehl("frames 5");
             if (Bildschirm().Contains(Sprache.Text(175))) Klick(Sprache.Text(175));
-            if (nutzer.m_TrainingsSpieler.checkKeinEinsatzEingestellt()) TrainingsplanSetzen(260);
+            // An injured player's week shows no plan to set.
+            if (nutzer.m_TrainingsSpieler.checkKeinEinsatzEingestellt() && Bildschirm().Contains(Sprache.Text(264))) TrainingsplanSetzen(260);
             WocheSpielen(vorspiel);
             while (vorspiel())
             {
