@@ -65,21 +65,28 @@ public class KnoepfeTests
         Assert.Equal(konto, n.m_Konto);
     }
 
-    [Fact]
-    public void EinEinsatzWaehrendEinBlackJackDesGebensAngezeigtWirdGehtNichtVerloren()
+    /// <summary>At the black jack table, the first round stood; the next deal made with the given seed.</summary>
+    static Nutzer NaechstesGeben(int saat, out CardHand spielerHand)
     {
         Nutzer n = InsCasino();
         Sitzung.Klick("Black Jack");
         Sitzung.Befehl("frames 200");
-        CardHand spielerHand = GameObject.Find("playerHand").GetComponent<CardHand>();
-        Card karte = spielerHand.GetCards()[0];
+        CardHand hand = spielerHand = GameObject.Find("playerHand").GetComponent<CardHand>();
+        Card karte = hand.GetCards()[0];
         Sitzung.Klick("Stand");
         Sitzung.Warten(() => Ergebnis(Sitzung.Bildschirm()) != null);
-        Random.InitState(24);                                // the next deal is a blackjack, which ends its round at once
-        Sitzung.Warten(() => spielerHand.GetCards()[0] != karte);
+        Random.InitState(saat);
+        Sitzung.Warten(() => hand.GetCards()[0] != karte);
+        return n;
+    }
+
+    [Fact]
+    public void EinEinsatzWaehrendEinBlackJackDesGebensAngezeigtWirdGehtNichtVerloren()
+    {
+        Nutzer n = NaechstesGeben(24, out CardHand spielerHand);   // a blackjack, which ends its round at once
         Assert.True(spielerHand.IsBlackJack());
         long konto = n.m_Konto;
-        karte = spielerHand.GetCards()[0];
+        Card karte = spielerHand.GetCards()[0];
         Sitzung.Klick("Einsatz +");                          // while its result shows
         Sitzung.Warten(() => spielerHand.GetCards()[0] != karte);   // the deal after it
         Assert.Equal(konto, n.m_Konto);
@@ -88,15 +95,7 @@ public class KnoepfeTests
     [Fact]
     public void NachDemTeilenZahltJedeGewonneneHandDenDoppeltenEinsatzIhrerHaelfte()
     {
-        Nutzer n = InsCasino();
-        Sitzung.Klick("Black Jack");
-        Sitzung.Befehl("frames 200");
-        CardHand spielerHand = GameObject.Find("playerHand").GetComponent<CardHand>();
-        Card karte = spielerHand.GetCards()[0];
-        Sitzung.Klick("Stand");
-        Sitzung.Warten(() => Ergebnis(Sitzung.Bildschirm()) != null);
-        Random.InitState(22);                                // the next deal: two tens, and the dealer loses to both halves
-        Sitzung.Warten(() => spielerHand.GetCards()[0] != karte);
+        Nutzer n = NaechstesGeben(22, out _);                // two tens, and the dealer loses to both halves
         long konto = n.m_Konto;
         Sitzung.Klick("Einsatz +");
         long einsatz = konto - n.m_Konto;
