@@ -115,13 +115,6 @@ public class MusicPlayer : MonoBehaviour {
             
                 // This replaces whatever clip is current, even one that is still playing.
                 m_audioSource.clip = m_musicToken.GetSong();
-                // An empty queue (own music shuffled at the start before it had loaded) is shuffled
-                // anew from the clips loaded since.
-                if (m_audioSource.clip == null)
-                {
-                    m_musicToken.RandomizePlaylist();
-                    m_audioSource.clip = m_musicToken.GetSong();
-                }
                 m_audioSource.Play();                
             }
 

@@ -124,6 +124,11 @@ public class Music_Token : MonoBehaviour
     public AudioClip GetSong()
     {
         AudioClip tempclip = null;
+        // An empty queue (own music shuffled at the start before it had loaded) is shuffled anew
+        // from the clips loaded since.
+        if(playlist.Count == 0) {
+            RandomizePlaylist();
+        }
         if(playlist.Count > 0) {
             tempclip = playlist[0];
             playlist.Remove(tempclip);
