@@ -100,13 +100,9 @@ public class SpielTests
         Sitzung.NeueKarriere();
         Sitzung.ZumTrainingsplatz();
         Sitzung.BisZumLigaspiel();
-        Sitzung.Befehl("frames 100");
-        Sitzung.Klick(Sprache.Text(20));
-        Sitzung.Befehl("frames 50");
-        Sitzung.KlickMitte(VorspielDialog.instance.ExitButton.m_Pos);
         Spieler ich = Game.getcurrentPlayer().m_NutzerSpieler;
         int chancen = ich.stats.m_Chancen;
-        Sitzung.Befehl("click WeiterButton");                  // the shown match, to the user's first chance
+        GezeigtesSpielAnpfeifen();                              // to the user's first chance
         SpielAktionDialog entscheidung = Object.FindObjectOfType<SC_Tickerevent_SM>().aktionsDialog;
         for (int i = 0; i < 20 && Time.timeScale != 0f; i++)   // the match's decisions answered with their first choice
         {
@@ -274,12 +270,18 @@ public class SpielTests
         // No through balls: the match's chances come as the seeded rolls give them (the first a corner on the user's head).
         SC_SettingSpiel.AnteilSteilpass = 0;
         fehler = UnityEngine.StandIn.Player.ExceptionCount;
+        GezeigtesSpielAnpfeifen();
+        return GameStarter.instance;
+    }
+
+    /// <summary>From the match day's pre-match: Weiter, the popup closed, the ticker's play button (the shown match).</summary>
+    static void GezeigtesSpielAnpfeifen()
+    {
         Sitzung.Befehl("frames 100");
         Sitzung.Klick(Sprache.Text(20));
         Sitzung.Befehl("frames 50");
         Sitzung.KlickMitte(VorspielDialog.instance.ExitButton.m_Pos);
-        Sitzung.Befehl("click WeiterButton");                  // the ticker's play button: the shown match
-        return GameStarter.instance;
+        Sitzung.Befehl("click WeiterButton");
     }
 
     /// <summary>A new career to its first match day (the cup's), on the pre-match before Weiter.</summary>
