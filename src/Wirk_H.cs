@@ -87,9 +87,9 @@ public class Wirk_H
 			return;
 		case WirkungsArt.Fitness:
 			num = getNutzer.m_NutzerSpieler.getTrainingswert(TrainingsWert.TrainingsWertTyp.Fitness);
-			// The sum is cast to byte before it is stored. 95 + 10 stays 105, which the clamp
-			// below brings to 100, and -5 wraps to 251, which also ends at 100.
-			getNutzer.m_NutzerSpieler.setTrainingswert(TrainingsWert.TrainingsWertTyp.Fitness, (byte)(num + Wert));
+			// A sum below 0 is stored as 0, so 3 - 5 gives 0; 95 + 10 stays 105, which the clamp
+			// below brings to 100.
+			getNutzer.m_NutzerSpieler.setTrainingswert(TrainingsWert.TrainingsWertTyp.Fitness, (byte)Mathf.Max(num + Wert, 0));
 			if (getNutzer.m_NutzerSpieler.getTrainingswert(TrainingsWert.TrainingsWertTyp.Fitness) < 0)
 			{
 				getNutzer.m_NutzerSpieler.setTrainingswert(TrainingsWert.TrainingsWertTyp.Fitness, 0);
@@ -212,7 +212,7 @@ public class Wirk_H
 			return;
 		case WirkungsArt.Dribbling:
 			num = getNutzer.m_NutzerSpieler.getTrainingswert(TrainingsWert.TrainingsWertTyp.ZweikampfDribbling);
-			getNutzer.m_NutzerSpieler.setTrainingswert(TrainingsWert.TrainingsWertTyp.ZweikampfDribbling, (byte)(num + Wert));
+			getNutzer.m_NutzerSpieler.setTrainingswert(TrainingsWert.TrainingsWertTyp.ZweikampfDribbling, (byte)Mathf.Max(num + Wert, 0));
 			if (getNutzer.m_NutzerSpieler.getTrainingswert(TrainingsWert.TrainingsWertTyp.ZweikampfDribbling) < 0)
 			{
 				getNutzer.m_NutzerSpieler.setTrainingswert(TrainingsWert.TrainingsWertTyp.ZweikampfDribbling, 0);

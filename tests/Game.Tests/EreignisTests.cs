@@ -116,6 +116,31 @@ public class EreignisTests
         Assert.Equal("Streit mit " + gegner.m_Name, StringReplacer.replaceKeywords("Streit mit FEINDNAME"));
     }
 
+    [Fact]
+    public void EinAnrufDerMehrFitnessKostetAlsDaIstLaesstDieFitnessBeiNull()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        n.privatLeben.LP_Nummer = 1;                         // engaged; the proposal's answer queued her next call
+        n.privatLeben.LP_verheiratet = 1;
+        n.m_NutzerHandy.Folgenachricht = 2;
+        n.m_NutzerHandy.GetFreundinNachricht();              // her call after the proposal
+        n.m_NutzerSpieler.setTrainingswert(TrainingsWert.TrainingsWertTyp.Fitness, 3);
+        PrivatTests.Menue(1, Sprache.Text(460));
+        Sitzung.Klick(HandyManager.instance.sms[n.m_NutzerHandy.currentSMS].m_Antw1);   // fitness - 5
+        Assert.Equal(0, n.m_NutzerSpieler.getTrainingswert(TrainingsWert.TrainingsWertTyp.Fitness));
+    }
+
+    [Fact]
+    public void EineDribblingWirkungDieMehrNimmtAlsDaIstLaesstDenWertBeiNull()
+    {
+        Sitzung.NeueKarriere();
+        Spieler s = Game.getcurrentPlayer().m_NutzerSpieler;
+        s.setTrainingswert(TrainingsWert.TrainingsWertTyp.ZweikampfDribbling, 3);
+        Wirk_H.WirkungAusfuehren(Wirk_H.WirkungsArt.Dribbling, -5);   // as an action made in the editor with dribbling - 5
+        Assert.Equal(0, s.getTrainingswert(TrainingsWert.TrainingsWertTyp.ZweikampfDribbling));
+    }
+
     /// <summary>The y of the first label on screen that reads exactly text.</summary>
     static string ZeileVon(string schirm, string text)
     {
