@@ -965,7 +965,6 @@ public class Welt
             if (tempKontinent.m_Nationen.GetSize() > 0)
             {
                 tempPos = RandN.Int(tempKontinent.m_Nationen.GetSize());
-                countKon = 0;
                 m_WMAusrichter = (ushort)(countKon * 256 + tempPos);
                 return;
             }

@@ -62,4 +62,19 @@ public class TurnierTests
         Assert.True(ko());
         Assert.Equal(8, wm.m_RundenTeilnehmer[1].TeamArrayID.Count);
     }
+
+    [Fact]
+    public void DerGezogeneWMAusrichterKommtAuchVomZweitenKontinent()
+    {
+        Sitzung.NeueKarriere();                             // 2023: no fixed host, the host is drawn
+        Welt welt = Main.instance.GetSpielewelt();
+        bool zweiter = false;
+        for (int i = 0; i < 40 && !zweiter; i++)
+        {
+            welt.SetWMAusrichter();                         // as each season start draws it
+            zweiter = welt.m_WMAusrichter >> 8 == 1;
+        }
+        Assert.True(zweiter);
+    }
+
 }
