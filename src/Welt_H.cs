@@ -215,10 +215,10 @@ public class Welt_H
                 }
             case 32768:
                 {
-                    Kontinent wmKontinent = spielewelt.m_Kontinente.GetAt(spielewelt.m_WMAusrichter);
-                    // m_WMAusrichter indexes both the continent list and that continent's nation
-                    // list.
-                    nation = wmKontinent.m_Nationen.GetAt(spielewelt.m_WMAusrichter);
+                    // m_WMAusrichter packs the continent index and the nation index as
+                    // m_OlAusrichter does: 0x0101 means continent 1, nation 1.
+                    Kontinent wmKontinent = spielewelt.m_Kontinente.GetAt((spielewelt.m_WMAusrichter >> 8) & 0xFF);
+                    nation = wmKontinent.m_Nationen.GetAt(spielewelt.m_WMAusrichter & 0xFF);
                     stadionWahl = RandN.Int(400);
                     stadionWahl /= 100;
                     if (spielewelt.s_Nationalm_Stadion_zugeordnet == 0)

@@ -77,4 +77,12 @@ public class TurnierTests
         Assert.True(zweiter);
     }
 
+    [Fact]
+    public void DieGastgebermannschaftDerWMIstDieDesAusrichters()
+    {
+        Sitzung.NeueKarriere();
+        Welt welt = Main.instance.GetSpielewelt();
+        welt.m_WMAusrichter = 1 * 256 + 1;                  // continent 1, nation 1, as SetWMAusrichter codes it
+        Assert.Same(welt.m_Kontinente.GetAt(1).m_Nationen.GetAt(1).m_Nationalteam, Welt_H.GetTurnierGastgebermannschaft(32768));
+    }
 }
