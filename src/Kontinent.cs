@@ -527,15 +527,14 @@ public class Kontinent
 		AlleTeams = this.m_Nationen.GetSize();
 		if (EndAnzahl > 1)
 		{
-			if ((int)welt.m_WMAusrichter < welt.m_Kontinente.GetSize())
+			if ((welt.m_WMAusrichter >> 8) < welt.m_Kontinente.GetSize())
 			{
-				Kontinent kontinent = welt.m_Kontinente.GetAt((int)welt.m_WMAusrichter);
-				// The host nation is looked up with the world host value as both continent and
-				// nation index; when that index is not a nation of the host continent the empty
-				// team is used.
-				if (kontinent.m_Nationen.GetSize() > (int)welt.m_WMAusrichter)
+				Kontinent kontinent = welt.m_Kontinente.GetAt(welt.m_WMAusrichter >> 8);
+				// The world host value packs the continent index (high byte) and the nation index
+				// (low byte); when that nation is not one of the host continent the empty team is used.
+				if (kontinent.m_Nationen.GetSize() > (welt.m_WMAusrichter & 255))
 				{
-					pMannschaft = kontinent.m_Nationen.GetAt((int)welt.m_WMAusrichter).m_Nationalteam;
+					pMannschaft = kontinent.m_Nationen.GetAt(welt.m_WMAusrichter & 255).m_Nationalteam;
 				}
 				else
 				{
