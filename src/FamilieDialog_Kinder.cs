@@ -165,12 +165,12 @@ public class FamilieDialog_Kinder : PopDialog {
                     this.kinderzeitInfo.m_Text = Sprache.Text( 1646 ) + " " + name + ".";
                 else
                     this.kinderzeitInfo.m_Text = Sprache.Text( 1647 );
-                // Field 2 is set visible here but its tendency and text are not set, so it keeps
-                // the values from the last level that set them.
                 this.WFeld[0].Welche = Enums.Tendenz.schlechter;
                 this.WFeld[0].TLabel.m_Text = Sprache.Text2( 9 );
                 this.WFeld[1].Welche = Enums.Tendenz.schlechter;
                 this.WFeld[1].TLabel.m_Text = Sprache.Text( 743 );
+                this.WFeld[2].Welche = Enums.Tendenz.vielbesser;
+                this.WFeld[2].TLabel.m_Text = Sprache.Text( 1543 );
                 this.WFeld[0].visible = true;
                 this.WFeld[1].visible = true;
                 this.WFeld[2].visible = true;

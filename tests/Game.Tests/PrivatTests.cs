@@ -350,6 +350,25 @@ public class PrivatTests
     }
 
     [Fact]
+    public void DieKinderzeitEherWenigZeigtIhreWirkungAufDieFreizeit()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        n.privatLeben.LP_AnzahlKinder = 1;                  // one child, with little time for it (level 1)
+        n.privatLeben.LP_Kindernamen[0] = "Lena";
+        n.privatLeben.LP_KindGeburtsdatum[0] = Zeit.GetDatum(new DateTime(2023, 7, 1));
+        n.privatLeben.LP_kinderzeit = 1;
+        Menue(1, Sprache.Text(202));                        // the family
+        KlickIn(FamilieDialog.GetInstance().TopNavi.button[(int)Enums.Familietopmenu.Kinder].m_Pos);
+
+        // The third effect: the free time, better than at level 2, less so than at level 0.
+        Rect feld = FamilieDialog_Kinder.GetInstance().WFeld[2].m_Pos;
+        var bild = UnityEngine.StandIn.Console.LastFrame;
+        Assert.Contains(bild, d => d.Rect == feld && d.Image == "m_ButtonTendenz" + (int)Enums.Tendenz.vielbesser);
+        Assert.Contains(bild, d => d.Text == Sprache.Text(1543) && d.Rect.y == feld.y && d.Rect.xMax == feld.xMax);
+    }
+
+    [Fact]
     public void EinGebuchterUrlaubWirdZuSeinerKomfortstufeStorniert()
     {
         Sitzung.NeueKarriere();
