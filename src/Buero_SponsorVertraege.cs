@@ -158,7 +158,11 @@ public class Buero_SponsorVertraege : Schirm
 			}
 		}
 		// selectedSponsor starts at 0, so the first contract's details are built on first open;
-		// with no contract at index 0 the cast result is used without a null check.
+		// a pick past the contracts still held (one has ended since) falls back to the first.
+		if (selectedSponsor >= anzahlVertraege)
+		{
+			selectedSponsor = 0;
+		}
 		if (selectedSponsor == -1)
 		{
 			return;
