@@ -415,12 +415,12 @@ public class SC_Chance_SM :  MonoBehaviour
 
                                 if (currentChance.AngriffSp.Count > 0)
                                 {
-                                    if (currentChance.Art != MatchEvent.SpielEventArt.ElfmeterSO)
+                                    if (currentChance.Art != MatchEvent.SpielEventArt.ElfmeterSO && currentChance.AngriffSp[0] != currentPlayer.m_NutzerSpieler)
                                     {
                                         // Shifts the attackers down one place so the user's player
-                                        // becomes the shooter. The former shooter moves to second,
-                                        // and the former third is dropped. This requires at least
-                                        // three entries.
+                                        // becomes the shooter, unless he already is. The former
+                                        // shooter moves to second, and the former third is dropped.
+                                        // This requires at least three entries.
                                         currentChance.AngriffSp[2] = currentChance.AngriffSp[1];
                                         currentChance.AngriffSp[1] = currentChance.AngriffSp[0];
                                         currentChance.AngriffSp[0] = currentPlayer.m_NutzerSpieler;
