@@ -598,11 +598,15 @@ public class SC_Chance_SM :  MonoBehaviour
 
                 if (currentChance.TW != null)
                 {
-                    currentChance.TW.spielStats.AddParade();
-                    currentChance.TW.spielStats.AddaufsTor();
-                    Spieler_H.TWStatEintragen(currentChance.TW, pokalstat, istnationalspiel, pokaltyp, true);
-                    // Only chances with a goalkeeper get a save, shot on target and the shooter's
-                    // miss value.
+                    // Only a shot the goalkeeper holds (Abschlag) is a save and a shot on target;
+                    // offside and a shot wide (Abstoss) are not.
+                    if (currentChance.Result == MatchEvent.SpielEventResult.Abschlag)
+                    {
+                        currentChance.TW.spielStats.AddParade();
+                        currentChance.TW.spielStats.AddaufsTor();
+                        Spieler_H.TWStatEintragen(currentChance.TW, pokalstat, istnationalspiel, pokaltyp, true);
+                    }
+                    // Only chances with a goalkeeper get the shooter's miss value.
                     currentChance.GetChancenSpieler().SpielWerteventKeinTor(currentChance.Art);
                 }
 

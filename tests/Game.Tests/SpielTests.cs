@@ -262,6 +262,18 @@ public class SpielTests
         Assert.Equal(Enums.SpielPlatz.wurdausgewechselt, Game.getcurrentPlayer().m_NutzerSpieler.spielStats.m_wechsel);
     }
 
+    [Fact]
+    public void ImTickerspielZaehltDerTorwartNurDieSchuesseAufsTor()
+    {
+        BisZumErstenVorspiel();
+        Sitzung.TickerSpieltag();
+        Spiel spiel = Game.getcurrentPlayer().m_letztesSpiel;
+        int Summe(Verein v, System.Func<SpielStats, int> wert) => v.m_mannschaft.m_Kader.Where(s => s != null).Sum(s => wert(s.spielStats));
+        // Each keeper faced the other side's shots on target, no more (offside and shots wide are none).
+        Assert.Equal((Summe(spiel.m_GastTeam, s => s.m_Torschuesse), Summe(spiel.m_HeimTeam, s => s.m_Torschuesse)),
+                     (Summe(spiel.m_HeimTeam, s => s.m_aufsTor), Summe(spiel.m_GastTeam, s => s.m_aufsTor)));
+    }
+
     /// <summary>A new career to its first match day: the pre-match popup closed and the shown match started
     /// (fehler: the exceptions logged before the match day).</summary>
     static GameStarter GezeigtesSpielStarten(out int fehler)
