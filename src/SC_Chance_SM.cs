@@ -1008,20 +1008,21 @@ public class SC_Elferschiessen
 
     /// <summary>
     /// Appends a fresh taker list to each side when the takers run out, with a miss slot for each
-    /// one.
+    /// one. As in GetSchuetzen, both sides get as many takers as the shorter list holds.
     /// </summary>
     public void GetWeitereSchuetzen()
     {
         List<Spieler> HeimSchuetzenNeu = SC_Ablauf.HeimTeam.m_mannschaft.GetElfmeterschuetzen(true);
         List<Spieler> GastSchuetzenNeu = SC_Ablauf.GastTeam.m_mannschaft.GetElfmeterschuetzen(true);
+        int anzahl = Mathf.Min(HeimSchuetzenNeu.Count, GastSchuetzenNeu.Count);
 
-        for (int i = 0; i < HeimSchuetzenNeu.Count; i++)
+        for (int i = 0; i < anzahl; i++)
         {
             Deb.Log("Weitere Heimschuetze " + i.ToString() + " " + HeimSchuetzenNeu[i].GetNameGekuerzt(12, false) + " " + HeimSchuetzenNeu[i].getTrainingswert(TrainingsWert.TrainingsWertTyp.Elfmeter).ToString());
             HeimSchuetzen.Add( HeimSchuetzenNeu[i]);
             HeimTor.Add(false);
         }
-        for (int i = 0; i < GastSchuetzenNeu.Count; i++)
+        for (int i = 0; i < anzahl; i++)
         {
             Deb.Log("Weitere GastSchuetzen " + i.ToString() + " " + GastSchuetzenNeu[i].GetNameGekuerzt(12, false) + " " + GastSchuetzenNeu[i].getTrainingswert(TrainingsWert.TrainingsWertTyp.Elfmeter).ToString());
             GastSchuetzen.Add(GastSchuetzenNeu[i]);

@@ -274,6 +274,26 @@ public class SpielTests
                      (Summe(spiel.m_HeimTeam, s => s.m_aufsTor), Summe(spiel.m_GastTeam, s => s.m_aufsTor)));
     }
 
+    [Fact]
+    public void EinLangesElfmeterschiessenGehtWeiterWennEineSeiteWenigerSchuetzenHat()
+    {
+        BisZumErstenVorspiel();
+        Sitzung.TickerSpieltag();                               // the match's two sides, after its final whistle
+        Mannschaft heim = SC_Ablauf.HeimTeam.m_mannschaft;
+        while (heim.GetElfmeterschuetzen(true).Count >= SC_Ablauf.GastTeam.m_mannschaft.GetElfmeterschuetzen(true).Count)
+            heim.GetElfmeterschuetzen(true)[0].spielStats.m_Strafe = Enums.Strafe.rot;   // home takers sent off: fewer than away's
+        SC_Elferschiessen elfer = new SC_Elferschiessen();
+        elfer.GetSchuetzen(null);
+        // Every penalty missed, home and away in turn, past the first and the second list of takers.
+        for (int runde = 0; runde < 30; runde++)
+            foreach (bool heimSchiesst in new[] { true, false })
+            {
+                Assert.NotNull(elfer.GetNextSchuetzen(heimSchiesst));
+                elfer.ElferEintragen(false);
+            }
+        Assert.False(elfer.istBeendet());
+    }
+
     /// <summary>A new career to its first match day: the pre-match popup closed and the shown match started
     /// (fehler: the exceptions logged before the match day).</summary>
     static GameStarter GezeigtesSpielStarten(out int fehler)
