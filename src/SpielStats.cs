@@ -540,9 +540,9 @@ public class SpielStats
             note += 0.25f;
         }
 
-        // m_XGoals is stored scaled, so this compares twice that stored number against the goal
-        // count.
-        if ((int)(m_XGoals*2) > m_Toranzahl)
+        // m_XGoals is stored in thousandths of a goal, so twice the expected goals, in whole goals,
+        // are compared against the goal count.
+        if ((int)(m_XGoals / 1000f * 2) > m_Toranzahl)
         {
             note += 0.25f;
         } 

@@ -294,6 +294,15 @@ public class SpielTests
         Assert.False(elfer.istBeendet());
     }
 
+    [Fact]
+    public void EineVergebeneTorchanceKostetKeineViertelnoteFuerDieErwartetenTore()
+    {
+        SpielStats stats = new SpielStats();
+        stats.AddChance(MatchEvent.SpielEventArt.Torschuss);   // one shot, 0.2 expected goals, no goal
+        // 3, a quarter worse for the chance taken part in; twice 0.2 expected goals stay under one goal.
+        Assert.Equal(3.25f, stats.GetZwischenNote());
+    }
+
     /// <summary>A new career to its first match day: the pre-match popup closed and the shown match started
     /// (fehler: the exceptions logged before the match day).</summary>
     static GameStarter GezeigtesSpielStarten(out int fehler)
