@@ -31,7 +31,7 @@ public class Spiel_H
         {
             dasSpiel.istPokalspiel = false;
             ligaSpiel = Game.getcurrentPlayer().m_NutzerNextGegner.pLigaSpiel;
-            dasSpiel.derSpielName = ligaSpiel.getTagLigaSpieltagString();
+            dasSpiel.derSpielName = ligaSpiel?.getTagLigaSpieltagString() ?? "";
             dasSpiel.istLaenderspiel = false;
             if (ligaSpiel != null)
             {
@@ -50,8 +50,8 @@ public class Spiel_H
         {
             dasSpiel.istPokalspiel = true;
             pokalSpiel = Game.getcurrentPlayer().m_NutzerNextGegner.pPokalSpiel;
-            dasSpiel.derSpielName = pokalSpiel.getTagPokalSpieltagString();
-            dasSpiel.istLaenderspiel = pokalSpiel.istNationalspiel();
+            dasSpiel.derSpielName = pokalSpiel?.getTagPokalSpieltagString() ?? "";
+            dasSpiel.istLaenderspiel = pokalSpiel != null && pokalSpiel.istNationalspiel();
             if (pokalSpiel != null)
             {
                 dasSpiel.SpielAnlegen(pokalSpiel);
