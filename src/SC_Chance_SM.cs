@@ -415,12 +415,12 @@ public class SC_Chance_SM :  MonoBehaviour
 
                                 if (currentChance.AngriffSp.Count > 0)
                                 {
-                                    if (currentChance.Art != MatchEvent.SpielEventArt.ElfmeterSO)
+                                    if (currentChance.Art != MatchEvent.SpielEventArt.ElfmeterSO && currentChance.AngriffSp[0] != currentPlayer.m_NutzerSpieler)
                                     {
                                         // Shifts the attackers down one place so the user's player
-                                        // becomes the shooter. The former shooter moves to second,
-                                        // and the former third is dropped. This requires at least
-                                        // three entries.
+                                        // becomes the shooter, unless he already is. The former
+                                        // shooter moves to second, and the former third is dropped.
+                                        // This requires at least three entries.
                                         currentChance.AngriffSp[2] = currentChance.AngriffSp[1];
                                         currentChance.AngriffSp[1] = currentChance.AngriffSp[0];
                                         currentChance.AngriffSp[0] = currentPlayer.m_NutzerSpieler;
@@ -598,11 +598,15 @@ public class SC_Chance_SM :  MonoBehaviour
 
                 if (currentChance.TW != null)
                 {
-                    currentChance.TW.spielStats.AddParade();
-                    currentChance.TW.spielStats.AddaufsTor();
-                    Spieler_H.TWStatEintragen(currentChance.TW, pokalstat, istnationalspiel, pokaltyp, true);
-                    // Only chances with a goalkeeper get a save, shot on target and the shooter's
-                    // miss value.
+                    // Only a shot the goalkeeper holds (Abschlag) is a save and a shot on target;
+                    // offside and a shot wide (Abstoss) are not.
+                    if (currentChance.Result == MatchEvent.SpielEventResult.Abschlag)
+                    {
+                        currentChance.TW.spielStats.AddParade();
+                        currentChance.TW.spielStats.AddaufsTor();
+                        Spieler_H.TWStatEintragen(currentChance.TW, pokalstat, istnationalspiel, pokaltyp, true);
+                    }
+                    // Only chances with a goalkeeper get the shooter's miss value.
                     currentChance.GetChancenSpieler().SpielWerteventKeinTor(currentChance.Art);
                 }
 
@@ -1004,20 +1008,21 @@ public class SC_Elferschiessen
 
     /// <summary>
     /// Appends a fresh taker list to each side when the takers run out, with a miss slot for each
-    /// one.
+    /// one. As in GetSchuetzen, both sides get as many takers as the shorter list holds.
     /// </summary>
     public void GetWeitereSchuetzen()
     {
         List<Spieler> HeimSchuetzenNeu = SC_Ablauf.HeimTeam.m_mannschaft.GetElfmeterschuetzen(true);
         List<Spieler> GastSchuetzenNeu = SC_Ablauf.GastTeam.m_mannschaft.GetElfmeterschuetzen(true);
+        int anzahl = Mathf.Min(HeimSchuetzenNeu.Count, GastSchuetzenNeu.Count);
 
-        for (int i = 0; i < HeimSchuetzenNeu.Count; i++)
+        for (int i = 0; i < anzahl; i++)
         {
             Deb.Log("Weitere Heimschuetze " + i.ToString() + " " + HeimSchuetzenNeu[i].GetNameGekuerzt(12, false) + " " + HeimSchuetzenNeu[i].getTrainingswert(TrainingsWert.TrainingsWertTyp.Elfmeter).ToString());
             HeimSchuetzen.Add( HeimSchuetzenNeu[i]);
             HeimTor.Add(false);
         }
-        for (int i = 0; i < GastSchuetzenNeu.Count; i++)
+        for (int i = 0; i < anzahl; i++)
         {
             Deb.Log("Weitere GastSchuetzen " + i.ToString() + " " + GastSchuetzenNeu[i].GetNameGekuerzt(12, false) + " " + GastSchuetzenNeu[i].getTrainingswert(TrainingsWert.TrainingsWertTyp.Elfmeter).ToString());
             GastSchuetzen.Add(GastSchuetzenNeu[i]);

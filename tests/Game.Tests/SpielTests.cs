@@ -262,6 +262,47 @@ public class SpielTests
         Assert.Equal(Enums.SpielPlatz.wurdausgewechselt, Game.getcurrentPlayer().m_NutzerSpieler.spielStats.m_wechsel);
     }
 
+    [Fact]
+    public void ImTickerspielZaehltDerTorwartNurDieSchuesseAufsTor()
+    {
+        BisZumErstenVorspiel();
+        Sitzung.TickerSpieltag();
+        Spiel spiel = Game.getcurrentPlayer().m_letztesSpiel;
+        int Summe(Verein v, System.Func<SpielStats, int> wert) => v.m_mannschaft.m_Kader.Where(s => s != null).Sum(s => wert(s.spielStats));
+        // Each keeper faced the other side's shots on target, no more (offside and shots wide are none).
+        Assert.Equal((Summe(spiel.m_GastTeam, s => s.m_Torschuesse), Summe(spiel.m_HeimTeam, s => s.m_Torschuesse)),
+                     (Summe(spiel.m_HeimTeam, s => s.m_aufsTor), Summe(spiel.m_GastTeam, s => s.m_aufsTor)));
+    }
+
+    [Fact]
+    public void EinLangesElfmeterschiessenGehtWeiterWennEineSeiteWenigerSchuetzenHat()
+    {
+        BisZumErstenVorspiel();
+        Sitzung.TickerSpieltag();                               // the match's two sides, after its final whistle
+        Mannschaft heim = SC_Ablauf.HeimTeam.m_mannschaft;
+        while (heim.GetElfmeterschuetzen(true).Count >= SC_Ablauf.GastTeam.m_mannschaft.GetElfmeterschuetzen(true).Count)
+            heim.GetElfmeterschuetzen(true)[0].spielStats.m_Strafe = Enums.Strafe.rot;   // home takers sent off: fewer than away's
+        SC_Elferschiessen elfer = new SC_Elferschiessen();
+        elfer.GetSchuetzen(null);
+        // Every penalty missed, home and away in turn, past the first and the second list of takers.
+        for (int runde = 0; runde < 30; runde++)
+            foreach (bool heimSchiesst in new[] { true, false })
+            {
+                Assert.NotNull(elfer.GetNextSchuetzen(heimSchiesst));
+                elfer.ElferEintragen(false);
+            }
+        Assert.False(elfer.istBeendet());
+    }
+
+    [Fact]
+    public void EineVergebeneTorchanceKostetKeineViertelnoteFuerDieErwartetenTore()
+    {
+        SpielStats stats = new SpielStats();
+        stats.AddChance(MatchEvent.SpielEventArt.Torschuss);   // one shot, 0.2 expected goals, no goal
+        // 3, a quarter worse for the chance taken part in; twice 0.2 expected goals stay under one goal.
+        Assert.Equal(3.25f, stats.GetZwischenNote());
+    }
+
     /// <summary>A new career to its first match day: the pre-match popup closed and the shown match started
     /// (fehler: the exceptions logged before the match day).</summary>
     static GameStarter GezeigtesSpielStarten(out int fehler)
