@@ -97,9 +97,10 @@ public class PresseTests
         Sitzung.NeueKarriere();
         Nutzer nutzer = Game.getcurrentPlayer();
         Sitzung.ZumTrainingsplatz();
-        Sitzung.BisZumLigaspiel();                          // July to September: a week's end brings a request about every other week
-        // Only the weeks' requests come with a mail (type 10).
-        Assert.Contains(Enumerable.Range(0, nutzer.m_Mailbox.getMailCount()), i => nutzer.m_Mailbox.getMailAt(i).m_MailType == 10);
+        // Only the weeks' requests come with a mail (type 10), kept for a week.
+        System.Func<bool> anfrage = () => Enumerable.Range(0, nutzer.m_Mailbox.getMailCount()).Any(i => nutzer.m_Mailbox.getMailAt(i).m_MailType == 10);
+        Sitzung.BisZumLigaspiel(anfrage);                   // July to September: a week's end brings a request about every other week
+        Assert.True(anfrage());
     }
 
     /// <summary>A new career's PC with an interview request, as a match's press brings it: the press page,

@@ -121,12 +121,13 @@ public static class Sitzung
 
     /// <summary>On the training pitch on a Monday: plays the weeks, each with the plan set as the user
     /// sets it (normal effort) and the club's other match days played by the ticker, until the
-    /// pre-match of the club's next league match.</summary>
-    public static void BisZumLigaspiel()
+    /// pre-match of the club's next league match, or until stop answers true.</summary>
+    public static void BisZumLigaspiel(Func<bool> stop = null)
     {
         WeltKalender kalender = Main.instance.GetSpielewelt().weltKalender;
         Nutzer nutzer = Game.getcurrentPlayer();
         Func<bool> vorspiel = () => kalender.weekStateMachine.getSpielerSubState() == SpielerTagStatemachine.SpielerTagState.vorspiel;
+        Func<bool> halt = () => vorspiel() || (stop != null && stop());
         for (int woche = 0; woche < 20; woche++)
         {
             // A Monday's autosave: its notice answered with OK once the save is written.
@@ -135,12 +136,13 @@ public static class Sitzung
             if (Bildschirm().Contains(Sprache.Text(175))) Klick(Sprache.Text(175));
             // An injured player's week shows no plan to set.
             if (nutzer.m_TrainingsSpieler.checkKeinEinsatzEingestellt() && Bildschirm().Contains(Sprache.Text(264))) TrainingsplanSetzen(260);
-            WocheSpielen(vorspiel);
-            while (vorspiel())
+            WocheSpielen(halt);
+            while (halt())
             {
+                if (stop != null && stop()) return;
                 if (nutzer.m_TrainingsSpieler.m_mannschaftsKalender.getTerminArt(kalender.m_aktTag) == Termin.TerminArt.ligaspiel) return;
                 TickerSpieltag();
-                WocheSpielen(vorspiel, true);
+                WocheSpielen(halt, true);
             }
         }
         throw new TimeoutException("no league match in 20 weeks");
