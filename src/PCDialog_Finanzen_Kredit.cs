@@ -603,9 +603,8 @@ public class PCDialog_Finanzen_Kredit : PopDialog
         vermoegenLabel.Paint();
 
         Label vermoegenWertLabel = new Label();
-        // The value is cast to uint for display, so it is only shown correctly while it fits that
-        // range.
-        vermoegenWertLabel.m_Text = HF.FormatGTZKurz((uint)n.GetVermoegen(), 0, false, false);
+        // The amount is shown short and a negative wealth gets its minus sign in front.
+        vermoegenWertLabel.m_Text = (n.GetVermoegen() < 0 ? "-" : "") + HF.FormatGTZKurz((uint)System.Math.Abs(n.GetVermoegen()), 0, false, false);
         vermoegenWertLabel.m_Fontgr = 18;
         vermoegenWertLabel.m_Farbe = Enums.Farbe.schwarz;
         vermoegenWertLabel.m_Pos = PCDialog.GetInstance().Positions2[18];

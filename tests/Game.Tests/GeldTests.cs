@@ -251,6 +251,20 @@ public class GeldTests
     }
 
     [Fact]
+    public void DieKreditseiteZeigtEinNegativesVermoegenMitMinus()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        n.SetKontostand(-50000);                            // in debt
+        PrivatTests.Menue(0, Sprache.Text(455));            // PC
+        PrivatTests.Knopf(Sprache.Text(201));               // finances
+        PrivatTests.Knopf(Sprache.Text(1442));              // credit: the customer's data beside, wealth among them
+        Assert.True(n.GetVermoegen() < 0);
+        UnityEngine.Rect feld = PCDialog.GetInstance().Positions2[18];
+        Assert.Contains(UnityEngine.StandIn.Console.LastFrame, d => d.Kind == "label" && d.Rect == feld && d.Text == HF.FormatGTZ(n.GetVermoegen()));
+    }
+
+    [Fact]
     public void EinPRTerminMitBeraterBrauchtNurDieVerbliebeneZeit()
     {
         Sitzung.NeueKarriere();
