@@ -165,8 +165,6 @@ public class Zeitung_Eigene_Spieltage
                 }
                 else if (pPokalSpieltag.m_dSpiele[i].m_ArtEnum == PokalSpiel.Spielart.spielfrei)
                 {
-                    // In the cup branch a bye or an unplayed match adds no highlight entry, so
-                    // m_Elementmarkiert can be shorter than the row list and shifted from it.
                     plan.m_Spalten2.Add("");
                     t = Sprache.Text(578);
                 }
@@ -185,14 +183,14 @@ public class Zeitung_Eigene_Spieltage
                         plan.m_Spalten2.Add(pPokalSpieltag.m_dSpiele[i].m_HeimTore + " : " + pPokalSpieltag.m_dSpiele[i].m_AuswTore);
                     }
                     t += " " + pPokalSpieltag.m_dSpiele[i].getAuswaertsMannschaft().m_Verein.GetNamenKurz(9);
-                    if (pPokalSpieltag.m_dSpiele[i].getAuswaertsMannschaft().m_Verein.istNutzerVerein() || pPokalSpieltag.m_dSpiele[i].getHeimMannschaft().m_Verein.istNutzerVerein())
-                    {
-                        plan.m_Elementmarkiert.Add(true);
-                    }
-                    else
-                    {
-                        plan.m_Elementmarkiert.Add(false);
-                    }
+                }
+                if (pPokalSpieltag.m_dSpiele[i].getAuswaertsMannschaft().m_Verein.istNutzerVerein() || pPokalSpieltag.m_dSpiele[i].getHeimMannschaft().m_Verein.istNutzerVerein())
+                {
+                    plan.m_Elementmarkiert.Add(true);
+                }
+                else
+                {
+                    plan.m_Elementmarkiert.Add(false);
                 }
                 plan.m_Spalten1.Add(t);
             }

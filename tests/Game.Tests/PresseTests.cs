@@ -102,6 +102,26 @@ public class PresseTests
         Assert.Contains(Enumerable.Range(0, nutzer.m_Mailbox.getMailCount()), i => nutzer.m_Mailbox.getMailAt(i).m_MailType == 10);
     }
 
+    [Fact]
+    public void DieZeitungHebtImPokalDieEigenePaarungNebenNochUngespieltenHervor()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer nutzer = Game.getcurrentPlayer();
+        Sitzung.ZumTrainingsplatz();
+        Sitzung.BisZumLigaspiel();                          // on the way the national cup's first round, its paper
+        Assert.Equal(2, nutzer.nutzerZeitung.m_letzterSpieltagTyp);
+        PokalSpiel spiel = nutzer.m_TrainingsSpieler.m_mannschaftsKalender.getPokalSpiel(nutzer.nutzerZeitung.letzterSpieltag);
+        PokalSpielTag runde = nutzer.m_TrainingsSpieler.m_mannschaftsKalender.getPokalSpieltagZumSpiel(spiel);
+        runde.m_dSpiele[0].m_ArtEnum = PokalSpiel.Spielart.grobtermin;   // the round's first game still to be played
+        Zeitung_Eigene_Spieltage seite = Zeitung_Eigene_Spieltage.GetInstance();
+        seite.SetSchirm();                                  // the paper's fixtures built anew, in the round's order
+        // One flag a row, set on the club's own row alone.
+        var spiele = runde.m_dSpiele;
+        Assert.Equal(PokalSpiel.Spielart.grobtermin, spiele[0].m_ArtEnum);
+        Assert.True(spiele.IndexOf(spiel) > 0);
+        Assert.Equal(spiele.Select(s => s == spiel), seite.plan.m_Elementmarkiert);
+    }
+
     /// <summary>A new career's PC with an interview request, as a match's press brings it: the press page,
     /// the request's offer, accepted (the first question and its three answers).</summary>
     static Nutzer InterviewAngenommen()
