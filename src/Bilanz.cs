@@ -74,9 +74,9 @@ public class Bilanz
 			this.m_Daten[1] = (uint)(preise[1] + (preise[0] << 16));
 			aenderung = verein.m_Stadion.GetPlaetze(true, false) * preise[0];
 			aenderung = aenderung / 10 * 10;
-			// This writes all of slot 2. GetDauerkartenPreis then reads the low 16 bits of this
-			// product and GetDauerkartenAnzahl its high bits.
-			this.m_Daten[2] = (uint)aenderung;
+			// Only the price half of slot 2 takes the low 16 bits of this product; the sold count
+			// in the high bits stays.
+			this.SetDauerkartenPreis(aenderung & 65535);
 		}
 		int zufall = 1 + RandN.Int(3);
 		preise[2] = preise[1] / 2 + 5 * (preise[1] * zufall) / 100;

@@ -265,6 +265,14 @@ public class GeldTests
     }
 
     [Fact]
+    public void ZumKarrierestartHatNochKeinVereinDauerkartenVerkauft()
+    {
+        Sitzung.NeueKarriere();                             // the leagues' start sets each club's ticket prices
+        foreach (Liga liga in Game.getcurrentPlayer().m_Spielnation.m_Ligen)
+            Assert.All(liga.m_Mannschaften, v => Assert.Equal(0, v.m_Bilanz.GetDauerkartenAnzahl()));
+    }
+
+    [Fact]
     public void EinPRTerminMitBeraterBrauchtNurDieVerbliebeneZeit()
     {
         Sitzung.NeueKarriere();
