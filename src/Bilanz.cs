@@ -940,7 +940,7 @@ public class Bilanz
 		preise[1] = verein.m_Bilanz.GetDauerkartenPreis() * 100 / 70;
 		// This is the relative price gap. A dearer season ticket removes 1.5 times the gap from
 		// the buyers, a cheaper one adds half of it.
-		quote = zuschauerzahl * (preise[1] - preise[0]) / preise[0];
+		quote = (int)((long)zuschauerzahl * (preise[1] - preise[0]) / preise[0]);
 		if (quote < 0)
 		{
 			quote *= 5;
