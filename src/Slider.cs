@@ -66,9 +66,9 @@ public class Slider{
 			return;
 		}
 		if(m_istEuroBetrag){
-			// Casts to uint, so a negative limit wraps to a large number.
-			lab[2].m_Text=HF.FormatGTZKurz((uint)Leiste.m_MinWert,0,false,false)+" €";
-			lab[3].m_Text=HF.FormatGTZKurz((uint)Leiste.m_MaxWert,0,false,false)+" €";
+			// A negative limit shows its amount with a minus sign in front.
+			lab[2].m_Text=(Leiste.m_MinWert<0?"-":"")+HF.FormatGTZKurz((uint)Mathf.Abs(Leiste.m_MinWert),0,false,false)+" €";
+			lab[3].m_Text=(Leiste.m_MaxWert<0?"-":"")+HF.FormatGTZKurz((uint)Mathf.Abs(Leiste.m_MaxWert),0,false,false)+" €";
 		}else {
 				lab[2].m_Text=Leiste.m_MinWert.ToString();
 				lab[3].m_Text=Leiste.m_MaxWert.ToString();

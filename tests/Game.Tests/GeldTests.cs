@@ -262,6 +262,8 @@ public class GeldTests
         Assert.True(n.GetVermoegen() < 0);
         UnityEngine.Rect feld = PCDialog.GetInstance().Positions2[18];
         Assert.Contains(UnityEngine.StandIn.Console.LastFrame, d => d.Kind == "label" && d.Rect == feld && d.Text == HF.FormatGTZ(n.GetVermoegen()));
+        // The debt also makes the amount slider's limit negative: no label shows billions.
+        Assert.DoesNotContain(UnityEngine.StandIn.Console.LastFrame, d => d.Text.Contains(Sprache.Text(1928)));
     }
 
     [Fact]
