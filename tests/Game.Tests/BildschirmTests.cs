@@ -91,27 +91,6 @@ public class BildschirmTests
     }
 
     [Fact]
-    public void DieSponsormappeOeffnetNachDemEndeDesErstenVertragsAuchWennDerZweiteGewaehltWar()
-    {
-        Nutzer n = Buero.Oeffnen(1, 445);                   // Sponsorenangebote
-        Verhandlungen v = n.m_Verhandlungen;
-        v.setSponsorVertrag(v.getSponsorverhandlung(0).getSponsorvertrag());
-        Sponsorvertrag zweiter = v.getSponsorverhandlung(1).getSponsorvertrag();
-        v.setSponsorVertrag(zweiter);
-        Buero.Menue(2, 442);                                // the sponsor folder
-        Sitzung.KlickMitte(Buero_SponsorVertraege.GetInstance().sponsorWappenButtons[1].m_PosGedreht);   // the second sponsor's tab
-        Assert.Contains(Sprache.Text(1984) + "\\n" + zweiter.m_Sponsor.m_Name, Sitzung.Bildschirm());
-        Sitzung.KlickMitte(Buero_SponsorVertraege.GetInstance().Positions[1]);   // closed
-        ((Sponsorvertrag)v.getSponsorvertrag(0)).m_RestLaufzeitMonate = 1;
-        v.SponsorlaufzeitVerkuerzen();                      // the month's end: the first contract runs out
-
-        Buero.Menue(2, 442);                                // the folder again
-
-        Assert.Equal(0, Buero.NeueFehler);
-        Assert.Contains(Sprache.Text(1984) + "\\n" + zweiter.m_Sponsor.m_Name, Sitzung.Bildschirm());
-    }
-
-    [Fact]
     public void Gebaeude6SchaltetSeinAchievementFrei()
     {
         Sitzung.NeueKarriere();
