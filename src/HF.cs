@@ -139,11 +139,11 @@ public static class HF
 	}
 
 	/// <summary>
-	/// A negative int becomes a large uint after the cast, so negative inputs show up as billions.
+	/// A negative value shows its amount with a minus sign in front.
 	/// </summary>
 	public static string FormatGTZKurz(int Text, int zusatzzeichen = 0, bool Kommazahl = false)
 	{
-		return FormatGTZKurz((uint)Text, zusatzzeichen, Kommazahl);
+		return (Text < 0 ? "-" : "") + FormatGTZKurz((uint)UnityEngine.Mathf.Abs(Text), zusatzzeichen, Kommazahl);
 	}
 
 	/// <summary>

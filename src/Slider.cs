@@ -67,8 +67,8 @@ public class Slider{
 		}
 		if(m_istEuroBetrag){
 			// A negative limit shows its amount with a minus sign in front.
-			lab[2].m_Text=(Leiste.m_MinWert<0?"-":"")+HF.FormatGTZKurz((uint)Mathf.Abs(Leiste.m_MinWert),0,false,false)+" €";
-			lab[3].m_Text=(Leiste.m_MaxWert<0?"-":"")+HF.FormatGTZKurz((uint)Mathf.Abs(Leiste.m_MaxWert),0,false,false)+" €";
+			lab[2].m_Text=HF.FormatGTZKurz(Leiste.m_MinWert)+" €";
+			lab[3].m_Text=HF.FormatGTZKurz(Leiste.m_MaxWert)+" €";
 		}else {
 				lab[2].m_Text=Leiste.m_MinWert.ToString();
 				lab[3].m_Text=Leiste.m_MaxWert.ToString();
