@@ -22,8 +22,6 @@ public class Wirk_H
 	{
 		Nutzer getNutzer = Game.getNutzer();
 		// aktSpieler persists between calls and is set to the user's own player only when empty.
-		// The Mannschaftssympathie branch leaves it on the last squad member, so later
-		// Spielersympahtie and Gefallen effects use that player.
 		if (aktSpieler == null)
 		{
 			aktSpieler = getNutzer.m_NutzerSpieler;
@@ -66,10 +64,10 @@ public class Wirk_H
 			// Every squad member except the user's own player gets the change.
 			for (int i = 0; i < getNutzer.m_SpielVerein.m_mannschaft.m_Kader.Count; i++)
 			{
-				aktSpieler = getNutzer.m_SpielVerein.m_mannschaft.m_Kader[i];
-				if (!aktSpieler.Equals(getNutzer.m_NutzerSpieler))
+				Spieler kaderSpieler = getNutzer.m_SpielVerein.m_mannschaft.m_Kader[i];
+				if (!kaderSpieler.Equals(getNutzer.m_NutzerSpieler))
 				{
-					aktSpieler.ChangeUserSympathie(Wert, Game.currentPlayer - 1);
+					kaderSpieler.ChangeUserSympathie(Wert, Game.currentPlayer - 1);
 				}
 			}
 			return;

@@ -141,6 +141,22 @@ public class EreignisTests
         Assert.Equal(0, s.getTrainingswert(TrainingsWert.TrainingsWertTyp.ZweikampfDribbling));
     }
 
+    [Fact]
+    public void EineAktionFuerDieMannschaftUndDenGewaehltenSpielerWirktAufIhnBeideMale()
+    {
+        Sitzung.NeueKarriere();
+        Nutzer n = Game.getcurrentPlayer();
+        Spieler gewaehlt = n.m_SpielVerein.m_mannschaft.m_Kader.Find(s => !s.Equals(n.m_NutzerSpieler));
+        Wirk_H.aktSpieler = gewaehlt;                        // the card picked on the tablet's player page
+        NAktionResult ergebnis = new NAktionResult();
+        foreach (Wirk_H.WirkungsArt art in new[] { Wirk_H.WirkungsArt.Mannschaftssympathie, Wirk_H.WirkungsArt.Spielersympahtie })
+            ergebnis.m_Wirkung.Add(new NAktionWirkung { m_WirkungsArtEnum = art, m_WirkungsWertMin = 5, m_WirkungsWertMax = 5 });
+        int vorher = gewaehlt.m_UserSympathie[0];
+        Wirk_H.GetWarscheinlichkeiten(ergebnis);
+        Assert.Equal(vorher + 10, gewaehlt.m_UserSympathie[0]);
+        Assert.Same(gewaehlt, Wirk_H.aktSpieler);
+    }
+
     /// <summary>The y of the first label on screen that reads exactly text.</summary>
     static string ZeileVon(string schirm, string text)
     {
