@@ -3,8 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// Cup overview dialog: competition menus, the fixtures of one matchday and, during a group stage,
-/// one group's standings. ButtonSelektiert encodes the choice as 0-2 national cup, 3-5 relegation,
-/// 6 and up international competition.
+/// one group's standings. ButtonSelektiert encodes the choice as 0-2 national cup, 3 to
+/// ErsterIntPokal - 1 relegation, ErsterIntPokal and up international competition.
 /// </summary>
 public class PCDialog_Eigene_Pokal : PopDialog
 {
@@ -13,10 +13,15 @@ public class PCDialog_Eigene_Pokal : PopDialog
 	public Button_Menue NaviEuro;
 	public Button_Menue NaviRel;
 	/// <summary>
-	/// Shared index over all three menus: national slot, 3 + relegation menu row, or 6 +
-	/// international menu row.
+	/// Shared index over all three menus: national slot, 3 + relegation menu row, or
+	/// ErsterIntPokal + international menu row.
 	/// </summary>
 	public int ButtonSelektiert;
+	/// <summary>
+	/// First ButtonSelektiert value of the international menu. It lies past every relegation row:
+	/// the relegation count is saved as a byte, so rows 3 to 3 + 254.
+	/// </summary>
+	public const int ErsterIntPokal = 3 + 255;
 	public SpieltagPlan plan;
 	public PokalSpielTag pSpieltag;
 	public Selectfeld spieltagSel;
@@ -96,13 +101,13 @@ public class PCDialog_Eigene_Pokal : PopDialog
 
 	private void GetCurrentSpieltag()
 	{
-		// Picks the competition from the range ButtonSelektiert falls in. Any value of 6 or more
-		// reaches the international branch.
+		// Picks the competition from the range ButtonSelektiert falls in. Any value of
+		// ErsterIntPokal or more reaches the international branch.
 		if (this.ButtonSelektiert < 3)
 		{
 			this.GetCurrentSpieltagNational();
 		}
-		else if (this.ButtonSelektiert < 6)
+		else if (this.ButtonSelektiert < PCDialog_Eigene_Pokal.ErsterIntPokal)
 		{
 			this.GetCurrentSpieltagRelegation();
 		}
@@ -194,27 +199,27 @@ public class PCDialog_Eigene_Pokal : PopDialog
 		// The mapping depends on which optional cups come before the European cups in the
 		// international menu. mitClubWM and mitSupercup hold the values from the last
 		// GetAktiveIntPokale call, and SetSchirm runs that call after this method. With both cups
-		// present, 6 is the club world cup and 7 the supercup. European cup k then sits at 8 + k,
-		// and the slot right after the last European cup is m_VTTests. Example: with 3 European
-		// cups, 11 selects m_VTTests.
+		// present, ErsterIntPokal is the club world cup and ErsterIntPokal + 1 the supercup. European
+		// cup k then sits at ErsterIntPokal + 2 + k, and the slot right after the last European cup
+		// is m_VTTests. Example: with 3 European cups, ErsterIntPokal + 5 selects m_VTTests.
 		// The index counts only the activated entries of m_Europapokale, as the menu does.
 		List<Pokal> aktiveEuropapokale = this.pKontinent.m_Europapokale.FindAll(p => p.m_Aktiviert);
 		if (this.mitClubWM && this.mitSupercup)
 		{
-			if (this.ButtonSelektiert == 6)
+			if (this.ButtonSelektiert == PCDialog_Eigene_Pokal.ErsterIntPokal)
 			{
 				this.pPokal = Main.instance.GetSpielewelt().m_ClubWeltmeisterschaft;
 				return;
 			}
-			if (this.ButtonSelektiert == 7)
+			if (this.ButtonSelektiert == PCDialog_Eigene_Pokal.ErsterIntPokal + 1)
 			{
 				this.pPokal = this.pKontinent.m_Supercup;
 				return;
 			}
-			int vtTestsIndex = 8 + aktiveEuropapokale.Count;
-			if (aktiveEuropapokale.Count > this.ButtonSelektiert - 8)
+			int vtTestsIndex = PCDialog_Eigene_Pokal.ErsterIntPokal + 2 + aktiveEuropapokale.Count;
+			if (aktiveEuropapokale.Count > this.ButtonSelektiert - (PCDialog_Eigene_Pokal.ErsterIntPokal + 2))
 			{
-				this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - 8];
+				this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - (PCDialog_Eigene_Pokal.ErsterIntPokal + 2)];
 				return;
 			}
 			if (this.ButtonSelektiert == vtTestsIndex)
@@ -231,16 +236,16 @@ public class PCDialog_Eigene_Pokal : PopDialog
 		{
 			if (this.mitClubWM)
 			{
-				if (this.ButtonSelektiert == 6)
+				if (this.ButtonSelektiert == PCDialog_Eigene_Pokal.ErsterIntPokal)
 				{
 					this.pPokal = Main.instance.GetSpielewelt().m_ClubWeltmeisterschaft;
 					return;
 				}
-				// With only one optional cup in front, the European cups start at 7.
-				int vtTestsIndexClubWM = 7 + aktiveEuropapokale.Count;
-				if (aktiveEuropapokale.Count > this.ButtonSelektiert - 7)
+				// With only one optional cup in front, the European cups start at ErsterIntPokal + 1.
+				int vtTestsIndexClubWM = PCDialog_Eigene_Pokal.ErsterIntPokal + 1 + aktiveEuropapokale.Count;
+				if (aktiveEuropapokale.Count > this.ButtonSelektiert - (PCDialog_Eigene_Pokal.ErsterIntPokal + 1))
 				{
-					this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - 7];
+					this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - (PCDialog_Eigene_Pokal.ErsterIntPokal + 1)];
 					return;
 				}
 				if (this.ButtonSelektiert == vtTestsIndexClubWM)
@@ -254,15 +259,15 @@ public class PCDialog_Eigene_Pokal : PopDialog
 			}
 			if (this.mitSupercup)
 			{
-				if (this.ButtonSelektiert == 6)
+				if (this.ButtonSelektiert == PCDialog_Eigene_Pokal.ErsterIntPokal)
 				{
 					this.pPokal = this.pKontinent.m_Supercup;
 					return;
 				}
-				int vtTestsIndexSupercup = 7 + aktiveEuropapokale.Count;
-				if (aktiveEuropapokale.Count > this.ButtonSelektiert - 7)
+				int vtTestsIndexSupercup = PCDialog_Eigene_Pokal.ErsterIntPokal + 1 + aktiveEuropapokale.Count;
+				if (aktiveEuropapokale.Count > this.ButtonSelektiert - (PCDialog_Eigene_Pokal.ErsterIntPokal + 1))
 				{
-					this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - 7];
+					this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - (PCDialog_Eigene_Pokal.ErsterIntPokal + 1)];
 					return;
 				}
 				if (this.ButtonSelektiert == vtTestsIndexSupercup)
@@ -274,13 +279,13 @@ public class PCDialog_Eigene_Pokal : PopDialog
 				this.pPokal = null;
 				return;
 			}
-			else if (this.ButtonSelektiert >= 6)
+			else if (this.ButtonSelektiert >= PCDialog_Eigene_Pokal.ErsterIntPokal)
 			{
-				// With neither optional cup, the European cups start at 6.
-				int vtTestsIndexOhne = 6 + aktiveEuropapokale.Count;
-				if (aktiveEuropapokale.Count > this.ButtonSelektiert - 6)
+				// With neither optional cup, the European cups start at ErsterIntPokal.
+				int vtTestsIndexOhne = PCDialog_Eigene_Pokal.ErsterIntPokal + aktiveEuropapokale.Count;
+				if (aktiveEuropapokale.Count > this.ButtonSelektiert - PCDialog_Eigene_Pokal.ErsterIntPokal)
 				{
-					this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - 6];
+					this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - PCDialog_Eigene_Pokal.ErsterIntPokal];
 					return;
 				}
 				if (this.ButtonSelektiert == vtTestsIndexOhne)
@@ -496,8 +501,8 @@ public class PCDialog_Eigene_Pokal : PopDialog
 			this.NaviRel.m_Scroll.m_MausradPos.xMin = this.NaviRel.m_Startpos.xMin;
 			this.NaviRel.m_ScrollTyp = 2;
 			this.NaviRel.m_Scroll.KlickIntervall = 0.5f;
-			// The relegation row is ButtonSelektiert - 3. The highlight is limited to the 3-5
-			// range.
+			// The relegation row is ButtonSelektiert - 3. The highlight is limited to the range from
+			// 3 to below ErsterIntPokal.
 			if (this.ButtonSelektiert >= 3)
 			{
 				this.NaviRel.m_Sel = this.ButtonSelektiert - 3;
@@ -510,7 +515,7 @@ public class PCDialog_Eigene_Pokal : PopDialog
 			{
 				this.NaviRel.m_Selector = false;
 			}
-			else if (this.ButtonSelektiert > 5)
+			else if (this.ButtonSelektiert >= PCDialog_Eigene_Pokal.ErsterIntPokal)
 			{
 				this.NaviRel.m_Selector = false;
 			}
@@ -555,15 +560,15 @@ public class PCDialog_Eigene_Pokal : PopDialog
 			this.NaviEuro.m_Scroll.m_MausradPos.xMin = this.NaviEuro.m_Startpos.xMin;
 			this.NaviEuro.m_Scroll.KlickIntervall = 0.5f;
 			this.NaviEuro.m_ScrollTyp = 2;
-			if (this.ButtonSelektiert >= 6)
+			if (this.ButtonSelektiert >= PCDialog_Eigene_Pokal.ErsterIntPokal)
 			{
-				this.NaviEuro.m_Sel = this.ButtonSelektiert - 6;
+				this.NaviEuro.m_Sel = this.ButtonSelektiert - PCDialog_Eigene_Pokal.ErsterIntPokal;
 			}
 			if (this.NaviEuro.m_Sel < 0)
 			{
 				this.NaviEuro.m_Sel = 0;
 			}
-			if (this.ButtonSelektiert < 6)
+			if (this.ButtonSelektiert < PCDialog_Eigene_Pokal.ErsterIntPokal)
 			{
 				this.NaviEuro.m_Selector = false;
 			}
@@ -1104,8 +1109,8 @@ public class PCDialog_Eigene_Pokal : PopDialog
 			this.NaviVerti.m_Selector = false;
 			this.NaviEuro.m_Selector = true;
 			this.NaviRel.m_Selector = false;
-			// The international rows map to ButtonSelektiert 6 and above.
-			this.ButtonSelektiert = 6 + auswahl;
+			// The international rows map to ButtonSelektiert ErsterIntPokal and above.
+			this.ButtonSelektiert = PCDialog_Eigene_Pokal.ErsterIntPokal + auswahl;
 			this.KlickEvent(auswahl);
 			this.SetSchirm();
 		}

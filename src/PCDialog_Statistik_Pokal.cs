@@ -15,6 +15,11 @@ public class PCDialog_Statistik_Pokal : PopDialog
   public List<Pokal> dieRelegationen = new List<Pokal>();
   public List<Pokal> dienIntPokale = new List<Pokal>();
   public int ButtonSelektiert;
+  /// <summary>
+  /// First ButtonSelektiert value of the international buttons. It lies past every relegation
+  /// button: the relegation count is saved as a byte, so buttons 3 to 3 + 254.
+  /// </summary>
+  public const int ErsterIntPokal = 3 + 255;
   public int ButtonSelektiertKontinent;
   public int ButtonSelektiertNation;
   public SpieltagPlan plan;
@@ -71,12 +76,13 @@ public class PCDialog_Statistik_Pokal : PopDialog
 
   private void GetCurrentSpieltag()
   {
-    // ButtonSelektiert is one index over three button groups: 0-2 pick a national cup, 3-5 a
-    // relegation (offset 3), 6 and up an international cup (offset 6). PaintNavi, PaintNaviRel and
-    // PaintNaviEuro write it with these offsets, so the ranges here must match them.
+    // ButtonSelektiert is one index over three button groups: 0-2 pick a national cup, 3 to
+    // ErsterIntPokal - 1 a relegation (offset 3), ErsterIntPokal and up an international cup
+    // (offset ErsterIntPokal). PaintNavi, PaintNaviRel and PaintNaviEuro write it with these
+    // offsets, so the ranges here must match them.
     if (this.ButtonSelektiert < 3)
       this.GetCurrentSpieltagNational();
-    else if (this.ButtonSelektiert < 6)
+    else if (this.ButtonSelektiert < PCDialog_Statistik_Pokal.ErsterIntPokal)
       this.GetCurrentSpieltagRelegation();
     else if (this.ButtonSelektiert > 0)
       this.GetCurrentSpieltagInt();
@@ -179,24 +185,25 @@ public class PCDialog_Statistik_Pokal : PopDialog
     List<Pokal> aktiveEuropapokale = this.pKontinent.m_Europapokale.FindAll(p => p.m_Aktiviert);
     if (this.mitClubWM && this.mitSupercup)
     {
-      if (this.ButtonSelektiert == 6)
+      if (this.ButtonSelektiert == PCDialog_Statistik_Pokal.ErsterIntPokal)
       {
         this.pPokal = Main.instance.GetSpielewelt().m_ClubWeltmeisterschaft;
       }
       else
       {
-        if (this.ButtonSelektiert == 7)
+        if (this.ButtonSelektiert == PCDialog_Statistik_Pokal.ErsterIntPokal + 1)
         {
           this.pPokal = this.pKontinent.m_Supercup;
           return;
         }
-        // With both the club world cup and the supercup active, 6 is the club world cup, 7 the
-        // supercup, 8 to 7+Count the continental cups, and 8+Count the VTTests. Example: with 3
-        // continental cups, 8-10 are cups and 11 is VTTests.
-        int vtTestsIndex = 8 + aktiveEuropapokale.Count;
-        if (aktiveEuropapokale.Count > this.ButtonSelektiert - 8)
+        // With both the club world cup and the supercup active, ErsterIntPokal is the club world
+        // cup, ErsterIntPokal+1 the supercup, ErsterIntPokal+2 to ErsterIntPokal+1+Count the
+        // continental cups, and ErsterIntPokal+2+Count the VTTests. Example: with 3 continental
+        // cups, ErsterIntPokal+2 to +4 are cups and ErsterIntPokal+5 is VTTests.
+        int vtTestsIndex = PCDialog_Statistik_Pokal.ErsterIntPokal + 2 + aktiveEuropapokale.Count;
+        if (aktiveEuropapokale.Count > this.ButtonSelektiert - (PCDialog_Statistik_Pokal.ErsterIntPokal + 2))
         {
-          this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - 8];
+          this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - (PCDialog_Statistik_Pokal.ErsterIntPokal + 2)];
           return;
         }
         if (this.ButtonSelektiert == vtTestsIndex)
@@ -212,17 +219,18 @@ public class PCDialog_Statistik_Pokal : PopDialog
     }
     else if (this.mitClubWM)
     {
-      if (this.ButtonSelektiert == 6)
+      if (this.ButtonSelektiert == PCDialog_Statistik_Pokal.ErsterIntPokal)
       {
         this.pPokal = Main.instance.GetSpielewelt().m_ClubWeltmeisterschaft;
       }
       else
       {
-        // Without the supercup the continental cups start at 7 and VTTests sits at 7+Count.
-        int vtTestsIndex = 7 + aktiveEuropapokale.Count;
-        if (aktiveEuropapokale.Count > this.ButtonSelektiert - 7)
+        // Without the supercup the continental cups start at ErsterIntPokal+1 and VTTests sits at
+        // ErsterIntPokal+1+Count.
+        int vtTestsIndex = PCDialog_Statistik_Pokal.ErsterIntPokal + 1 + aktiveEuropapokale.Count;
+        if (aktiveEuropapokale.Count > this.ButtonSelektiert - (PCDialog_Statistik_Pokal.ErsterIntPokal + 1))
         {
-          this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - 7];
+          this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - (PCDialog_Statistik_Pokal.ErsterIntPokal + 1)];
           return;
         }
         if (this.ButtonSelektiert == vtTestsIndex)
@@ -236,18 +244,18 @@ public class PCDialog_Statistik_Pokal : PopDialog
     }
     else if (this.mitSupercup)
     {
-      if (this.ButtonSelektiert == 6)
+      if (this.ButtonSelektiert == PCDialog_Statistik_Pokal.ErsterIntPokal)
       {
         this.pPokal = this.pKontinent.m_Supercup;
       }
       else
       {
-        // Same shift as with only the club world cup, except slot 6 holds the continental
-        // supercup.
-        int vtTestsIndex = 7 + aktiveEuropapokale.Count;
-        if (aktiveEuropapokale.Count > this.ButtonSelektiert - 7)
+        // Same shift as with only the club world cup, except slot ErsterIntPokal holds the
+        // continental supercup.
+        int vtTestsIndex = PCDialog_Statistik_Pokal.ErsterIntPokal + 1 + aktiveEuropapokale.Count;
+        if (aktiveEuropapokale.Count > this.ButtonSelektiert - (PCDialog_Statistik_Pokal.ErsterIntPokal + 1))
         {
-          this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - 7];
+          this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - (PCDialog_Statistik_Pokal.ErsterIntPokal + 1)];
           return;
         }
         if (this.ButtonSelektiert == vtTestsIndex)
@@ -261,13 +269,13 @@ public class PCDialog_Statistik_Pokal : PopDialog
     }
     else
     {
-      // With neither extra cup a value below 6 is left alone, so pPokal keeps whatever was chosen
-      // before.
-      if (this.ButtonSelektiert < 6)
+      // With neither extra cup a value below ErsterIntPokal is left alone, so pPokal keeps whatever
+      // was chosen before.
+      if (this.ButtonSelektiert < PCDialog_Statistik_Pokal.ErsterIntPokal)
         return;
-      int vtTestsIndex = 6 + aktiveEuropapokale.Count;
-      if (aktiveEuropapokale.Count > this.ButtonSelektiert - 6)
-        this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - 6];
+      int vtTestsIndex = PCDialog_Statistik_Pokal.ErsterIntPokal + aktiveEuropapokale.Count;
+      if (aktiveEuropapokale.Count > this.ButtonSelektiert - PCDialog_Statistik_Pokal.ErsterIntPokal)
+        this.pPokal = aktiveEuropapokale[this.ButtonSelektiert - PCDialog_Statistik_Pokal.ErsterIntPokal];
       else if (this.ButtonSelektiert == vtTestsIndex)
       {
         this.pPokal = this.pKontinent.m_VTTests;
@@ -540,7 +548,7 @@ public class PCDialog_Statistik_Pokal : PopDialog
         this.NaviRel.m_Sel = 0;
       if (this.ButtonSelektiert < 3)
         this.NaviRel.m_Selector = false;
-      else if (this.ButtonSelektiert > 5)
+      else if (this.ButtonSelektiert >= PCDialog_Statistik_Pokal.ErsterIntPokal)
         this.NaviRel.m_Selector = false;
       else
         this.NaviRel.m_Selector = true;
@@ -580,13 +588,13 @@ public class PCDialog_Statistik_Pokal : PopDialog
       this.NaviEuro.m_Scroll.m_MausradPos.xMin = this.NaviEuro.m_Startpos.xMin;
       this.NaviEuro.m_Scroll.KlickIntervall = 2f;
       this.NaviEuro.m_ScrollTyp = 2;
-      // International buttons are numbered from 6. This only matches dienIntPokale when every slot
-      // before the chosen one is active.
-      if (this.ButtonSelektiert >= 6)
-        this.NaviEuro.m_Sel = this.ButtonSelektiert - 6;
+      // International buttons are numbered from ErsterIntPokal. This only matches dienIntPokale
+      // when every slot before the chosen one is active.
+      if (this.ButtonSelektiert >= PCDialog_Statistik_Pokal.ErsterIntPokal)
+        this.NaviEuro.m_Sel = this.ButtonSelektiert - PCDialog_Statistik_Pokal.ErsterIntPokal;
       if (this.NaviEuro.m_Sel < 0)
         this.NaviEuro.m_Sel = 0;
-      if (this.ButtonSelektiert < 6)
+      if (this.ButtonSelektiert < PCDialog_Statistik_Pokal.ErsterIntPokal)
         this.NaviEuro.m_Selector = false;
       else
         this.NaviEuro.m_Selector = true;
@@ -1036,7 +1044,7 @@ public class PCDialog_Statistik_Pokal : PopDialog
       return;
     this.NaviVerti.m_Selector = false;
     this.NaviEuro.m_Selector = true;
-    this.ButtonSelektiert = 6 + auswahl;
+    this.ButtonSelektiert = PCDialog_Statistik_Pokal.ErsterIntPokal + auswahl;
     this.KlickEvent(auswahl);
     this.SetSchirm();
   }

@@ -53,6 +53,20 @@ public class PresseTests
     }
 
     [Fact]
+    public void PcEigenePokaleZeigtNachEinemKlickAufDieVierteRelegationDiese()
+    {
+        Nutzer nutzer = Buero.Oeffnen(0, 455);              // Sport: PC, its Eigene page
+        // Four activated relegation cups of the user's nation (the shipped DFB has none).
+        for (int i = 1; i <= 4; i++) nutzer.m_Spielnation.m_Relegationen.Add(new Pokal(nutzer.m_Spielnation) { m_Aktiviert = true, m_Name = "Relegation " + i });
+        Sitzung.Klick(Sprache.Text(1370));                  // the cups tab
+        PCDialog_Eigene_Pokal pokale = PCDialog_Eigene_Pokal.GetInstance();
+        Sitzung.KlickMitte(pokale.NaviRel.button[3].m_Pos);   // the relegation menu's fourth row
+        Assert.Equal("Relegation 4", pokale.NaviRel.button[3].m_Text);
+        Assert.True(pokale.NaviRel.m_Selector && !pokale.NaviEuro.m_Selector, "the international menu holds the choice");
+        Assert.Equal(0, Buero.NeueFehler);
+    }
+
+    [Fact]
     public void PcPresseEinInterviewMitDerDrittenAntwortAufJedeFrageEndetMitSeinemErgebnis()
     {
         InterviewAngenommen();
